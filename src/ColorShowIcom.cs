@@ -1,0 +1,15 @@
+using UnityEngine;
+
+public class ColorShowIcom : MonoBehaviour 
+{
+
+
+
+	void Start () {
+	
+	}
+	
+	void Update () {
+	
+	}
+}

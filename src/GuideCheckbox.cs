@@ -1,0 +1,33 @@
+using UnityEngine;
+
+public class GuideCheckbox : MonoBehaviour
+{
+    public GameObject Collider;
+    public UISprite mark;
+    void Awake()
+    {
+        // The tick follows the stored flag only at Awake.
+        mark.gameObject.SetActive(GuideMgr.ISOpenGuide);
+        UIEventListener.Get(this.Collider).onClick = this.ColliderFunc;
+    }
+
+    void ColliderFunc(GameObject ob)
+    {
+        GuideMgr.ISOpenGuide = !GuideMgr.ISOpenGuide;
+        // The tick is hidden on every click, even when the flag turns back on.
+        mark.gameObject.SetActive(false);
+    }
+    void Start()
+    {
+        UIEventListener.Get(this.gameObject).onClick = npcFUNC;
+    }
+
+    void npcFUNC(GameObject OB)
+    {
+        Debug.LogError("npcFUNC!");
+    }
+    void Update()
+    {
+
+    }
+}

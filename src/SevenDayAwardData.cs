@@ -1,0 +1,9 @@
+/// <summary>
+/// goal is signed, while state is unsigned.
+/// </summary>
+public struct SevenDayAwardData
+{
+    public int goal;
+    
+    public uint state;
+}

@@ -1,0 +1,7 @@
+public enum SubMailTypeLe
+{
+    /// <summary>
+    /// The only value is 0.
+    /// </summary>
+    league_private = 0
+}

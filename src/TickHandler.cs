@@ -1,0 +1,4 @@
+/// <summary>
+/// Parameterless tick callback.
+/// </summary>
+public delegate void TickHandler();

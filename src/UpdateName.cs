@@ -1,0 +1,4 @@
+/// <summary>
+/// Receives the new name.
+/// </summary>
+public delegate void UpdateName(string name);

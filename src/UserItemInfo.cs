@@ -1,0 +1,28 @@
+/// <summary>
+/// Starts with an empty id, zero count and the SpeedUp_build type.
+/// </summary>
+public class UserItemInfo
+{
+    public UserItemInfo()
+    {
+        ID = string.Empty;
+        Num = 0;
+        Type = ItemType.SpeedUp_build;
+    }
+
+    public string ID
+    {
+        get;
+        set;
+    }
+    public ItemType Type
+    {
+        get;
+        set;
+    }
+    public int Num
+    {
+        get;
+        set;
+    }
+}
