@@ -111,7 +111,7 @@ public class CityReNameUI : MonoBehaviour {
             Hashtable ht = new Hashtable();
             ht.Add("id", cityID);
             ht.Add("name", reName_str);
-            Param = LitJson.JsonMapper.Serialize(ht);
+            Param = LitJson.JsonMapper.ToJson(ht);
 
             ItemMgr.Instance.UseItem_Request(12002, 1, Param);
             // Disabled until the rename notify re-enables it, blocking repeated requests; Update
@@ -142,7 +142,7 @@ public class CityReNameUI : MonoBehaviour {
             Hashtable ht = new Hashtable();
             ht.Add("id", cityID);
             ht.Add("name", reName_str);
-            Param = LitJson.JsonMapper.Serialize(ht);
+            Param = LitJson.JsonMapper.ToJson(ht);
             // Buys one 12002 with gold and uses it in one request with the same JSON parameters.
             ItemMgr.Instance.buyitem_use_Request(1, 12002, 1, Param);
         }

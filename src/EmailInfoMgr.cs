@@ -162,7 +162,7 @@ public class EmailInfoMgr
             case (int)SystemMailNoticeType.Tarot_Reward:
                 // Tarot text has a {0} slot only when the payload carries mana. Without it the tip
                 // is shown translated and unformatted.
-                if (poJsonData.Contains("mana") )
+                if (poJsonData.ContainsKey("mana") )
                 {
                     info._dis_content = string.Format(I18N.T(poJsonData["tip"].ToString()), poJsonData["mana"].ToString());
                 }
@@ -183,7 +183,7 @@ public class EmailInfoMgr
             // Adds one rank row per reward_list entry. Donate_Rank_info is appended to, never
             // cleared, so calling this twice on the same info doubles the rows.
             case (int)SystemMailNoticeType.Donate_Rank_Notify:
-                if (poJsonData != null && poJsonData.Contains("reward_list")
+                if (poJsonData != null && poJsonData.ContainsKey("reward_list")
                     && poJsonData["reward_list"].ToJson() != null && poJsonData["reward_list"].Count > 0)
                 {
                     for (int index = 0; index < poJsonData["reward_list"].Count; index++)
@@ -203,7 +203,7 @@ public class EmailInfoMgr
 
         // Attachments come from two places, in this order: the content's dropList, then the
         // separate reward JSON. Both are appended to get_resource.
-        if (poJsonData != null && poJsonData.Contains("dropList")
+        if (poJsonData != null && poJsonData.ContainsKey("dropList")
             && poJsonData["dropList"].ToJson() != null && poJsonData["dropList"].Count > 0)
         {
             LitJson.JsonData stuff = poJsonData["dropList"];
@@ -347,7 +347,7 @@ public class EmailInfoMgr
                 // 12345 becomes "[003d11]12,345[-]".
                 var contribution = string.Format("[{0}]{1:N0}[-]", "003d11", ulong.Parse(json["contribution"].ToString()));
                 _info._dis_content = string.Format(I18N.T(donate_str), ulong.Parse(json["donate_num"].ToString()), _cost, contribution);
-                if (json != null && json.Contains("reward_item")
+                if (json != null && json.ContainsKey("reward_item")
                     && json["reward_item"].ToJson() != null && json["reward_item"].Count > 0)
                 {
                     LitJson.JsonData _reward = json["reward_item"];
@@ -363,7 +363,7 @@ public class EmailInfoMgr
                 _army_Donate = I18N.T(FGetTableValue.Get_item_bag_Str(uint.Parse(json["donate_type"].ToString()), "key_name"));
                 var contribution_1 = string.Format("[{0}]{1:N0}[-]", "003d11", ulong.Parse(json["contribution"].ToString()));
                 _info._dis_content = string.Format(I18N.T(donate_str1), ulong.Parse(json["donate_num"].ToString()), _army_Donate, contribution_1);
-                if (json != null && json.Contains("reward_item")
+                if (json != null && json.ContainsKey("reward_item")
                     && json["reward_item"].ToJson() != null && json["reward_item"].Count > 0)
                 {
                     LitJson.JsonData _reward = json["reward_item"];
@@ -734,7 +734,7 @@ public class EmailInfoMgr
             info.iv_isValueFuzzy = ulong.Parse(jsd["resource_info"]["iron"]["isValueFuzzy"].ToString());
             
             // When silver is absent, the silver fields are filled with the iron values.
-            if(jsd["resource_info"].Contains("silver"))
+            if(jsd["resource_info"].ContainsKey("silver"))
             {
                 info.sliver_value = ulong.Parse(jsd["resource_info"]["silver"]["value"].ToString());
                 info.sli_isValueFuzzy = ulong.Parse(jsd["resource_info"]["silver"]["isValueFuzzy"].ToString());
@@ -981,7 +981,7 @@ public class EmailInfoMgr
                 break;
         }
 
-        if (poJsonData != null && poJsonData.Contains("dropList")
+        if (poJsonData != null && poJsonData.ContainsKey("dropList")
             && poJsonData["dropList"].ToJson() != null && poJsonData["dropList"].Count > 0)
         {
             LitJson.JsonData stuff = poJsonData["dropList"];

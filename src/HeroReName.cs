@@ -130,7 +130,7 @@ public class HeroReName : MonoBehaviour
                 paramjson.Add("name", reName_str);
                 // The request parameter is a JSON object holding the current hero id and the new
                 // name.
-                Param = LitJson.JsonMapper.Serialize(paramjson);
+                Param = LitJson.JsonMapper.ToJson(paramjson);
                 ItemMgr.Instance.UseItem_Request(12003, 1, Param);
                 // The name is saved locally as soon as the request is sent, and the screen then
                 // closes without waiting for any reply.
@@ -158,7 +158,7 @@ public class HeroReName : MonoBehaviour
                 Hashtable paramjson = new Hashtable();
                 paramjson.Add("id", HeroMgr.Instance.CurrentHeroID);
                 paramjson.Add("name", reName_str);
-                Param = LitJson.JsonMapper.Serialize(paramjson);
+                Param = LitJson.JsonMapper.ToJson(paramjson);
                 // Buying and using happen in one request, so the name rules are checked before
                 // spending gold.
                 ItemMgr.Instance.buyitem_use_Request(1, 12003, 1, Param);

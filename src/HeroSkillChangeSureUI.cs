@@ -54,7 +54,7 @@ public class HeroSkillChangeSureUI : MonoBehaviour
 		heroids_Hash.Add ("skill_pos", HeroMgr.Instance.CurSend_SkillPos);
 		heroids_Hash.Add ("skill_id", HeroMgr.Instance.changeSelectSkillID);
 		
-		jsonStr = JsonMapper.Serialize (heroids_Hash);
+		jsonStr = JsonMapper.ToJson (heroids_Hash);
 		
 		//注意这里要写死! ! ! 14201  
 		ItemMgr.Instance.UseItem_Request (14201, 1, jsonStr);
@@ -74,7 +74,7 @@ public class HeroSkillChangeSureUI : MonoBehaviour
 		heroids_Hash.Add ("skill_pos", HeroMgr.Instance.CurSend_SkillPos);
 		heroids_Hash.Add ("skill_id", HeroMgr.Instance.changeSelectSkillID);
 		
-		jsonStr = JsonMapper.Serialize (heroids_Hash);
+		jsonStr = JsonMapper.ToJson (heroids_Hash);
 		
 		ItemMgr.Instance.buyitem_use_Request (1, 14201, 1, jsonStr);	
 		gameObject.transform.localPosition = new Vector3 (0, -1500, 0);

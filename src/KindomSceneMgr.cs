@@ -3263,7 +3263,7 @@ public class KindomSceneMgr : MonoBehaviour
 	{
 		Hashtable a = new Hashtable();
 		a.Add("march_id", _marchid);
-		string b = JsonMapper.Serialize(a);
+		string b = JsonMapper.ToJson(a);
 		UIMgr.Instance.Open(EUIPage.UI_SpeedUp, new SpeedOrItemRelation("march_back", b));
 	}
 

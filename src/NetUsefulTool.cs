@@ -560,13 +560,13 @@ public static class NetUsefulTool {
                 JsonData reData = JsonMapper.ToObject(rinfo.reserve);
                 Log.W(reData.ToString());
 
-                if (reData.Contains("magic_dust")) {
+                if (reData.ContainsKey("magic_dust")) {
                     // ToJson gives the raw number text, which int.Parse accepts. A fractional or
                     // out-of-range value throws.
                     int dustNum = int.Parse(reData["magic_dust"].ToJson());
                     msg.MagicDust = dustNum;
                 }
-                if (reData.Contains("pay_str")) {
+                if (reData.ContainsKey("pay_str")) {
                     DataMgr.Instance.UserData.PayStr = reData["pay_str"].ToString();
 
                     // The pay string is stored before RePay runs, because RePay is called right
@@ -574,7 +574,7 @@ public static class NetUsefulTool {
                     FenvebexSDKExtend.RePay(FenvebexSDK.Instance);
                 }
 
-                if (reData.Contains("platform")) {
+                if (reData.ContainsKey("platform")) {
                     ///添加 JPush前缀
                     JPushBinding.Prefix = reData["platform"] + "_";
                 }
@@ -1523,11 +1523,11 @@ public static class NetUsefulTool {
             // locally.
             leaInfo.gameRunTime = Time.time;
 
-            if (castleInfo.Contains("gift_point")) {
+            if (castleInfo.ContainsKey("gift_point")) {
                 leaInfo.GiftExp = Int64.Parse(castleInfo["gift_point"].ToString()); //联盟礼包的经验
             }
 
-            if (castleInfo.Contains("gift_level")) {
+            if (castleInfo.ContainsKey("gift_level")) {
                 leaInfo.GiftLevel = int.Parse(castleInfo["gift_level"].ToString());  //联盟礼包的等级
             }
 

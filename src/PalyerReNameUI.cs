@@ -106,7 +106,7 @@ public class PalyerReNameUI : MonoBehaviour {
             }
             Hashtable ht = new Hashtable();
             ht.Add("name", reName_str);
-            Param = LitJson.JsonMapper.Serialize(ht);
+            Param = LitJson.JsonMapper.ToJson(ht);
 
             ItemMgr.Instance.UseItem_Request(12001, 1, Param);
             UseButton.isEnabled = false;
@@ -132,7 +132,7 @@ public class PalyerReNameUI : MonoBehaviour {
             }
             Hashtable ht = new Hashtable();
             ht.Add("name", reName_str);
-            Param = LitJson.JsonMapper.Serialize(ht);
+            Param = LitJson.JsonMapper.ToJson(ht);
             ItemMgr.Instance.buyitem_use_Request(1, 12001, 1, Param);
             // Only the collider is disabled, so clicks stop even though Update keeps toggling
             // isEnabled.

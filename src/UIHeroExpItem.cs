@@ -141,7 +141,7 @@ public class UIHeroExpItem : UIBase
         // such as {"id":1001}.
         table = new Hashtable();
         table.Add("id", HeroMgr.Instance.CurrentHeroID);
-        data = JsonMapper.Serialize(table);
+        data = JsonMapper.ToJson(table);
         ItemMgr.Instance.GetItemObjList("res_8", ItemParent,data);
         CheckIsHaveItem();
     }

@@ -324,7 +324,7 @@ public class UIMoveCastel : UIBase
                 hashtable.Add("x", KindomSceneMgr.Instance.m_CameraDrag.lx);
                 hashtable.Add("y", KindomSceneMgr.Instance.m_CameraDrag.ly);
                 hashtable.Add("id", m_curcastel_id);
-                string json = LitJson.JsonMapper.Serialize(hashtable);
+                string json = LitJson.JsonMapper.ToJson(hashtable);
                 ItemMgr.Instance.UseItem_Request(m_prop_id,1,json);
                 // The popup closes right after the request goes out, without waiting for a reply.
                 Close();
@@ -344,7 +344,7 @@ public class UIMoveCastel : UIBase
                hashtable.Add("x", KindomSceneMgr.Instance.m_CameraDrag.lx);
                hashtable.Add("y", KindomSceneMgr.Instance.m_CameraDrag.ly);
                hashtable.Add("id", m_curcastel_id);
-               string json = LitJson.JsonMapper.Serialize(hashtable);
+               string json = LitJson.JsonMapper.ToJson(hashtable);
                ItemMgr.Instance.buyitem_use_Request(1,m_prop_id,1,json);
                Close();
            }

@@ -933,7 +933,7 @@ public class UIMsgCastle
         if (_Jeson != string.Empty)
         {
             JsonData ReceiveJeson = JsonMapper.ToObject(_Jeson);
-            if (ReceiveJeson.Contains("army_type"))
+            if (ReceiveJeson.ContainsKey("army_type"))
             {
                 if (ReceiveJeson["army_type"].ToString() == "0")
                 {

@@ -399,7 +399,7 @@ public class UIMsgEmailNew
         EmailWriteTable.Add("Sender_id", DataMgr.Instance.UserData.UserID);
         EmailWriteTable.Add("Sender_HeadID", DataMgr.Instance.UserData.HeadID);
         EmailWriteTable.Add("dis_content", _content);
-        _request.content = JsonMapper.Serialize(EmailWriteTable);
+        _request.content = JsonMapper.ToJson(EmailWriteTable);
         pkt = Serialize.GetProtocolBuffer(_request);
         NetMgr.Instance.SendMessageToGameSvr(NetMessage.Cli_Send_Email, pkt, Send_Email_Response);
     }
@@ -444,7 +444,7 @@ public class UIMsgEmailNew
         LeagueEmailTable.Add("Sender_HeadID", DataMgr.Instance.UserData.HeadID);
         LeagueEmailTable.Add("sender_rank", DataMgr.Instance.UserData.LeagueRank);
         LeagueEmailTable.Add("dis_content", _content);
-        _request.content = JsonMapper.Serialize(LeagueEmailTable);
+        _request.content = JsonMapper.ToJson(LeagueEmailTable);
         pkt = Serialize.GetProtocolBuffer(_request);
         NetMgr.Instance.SendMessageToGameSvr(NetMessage.Cli_Send_League_Email, pkt, Send_League_Email_Response);
     }

@@ -463,7 +463,7 @@ public class UIMsgMagic
         jsonData.Add("x", DataMgr.Instance.CSPointInfo.GridX);
         jsonData.Add("y", DataMgr.Instance.CSPointInfo.GridY);
 
-        string param = JsonMapper.Serialize(jsonData);
+        string param = JsonMapper.ToJson(jsonData);
         send.param = param;
         _send = Serialize.GetProtocolBuffer<c2s_magic_tower_skill_release_request>(send);
         NetMgr.Instance.SendMessageToGameSvr((UInt32)Message.MSGID_GMAE_MAGIC_RELEASE_REQUEST, _send, Skill_release_Response);

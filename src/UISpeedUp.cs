@@ -330,7 +330,7 @@ public class UISpeedUp : UIBase
                 // items.
                 ht.Add("type", NetUsefulTool.ConvertTimeQueueType(bar.Type));
                 ht.Add("id", bar.BarID);
-                parm = JsonMapper.Serialize(ht);
+                parm = JsonMapper.ToJson(ht);
                 ItemMgr.Instance.GetItemObjList("build_speedup", ItemGrid, parm);
                 ItemMgr.Instance.GetItemObjList("speedup", ItemGrid, parm);
                 break;
@@ -338,7 +338,7 @@ public class UISpeedUp : UIBase
                 ht = new Hashtable();
                 ht.Add("type", NetUsefulTool.ConvertTimeQueueType(bar.Type));
                 ht.Add("id", bar.BarID);
-                parm = JsonMapper.Serialize(ht);
+                parm = JsonMapper.ToJson(ht);
                 ItemMgr.Instance.GetItemObjList("troop_speedup", ItemGrid, parm);
                 ItemMgr.Instance.GetItemObjList("speedup", ItemGrid, parm);
                 break;
@@ -346,7 +346,7 @@ public class UISpeedUp : UIBase
                 ht = new Hashtable();
                 ht.Add("type", NetUsefulTool.ConvertTimeQueueType(bar.Type));
                 ht.Add("id", bar.BarID);
-                parm = JsonMapper.Serialize(ht);
+                parm = JsonMapper.ToJson(ht);
                 ItemMgr.Instance.GetItemObjList("trap_speedup", ItemGrid, parm);
                 ItemMgr.Instance.GetItemObjList("speedup", ItemGrid, parm);
                 break;
@@ -354,7 +354,7 @@ public class UISpeedUp : UIBase
                 ht = new Hashtable();
                 ht.Add("type", NetUsefulTool.ConvertTimeQueueType(bar.Type));
                 ht.Add("id", bar.BarID);
-                parm = JsonMapper.Serialize(ht);
+                parm = JsonMapper.ToJson(ht);
                 ItemMgr.Instance.GetItemObjList("equip_speedup", ItemGrid, parm);
                 ItemMgr.Instance.GetItemObjList("speedup", ItemGrid, parm);
                 break;
@@ -362,7 +362,7 @@ public class UISpeedUp : UIBase
                 ht = new Hashtable();
                 ht.Add("type", NetUsefulTool.ConvertTimeQueueType(bar.Type));
                 ht.Add("id", bar.BarID);
-                parm = JsonMapper.Serialize(ht);
+                parm = JsonMapper.ToJson(ht);
                 ItemMgr.Instance.GetItemObjList("reasearch_speedup", ItemGrid, parm);
                 ItemMgr.Instance.GetItemObjList("speedup", ItemGrid, parm);
                 break;
@@ -370,7 +370,7 @@ public class UISpeedUp : UIBase
                 ht = new Hashtable();
                 ht.Add("type", NetUsefulTool.ConvertTimeQueueType(bar.Type));
                 ht.Add("id", bar.BarID);
-                parm = JsonMapper.Serialize(ht);
+                parm = JsonMapper.ToJson(ht);
                 ItemMgr.Instance.GetItemObjList("recover_troop_speedup", ItemGrid, parm);
                 ItemMgr.Instance.GetItemObjList("speedup", ItemGrid, parm);
                 break;
@@ -379,14 +379,14 @@ public class UISpeedUp : UIBase
                 ht = new Hashtable();
                 ht.Add("type", NetUsefulTool.ConvertTimeQueueType(bar.Type));
                 ht.Add("id", bar.BarID);
-                parm = JsonMapper.Serialize(ht);
+                parm = JsonMapper.ToJson(ht);
                 ItemMgr.Instance.GetItemObjList("speedup", ItemGrid, parm);
                 break;
             case TimeQueueType.Recruit_Army:
                 ht = new Hashtable();
                 ht.Add("type", NetUsefulTool.ConvertTimeQueueType(bar.Type));
                 ht.Add("id", bar.BarID);
-                parm = JsonMapper.Serialize(ht);
+                parm = JsonMapper.ToJson(ht);
                 ItemMgr.Instance.GetItemObjList("reserve_speed", ItemGrid, parm);
                 break;
             // Marches are keyed by march ID and type, not by bar ID, and take gathering or
@@ -395,7 +395,7 @@ public class UISpeedUp : UIBase
                 ht = new Hashtable();
                 ht.Add("march_id", bar.MarchBarInfo.marchID);
                 ht.Add("march_type", (int)bar.MarchBarInfo.MType);
-                parm = JsonMapper.Serialize(ht);
+                parm = JsonMapper.ToJson(ht);
                 if (bar.MarchBarInfo.MType == march_Type.resource_stay)
                 {
                     ItemMgr.Instance.GetItemObjList("collection_speed", ItemGrid, parm);
@@ -411,7 +411,7 @@ public class UISpeedUp : UIBase
                 ht = new Hashtable();
                 ht.Add("type", NetUsefulTool.ConvertTimeQueueType(bar.Type));
                 ht.Add("id", bar.BarID);
-                parm = JsonMapper.Serialize(ht);
+                parm = JsonMapper.ToJson(ht);
                 ItemMgr.Instance.GetItemObjList("task_speedup", ItemGrid, parm);
                 ItemMgr.Instance.GetItemObjList("speedup", ItemGrid, parm);
                 break;

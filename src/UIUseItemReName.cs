@@ -177,7 +177,7 @@ public class UIUseItemReName : UIBase
                 }
                 Hashtable hash = new Hashtable();
                 hash.Add("name", reName_str);
-                Param = LitJson.JsonMapper.Serialize(hash);
+                Param = LitJson.JsonMapper.ToJson(hash);
                 ItemMgr.Instance.UseItem_Request(12001, 1, Param);
                 // Re-enabled by the type 5 rename notify, which also closes the window.
                 this.UseButton.isEnabled = false;
@@ -199,7 +199,7 @@ public class UIUseItemReName : UIBase
 			}
 			Hashtable hash = new Hashtable ();
 			hash.Add ("name", reName_str);
-			Param = LitJson.JsonMapper.Serialize (hash);
+			Param = LitJson.JsonMapper.ToJson (hash);
 			ItemMgr.Instance.buyitem_use_Request (1, 12001, 1, Param);
 
 			// Nothing shown here turns this button back on except a later valid edit of the name.
