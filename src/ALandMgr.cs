@@ -1,5 +1,4 @@
 using UnityEngine;
-using Data;
 using proto.new_message;
 
 public class ALandMgr : MonoBehaviour

@@ -44,7 +44,7 @@ public class UIActivitySign : UIBase
     }
     protected override void addEventListener()
     {
-        EventMgr.Instance.AddEventListener<UI_sign_info>(EventEnum.EVENT_SING_INFO, Update_Sign_Item);
+        EventMgr.Instance.AddEventListener<UI_sign_info>(ECoreEventType.EID_Update_Sign_Item, Update_Sign_Item);
     }
 
     protected override void fillContent()
@@ -59,7 +59,7 @@ public class UIActivitySign : UIBase
     }
     protected override void removeEventListener()
     {
-        EventMgr.Instance.RemoveEventListener<UI_sign_info>(EventEnum.EVENT_SING_INFO, Update_Sign_Item);
+        EventMgr.Instance.RemoveEventListener<UI_sign_info>(ECoreEventType.EID_Update_Sign_Item, Update_Sign_Item);
     }
     protected override void afterFillContent()
     {

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 
 using proto.new_message;
-using Data.ConfigData;
 
 /// <summary>
 /// Lazily created singleton holding the alliance barracks state for the local client. It is not
@@ -94,7 +93,7 @@ public class AllianceBarracksData
         // again.
         barracksDatas[barracksData.armsId] = barracksData;
         if (!barracks.Contains(barracksData)) barracks.Add(barracksData);
-        EventMgr.Instance.DispatchEvent(new CoreEvent<BarracksData>((int)Events.EUIEvent.AllianceBarracksDataChanged, barracksData));
+        EventMgr.Instance.DispatchEvent(new CoreEvent<BarracksData>((int)ECoreEventType.EID_Alliance_Create_Arms_Over, barracksData));
     }
 
     public void Send_Barracks_Request(NetCall call = null)
@@ -117,7 +116,7 @@ public class AllianceBarracksData
         _params.city_id = DataMgr.CCastleGuid;
         _data = Serialize.GetProtocolBuffer<c2s_alliance_barracks_info_request>(_params);
 
-        NetMgr.Instance.SendMessageToGameSvr(MsgType.OLD_MSG_BARRACKS_REQUEST, _data, call);
+        NetMgr.Instance.SendMessageToGameSvr((int)message_id.MSG_ID_alliance_barracks_info_request, _data, call);
     }
 
     private void Barracks_Request_Response(byte[] msg)
@@ -212,7 +211,7 @@ public class AllianceBarracksData
         c2s_alliance_barracks_create_arms_request _params = new c2s_alliance_barracks_create_arms_request();
         _data = Serialize.GetProtocolBuffer<c2s_alliance_barracks_create_arms_request>(_params);
 
-        NetMgr.Instance.SendMessageToGameSvr(MsgType.OLD_MSG_BARRACKS_CREATE_ARMS, _data, Creat_Arms_Response);
+        NetMgr.Instance.SendMessageToGameSvr((int)message_id.MSG_ID_alliance_barracks_create_arms_request, _data, Creat_Arms_Response);
     }
 
     public void Barracks_Update_Donate(byte[] msg)
@@ -265,7 +264,7 @@ public class AllianceBarracksData
                 }
             }
 
-            EventMgr.Instance.DispatchEvent(new CoreEvent<List<BarracksData>>((int)Events.EUIEvent.OtherDonate, list));
+            EventMgr.Instance.DispatchEvent(new CoreEvent<List<BarracksData>>((int)ECoreEventType.EID_Alliance_Update_Donate, list));
         }
         else
         {
@@ -305,7 +304,7 @@ public class AllianceBarracksData
             {
                 creataData = barracks[barracks.Count - 1];
             }
-            EventMgr.Instance.DispatchEvent(new CoreEvent<BarracksData>((int)Events.EUIEvent.AlliamceBarracksCreateArms, creataData));
+            EventMgr.Instance.DispatchEvent(new CoreEvent<BarracksData>((int)ECoreEventType.EID_Alliance_Create_Arms, creataData));
         }
         else
         {
@@ -337,7 +336,7 @@ public class AllianceBarracksData
             }
         }
 
-        EventMgr.Instance.DispatchEvent(new CoreEvent<List<BarracksData>>((int)Events.EUIEvent.OtherDonate, list));
+        EventMgr.Instance.DispatchEvent(new CoreEvent<List<BarracksData>>((int)ECoreEventType.EID_Alliance_Update_Donate, list));
     }
 
     public void Send_Barracks_Log_Request()

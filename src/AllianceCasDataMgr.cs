@@ -2,7 +2,6 @@ using System;
 using proto.new_message;
 using LitJson;
 using System.Collections.Generic;
-using Data.ConfigData;
 
 #region  cityData
 /// <summary>

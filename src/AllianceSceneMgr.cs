@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-using Data;
 
 public class AllianceSceneMgr : MonoBehaviour
 {
@@ -89,12 +88,12 @@ public class AllianceSceneMgr : MonoBehaviour
 		SceneMgr.Instance.Scene_Changing = false;
 		m_Drag_Alliance.Set_distance_Smooth(maxFoeldOfView,minFoeldOfView);
 		
-		EventMgr.Instance.DispatchEvent(new GemEvent.Core.CoreEvent<bool>((int)CEvent.kingdom_btn_is_show, true));//设置天下地图界面的各种图片显示
+		EventMgr.Instance.DispatchEvent(new CoreEvent<bool>((int)ECoreEventType.EID_Kingdom_WildUI_Show, true));//设置天下地图界面的各种图片显示
 		
 		LightmapSettings.lightmaps = AllianceLightMap;//加载场景光照贴图
 		GameMgr.Instance.mAudioMgr.PlayBGMusic("city_BGMusic");
 		
-		EventMgr.Instance.DispatchEvent(new GemEvent.Core.CoreEvent<bool>((int)CEvent.GlobalAndAlliance_Bottom_is_Show, true));
+		EventMgr.Instance.DispatchEvent(new CoreEvent<bool>((int)ECoreEventType.EID_GlobalAndAlliance_Bottom_is_Show, true));
 		UIMgr.Instance.Hide(EUIPage.UI_Kingdom);
 		UIMgr.Instance.Open(EUIPage.UI_AllianceCity, DataMgr.Instance.LeagueData.SelfLeagueID);
 		
@@ -106,7 +105,7 @@ public class AllianceSceneMgr : MonoBehaviour
 	}
 	//离开联盟场景
 	void Close_AllianceScene(){
-		EventMgr.Instance.DispatchEvent(new GemEvent.Core.CoreEvent<bool>((int)CEvent.GlobalAndAlliance_Bottom_is_Show, false));
+		EventMgr.Instance.DispatchEvent(new CoreEvent<bool>((int)ECoreEventType.EID_GlobalAndAlliance_Bottom_is_Show, false));
 		
 		UIMgr.Instance.Close(EUIPage.UI_AllianceCity);
 		

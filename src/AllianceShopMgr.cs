@@ -39,7 +39,7 @@ public class AllianceShopMgr : MonoBehaviour
         c2s_league_build_shop_list_request t_qf = new c2s_league_build_shop_list_request();
 
         pkt = Serialize.GetProtocolBuffer<c2s_league_build_shop_list_request>(t_qf);
-        NetMgr.Instance.SendMessageToGameSvr((ushort)MsgID.MsgID_c2s_league_build_shop_list_request, pkt, s2c_league_build_shop_list_response);
+        NetMgr.Instance.SendMessageToGameSvr((ushort)message_id.MSG_ID_league_build_shop_list_request, pkt, s2c_league_build_shop_list_response);
     }
 
     /// <summary>
@@ -77,7 +77,7 @@ public class AllianceShopMgr : MonoBehaviour
         t_qf.item_id = ItemID;
         t_qf.item_count = Count;
         pkt = Serialize.GetProtocolBuffer<c2s_league_shop_buy_item_request>(t_qf);
-        NetMgr.Instance.SendMessageToGameSvr((ushort)MsgID.MsgID_c2s_league_shop_buy_item_request, pkt, s2c_league_shop_buy_item_response);
+        NetMgr.Instance.SendMessageToGameSvr((ushort)message_id.MSG_ID_league_shop_buy_item_request, pkt, s2c_league_shop_buy_item_response);
 
 
     }

@@ -45,7 +45,7 @@ public class AllianceWar_Item : MonoBehaviour {
         if (count_Time <= 0)
         {
             //时间到了做的操作，做刷新操作
-            EventMgr.Instance.DispatchEvent(new CoreEvent<string>(UIEventNameType.AllianceWarItemCallBack, m_go.name));
+            EventMgr.Instance.DispatchEvent(new CoreEvent<string>(ECoreEventType.EID_Alliance_war_Delete_Mass_Item, m_go.name));
            
         }
         else
@@ -81,11 +81,11 @@ public class AllianceWar_Item : MonoBehaviour {
             //时间到了之后的按钮操作刷新
             if (m_state == 0)
             {
-                EventMgr.Instance.DispatchEvent(new CoreEvent<string>(UIEventNameType.AllianceAttackItemCallBack, m_go.name));
+                EventMgr.Instance.DispatchEvent(new CoreEvent<string>(ECoreEventType.EID_Alliance_war_Delete_Attack_Item, m_go.name));
             }
             else
             {
-                EventMgr.Instance.DispatchEvent(new CoreEvent<string>(UIEventNameType.AllianceDenfenceItemCallBack, m_go.name));
+                EventMgr.Instance.DispatchEvent(new CoreEvent<string>(ECoreEventType.EID_Alliance_war_Delete_Defence_Item, m_go.name));
             }
         }
         else

@@ -61,11 +61,11 @@ public class AssetsMgr : MonoBehaviour
         }
         else
         {
-		    EventMgr.Instance.DispatchEvent<bool>(new CoreEvent<bool>(EventDefine.EventDefine_copyAssetbundle_finish, true));
+		    EventMgr.Instance.DispatchEvent<bool>(new CoreEvent<bool>(ECoreEventType.EID_CopyFileFinish, true));
         }
 
-		EventMgr.Instance.AddEventListener<bool>(EventDefine.EventDefine_loadAssetOver_finish, OnUpdateFileFinished);
-		EventMgr.Instance.AddEventListener<bool>(EventDefine.EventDefine_copyAssetbundle_finish, OnCopyABFileFinished);
+		EventMgr.Instance.AddEventListener<bool>(ECoreEventType.EID_UpdateFileFinish, OnUpdateFileFinished);
+		EventMgr.Instance.AddEventListener<bool>(ECoreEventType.EID_CopyFileFinish, OnCopyABFileFinished);
 	}
 	
     /// <summary>
@@ -118,7 +118,7 @@ public class AssetsMgr : MonoBehaviour
         if (LocalResVersion.Count == 0)
         {
             Log.W("CopyALLAssetBundle() Copy  Copy ALL AssetBundle succeed!!!");
-            EventMgr.Instance.DispatchEvent<bool>(new CoreEvent<bool>(EventDefine.EventDefine_copyAssetbundle_finish, true));
+            EventMgr.Instance.DispatchEvent<bool>(new CoreEvent<bool>(ECoreEventType.EID_CopyFileFinish, true));
             return;
         }
         string file = LocalResVersion[0];

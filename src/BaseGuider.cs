@@ -1,4 +1,3 @@
-using Logic;
 
 public abstract class BaseGuider
 {

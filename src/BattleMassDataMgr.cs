@@ -79,7 +79,7 @@ public class BattleMassDataMgr
         massRequest.waitingSecond = (uint)MassLastTimer;
         byte[] bytes = null;
         bytes = Serialize.GetProtocolBuffer<c2s_Create_Mass_Request>(massRequest);
-        NetMgr.Instance.SendMessageToGameSvr(SPID.c2s_Create_Mass_Request, bytes, Send_Battle_Mass_Response);
+        NetMgr.Instance.SendMessageToGameSvr((int)message_id.MSG_ID_Create_Mass_Request, bytes, Send_Battle_Mass_Response);
     }
 
     /// <summary>
@@ -138,7 +138,7 @@ public class BattleMassDataMgr
         massRequest.mass_id = massId;
         byte[] bytes = null;
         bytes = Serialize.GetProtocolBuffer<c2s_Get_Mass_Request>(massRequest);
-        NetMgr.Instance.SendMessageToGameSvr(SPID.C2S_Get_Mass_Request, bytes, Get_Battle_Mass_Message_Response);
+        NetMgr.Instance.SendMessageToGameSvr((int)message_id.MSG_ID_Get_Mass_Request, bytes, Get_Battle_Mass_Message_Response);
     }
 
     /// <summary>
@@ -202,7 +202,7 @@ public class BattleMassDataMgr
                     break;
                 case MassMarchType.Warting:
                     {
-                        EventMgr.Instance.DispatchEvent(new CoreEvent<BattleMassMessage>(CoreEvents.UpdateBattleMassMessage, massMessage));
+                        EventMgr.Instance.DispatchEvent(new CoreEvent<BattleMassMessage>(ECoreEventType.EID_Battle_Join_Mass, massMessage));
                     }
                     break;
             }
@@ -259,7 +259,7 @@ public class BattleMassDataMgr
         joinMassRequest.march_req.mass_id = (uint)selectBattleMassMessage.massId;
 
         byte[] bytes = Serialize.GetProtocolBuffer<c2s_Join_Mass_request>(joinMassRequest);
-        NetMgr.Instance.SendMessageToGameSvr(SPID.c2s_Join_Mass_request, bytes, Send_Battle_Mass_March_Response);
+        NetMgr.Instance.SendMessageToGameSvr((int)message_id.MSG_ID_Join_Mass_Request, bytes, Send_Battle_Mass_March_Response);
     }
 
     /// <summary>
@@ -274,7 +274,7 @@ public class BattleMassDataMgr
             BattleMassMessage massMessage = CreateMassMessage(jonMassResponse.march_info);
             battleMassList[massMessage.massId] = massMessage;
 
-            EventMgr.Instance.DispatchEvent(new CoreEvent<BattleMassMessage>(CoreEvents.UpdateBattleMassMessage, massMessage));
+            EventMgr.Instance.DispatchEvent(new CoreEvent<BattleMassMessage>(ECoreEventType.EID_Battle_Join_Mass, massMessage));
             // Finds this player's own march in the updated mass to drive the timer bar and camera
             // follow.
             marchinfo marchInfo = massMessage.massMarch.Find((x) =>
@@ -322,7 +322,7 @@ public class BattleMassDataMgr
         massOperation.operationType = (uint)operationType;
         massOperation.reserve = reserve;
         byte[] bytes = Serialize.GetProtocolBuffer<c2s_Mass_Operation_request>(massOperation);
-        NetMgr.Instance.SendMessageToGameSvr(SPID.C2S_Mass_Operation_request, bytes, Mass_Operation_Response);
+        NetMgr.Instance.SendMessageToGameSvr((int)message_id.MSG_ID_Mass_Operation_Request, bytes, Mass_Operation_Response);
     }
     /// <summary>
     /// 发送集结操作回调方法.

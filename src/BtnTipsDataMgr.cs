@@ -18,7 +18,7 @@ using UnityEngine;
 		 if(_num!= _magic_power_tips_num)
 		 {
 			 _magic_power_tips_num = _num;
-			 EventMgr.Instance.DispatchEvent<int>(new CoreEvent<int>(CoreEvents.MainUIUpateBtnTips , 5));
+			 EventMgr.Instance.DispatchEvent<int>(new CoreEvent<int>(ECoreEventType.EID_Set_Main_Btn_Num_State , 5));
 		 }
 	 }
 
@@ -27,7 +27,7 @@ using UnityEngine;
 		 if(_num!= _magic_ready_tips_num)
 		 {
 			 _magic_ready_tips_num = _num;
-			 EventMgr.Instance.DispatchEvent<int>(new CoreEvent<int>(CoreEvents.MainUIUpateBtnTips , 5));
+			 EventMgr.Instance.DispatchEvent<int>(new CoreEvent<int>(ECoreEventType.EID_Set_Main_Btn_Num_State , 5));
 		 }
 	 }
 }

@@ -1,10 +1,7 @@
-using proto.common;
 using System.Collections;
 using UnityEngine;
 using proto.new_message;
-using Priveza;
 using System.Collections.Generic;
-using Google.ProtocolBuffers;
 using LitJson;
 using System.Linq;
 using System;

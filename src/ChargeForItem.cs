@@ -1,9 +1,6 @@
-using proto.common;
 using UnityEngine;
 using proto.new_message;
-using Priveza;
 using System.Collections.Generic;
-using Google.ProtocolBuffers;
 using LitJson;
 using System.Linq;
 using System;

@@ -209,7 +209,7 @@ public class ChatSytemData
             chatList.Add(details[details.Count - 1]);
         }
 
-        EventMgr.Instance.DispatchEvent(new CoreEvent<List<ChatMessageDetails>>((int)EVENT_TYPE.EVENT_CHAT_NEW_MESSAGE, chatList));
+        EventMgr.Instance.DispatchEvent(new CoreEvent<List<ChatMessageDetails>>((int)ECoreEventType.EID_Chat_Messgaer, chatList));
     }
 
     /// <summary>
@@ -242,7 +242,7 @@ public class ChatSytemData
             details
         };
 
-        EventMgr.Instance.DispatchEvent(new CoreEvent<List<ChatMessageDetails>>((int)EVENT_TYPE.EVENT_CHAT_NEW_MESSAGE_LAST, list));
+        EventMgr.Instance.DispatchEvent(new CoreEvent<List<ChatMessageDetails>>((int)ECoreEventType.EID_Chat_MyMesg, list));
     }
 
     public bool FirstGame;
@@ -280,7 +280,7 @@ public class ChatSytemData
     /// </summary>
     public void RemoveChatMessage(int range)
     {
-        EventMgr.Instance.DispatchEvent(new CoreEvent<List<ChatMessageDetails>>((int)EVENT_TYPE.EVENT_CHAT_REMOVE_MESSAGE, chatMessageList.GetRange(0, range)));
+        EventMgr.Instance.DispatchEvent(new CoreEvent<List<ChatMessageDetails>>((int)ECoreEventType.EID_Chat_Remove_Mesg, chatMessageList.GetRange(0, range)));
         chatMessageList.RemoveRange(0, range);
     }
 
@@ -310,7 +310,7 @@ public class ChatSytemData
         detailsesList[details.index] = details;
 
         msgBytes = Serialize.GetProtocolBuffer<c2s_chat_request>(request);
-        NetMgr.Instance.SendMessageToGameSvr((int)OpCode.OPCODE_FRIENDS_CHAT_REQ, msgBytes, new NetCall(Chat_Request_Response));
+        NetMgr.Instance.SendMessageToGameSvr((int)message_id.MSG_ID_chat_request, msgBytes, new NetCall(Chat_Request_Response));
     }
 
     public void Send_Chat_History_Request(ChatHistoryDetails details)
@@ -324,7 +324,7 @@ public class ChatSytemData
         };
 
         msgBytes = Serialize.GetProtocolBuffer<c2s_chat_history_request>(request);
-        NetMgr.Instance.SendMessageToGameSvr((int)OpCode.OPCODE_FRIENDS_CHAT_HISTORY_REQ, msgBytes, new NetCall(Chat_History_Response));
+        NetMgr.Instance.SendMessageToGameSvr((int)message_id.MSG_ID_chat_history_request, msgBytes, new NetCall(Chat_History_Response));
     }
 
     /// <summary>
@@ -447,7 +447,7 @@ public class ChatSytemData
             // content is a copy of the struct, so the stored dictionary entry keeps its old
             // timestamp.
             content.timeStamp = result.timeStamp;
-            EventMgr.Instance.DispatchEvent(new CoreEvent<ChatRequestDetails>((int)EVENT_TYPE.EVENT_CHAT_DETAILS_SEND_OK, content));
+            EventMgr.Instance.DispatchEvent(new CoreEvent<ChatRequestDetails>((int)ECoreEventType.EID_Chat_Result, content));
 
             var details = GetChatMessageDetails(content);
             CheckChatTimer(details);
@@ -553,7 +553,7 @@ public class ChatSytemData
         userIDList[guid] = role_id;
 
         msgBytes = Serialize.GetProtocolBuffer<c2s_get_one_mail_request>(request);
-        NetMgr.Instance.SendMessageToGameSvr((int)OpCode.OPCODE_MAIL_GET_ONE_REQ, msgBytes, new NetCall(Chat_WarWold_Response));
+        NetMgr.Instance.SendMessageToGameSvr((int)message_id.MSG_ID_get_one_mail_request, msgBytes, new NetCall(Chat_WarWold_Response));
     }
 
     void Chat_WarWold_Response(byte[] msg)

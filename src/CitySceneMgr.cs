@@ -3,10 +3,7 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using ProtoBuf;
-using Logic;
-using Logic.LuaInterface;
 using DG.Tweening;
-using Animation;
 public class CitySceneMgr : MonoBehaviour
 {
 
@@ -71,7 +68,7 @@ public class CitySceneMgr : MonoBehaviour
     {
         m_Instance = this;
         cityEffectList = new List<GameObject>();
-        EventMgr.Instance.AddEventListener(EventTypes.VERSION_CHANGE_EVENT, new EventMgr.CoreEventDelegate<bool>(OnUpdateFileFinished));
+        EventMgr.Instance.AddEventListener(ECoreEventType.EID_UpdateFileFinish, new EventMgr.CoreEventDelegate<bool>(OnUpdateFileFinished));
     }
 
     void Start()
@@ -257,7 +254,7 @@ public class CitySceneMgr : MonoBehaviour
         {
             // The call runs for each child of CityBuild; each land is expected to carry a
             // SelectLand component.
-            mCityLandRoot.GetChild(i).GetComponent<SelectLand>(true);
+            mCityLandRoot.GetChild(i).gameObject.AddComponent<SelectLand>();
         }
     }
 
@@ -270,7 +267,7 @@ public class CitySceneMgr : MonoBehaviour
         if (loadCont == 3)
         {
             AssetsIsReady = true;
-            EventMgr.Instance.DispatchEvent(new CoreEvent<int>(EventTypes.MAIN_UI_OPEN, 1));
+            EventMgr.Instance.DispatchEvent(new CoreEvent<int>(ECoreEventType.EID_CityLoadDone, 1));
         }
     }
 
@@ -283,10 +280,10 @@ public class CitySceneMgr : MonoBehaviour
     {
         if (DataMgr.Instance.GetCastleInfoByGuid(cityId) != null)
         {
-            EventMgr.Instance.DispatchEvent(new CoreEvent<int>(EventTypes.CITY_VIEW_EVENT, 1));
-            EventMgr.Instance.DispatchEvent(new CoreEvent<int>(EventTypes.CITY_VIEW_EVENT, 2));
-            EventMgr.Instance.DispatchEvent(new CoreEvent<int>(EventTypes.COUNTRY_UI_EVENT, 0));
-            EventMgr.Instance.DispatchEvent(new CoreEvent<int>(EventTypes.BACKPACK_UI_EVENT, 0));
+            EventMgr.Instance.DispatchEvent(new CoreEvent<int>(ECoreEventType.EID_MainMenuRefresh, 1));
+            EventMgr.Instance.DispatchEvent(new CoreEvent<int>(ECoreEventType.EID_MainMenuRefresh, 2));
+            EventMgr.Instance.DispatchEvent(new CoreEvent<int>(ECoreEventType.EID_InitMainTimeBar, 0));
+            EventMgr.Instance.DispatchEvent(new CoreEvent<int>(ECoreEventType.EID_InitMagicView, 0));
             CityStateView(cityId);
             TimerMgr.Instance.AddTimer(() => {
                 armygather.Instance.CreatFlag();
@@ -308,18 +305,18 @@ public class CitySceneMgr : MonoBehaviour
         // reconnect outside the city nothing is raised.
         if ((isInCity && SceneMgr.Instance.Cur_Scene != Scene_Type.Scene_City) || (!isInCity && SceneMgr.Instance.Cur_Scene == Scene_Type.Scene_City))
         {
-            EventMgr.Instance.DispatchEvent(new CoreEvent<int>(EventTypes.SCENE_CHANGE_EVENT, 1));
+            EventMgr.Instance.DispatchEvent(new CoreEvent<int>(ECoreEventType.EID_PressMainBtmBtn, 1));
         }
         else if (!isInCity && SceneMgr.Instance.Cur_Scene != Scene_Type.Scene_City)
         {
             if (!isReconnect)
             {
-                EventMgr.Instance.DispatchEvent(new CoreEvent<bool>(EventTypes.SWITCH_MAP_EFFECT, false));
+                EventMgr.Instance.DispatchEvent(new CoreEvent<bool>(ECoreEventType.EID_SWITCH_MAP_EFFECT, false));
             }
         }
         else if (isInCity && SceneMgr.Instance.Cur_Scene == Scene_Type.Scene_City)
         {
-            EventMgr.Instance.DispatchEvent(new CoreEvent<bool>(EventTypes.SWITCH_MAP_EFFECT, true));
+            EventMgr.Instance.DispatchEvent(new CoreEvent<bool>(ECoreEventType.EID_SWITCH_MAP_EFFECT, true));
         }
         StartCoroutine(ReloadCity(cityId,delayTime));
     }
@@ -935,7 +932,7 @@ public class CitySceneMgr : MonoBehaviour
                 }
             }
         }
-        EventMgr.Instance.DispatchEvent(new CoreEvent<int>(EventTypes.CAMERA_GESTURE_CTRL, 1));
+        EventMgr.Instance.DispatchEvent(new CoreEvent<int>(ECoreEventType.EID_CAMERA_GESTURE_CTRL, 1));
     }
 
     public void SetCityLockLandView(uint cityId)
@@ -958,7 +955,7 @@ public class CitySceneMgr : MonoBehaviour
         // both lists is sent.
         if (DataMgr.Instance.Alarm_info_List.Count == 0 && DataMgr.Instance.Alarm_C_info_List.Count == 0)
         {
-            EventMgr.Instance.DispatchEvent(new CoreEvent<uint>(EventTypes.DEPTH_NOTIFY_UI_EVENT, 0));
+            EventMgr.Instance.DispatchEvent(new CoreEvent<uint>(ECoreEventType.EID_SetAlert, 0));
             return;
         }
         AllStateGroup.Clear();
@@ -968,7 +965,7 @@ public class CitySceneMgr : MonoBehaviour
         if (AllStateGroup.Count > 0)
         {
             m_State = AllStateGroup[0];
-            EventMgr.Instance.DispatchEvent(new CoreEvent<uint>(EventTypes.DEPTH_NOTIFY_UI_EVENT, m_State));
+            EventMgr.Instance.DispatchEvent(new CoreEvent<uint>(ECoreEventType.EID_SetAlert, m_State));
         }
     }
 
@@ -1027,11 +1024,11 @@ public class CitySceneMgr : MonoBehaviour
             yield return null;
         }
         MoveToLosePos(cityId);
-        EventMgr.Instance.DispatchEvent(new CoreEvent<uint>(EventTypes.DEPTH_NOTIFY_UI_EVENT, 0));
+        EventMgr.Instance.DispatchEvent(new CoreEvent<uint>(ECoreEventType.EID_SetAlert, 0));
         if (cityId == DataMgr.CCastleGuid)
         {
             TimeMgr.Instance.StopCalCastleRes();
-            EventMgr.Instance.DispatchEvent(new CoreEvent<bool>(EventTypes.COUNTRY_CTRY_EVENT, true));
+            EventMgr.Instance.DispatchEvent(new CoreEvent<bool>(ECoreEventType.EID_COUNTRY_CTRY_EVENT, true));
         }
         DataMgr.Instance.CDeadCityID = cityId;
         string cname = DataMgr.Instance.GetCastleInfoByGuid(cityId).Name;
@@ -1086,7 +1083,7 @@ public class CitySceneMgr : MonoBehaviour
 
     public void Fun_CityLv_Guid()
     {
-        EventMgr.Instance.DispatchEvent(new CoreEvent<TimeQueueType>(EventTypes.OPEN_BUILDUP, TimeQueueType.Population));                  //指引状态打开建筑升级界面
+        EventMgr.Instance.DispatchEvent(new CoreEvent<TimeQueueType>(ECoreEventType.EID_Bar_Guide_MianMenu, TimeQueueType.Population));                  //指引状态打开建筑升级界面
     }
 
     public void Fun_Task_Guid(uint _id, string _methd, Scene_Type Sence_Type, int _targert_id = 0)
@@ -1097,7 +1094,7 @@ public class CitySceneMgr : MonoBehaviour
         {
             // A scene change is requested first, and the guide method runs 2.5 s later so the
             // camera and scene are ready.
-            EventMgr.Instance.DispatchEvent(new CoreEvent<int>(EventTypes.SCENE_CHANGE_EVENT, (int)SceneMgr.Instance.Cur_Scene - 1));
+            EventMgr.Instance.DispatchEvent(new CoreEvent<int>(ECoreEventType.EID_PressMainBtmBtn, (int)SceneMgr.Instance.Cur_Scene - 1));
             Invoke(_methd, 2.5f);
         }
         else
@@ -1257,7 +1254,7 @@ public class CitySceneMgr : MonoBehaviour
     {
         SceneMgr.Instance.Cur_Scene = Scene_Type.Scene_City;
         SceneMgr.Instance.Scene_Changing = false;
-        EventMgr.Instance.DispatchEvent(new CoreEvent<bool>(EventTypes.SCENE_IS_Changed,true));
+        EventMgr.Instance.DispatchEvent(new CoreEvent<bool>(ECoreEventType.EID_SCENE_IS_Changed,true));
 
         CitySceneMgr.Instance.MainCamera.enabled = true;
         reserveServiceMgr.Instance.c2s_get_AllCity_army_trap_data_request();                            //获取战斗信息

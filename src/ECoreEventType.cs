@@ -337,4 +337,50 @@ public sealed class ECoreEventType
     /*断线重连成功了不再显示*/
     public const int EID_LoingNetWorkState = 703;
     public const int EID_StopRefreshLoadingState = 704;
+
+    /**************************EID_800***************************/
+    /* Ids that only had a name of their own (EventConst, EventTypes, CEvent ...), with no
+     * matching id above; the old name is in the comment. */
+    public const int EID_System_switchTouch = 800;  // AppEvent.System_switchTouch
+    public const int EID_FenvebexLoginSDK_Success = 801; // CEvent.FenvebexLoginSDK_Success
+    public const int EID_GlobalAndAlliance_Bottom_is_Show = 802; // CEvent.GlobalAndAlliance_Bottom_is_Show
+    public const int EID_Kingdom_WildUI_Show = 803; // CEvent.kingdom_btn_is_show, EventTypeEnum.UI_KingdomWildUI
+    public const int EID_CHECK_NEW_GUILD_CASTLE = 804; // CoreEvent.CHECK_NEW_GUILD_CASTLE
+    public const int EID_EADD_FO_SIDE_MISSIONLIST = 805; // CoreEvent.EADD_FO_SIDE_MISSIONLIST
+    public const int EID_ENTER_KINGDOM_MAP = 806;   // CoreEvent.ENTER_KINGDOM_MAP
+    public const int EID_Pop_State = 807;           // CoreEvent.Pop_State
+    public const int EID_ON_GUIDE_POWER = 808;      // CoreEventType.ON_GUIDE_POWER
+    public const int EID_CLOSE_GUIDE = 809;         // CoreEvent_Type.CLOSE_GUIDE
+    public const int EID_OPEN_NOTICE = 810;         // CoreEvent_Type.OPEN_NOTICE
+    public const int EID_CET_MAP_Miss_ShowEditor = 811; // CoreEvtType.CET_MAP_Miss_ShowEditor
+    public const int EID_TaskShowReward_Reopen = 812; // EUIEvent.UI_TASK_REWARD_SHOW, EventDefineEnum.TaskShowReward_Reopen
+    public const int EID_EVENT_ALLIANCE_STATE_CHANGE = 813; // E_EVENTID.EVENT_ALLIANCE_STATE_CHANGE
+    public const int EID_EVENT_HERO_HEADPPHONE_CHANGE = 814; // E_EVENTID.EVENT_HERO_HEADPPHONE_CHANGE
+    public const int EID_EVENT_MISSION_MESSAGE = 815; // E_EVENTID.EVENT_MISSION_MESSAGE
+    public const int EID_Active_Magic_Debuff_Effect = 816; // EventConst.Active_Magic_Debuff_Effect
+    public const int EID_OnLogoClose = 817;         // EventConst.OnLogoClose
+    public const int EID_OnSetTechTag = 818;        // EventConst.OnSetTechTag
+    public const int EID_UIAddBarClose = 819;       // EventConst.UIAddBarClose
+    public const int EID_UIAddBarFinished = 820;    // EventConst.UIAddBarFinished
+    public const int EID_UI_Hide_SkillCasting_DistanceText = 821; // EventConst.UI_Hide_SkillCasting_DistanceText
+    public const int EID_Tech_SelObj = 822;         // EventDefine.Tech_SelObj
+    public const int EID_IsRed_Task = 823;          // EventDefineEnum.IsRed_Task
+    public const int EID_EVENT_ACT_CENTER = 824;    // EventEnum.EVENT_ACT_CENTER
+    public const int EID_UPDATE_EMPLOYPAGE = 825;   // EventEnum.UPDATE_EMPLOYPAGE
+    public const int EID_ADD_GIFT_BADGE = 826;      // EventID.ADD_GIFT_BADGE
+    public const int EID_UpdateMaskStatus = 827;    // EventID.EID_UpdateMaskStatus
+    public const int EID_UpdatePingNetwork = 828;   // EventID.EID_UpdatePingNetwork
+    public const int EID_QUEST_UPDATE_WEIGH = 829;  // EventID.QUEST_UPDATE_WEIGH
+    public const int EID_EventID_ShowResComponent = 830; // EventIDs.EventID_ShowResComponent
+    public const int EID_Event_Go_MyCastle = 831;   // EventName.Event_Go_MyCastle
+    public const int EID_Alliance_TimerEvent = 832; // EventType.Alliance_TimerEvent
+    public const int EID_Unified_UI_5006 = 833;     // EventTypeEnum.Unified_UI_5006
+    public const int EID_CAMERA_GESTURE_CTRL = 834; // EventTypes.CAMERA_GESTURE_CTRL
+    public const int EID_COUNTRY_CTRY_EVENT = 835;  // EventTypes.COUNTRY_CTRY_EVENT
+    public const int EID_SCENE_IS_Changed = 836;    // EventTypes.SCENE_IS_Changed
+    public const int EID_SWITCH_MAP_EFFECT = 837;   // EventTypes.SWITCH_MAP_EFFECT
+    public const int EID_PropertyUpdateEventID = 838; // GameEventID.PropertyUpdateEventID
+    public const int EID_ENABLE_MAINBTN = 839;      // MyEventType.ENABLE_MAINBTN
+    public const int EID_FREE_GUIDE_ENABLE = 840;   // MyEventType.FREE_GUIDE_ENABLE
+    public const int EID_Open_Effect_Middle = 841;  // PanelEvent.Open_Effect_Middle
 };

@@ -71,7 +71,7 @@ public abstract class FenvebexBase{
 			
 			public abstract void LoginGuest();
 			
-			public abstract void ShowLlhSwitchAccountView();
+			public abstract void ShowQuarorioSwitchAccountView();
 
 			public abstract void LogOut();
 			

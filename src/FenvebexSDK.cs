@@ -102,7 +102,7 @@ public class FenvebexSDK : MonoBehaviour
                         Log.W("OnAuthLoginResp 开始游戏");
 
                         UIMgr.Instance.SetLodingPlayStart(lodingState.SDKLoadDone);
-                        EventMgr.Instance.DispatchEvent(new GemEvent.Core.CoreEvent<int>((int)CEvent.FenvebexLoginSDK_Success, 0));
+                        EventMgr.Instance.DispatchEvent(new CoreEvent<int>((int)ECoreEventType.EID_FenvebexLoginSDK_Success, 0));
                     }
                     break;
 
@@ -152,14 +152,14 @@ public class FenvebexSDK : MonoBehaviour
                             User.IsLinkedFaceBook = true;
 
                             //发出绑定成功广播
-                            EventMgr.Instance.DispatchEvent(new GemEvent.Core.CoreEvent<FenvebexUser>((int)CEvent.FenvebexBind_Success, User));
+                            EventMgr.Instance.DispatchEvent(new CoreEvent<FenvebexUser>((int)ECoreEventType.EID_Update_Bind_UI, User));
                         }
                         else if (bindType == (int)FenvebexBindType.GameCenterOrGooglePlay)
                         {
                             User.IsLinkedGameCenter = true;
 
                             //发出绑定成功广播
-                            EventMgr.Instance.DispatchEvent(new GemEvent.Core.CoreEvent<FenvebexUser>((int)CEvent.FenvebexBind_Success, User));
+                            EventMgr.Instance.DispatchEvent(new CoreEvent<FenvebexUser>((int)ECoreEventType.EID_Update_Bind_UI, User));
                         }
 
                         Log.W("OnBindResp 绑定成功");
@@ -233,7 +233,7 @@ public class FenvebexSDK : MonoBehaviour
         req.bind_type = bind;
 
         byte[] buffer = Serialize.GetProtocolBuffer<c2s_bind_account_request>(req);
-        NetMgr.Instance.SendMessageToGameSvr((ushort)proto.new_message.EGameSvrCollection.GAMESERVER_CLIENT_req_bind_account, buffer, RespBindResult);
+        NetMgr.Instance.SendMessageToGameSvr((ushort)proto.new_message.message_id.MSG_ID_bind_account_request, buffer, RespBindResult);
     }
 
     void RespBindResult(byte[] msg)

@@ -1,5 +1,4 @@
 using UnityEngine;
-using GameDataModule;
 
 public static class FenvebexSDKExtend
 {

@@ -1,6 +1,4 @@
-using I2.Loc;
 using LitJson;
-using Proto;
 using proto.new_message;
 using System;
 using System.Collections.Generic;
@@ -54,7 +52,7 @@ public class ForgeDataMgr
     {
         c2s_Get_Equipment_list_request msg = new c2s_Get_Equipment_list_request();
         var data = Serialize.GetProtocolBuffer<c2s_Get_Equipment_list_request>(msg);
-        NetMgr.Instance.SendMessageToGameSvr((int)Command_gameserver_Equipment_Command.CMD_GET_EQUIPMENT_LIST_REQUEST, data, GetEquipInfosResponse);
+        NetMgr.Instance.SendMessageToGameSvr((int)message_id.MSG_ID_Get_Equipment_list_Request, data, GetEquipInfosResponse);
     }
     //查询装备信息返回
     public void GetEquipInfosResponse(byte[] msg)
@@ -85,7 +83,7 @@ public class ForgeDataMgr
         msg.equip_id = equipId;
         msg.operation_type = (uint)operationType;
         var data = Serialize.GetProtocolBuffer<c2s_Operation_Equip_Request>(msg);
-        NetMgr.Instance.SendMessageToGameSvr((int)Command_gameserver_Equipment_Command.CMD_OPERATION_EQUIP_REQUEST, data, CreateEquipResponse);
+        NetMgr.Instance.SendMessageToGameSvr((int)message_id.MSG_ID_Operation_Equip_Request, data, CreateEquipResponse);
     }
     //打造装备相关操作返回
     private void CreateEquipResponse(byte[] msg)
@@ -127,8 +125,8 @@ public class ForgeDataMgr
                 DataMgr.Instance.AddCityTimeQueue(bar);
             }
             
-            EventMgr.Instance.DispatchEvent(new CoreEvent<proto.new_message.EquipmentInfo>(EventEnum.CreateEquip_Back, response.eqGroup));
-            EventMgr.Instance.DispatchEvent(new CoreEvent<EquipOperationType>(EventEnum.Equip_Operation_Response, (EquipOperationType)response.operation_type));
+            EventMgr.Instance.DispatchEvent(new CoreEvent<proto.new_message.EquipmentInfo>(ECoreEventType.EID_Intensify_Equip, response.eqGroup));
+            EventMgr.Instance.DispatchEvent(new CoreEvent<EquipOperationType>(ECoreEventType.EID_Operation_Equip, (EquipOperationType)response.operation_type));
 
             // The forge page opens only after a create, and the make page is closed for every
             // operation type.

@@ -41,12 +41,12 @@ public class GNeedItem : MonoBehaviour
         // Subscribed in Awake and removed in OnDestroy, so every cloned row listens on its own and
         // stops once destroyed.
         EventSysteam.Rechange_EmploySelectValue += Rechange_EmploySelectValueFunc;
-        EventMgr.Instance.AddEventListener<int>(EventEnum.UPDATE_EMPLOYPAGE, OnRefreshResource);
+        EventMgr.Instance.AddEventListener<int>(ECoreEventType.EID_UPDATE_EMPLOYPAGE, OnRefreshResource);
     }
     public void OnDestroy()
     {
         EventSysteam.Rechange_EmploySelectValue -= Rechange_EmploySelectValueFunc;
-        EventMgr.Instance.RemoveEventListener<int>(EventEnum.UPDATE_EMPLOYPAGE, OnRefreshResource);
+        EventMgr.Instance.RemoveEventListener<int>(ECoreEventType.EID_UPDATE_EMPLOYPAGE, OnRefreshResource);
     }
     void Rechange_EmploySelectValueFunc(int value)
     {

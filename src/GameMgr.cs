@@ -1,8 +1,6 @@
 using System;
 using UnityEngine;
 using System.Collections.Generic;
-using Logic;
-using E;
 
 public class GameMgr : MonoBehaviour
 {

@@ -3,7 +3,6 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using proto.new_message;
-using proto.common;
 
 public class GuideDramaMgr : MonoBehaviour 
 {

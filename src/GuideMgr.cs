@@ -213,7 +213,7 @@ public class GuideMgr : MonoBehaviour
         byte[] m_byte;
         m_byte = Serialize.GetProtocolBuffer(Req);
         Log.G("SaveTriggerGuide 开始保存触发进度，ID：{0}", id);
-        NetMgr.Instance.SendMessageToGameSvr((ushort)ProtoCode.new_message.ProtoCode.SaveTriggerGuide, m_byte, SaveTriggerGuideResp);
+        NetMgr.Instance.SendMessageToGameSvr((ushort)proto.new_message.message_id.MSG_ID_save_trigger_request, m_byte, SaveTriggerGuideResp);
     }
 
     private void SaveTriggerGuideResp(byte[] msg)
@@ -267,7 +267,7 @@ public class GuideMgr : MonoBehaviour
         // Free-guide steps enable free guiding; this always returns true.
         if (GuideConstants.FreeGuideList.Contains(openid))
         {
-            EventMgr.Instance.DispatchEvent(new CoreEvent<bool>((int)MyEventType.FREE_GUIDE_ENABLE, true));
+            EventMgr.Instance.DispatchEvent(new CoreEvent<bool>((int)ECoreEventType.EID_FREE_GUIDE_ENABLE, true));
         }
         return true;
     }
@@ -678,7 +678,7 @@ public class GuideMgr : MonoBehaviour
                 //主界面引导结束
                 if (sometypeComplet_ID == 310)
                 {
-                    EventMgr.Instance.DispatchEvent(new CoreEvent<bool>((int)MyEventType.ENABLE_MAINBTN, true));
+                    EventMgr.Instance.DispatchEvent(new CoreEvent<bool>((int)ECoreEventType.EID_ENABLE_MAINBTN, true));
                 }
                 curTime = 0;
                 timeLimit = 0;
@@ -696,7 +696,7 @@ public class GuideMgr : MonoBehaviour
         if (IsGuideing)
         {
             //引导中隐藏重新加载层
-            EventMgr.Instance.DispatchEvent(new CoreEvent<bool>((int)MyEventType.ENABLE_MAINBTN, false));
+            EventMgr.Instance.DispatchEvent(new CoreEvent<bool>((int)ECoreEventType.EID_ENABLE_MAINBTN, false));
         }
     }
 
@@ -1142,7 +1142,7 @@ public class GuideMgr : MonoBehaviour
             FenvebexSDKExtend.SendEvent(FenvebexSDK.Instance, FenvebexEventType.NewBieGuideStep, new string[] { StepID.ToString() }, string.Empty);
             _stepID = StepID;
         }
-        NetMgr.Instance.SendMessageToGameSvr((ushort)ProtoCode.new_message.ProtoCode.SaveCurrentGuideComplete, m_byte, Send_SaveGuideStep_Response);
+        NetMgr.Instance.SendMessageToGameSvr((ushort)proto.new_message.message_id.MSG_ID_save_currentguide_request, m_byte, Send_SaveGuideStep_Response);
         Log.W("发消息 Save StepID=============================" + StepID);
         Log.G("发消息 Save StepID=============================" + StepID);
     }

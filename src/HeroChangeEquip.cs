@@ -80,7 +80,7 @@ public class HeroChangeEquip : MonoBehaviour
 		EventSysteam.OnHeroEquipPartClick += InitEquipList;
 		EventSysteam.OnClickEquip += OnClickEquipFunc;
 
-		EventMgr.Instance.AddEventListener<proto.new_message.EquipmentInfo>((ushort)proto.new_message.REIGN_MESSAGE.S2C_EQUIPMENT_INFO, FinishEquipInfo);
+		EventMgr.Instance.AddEventListener<proto.new_message.EquipmentInfo>((ushort)ECoreEventType.EID_Intensify_Equip, FinishEquipInfo);
 	}
 
 	private void BackButtonFunc(GameObject ob)
@@ -133,7 +133,7 @@ public class HeroChangeEquip : MonoBehaviour
 		EventSysteam.OnGetHeroEquipList -= OnGetHeroEquipListFunc;
 		EventSysteam.OnHeroEquipPartClick -= InitEquipList;
 		EventSysteam.OnClickEquip -= OnClickEquipFunc;
-    EventMgr.Instance.RemoveEventListener<proto.new_message.EquipmentInfo>((ushort)proto.new_message.REIGN_MESSAGE.S2C_EQUIPMENT_INFO, FinishEquipInfo);
+    EventMgr.Instance.RemoveEventListener<proto.new_message.EquipmentInfo>((ushort)ECoreEventType.EID_Intensify_Equip, FinishEquipInfo);
 		_takeOff = null;
 	}
 

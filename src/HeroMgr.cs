@@ -43,6 +43,19 @@ public class HeroMgr : MonoBehaviour
         WorkTask = 6, //科技研发任务
     }
 
+    /// <summary>
+    /// heroState of a proto HeroInfo in the hero list: 1 normal, 2 moving, 3 captured, 4 removed
+    /// (put to death), 5 luring.
+    /// </summary>
+    public enum HeroMissionState
+    {
+        Normal = 1,
+        CZMoving = 2,
+        Captured = 3,
+        RemovedSoldier = 4,
+        LuringLZ = 5,
+    }
+
     public enum HeroState
     {
         Free = 1,
@@ -401,7 +414,7 @@ public class HeroMgr : MonoBehaviour
         // 序列化通讯数据
         buffer = Serialize.GetProtocolBuffer<c2s_get_hero_request>(c2s_getHero);
         Log.W("Send_c2s_get_hero_request 请求英雄列表");
-        NetMgr.Instance.SendMessageToGameSvr((ushort)MessageID.ID_c2s_get_hero_request, buffer, s2c_get_hero_response);
+        NetMgr.Instance.SendMessageToGameSvr((ushort)message_id.MSG_ID_get_hero_request, buffer, s2c_get_hero_response);
 
     }
     /// <summary>
@@ -459,7 +472,7 @@ public class HeroMgr : MonoBehaviour
         c2s_get_hero_equip_request c2s_getequip = new c2s_get_hero_equip_request();
         c2s_getequip.heroid = heroid;
         buffer = Serialize.GetProtocolBuffer<c2s_get_hero_equip_request>(c2s_getequip);
-        NetMgr.Instance.SendMessageToGameSvr((ushort)MessageID.ID_c2s_get_hero_equip_request, buffer, s2c_get_hero_equip_response);
+        NetMgr.Instance.SendMessageToGameSvr((ushort)message_id.MSG_ID_get_hero_equip_request, buffer, s2c_get_hero_equip_response);
     }
 
     //获取英雄身上的装备数据回包
@@ -509,7 +522,7 @@ public class HeroMgr : MonoBehaviour
         //位置POS
         c2s_put_equip.pos = pos;
         buffer = Serialize.GetProtocolBuffer<c2s_put_on_equip_request>(c2s_put_equip); 
-        NetMgr.Instance.SendMessageToGameSvr((ushort)MessageID.ID_c2s_put_on_equip_request,buffer, s2c_put_on_equip_response);
+        NetMgr.Instance.SendMessageToGameSvr((ushort)message_id.MSG_ID_put_on_equip_request,buffer, s2c_put_on_equip_response);
         isChaneEquip = true;
     }
 
@@ -525,7 +538,7 @@ public class HeroMgr : MonoBehaviour
             HeroMgr.Instance.c2s_hero_property_request(CurrentHeroID);
             Send_c2s_get_hero_equip_request(CurrentHeroID);
             //引导：装备上指定装备
-            EventMgr.Instance.DispatchEvent(new CoreEvent<EquipChangeData>((int)GameEventID.SoldierAdvanceBtnEventID, new EquipChangeData()
+            EventMgr.Instance.DispatchEvent(new CoreEvent<EquipChangeData>((int)ECoreEventType.EID_Up_Equip_State, new EquipChangeData()
             {
                 state = 1,
                 equipId = response.equipid
@@ -543,7 +556,7 @@ public class HeroMgr : MonoBehaviour
         c2s_take_off_equip.heroid = heroid;
         c2s_take_off_equip.pos = pos;
         buffer = Serialize.GetProtocolBuffer<c2s_take_off_equip_request>(c2s_take_off_equip); 
-        NetMgr.Instance.SendMessageToGameSvr((ushort)MessageID.ID_c2s_take_off_equip_request,buffer, s2c_take_off_equip_response);
+        NetMgr.Instance.SendMessageToGameSvr((ushort)message_id.MSG_ID_take_off_equip_request,buffer, s2c_take_off_equip_response);
         isChaneEquip = true;
     }
 
@@ -559,7 +572,7 @@ public class HeroMgr : MonoBehaviour
             HeroMgr.Instance.c2s_hero_property_request(CurrentHeroID);
             Send_c2s_get_hero_equip_request(CurrentHeroID);
             //引导：卸下指定装备
-            EventMgr.Instance.DispatchEvent(new CoreEvent<EquipChangeData>((int)GameEventID.SoldierAdvanceBtnEventID, new EquipChangeData()
+            EventMgr.Instance.DispatchEvent(new CoreEvent<EquipChangeData>((int)ECoreEventType.EID_Up_Equip_State, new EquipChangeData()
             {
                 state = 2
             }));
@@ -581,7 +594,7 @@ public class HeroMgr : MonoBehaviour
         // Only heroid goes into the message; jobpos is only logged above.
         buffer = Serialize.GetProtocolBuffer<c2s_set_herojob_request>(c2s_set_job);
         //--------------设置职位需要发送与返回的消息--------------
-        NetMgr.Instance.SendMessageToGameSvr((ushort)MessageID.ID_c2s_set_herojob_request,
+        NetMgr.Instance.SendMessageToGameSvr((ushort)message_id.MSG_ID_set_herojob_request,
             buffer, s2c_set_herojob_response);
     }
     void s2c_set_herojob_response(byte[] msg)
@@ -605,7 +618,7 @@ public class HeroMgr : MonoBehaviour
         c2s_hero_property_request c2s_get_pro = new c2s_hero_property_request();
         c2s_get_pro.heroid = heroid;
         buffer = Serialize.GetProtocolBuffer<c2s_hero_property_request>(c2s_get_pro);
-        NetMgr.Instance.SendMessageToGameSvr((ushort)MessageID.ID_c2s_hero_property_request,buffer, s2c_hero_property_response);
+        NetMgr.Instance.SendMessageToGameSvr((ushort)message_id.MSG_ID_hero_property_request,buffer, s2c_hero_property_response);
     }
 
     //回包
@@ -673,7 +686,7 @@ public class HeroMgr : MonoBehaviour
         
 
         HeroProperty[response.heroid] = HeroDetailProperty;
-        EventMgr.Instance.DispatchEvent<uint>(new CoreEvent<uint>((int)GameEventID.PropertyUpdateEventID, response.heroid));
+        EventMgr.Instance.DispatchEvent<uint>(new CoreEvent<uint>((int)ECoreEventType.EID_PropertyUpdateEventID, response.heroid));
     }
 
     //升级之后调用
@@ -818,7 +831,7 @@ public class HeroMgr : MonoBehaviour
         c2s_attr.Attr.Add((int)ObjAttType.team2);
         c2s_attr.Attr.Add((int)ObjAttType.team3);
         buffer = Serialize.GetProtocolBuffer<c2s_attr_request>(c2s_attr);
-        NetMgr.Instance.SendMessageToGameSvr((ushort)MessageID.ID_c2s_attr_request, buffer, GetHeroSkill_Response);
+        NetMgr.Instance.SendMessageToGameSvr((ushort)message_id.MSG_ID_attr_request, buffer, GetHeroSkill_Response);
 
     }
 
@@ -887,7 +900,7 @@ public class HeroMgr : MonoBehaviour
         c2s_set_job.heroid = heroid;
         c2s_set_job.hero_skillID = SkillPos;
         buffer = Serialize.GetProtocolBuffer<c2s_hero_add_skillpoint_request>(c2s_set_job);
-        NetMgr.Instance.SendMessageToGameSvr((ushort)MessageID.ID_c2s_hero_add_skillpoint_request,buffer, s2c_hero_add_skillpoint_response);
+        NetMgr.Instance.SendMessageToGameSvr((ushort)message_id.MSG_ID_hero_add_skillpoint_request,buffer, s2c_hero_add_skillpoint_response);
         // Saved after sending, so the response handler and UI can tell which slot the point was
         // added to.
         CurSend_SkillPos = SkillPos;

@@ -10,6 +10,15 @@ using LitJson;
 /// </summary>
 public class ItemMgr : MonoBehaviour
 {
+    /// <summary>
+    /// First ids of guide Resp events, the reply message id as elsewhere (3203 for item use):
+    /// the hero equipment list arrived (MSG_ID_get_hero_equip_response).
+    /// </summary>
+    public enum CommonNotify
+    {
+        eGetEquipData = 3304,
+    }
+
     #region Event
 
     public delegate void Op_ItemHandle();
@@ -746,7 +755,7 @@ public class ItemMgr : MonoBehaviour
                     // ItemStrGroup is a shared list reused by every parse. Listeners of
                     // UseItemOperator get the same instance, and the next parse overwrites it.
                     ParseItemReturnJson(response.param);
-                    EventMgr.Instance.DispatchEvent(new CoreEvent<List<ItemStrByItemUse>>((int)Operator.UseItemOperator, ItemStrGroup));
+                    EventMgr.Instance.DispatchEvent(new CoreEvent<List<ItemStrByItemUse>>((int)ECoreEventType.EID_ShowItemUseResponse, ItemStrGroup));
                 }
 
             }
@@ -876,7 +885,7 @@ public class ItemMgr : MonoBehaviour
                 EventSysteam.Raise_Role_Rename();
             }
 
-            EventMgr.Instance.DispatchEvent(new CoreEvent<s2c_buyitem_use_response>((int)Operator.buyitem_use_response, response));//执行缩短时间任务
+            EventMgr.Instance.DispatchEvent(new CoreEvent<s2c_buyitem_use_response>((int)ECoreEventType.EID_UpdateRes, response));//执行缩短时间任务
 
             Op_Item_event();
 
@@ -931,7 +940,7 @@ public class ItemMgr : MonoBehaviour
     {
         if (Type == 1)
         {
-            return UnityEngine.FGetTableValue.Get_item_bag_Str(ItemID, "rare");
+            return FGetTableValue.Get_item_bag_Str(ItemID, "rare");
         }
         else if (Type == 2)
         {

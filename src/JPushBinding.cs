@@ -1,4 +1,3 @@
-using proto.common;
 using proto.new_message;
 using System.Collections.Generic;
 using UnityEngine;
@@ -268,7 +267,7 @@ public class JPushBinding : MonoBehaviour
         var protoBytes = Serialize.GetProtocolBuffer(tmp_msg);
         if (NetMgr.Instance)
         {
-            NetMgr.Instance.SendMessageToGameSvr(message_id.ID_c2s_client_upload_request, protoBytes, null);
+            NetMgr.Instance.SendMessageToGameSvr((int)message_id.MSG_ID_client_upload_request, protoBytes, null);
         }
     }
 

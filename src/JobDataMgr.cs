@@ -44,7 +44,7 @@ public class JobDataMgr
         msg.jobid = (uint)jobId;
 
         var data = Serialize.GetProtocolBuffer<c2s_hero_job_unlock_request>(msg);
-        NetMgr.Instance.SendMessageToGameSvr((int)Command_gameserver_city_Command.CMD_JOB_UNLOCK_REQUEST, data, UnlockJobResponse);
+        NetMgr.Instance.SendMessageToGameSvr((int)message_id.MSG_ID_hero_job_unlock_request, data, UnlockJobResponse);
     }
 
     // 解锁职位回包
@@ -62,7 +62,7 @@ public class JobDataMgr
                 jobInfos[index] = temp;
             }
 
-            EventMgr.Instance.DispatchEvent(new CoreEvent<uint>(EventEnum.UnlockJob_Response, response.jobid));
+            EventMgr.Instance.DispatchEvent(new CoreEvent<uint>(ECoreEventType.EID_Unlock_Job, response.jobid));
         }
         else
         {
@@ -83,7 +83,7 @@ public class JobDataMgr
 
         data = Serialize.GetProtocolBuffer<c2s_set_herojob_request>(msg);
 
-        NetMgr.Instance.SendMessageToGameSvr((int)Command_gameserver_city_Command.CMD_JOB_SET_HERO_REQUEST, data, SetHeroJobResponse);
+        NetMgr.Instance.SendMessageToGameSvr((int)message_id.MSG_ID_set_herojob_request, data, SetHeroJobResponse);
     }
 
     // 英雄任职职位返回
@@ -102,7 +102,7 @@ public class JobDataMgr
                 jobInfo.state = 1;
             }
 
-            EventMgr.Instance.DispatchEvent(new CoreEvent<uint>(EventEnum.SetJob_Response, responseMsg.jobpos));
+            EventMgr.Instance.DispatchEvent(new CoreEvent<uint>(ECoreEventType.EID_Set_Hero_Job, responseMsg.jobpos));
             // Hero data is requested again because assigning a post changes the hero.
             HeroMgr.Instance.Send_c2s_get_hero_request();
         }
@@ -121,7 +121,7 @@ public class JobDataMgr
         msg.user_id = (uint)DataMgr.Instance.UserData.UserID;
         var data = Serialize.GetProtocolBuffer<c2s_hero_job_info_request>(msg);
 
-        NetMgr.Instance.SendMessageToGameSvr((int)Command_gameserver_city_Command.CMD_JOB_LIST_REQUEST, data, SyncJobResponse);
+        NetMgr.Instance.SendMessageToGameSvr((int)message_id.MSG_ID_hero_job_info_request, data, SyncJobResponse);
     }
 
     private void SyncJobResponse(byte[] msg)

@@ -2,8 +2,6 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
-using proto.sharedmessage;
-using proto.playermessage;
 using proto.new_message;
 using DG.Tweening;
 using LitJson;
@@ -373,7 +371,7 @@ public class KindomSceneMgr : MonoBehaviour
 		}
 		AssetsMgr.Instance.GetAsset(m_SceneEffect, "kingdomprefabs.ab",temp);
 		
-		EventMgr.Instance.DispatchEvent(CoreEvent.NEW(CoreEvent.EADD_FO_SIDE_MISSIONLIST, 1));
+		EventMgr.Instance.DispatchEvent(CoreEvent.NEW(ECoreEventType.EID_EADD_FO_SIDE_MISSIONLIST, 1));
 	}
 
 	private void m_SceneEffect(List<GameObject> gos)
@@ -822,14 +820,14 @@ public class KindomSceneMgr : MonoBehaviour
 		{
 			if(GuideDramaMgr.GuideDramaStep<15)
 			{
-				EventMgr.Instance.DispatchEvent(CoreEvent.NEW(CoreEvent.ENTER_KINGDOM_MAP, true));
+				EventMgr.Instance.DispatchEvent(CoreEvent.NEW(ECoreEventType.EID_ENTER_KINGDOM_MAP, true));
 				GuideGoToTargetPos(DataMgr.CKingID, m_Vec_TiaoZhuang.x, m_Vec_TiaoZhuang.y, true);
 			}
 			
 		}
 		else
 		{
-			EventMgr.Instance.DispatchEvent(CoreEvent.NEW(CoreEvent.ENTER_KINGDOM_MAP, true));
+			EventMgr.Instance.DispatchEvent(CoreEvent.NEW(ECoreEventType.EID_ENTER_KINGDOM_MAP, true));
 			GotoTargetPosition(DataMgr.CKingID, m_Vec_TiaoZhuang.x, m_Vec_TiaoZhuang.y, true);
 		}
 		
@@ -859,14 +857,14 @@ public class KindomSceneMgr : MonoBehaviour
 			
 			GuideDramaAmendMgr.Instance.InitWildMapEnemy();
 			
-			EventMgr.Instance.DispatchEvent (CoreEvent.NEW (CoreEvent.ENTER_KINGDOM_MAP, true));
+			EventMgr.Instance.DispatchEvent (CoreEvent.NEW (ECoreEventType.EID_ENTER_KINGDOM_MAP, true));
 		}
 		);
 	}
 
 	private void delay_ShowDisMark()
 	{
-		EventMgr.Instance.DispatchEvent(CoreEvent.NEW(CoreEvent.UPDATE_CITY_DISMARK,true));
+		EventMgr.Instance.DispatchEvent(CoreEvent.NEW(ECoreEventType.EID_ShowDisMark,true));
 		
 		UnityEngineExtends.ReleaseMemory();
 	}
@@ -893,7 +891,7 @@ public class KindomSceneMgr : MonoBehaviour
 			resetKingdomMap(DataMgr.Instance.GetCurCastleInfo().PosX, DataMgr.Instance.GetCurCastleInfo().PosY);
 		}
 		
-		EventMgr.Instance.DispatchEvent(CoreEvent.NEW(CoreEvent.UPDATE_CITY_DISMARK, false));
+		EventMgr.Instance.DispatchEvent(CoreEvent.NEW(ECoreEventType.EID_ShowDisMark, false));
 
 		UnityEngineExtends.ReleaseMemory();
 	}
@@ -955,7 +953,7 @@ public class KindomSceneMgr : MonoBehaviour
 			changeDisableLightMap();
 			resetKingdomMap(DataMgr.Instance.GetCurCastleInfo().PosX, DataMgr.Instance.GetCurCastleInfo().PosY);
 		}
-		EventMgr.Instance.DispatchEvent(CoreEvent.NEW(CoreEvent.UPDATE_CITY_DISMARK, isGotoWildMap));
+		EventMgr.Instance.DispatchEvent(CoreEvent.NEW(ECoreEventType.EID_ShowDisMark, isGotoWildMap));
 	}
 
 	public void GotoTargetPosition(UInt32 kingid, int x, int y, bool isenterMap)
@@ -1397,7 +1395,7 @@ public class KindomSceneMgr : MonoBehaviour
 
 	public void ChangeCityPosView(UInt32 cityId, float delayTime)
 	{
-		EventMgr.Instance.DispatchEvent(CoreEvent.NEW(CoreEvent.UPDATE_CITY_DISMARK, false));
+		EventMgr.Instance.DispatchEvent(CoreEvent.NEW(ECoreEventType.EID_ShowDisMark, false));
 		
 		//根据Id改变Pos
 		UserCastleInfo t = DataMgr.Instance.GetCastleInfoByGuid(cityId);
@@ -1411,7 +1409,7 @@ public class KindomSceneMgr : MonoBehaviour
 			{
 				StartCoroutine(ChangeCityPos(t, delayTime));	
 			}
-			EventMgr.Instance.DispatchEvent(CoreEvent.NEW(CoreEvent.UPDATE_CITY_DISMARK, true));
+			EventMgr.Instance.DispatchEvent(CoreEvent.NEW(ECoreEventType.EID_ShowDisMark, true));
 		}
 	}
 
@@ -2311,7 +2309,7 @@ public class KindomSceneMgr : MonoBehaviour
 			UserCastleInfo info = DataMgr.Instance.GetCurCastleInfo();
 			if (info.PosX == vec.x && info.PosY == vec.y)
 			{
-				EventMgr.Instance.DispatchEvent(CoreEvent.NEW(CoreEvent.CHECK_NEW_GUILD_CASTLE, true));
+				EventMgr.Instance.DispatchEvent(CoreEvent.NEW(ECoreEventType.EID_CHECK_NEW_GUILD_CASTLE, true));
 			}
 		}
 		StartCoroutine(creatNewCastle(vec, delaytime,_Type));
@@ -3422,7 +3420,7 @@ public class KindomSceneMgr : MonoBehaviour
 		{
 			Set_Land_Move_Castel_State(DataMgr.CKingID,_x,_y);
 			if(Move_Castle_Model > 0)
-				EventMgr.Instance.DispatchEvent(CoreEvent.NEW(CoreEvent.MOVE_CASTLE_UPDATE_LANDBALIANXING_STATE, new Vctor2(_x,_y)));
+				EventMgr.Instance.DispatchEvent(CoreEvent.NEW(ECoreEventType.EID_Set_Player_Build_Pos_Event, new Vctor2(_x,_y)));
 		}
 	}
 
@@ -3440,7 +3438,7 @@ public class KindomSceneMgr : MonoBehaviour
 			}
 		}
 		
-		EventMgr.Instance.DispatchEvent(CoreEvent.NEW(CoreEvent.MOVE_CASTLE_CAN_STATE, can_move_castle));
+		EventMgr.Instance.DispatchEvent(CoreEvent.NEW(ECoreEventType.EID_Moved_Set_Button_State, can_move_castle));
 	}
 
 	public void Set_Land_Move_Castel_State(UInt32 _Kindid,int _x,int _y)
@@ -3507,7 +3505,7 @@ public class KindomSceneMgr : MonoBehaviour
 			}
 		}
 		
-		EventMgr.Instance.DispatchEvent(CoreEvent.NEW(CoreEvent.MOVE_CASTLE_CAN_STATE, can_move_castle));
+		EventMgr.Instance.DispatchEvent(CoreEvent.NEW(ECoreEventType.EID_Moved_Set_Button_State, can_move_castle));
 	}
 
 	/// <summary>
@@ -3540,7 +3538,7 @@ public class KindomSceneMgr : MonoBehaviour
 			}
 		}
 		
-		EventMgr.Instance.DispatchEvent(CoreEvent.NEW(CoreEvent.MOVE_CASTLE_CAN_STATE, can_move_castle));
+		EventMgr.Instance.DispatchEvent(CoreEvent.NEW(ECoreEventType.EID_Moved_Set_Button_State, can_move_castle));
 	}
 
 

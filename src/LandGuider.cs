@@ -1,7 +1,5 @@
 using System;
 using UnityEngine;
-using Logic;
-using E;
 
 public class LandGuider : BaseGuider
 {

@@ -46,7 +46,7 @@ public class LimitActivitiesData
     {
         c2s_limit_activities_info_request msg = new c2s_limit_activities_info_request();
         var data = Serialize.GetProtocolBuffer<c2s_limit_activities_info_request>(msg);
-        NetMgr.Instance.SendMessageToGameSvr((int)Command_gameserver_limit_activities_Command.CMD_LIMIT_ACTIVITIES_INFO_REQUEST, data, LimitActivitiesInfoResponse);
+        NetMgr.Instance.SendMessageToGameSvr((int)message_id.MSG_ID_limit_activities_get_request, data, LimitActivitiesInfoResponse);
     }
     private void LimitActivitiesInfoResponse(byte[] msg)
     {
@@ -57,7 +57,7 @@ public class LimitActivitiesData
         NewLimitActivitiesDatas.Clear();
         if (response.activities_list == null || response.activities_list.Count <= 0)
         {
-            EventMgr.Instance.DispatchEvent(new CoreEvent<int>(EventEnum.Open_Limited_Activity, (int)Activity_Msg.No_Activity));
+            EventMgr.Instance.DispatchEvent(new CoreEvent<int>(ECoreEventType.EID_Up_Limit_Activit_State, (int)Activity_Msg.No_Activity));
             return;
         }
         LimitActivitiesDatas.AddRange(response.activities_list);
@@ -68,7 +68,7 @@ public class LimitActivitiesData
         {
             UpActivitesTimer(LimitActivitiesDatas[i]);
         }
-        EventMgr.Instance.DispatchEvent(new CoreEvent<int>(EventEnum.Open_Limited_Activity, (int)Activity_Msg.Activity_Over));
+        EventMgr.Instance.DispatchEvent(new CoreEvent<int>(ECoreEventType.EID_Up_Limit_Activit_State, (int)Activity_Msg.Activity_Over));
         
     }
 
@@ -80,7 +80,7 @@ public class LimitActivitiesData
         NewLimitActivitiesDatas.Add(response.activities_data);
         //定时器
         UpActivitesTimer(response.activities_data);
-        EventMgr.Instance.DispatchEvent(new CoreEvent<int>(EventEnum.Open_Limited_Activity, (int)Activity_Msg.Activity_Over));
+        EventMgr.Instance.DispatchEvent(new CoreEvent<int>(ECoreEventType.EID_Up_Limit_Activit_State, (int)Activity_Msg.Activity_Over));
     }
     #region 倒计时更新数据
     private void UpActivitesTimer(LimitActivitiesInfo activities)
@@ -94,7 +94,7 @@ public class LimitActivitiesData
                 NewLimitActivitiesDatas.RemoveAll((x) => { return x.activities_id == activities.activities_id; });
                 if (LimitActivitiesDatas.Count <= 0)
                 {
-                    EventMgr.Instance.DispatchEvent(new CoreEvent<int>(EventEnum.Open_Limited_Activity, (int)Activity_Msg.No_Activity));
+                    EventMgr.Instance.DispatchEvent(new CoreEvent<int>(ECoreEventType.EID_Up_Limit_Activit_State, (int)Activity_Msg.No_Activity));
                 }
                 return false;
             }
@@ -124,7 +124,7 @@ public class LimitActivitiesData
                 info.activities_score = (uint)score;
             } 
         }
-        EventMgr.Instance.DispatchEvent(new CoreEvent<int>(EventEnum.Open_Limited_Activity, (int)Activity_Msg.Update_Score));
+        EventMgr.Instance.DispatchEvent(new CoreEvent<int>(ECoreEventType.EID_Up_Limit_Activit_State, (int)Activity_Msg.Update_Score));
     }
 
     public void OpenActivites()

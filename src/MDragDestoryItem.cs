@@ -280,7 +280,7 @@ public class MDragDestoryItem : UIDragDropItem
         str[2] = xPosition.ToString();
         str[3] = yPosition.ToString();
 
-        EventMgr.Instance.DispatchEvent(new CoreEvent<string[]>(CoreEvtType.CET_MAP_Miss_ShowEditor, str));
+        EventMgr.Instance.DispatchEvent(new CoreEvent<string[]>(ECoreEventType.EID_CET_MAP_Miss_ShowEditor, str));
     }
 
     void DeltTargetPosition()

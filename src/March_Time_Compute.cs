@@ -1,7 +1,5 @@
 using System;
 using System.Collections.Generic;
-using FogSystem;
-using SuperTable;
 using UnityEngine;
 
 /// <summary>

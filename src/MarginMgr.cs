@@ -4,10 +4,8 @@ using System.Collections.Generic;
 
 using proto;
 using proto.new_message;
-using proto.common;
 using LitJson;
-using ChatNew;
-using ChatSytemData;
+using static ChatSytemData;
 
 public class MarginMgr : MonoBehaviour {
 

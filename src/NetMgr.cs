@@ -5,14 +5,11 @@ using System.Net;
 using proto;
 using System.Collections.Generic;
 using LitJson;
-using fogs.proto.msg;
 using System.IO;
 using System.Text.RegularExpressions;
 using System.Text;
 using System.Net.Sockets;
 using JalleMex;
-using fogs.proto.config;
-using TalkingData;
 using proto.new_message;
 
 
@@ -318,7 +315,7 @@ public class NetMgr : MonoBehaviour
 
     void OnNetReConnectSucceed()
     {
-        EventMgr.Instance.DispatchEvent(new CoreEvent<int>(EventDefine.OnNetReConnectSucceed, 1));
+        EventMgr.Instance.DispatchEvent(new CoreEvent<int>(ECoreEventType.EID_ReConnectSucceed, 1));
 
         //重新建立城市(并且刷新公民信息)或者显示公民信息
         NetMsgAllianceCastle.IsOpenTech = false;
@@ -370,7 +367,7 @@ public class NetMgr : MonoBehaviour
                 UIMgr.Instance.Open(EUIPage.UI_Popup, null);
                 notifyNetDisconnected = true;
 
-                EventMgr.Instance.DispatchEvent(new CoreEvent<int>(EventDefine.OnNetDisConnected, 0));
+                EventMgr.Instance.DispatchEvent(new CoreEvent<int>(ECoreEventType.EID_NetDisConnected, 0));
                 UINetCastleMsg.isUnlock = false;
             }
             Log.W("OnNetDisConnected()  return true    reconnectGameserver: {0}", reconnectGameserver);
@@ -562,7 +559,7 @@ public class NetMgr : MonoBehaviour
         ssr.client_info = GetDeviceInfo();
 
         msgBody = Serialize.GetProtocolBuffer<c2s_version_request>(ssr);
-        SendMessageToGameSvr((int)Protocol.MSG_ID_Version_Notify, msgBody, Version_Response);
+        SendMessageToGameSvr((int)message_id.MSG_ID_Version_Request, msgBody, Version_Response);
     }
 
     /// <summary>
@@ -1130,7 +1127,7 @@ public class NetMgr : MonoBehaviour
         else
         {
             Log.W("mp.Notify_byServer(mp) 下推消息!!!  protocolID:{0}", mp.protocolID);
-            if (mp.protocolID == (int)Protocol.MSG_ID_Server_Status_Notify)
+            if (mp.protocolID == (int)message_id.MSG_ID_Server_Status_Notify)
             {
                 c2s_server_status_notify c2s_server_status_ntf = Serialize.Gamelogic_Deserialize<c2s_server_status_notify>(mp.buffer);
                 Log.W("mp.Notify_byServer(mp) 服务器崩溃和自动启动的消息!!!  MSG_ID_Server_Status_Notify , server_status:", c2s_server_status_ntf.status);
@@ -1181,7 +1178,7 @@ public class NetMgr : MonoBehaviour
 
         Log.W("Build_Login_RequestEx name={0},platform={1}", ssr.name, ssr.platform);
         msgBody = Serialize.GetProtocolBuffer<c2s_login_requestEx>(ssr);
-        SendMessageToGameSvr((int)Protocol.MSG_ID_Login_RequestEx, msgBody, Login_ResponseEx);
+        SendMessageToGameSvr((int)message_id.MSG_ID_Login_RequestEx, msgBody, Login_ResponseEx);
     }
 
     /// <summary>
@@ -1239,7 +1236,7 @@ public class NetMgr : MonoBehaviour
         }
 
         msgBody = Serialize.GetProtocolBuffer<c2s_login_game_request>(ssr);
-        SendMessageToGameSvr((int)Protocol.MSG_ID_login_Game_Request, msgBody, LoginGameServ_Response);
+        SendMessageToGameSvr((int)message_id.MSG_ID_Login_Game_Request, msgBody, LoginGameServ_Response);
     }
 
     /// <summary>
@@ -1257,7 +1254,7 @@ public class NetMgr : MonoBehaviour
             {
                 ChargeGiftListMsg._packages.Clear();
             }
-            StartCoroutine( ChargeGiftListMsg.LoadPackages());
+            StartCoroutine( ChargeGiftListMsg.LoadPackages(null));
             ReqConfig();
             ReqPushConfig();
             ReqGuideList();
@@ -1328,7 +1325,7 @@ public class NetMgr : MonoBehaviour
         ssr.extend = "{}";
 
         msgBody = Serialize.GetProtocolBuffer<c2s_heartbeat_request>(ssr);
-        SendMessageToGameSvr((int)Protocol.MSG_ID_Heart_Beat_Request, msgBody, s2c_heartbeat_response);
+        SendMessageToGameSvr((int)message_id.MSG_ID_HeartBeat_Request, msgBody, s2c_heartbeat_response);
     }
     void s2c_heartbeat_response(byte[] msg)
     {
@@ -1353,7 +1350,7 @@ public class NetMgr : MonoBehaviour
         ssr.extend = "{}";
 
         msgBody = Serialize.GetProtocolBuffer<c2s_heartbeat_request>(ssr);
-        SendMessageToGameSvr((int)Protocol.MSG_ID_Heart_Beat_Request, msgBody, s2c_heartbeat_response2);
+        SendMessageToGameSvr((int)message_id.MSG_ID_HeartBeat_Request, msgBody, s2c_heartbeat_response2);
     }
     void s2c_heartbeat_response2(byte[] msg)
     {
@@ -1372,7 +1369,7 @@ public class NetMgr : MonoBehaviour
 
         ssr.type = "role_cfg";
         byte[] msgBody = Serialize.GetProtocolBuffer<c2s_get_config_request>(ssr);
-        SendMessageToGameSvr((int)Protocol.MSG_ID_Get_Config_Request, msgBody, s2c_get_config_response);
+        SendMessageToGameSvr((int)message_id.MSG_ID_get_config_request, msgBody, s2c_get_config_response);
     }
 
 
@@ -1420,7 +1417,7 @@ public class NetMgr : MonoBehaviour
             Dictionary<string, Dictionary<string, string>> allTable =  ConfigMgr.Instance.getTable("push_messages");
             foreach (var key in allTable.Keys)
             {
-                if (!DataMgr.Instance.PushConfigStr.Contains(key))
+                if (!DataMgr.Instance.PushConfigStr.ContainsKey(key))
                 {
                     DataMgr.Instance.PushConfigStr[key] = "0";
                 }
@@ -1438,14 +1435,14 @@ public class NetMgr : MonoBehaviour
 
         ssr.type = "push_cfg";
         byte[] msgBody = Serialize.GetProtocolBuffer<c2s_get_config_request>(ssr);
-        SendMessageToGameSvr((int)Protocol.MSG_ID_Get_Config_Request, msgBody, null);
+        SendMessageToGameSvr((int)message_id.MSG_ID_get_config_request, msgBody, null);
     }
 
     private void ReqGuideList()
     {
         c2s_get_trigger_list_request ssr = new c2s_get_trigger_list_request();
         byte[] msgBody = Serialize.GetProtocolBuffer<c2s_get_trigger_list_request>(ssr);
-        SendMessageToGameSvr((int)Protocol.MSG_ID_Get_Trigger_List_Request, msgBody, RespGuideList);
+        SendMessageToGameSvr((int)message_id.MSG_ID_get_trigger_list_request, msgBody, RespGuideList);
     }
 
     private void RespGuideList(byte[] msg)
@@ -1507,7 +1504,7 @@ public class NetMgr : MonoBehaviour
         ssr.user_id = DataMgr.Instance.UserData.UserID;
         msgBody = Serialize.GetProtocolBuffer<c2s_recreate_role_request>(ssr);
         RestMore();
-        SendMessageToGameSvr((int)Protocol.MSG_ID_Recreate_Role_Request, msgBody, null);
+        SendMessageToGameSvr((int)message_id.MSG_ID_Recreate_Role_Request, msgBody, null);
     }
 
     private void RestMore()

@@ -1,9 +1,8 @@
 using System;
 using System.Collections.Generic;
 using proto.new_message;
-using XUPorterJSON;
+using ProtoPointType = proto.new_message.PointType;
 using DG.Tweening;
-using cprotocol;
 using UnityEngine;
 
 /// <summary>
@@ -96,30 +95,30 @@ public class ProtoKingdomMgr {
 
 			for (int i = 0; i < tempData.map_info.map_info.Count; i++) {
 
-				switch (tempData.map_info.map_info [i].Ptype) {
-				case PointType.type_playercastle:
+				switch ((ProtoPointType)tempData.map_info.map_info [i].Ptype) {
+				case ProtoPointType.type_playercastle:
 					NetUsefulTool.SetPInfo_PLayerCastle (tempData.map_info.map_info [i].castle_info);
 					break;
-				case PointType.type_leaguecastle:
+				case ProtoPointType.type_leaguecastle:
 					NetUsefulTool.SetPInfo_Guildcastle (tempData.map_info.map_info [i].league_castle);
 					break;
-				case PointType.type_tribecastle:
+				case ProtoPointType.type_tribecastle:
 					
 					NetUsefulTool.SetPInfo_Tribecastle (tempData.map_info.map_info [i].tribe_castle_info);
 					break;
-				case PointType.type_monster:
+				case ProtoPointType.type_monster:
 					NetUsefulTool.SetPInfo_monster (tempData.map_info.map_info [i].monster_info);
 					break;
-				case PointType.type_resource:
+				case ProtoPointType.type_resource:
 					NetUsefulTool.Set_ResourceInfo (tempData.map_info.map_info [i].resource_info);
 					break;
-				case PointType.type_marchingU4:
+				case ProtoPointType.type_marchingU4:
 					// The marchinfo built here is a scratch target that Set_marchInfo writes into;
 					// nothing here keeps it.
 					marchinfo info = new marchinfo ();
 					NetUsefulTool.Set_marchInfo (tempData.map_info.map_info [i].march_info, info);
 					break;
-				case PointType.type_relic:
+				case ProtoPointType.type_relic:
 					NetUsefulTool.Set_RelicInfo (tempData.map_info.map_info [i].relic_info);
 					break;
 				}
@@ -173,27 +172,27 @@ public class ProtoKingdomMgr {
 			KindomSceneMgr.Instance.Add_Vctor (request_x, request_y, DataMgr.Instance.Get_LandBuildingInfo);
 
 			for (int i = 0; i < tempData.map_info.map_info.Count; i++) {
-				switch (tempData.map_info.map_info [i].Ptype) {
-				case PointType.type_playercastle:
+				switch ((ProtoPointType)tempData.map_info.map_info [i].Ptype) {
+				case ProtoPointType.type_playercastle:
 					NetUsefulTool.SetPInfo_PLayerCastle (tempData.map_info.map_info [i].castle_info);
 					break;
-				case PointType.type_leaguecastle:
+				case ProtoPointType.type_leaguecastle:
 					NetUsefulTool.SetPInfo_Guildcastle (tempData.map_info.map_info [i].league_castle);
 					break;
-				case PointType.type_tribecastle:
+				case ProtoPointType.type_tribecastle:
 					NetUsefulTool.SetPInfo_Tribecastle (tempData.map_info.map_info [i].tribe_castle_info);
 					break;
-				case PointType.type_monster:
+				case ProtoPointType.type_monster:
 					NetUsefulTool.SetPInfo_monster (tempData.map_info.map_info [i].monster_info);
 					break;
-				case PointType.type_resource:
+				case ProtoPointType.type_resource:
 					NetUsefulTool.Set_ResourceInfo (tempData.map_info.map_info [i].resource_info);
 					break;
-				case PointType.type_marchingU4:
+				case ProtoPointType.type_marchingU4:
 					marchinfo info = new marchinfo ();
 					NetUsefulTool.Set_marchInfo (tempData.map_info.map_info [i].march_info, info);
 					break;
-				case PointType.type_relic:
+				case ProtoPointType.type_relic:
 					NetUsefulTool.Set_RelicInfo (tempData.map_info.map_info [i].relic_info);
 					break;
 				}
@@ -448,9 +447,9 @@ public class ProtoKingdomMgr {
 		UIMgr.Instance.Close (EUIPage.UI_Popup);
 		s2c_mappoint_detail_response tempdata = Serialize.Gamelogic_Deserialize<s2c_mappoint_detail_response> (msg);
 
-		switch (tempdata.ptype) {
+		switch ((ProtoPointType)tempdata.ptype) {
 
-		case PointType.type_resource:
+		case ProtoPointType.type_resource:
 			Vctor2 c = new Vctor2 (tempdata.target_grid_x, tempdata.target_grid_y);
 			// The detail is written into the cached point only when that grid is loaded. Otherwise
 			// it is only logged and event 314 is not raised.
@@ -464,7 +463,7 @@ public class ProtoKingdomMgr {
 			}
 			break;
 
-		case PointType.type_tribecastle:
+		case ProtoPointType.type_tribecastle:
 			Mter_MZu_DetialInfo info = new Mter_MZu_DetialInfo ();
 			info.id = tempdata.resDetail.tribeDetail.tribeID;
 			info.level = tempdata.resDetail.tribeDetail.tribeLevel;
@@ -499,7 +498,7 @@ public class ProtoKingdomMgr {
 			}
 			break;
 
-		case PointType.type_monster:
+		case ProtoPointType.type_monster:
 			Mter_MZu_DetialInfo mzuInfo = new Mter_MZu_DetialInfo ();
 			mzuInfo.id = tempdata.resDetail.monsterDetail.id;
 			mzuInfo.level = tempdata.resDetail.monsterDetail.monsterLevel;
@@ -510,7 +509,7 @@ public class ProtoKingdomMgr {
 			UIMgr.Instance.Open (EUIPage.UI_March_Attack_Monster, mzuInfo);
 			break;
 
-		case PointType.type_relic:
+		case ProtoPointType.type_relic:
 			Hand_Holy_Info info_handy = new Hand_Holy_Info ();
 			// A relic with no carrier opens no panel.
 			if (tempdata.resDetail.relicDetail.carry_info == null) {
@@ -751,7 +750,7 @@ public class ProtoKingdomMgr {
 		// Only a player castle reply fills CSPointInfo and opens the popup; any other point type
 		// is just logged.
 		if (tempData.ErrCode == 0) {
-			if (tempData.map_info.Ptype == PointType.type_playercastle) {
+			if (tempData.map_info.Ptype == (int)ProtoPointType.type_playercastle) {
 				PointInfo info = new PointInfo ();
 				info.userID = tempData.map_info.castle_info.userID;
 				info.userName = tempData.map_info.castle_info.userName;
@@ -789,26 +788,26 @@ public class ProtoKingdomMgr {
 	{
 		s2c_new_mapobj_notify data = Serialize.Gamelogic_Deserialize<s2c_new_mapobj_notify> (msg);
 		for (int i = 0; i < data.map_info.map_info.Count; i++) {
-			switch (data.map_info.map_info [i].Ptype) {
-			case PointType.type_playercastle:
+			switch ((ProtoPointType)data.map_info.map_info [i].Ptype) {
+			case ProtoPointType.type_playercastle:
 				NetUsefulTool.AddPInfo_PLayerCastle (data.map_info.map_info [i].castle_info);
 				break;
-			case PointType.type_leaguecastle:
+			case ProtoPointType.type_leaguecastle:
 				NetUsefulTool.AddPInfo_Guildcastle (data.map_info.map_info [i].league_castle);
 				break;
-			case PointType.type_tribecastle:
+			case ProtoPointType.type_tribecastle:
 				NetUsefulTool.AddPInfo_Tribecastle (data.map_info.map_info [i].tribe_castle_info);
 				break;
-			case PointType.type_monster:
+			case ProtoPointType.type_monster:
 				NetUsefulTool.AddPInfo_monster (data.map_info.map_info [i].monster_info);
 				break;
-			case PointType.type_resource:
+			case ProtoPointType.type_resource:
 				NetUsefulTool.Add_ResourceInfo (data.map_info.map_info [i].resource_info);
 				break;
-			case PointType.type_marchingU4:
+			case ProtoPointType.type_marchingU4:
 				NetUsefulTool.Add_marchInfo (data.map_info.map_info [i].march_info);
 				break;
-			case PointType.type_relic:
+			case ProtoPointType.type_relic:
 				NetUsefulTool.Add_RelicInfo (data.map_info.map_info [i].relic_info);
 				break;
 			}
@@ -893,14 +892,14 @@ public class ProtoKingdomMgr {
 	{
 		s2c_marching_disappear_notify _data = Serialize.Gamelogic_Deserialize<s2c_marching_disappear_notify> (msg);
 		for (int i = 0; i < _data.map_info.map_info.Count; i++) {
-			switch (_data.map_info.map_info [i].Ptype) {
-			case PointType.type_playercastle:
+			switch ((ProtoPointType)_data.map_info.map_info [i].Ptype) {
+			case ProtoPointType.type_playercastle:
 				KindomSceneMgr.Instance.Castle_Exile( _data.map_info.map_info [i].castle_info.gridX , _data.map_info.map_info [i].castle_info.gridY);
 				break;
-			case PointType.type_leaguecastle:
+			case ProtoPointType.type_leaguecastle:
 				KindomSceneMgr.Instance.Castle_Exile( _data.map_info.map_info [i].league_castle.gridX , _data.map_info.map_info [i].league_castle.gridY);
 				break;
-			case PointType.type_tribecastle:
+			case ProtoPointType.type_tribecastle:
 
 				//破碎的时候播特效。
 				Vctor2 _ctor = new Vctor2 (_data.map_info.map_info [i].tribe_castle_info.gridX, _data.map_info.map_info [i].tribe_castle_info.gridY);
@@ -912,16 +911,16 @@ public class ProtoKingdomMgr {
 
 				KindomSceneMgr.Instance.RemoveKingDomBuild( _data.map_info.map_info [i].tribe_castle_info.gridX , _data.map_info.map_info [i].tribe_castle_info.gridY);
 				break;
-			case PointType.type_monster:
+			case ProtoPointType.type_monster:
 				KindomSceneMgr.Instance.RemoveKingDomBuild (_data.map_info.map_info [i].monster_info.gridX , _data.map_info.map_info [i].monster_info.gridY);
 				break;
-			case PointType.type_resource:
+			case ProtoPointType.type_resource:
 				KindomSceneMgr.Instance.RemoveKingDomBuild (_data.map_info.map_info [i].resource_info.gridX , _data.map_info.map_info [i].resource_info.gridY);
 				break;
-			case PointType.type_marchingU4:
+			case ProtoPointType.type_marchingU4:
 				KindomSceneMgr.Instance.Delete_Marching_info (_data.map_info.map_info [i].march_info.march_id, (int)_data.map_info.map_info [i].march_info.Mtype, _data.map_info.map_info [i].march_info.TargetX, _data.map_info.map_info [i].march_info.TargetY, _data.map_info.map_info [i].march_info.Mtype);
 				break;
-			case PointType.type_relic:
+			case ProtoPointType.type_relic:
 				KindomSceneMgr.Instance.RemoveKingDomBuild (_data.map_info.map_info [i].relic_info.gridX , _data.map_info.map_info [i].relic_info.gridY);
 				break;
 			}
@@ -1014,26 +1013,26 @@ public class ProtoKingdomMgr {
 		s2c_change_mapobj_notify _data = Serialize.Gamelogic_Deserialize<s2c_change_mapobj_notify> (msg);
 
 		for (int i = 0; i < _data.map_info.map_info.Count; i++) {
-			switch (_data.map_info.map_info [i].Ptype) {
-			case PointType.type_playercastle:
+			switch ((ProtoPointType)_data.map_info.map_info [i].Ptype) {
+			case ProtoPointType.type_playercastle:
 				NetUsefulTool.AddPInfo_PLayerCastle (_data.map_info.map_info [i].castle_info);
 				break;
-			case PointType.type_leaguecastle:
+			case ProtoPointType.type_leaguecastle:
 				NetUsefulTool.AddPInfo_Guildcastle (_data.map_info.map_info [i].league_castle);
 				break;
-			case PointType.type_tribecastle:
+			case ProtoPointType.type_tribecastle:
 				NetUsefulTool.AddPInfo_Tribecastle (_data.map_info.map_info [i].tribe_castle_info);
 				break;
-			case PointType.type_monster:
+			case ProtoPointType.type_monster:
 				NetUsefulTool.AddPInfo_monster (_data.map_info.map_info [i].monster_info);
 				break;
-			case PointType.type_resource:
+			case ProtoPointType.type_resource:
 				NetUsefulTool.Add_ResourceInfo (_data.map_info.map_info [i].resource_info);
 				break;
-			case PointType.type_marchingU4:
+			case ProtoPointType.type_marchingU4:
 				NetUsefulTool.Add_marchInfo (_data.map_info.map_info [i].march_info);
 				break;
-			case PointType.type_relic:
+			case ProtoPointType.type_relic:
 				NetUsefulTool.Add_RelicInfo (_data.map_info.map_info [i].relic_info);
 				break;
 			}

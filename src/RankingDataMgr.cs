@@ -37,7 +37,7 @@ public class RankingDataMgr
 		// This is set when the request is sent, so with several requests outstanding it holds the
 		// last type asked for.
 		SelectOrederType = orederType;
-		NetMgr.Instance.SendMessageToGameSvr((int)Command_gameserver_order_Command.CMD_ORDER_LIST_REQUEST, data, Ranking_Data_Response);
+		NetMgr.Instance.SendMessageToGameSvr((int)message_id.MSG_ID_order_list_request, data, Ranking_Data_Response);
 	}
 
 	private void Ranking_Data_Response(byte[] msg) 

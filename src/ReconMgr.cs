@@ -3,7 +3,6 @@ using UnityEngine;
 using proto.new_message;
 using LitJson;
 using System;
-using pro.battle;
 using proto.data;
 
 public class ReconInfoEleme : MonoBehaviour
@@ -474,7 +473,7 @@ public class ReconMgr :MonoBehaviour
         c2s_march_requestProto.march_type = MarchType.spy_go;
 
         t_protof = Serialize.GetProtocolBuffer<c2s_march_request>(c2s_march_requestProto);  
-        NetMgr.Instance.SendMessageToGameSvr((int)message.MSG_INITIATIVE_SPY, t_protof, c2s_march_response);
+        NetMgr.Instance.SendMessageToGameSvr((int)message_id.MSG_ID_Marching_Request, t_protof, c2s_march_response);
     }
 
     private void c2s_march_response(byte[] msg)
@@ -629,7 +628,7 @@ public class ReconMgr :MonoBehaviour
             c2s_request.castle_id = cityID;
             c2s_request.march_id = marchID;
             t_protof = Serialize.GetProtocolBuffer<c2s_March_Spy_Info_Request>(c2s_request);
-            NetMgr.Instance.SendMessageToGameSvr((int)message.MSG_MARCH_SPY_INFO_REQUEST, t_protof, s2c_March_Spy_Info_Response);
+            NetMgr.Instance.SendMessageToGameSvr((int)message_id.MSG_ID_March_Spy_Info_Request, t_protof, s2c_March_Spy_Info_Response);
         }
         else
         {
@@ -641,7 +640,7 @@ public class ReconMgr :MonoBehaviour
     private void s2c_March_Spy_Info_Response(byte[] msg)
     {
         s2c_March_Spy_Info_Response response = Serialize.Gamelogic_Deserialize<s2c_March_Spy_Info_Response>(msg);
-        if (response.error_id==(int)response_error.emResSuc)
+        if (response.error_id==(int)proto.new_message.error_id.error_id_noerror)
         {
             // A reply for a march other than the latest touched one is only logged and does not
             // open the panel.
@@ -816,7 +815,7 @@ public class ReconMgr :MonoBehaviour
         c2s_request.Attr.Add((int)castle_attr_type.SCOUT_COST);
 
         t_protof = Serialize.GetProtocolBuffer<c2s_attr_request>(c2s_request);
-        NetMgr.Instance.SendMessageToGameSvr((int)message.MSG_CITY_ATTR_REQ, t_protof, send_scout_consume_Response);
+        NetMgr.Instance.SendMessageToGameSvr((int)message_id.MSG_ID_attr_request, t_protof, send_scout_consume_Response);
     }
 
     public  void send_scout_consume_Response(byte[] msg)

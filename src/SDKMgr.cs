@@ -10,6 +10,6 @@ public class SDKMgr : MonoBehaviour
     {
         CanUseFenvebex = true;  //是否初始化SDK
         gameObject.AddComponent<FenvebexSDK>();
-        EventMgr.Instance.DispatchEvent(new GemEvent.Core.CoreEvent<lodingState>((int)CEvent.LodingSpend_1, lodingState.SDKLoadDone)); //SDK启动完成     
+        EventMgr.Instance.DispatchEvent(new CoreEvent<lodingState>((int)ECoreEventType.EID_ChangeLoadingState, lodingState.SDKLoadDone)); //SDK启动完成     
     }
 }

@@ -35,7 +35,7 @@ public class SceneMgr : MonoBehaviour
         // Open guides are closed only when no guide drama is running.
         if (GuideDramaAmendMgr.Is_GuideDAing == false)
         {
-            EventMgr.Instance.DispatchEvent<bool>(new CoreEvent<bool>((uint)CoreEvent_Type.CLOSE_GUIDE, true));
+            EventMgr.Instance.DispatchEvent<bool>(new CoreEvent<bool>((uint)ECoreEventType.EID_CLOSE_GUIDE, true));
         }
         switch (Pre_Scene)
         {
@@ -57,18 +57,18 @@ public class SceneMgr : MonoBehaviour
         {
             case Scene_Type.Scene_City:
                 // The notice is opened only in the city and closed for the other scenes.
-                EventMgr.Instance.DispatchEvent<bool>(new CoreEvent<bool>((uint)CoreEvent_Type.OPEN_NOTICE, true));
+                EventMgr.Instance.DispatchEvent<bool>(new CoreEvent<bool>((uint)ECoreEventType.EID_OPEN_NOTICE, true));
                 CitySceneMgr.Instance.Goto_City();
                 break;
             case Scene_Type.Scene_KingDom:
-                EventMgr.Instance.DispatchEvent<bool>(new CoreEvent<bool>((uint)CoreEvent_Type.OPEN_NOTICE, false));
+                EventMgr.Instance.DispatchEvent<bool>(new CoreEvent<bool>((uint)ECoreEventType.EID_OPEN_NOTICE, false));
                 KindomSceneMgr.Instance.Goto_KingDom(target);
                 // Set after Goto_KingDom so the camera drag knows this move came from a scene
                 // change.
                 KindomSceneMgr.Instance.m_CameraDrag.Last_Change_Scene = true;
                 break;
             case Scene_Type.Scene_Alliance:
-                EventMgr.Instance.DispatchEvent<bool>(new CoreEvent<bool>((uint)CoreEvent_Type.OPEN_NOTICE, false));
+                EventMgr.Instance.DispatchEvent<bool>(new CoreEvent<bool>((uint)ECoreEventType.EID_OPEN_NOTICE, false));
                 AllianceSceneMgr.Instance.GoTo_AllianceScene();
                 break;
         }

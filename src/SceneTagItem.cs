@@ -20,7 +20,7 @@ public class SceneTagItem : UIBase
     {
         base.onLoadRes(gos);
         // Loading listeners wait for this event before moving on.
-        EventMgr.Instance.DispatchEvent(new CoreEvent<lodingState>(CoreEvtType.CET_GAME_LODING_CHANGE, lodingState.UI_SceneTagLoadDone));
+        EventMgr.Instance.DispatchEvent(new CoreEvent<lodingState>(ECoreEventType.EID_ChangeLoadingState, lodingState.UI_SceneTagLoadDone));
     }
 
     protected override void addEventListener()

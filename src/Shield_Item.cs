@@ -1,5 +1,4 @@
 using UnityEngine;
-using USocket.Messages;
 using proto.new_message;
 
 /// <summary>

@@ -1,5 +1,4 @@
 using UnityEngine;
-using SPacket;
 
 public class SkillGroupItem : MonoBehaviour
 {

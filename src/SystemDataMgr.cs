@@ -1,4 +1,3 @@
-using Core.Timer;
 using DG.Tweening;
 using proto.new_message;
 using System;
@@ -50,7 +49,7 @@ public class SystemDataMgr
         request.type = targetData.type;
         request.sys_id = targetData.selectSystem;
         byte[] b = Serialize.GetProtocolBuffer<c2s_set_target_system_request>(request);
-        NetMgr.Instance.SendMessageToGameSvr(NetMessageID.ID_c2s_set_target_system_request, b, Set_Target_System_Response);
+        NetMgr.Instance.SendMessageToGameSvr((int)message_id.MSG_ID_set_target_system_request, b, Set_Target_System_Response);
     }
     /// <summary>
     /// 设置目标制度回应
@@ -71,7 +70,7 @@ public class SystemDataMgr
                 systemData.target_system = response.sys_id;
             }
 
-            EventMgr.Instance.DispatchEvent<TargetSystemData>(new CoreEvent<TargetSystemData>(ClientEventType.Set_Target_System, targetData));
+            EventMgr.Instance.DispatchEvent<TargetSystemData>(new CoreEvent<TargetSystemData>(ECoreEventType.EID_Up_System_Target, targetData));
 
             mProgressBar b = DataMgr.Instance.GetCityProgressBar(DataMgr.CCastleGuid, TimeQueueType.Follow_System);
             // The progress bar is a Unity object, so this test also fails for a destroyed bar, not
@@ -107,7 +106,7 @@ public class SystemDataMgr
         request.type = reformData.type;
         request.sys_id = reformData.selectSystem;
         byte[] b = Serialize.GetProtocolBuffer<c2s_reform_system_request>(request);
-        NetMgr.Instance.SendMessageToGameSvr(NetMessageID.ID_c2s_reform_system_request, b, Reform_System_Response);
+        NetMgr.Instance.SendMessageToGameSvr((int)message_id.MSG_ID_reform_system_request, b, Reform_System_Response);
     }
     /// <summary>
     /// 政权改革回应
@@ -178,7 +177,7 @@ public class SystemDataMgr
                     break;
             }
 
-            EventMgr.Instance.DispatchEvent<TargetSystemData>(new CoreEvent<TargetSystemData>(ClientEventType.Reform_System, targetData));
+            EventMgr.Instance.DispatchEvent<TargetSystemData>(new CoreEvent<TargetSystemData>(ECoreEventType.EID_Up_System_Reform, targetData));
 
             UIMgr.Instance.Close(EUIPage.UI_System_Reform);
             UIMgr.Instance.Close(EUIPage.UI_System_Country);
@@ -205,7 +204,7 @@ public class SystemDataMgr
         request.city_id = developData.cityId;
         request.sys_id = developData.selectSystem;
         byte[] b = Serialize.GetProtocolBuffer<c2s_develop_system_request>(request);
-        NetMgr.Instance.SendMessageToGameSvr(NetMessageID.ID_c2s_develop_system_request, b, Develop_System_Response);
+        NetMgr.Instance.SendMessageToGameSvr((int)message_id.MSG_ID_develop_system_request, b, Develop_System_Response);
     }
     /// <summary>
     /// 发展制度回应
@@ -274,7 +273,7 @@ public class SystemDataMgr
                     break;
             }
             
-            EventMgr.Instance.DispatchEvent<TargetSystemData>(new CoreEvent<TargetSystemData>(ClientEventType.Develop_System, targetData));
+            EventMgr.Instance.DispatchEvent<TargetSystemData>(new CoreEvent<TargetSystemData>(ECoreEventType.EID_Up_System_Research, targetData));
             UIMgr.Instance.Close(EUIPage.UI_System_Pop);
             IsTarget = false;
             UIMgr.Instance.AddMainUINotify(string.Format(I18N.T("policies_tips_2"), I18N.T(ConfigMgr.Instance.getValue((int)response.sys_id, "key_1", "policies"))));
@@ -415,7 +414,7 @@ public class SystemDataMgr
 
         request.open_type = (int)type;
         byte[] b = Serialize.GetProtocolBuffer<c2s_system_info_request>(request);
-        NetMgr.Instance.SendMessageToGameSvr(NetMessageID.ID_c2s_system_info_request, b, System_Info_Response);
+        NetMgr.Instance.SendMessageToGameSvr((int)message_id.MSG_ID_system_info_request, b, System_Info_Response);
     }
 
     /// <summary>

@@ -226,7 +226,7 @@ public class TaskMgr
         #endregion
         #region 不同任务类型语言条整体管理   
         // Types 4 to 7 and 9 to 13 have no guide action, and unknown types do nothing.
-        int _type = int.Parse(UnityEngine.FGetTableValue.Get_Empire_Taskstring(_id, "type"));
+        int _type = int.Parse(FGetTableValue.Get_Empire_Taskstring(_id, "type"));
         switch (_type)
         {
             case 1://建设任务

@@ -1,5 +1,4 @@
 using UnityEngine;
-using Vectrosity;
 
 [RequireComponent(typeof(BoxCollider))]
 public class UIAddAlliance : MonoBehaviour

@@ -1,9 +1,6 @@
-using UI;
 using System.Collections.Generic;
-using Data;
 using System.Collections;
 using UnityEngine;
-using Unitls;
 using DG.Tweening;
 
 public class UIAlert_message : UIBase

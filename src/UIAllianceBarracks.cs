@@ -1,6 +1,7 @@
 using UnityEngine;
 using System.Collections.Generic;
 using System;
+using DG.Tweening;
 using BarracksData = AllianceBarracksData.BarracksData;
 
 /// <summary>
@@ -47,8 +48,8 @@ public class UIAllianceBarracks : UIBase
     {
         // Each AddEventListener here is matched by a RemoveEventListener with the same handler in
         // removeEventListener.
-        EventMgr.Instance.AddEventListener<BarracksData>(EGameEvent.eGameEvent_AllianceBarracksUpCreate, UpCreateInfo);
-        EventMgr.Instance.AddEventListener<List<BarracksData>>(EGameEvent.eGameEvent_AllianceBarracksUpItem, UpItemInfo);
+        EventMgr.Instance.AddEventListener<BarracksData>(ECoreEventType.EID_Alliance_Create_Arms, UpCreateInfo);
+        EventMgr.Instance.AddEventListener<List<BarracksData>>(ECoreEventType.EID_Alliance_Update_Donate, UpItemInfo);
         return;
     }
 
@@ -69,8 +70,8 @@ public class UIAllianceBarracks : UIBase
 
     protected override void removeEventListener()
     {
-        EventMgr.Instance.RemoveEventListener<BarracksData>(EGameEvent.eGameEvent_AllianceBarracksUpCreate, UpCreateInfo);
-        EventMgr.Instance.RemoveEventListener<List<BarracksData>>(EGameEvent.eGameEvent_AllianceBarracksUpItem, UpItemInfo);
+        EventMgr.Instance.RemoveEventListener<BarracksData>(ECoreEventType.EID_Alliance_Create_Arms, UpCreateInfo);
+        EventMgr.Instance.RemoveEventListener<List<BarracksData>>(ECoreEventType.EID_Alliance_Update_Donate, UpItemInfo);
         return;
     }
 

@@ -35,7 +35,7 @@ public class UIAllianceBuff : UIBase {
     }
     protected override void addEventListener()
     {
-        EventMgr.Instance.AddEventListener<List<Alliance_Reas_Item_Info>>(EGameEvent.eGameEvent_Alliance_Get_Technology, SetAinfoList);
+        EventMgr.Instance.AddEventListener<List<Alliance_Reas_Item_Info>>(ECoreEventType.EID_Update_Alliance_DonateTechnology, SetAinfoList);
     }
 
     protected override void fillContent() {
@@ -48,7 +48,7 @@ public class UIAllianceBuff : UIBase {
 	}
     protected override void removeEventListener()
     {
-        EventMgr.Instance.RemoveEventListener<List<Alliance_Reas_Item_Info>>(EGameEvent.eGameEvent_Alliance_Get_Technology, SetAinfoList);
+        EventMgr.Instance.RemoveEventListener<List<Alliance_Reas_Item_Info>>(ECoreEventType.EID_Update_Alliance_DonateTechnology, SetAinfoList);
     }
 
     protected override void afterFillContent() {

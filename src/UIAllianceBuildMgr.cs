@@ -1,9 +1,6 @@
 using System.Collections.Generic;
-using Extensions.JSON;
-using MXML;
 using UnityEngine;
 using DG.Tweening;
-using Extensions;
 
 public class UIAllianceBuildMgr : UIBase
 {
@@ -144,7 +141,7 @@ public class UIAllianceBuildMgr : UIBase
     #region 事件绑定
     protected override void addEventListener()
     {
-        EventMgr.Instance.AddEventListener<bool>(EventDefine.UpdateSilver, Update_AllianceBuildMgr);
+        EventMgr.Instance.AddEventListener<bool>(ECoreEventType.EID_Update_AllianceBuildMgr, Update_AllianceBuildMgr);
     }
     #endregion
 
@@ -159,7 +156,7 @@ public class UIAllianceBuildMgr : UIBase
 
     protected override void removeEventListener()
     {
-        EventMgr.Instance.RemoveEventListener<bool>(EventDefine.UpdateSilver, Update_AllianceBuildMgr);
+        EventMgr.Instance.RemoveEventListener<bool>(ECoreEventType.EID_Update_AllianceBuildMgr, Update_AllianceBuildMgr);
     }
 
 

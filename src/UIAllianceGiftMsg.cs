@@ -17,7 +17,7 @@ public class UIAllianceGiftMsg {
     public void SendGetAllianceGiftRequest() {
         c2s_league_gift_info_request proto = new c2s_league_gift_info_request();
         byte[] protobuf = Serialize.GetProtocolBuffer<c2s_league_gift_info_request>(proto);
-        NetMgr.Instance.SendMessageToGameSvr((short)MessageId.MSGID_C2S_LEAGUE_GIFT_INFO_REQUEST, protobuf, RespAllianceGift);
+        NetMgr.Instance.SendMessageToGameSvr((short)message_id.MSG_ID_league_gift_info_request, protobuf, RespAllianceGift);
     }
 
     List<AllianceGift> list;
@@ -69,13 +69,13 @@ public class UIAllianceGiftMsg {
         // The popup shown while waiting is closed by the response handler whether or not the
         // request succeeded.
         UIMgr.Instance.Open(EUIPage.UI_Popup, null);
-        NetMgr.Instance.SendMessageToGameSvr((short)MessageId.MSGID_C2S_OPEN_LEAGUE_GIFT_REQUEST, protobuf, RespOpenAllianceGift);
+        NetMgr.Instance.SendMessageToGameSvr((short)message_id.MSG_ID_open_league_gift_request, protobuf, RespOpenAllianceGift);
     }
 
     private void RespOpenAllianceGift(byte[] msg) {
         UIMgr.Instance.Close(EUIPage.UI_Popup);
         s2c_open_league_gift_response response = Serialize.Gamelogic_Deserialize<s2c_open_league_gift_response>(msg);
-        if(response.error_code == (int)error_code.ERR_SUCCEED) {
+        if(response.error_code == (int)proto.new_message.error_id.error_id_noerror) {
             EventSysteam.RaiseUpdateAllianceGift(response.gift_info);
         } else {
             UIMgr.Instance.PopupDialog(null, response.error_code);
@@ -87,13 +87,13 @@ public class UIAllianceGiftMsg {
         proto.this_id = id;
         var protobuf = Serialize.GetProtocolBuffer<c2s_clear_league_gift_request>(proto);
         UIMgr.Instance.Open(EUIPage.UI_Popup, null);
-        NetMgr.Instance.SendMessageToGameSvr((short)MessageId.MSGID_C2S_CLEAR_LEAGUE_GIFT_REQUEST, protobuf, RespClearAllianceGift);
+        NetMgr.Instance.SendMessageToGameSvr((short)message_id.MSG_ID_clear_league_gift_request, protobuf, RespClearAllianceGift);
     }
 
     private void RespClearAllianceGift(byte[] msg) {
         UIMgr.Instance.Close(EUIPage.UI_Popup);
         s2c_clear_league_gift_response response = Serialize.Gamelogic_Deserialize<s2c_clear_league_gift_response>(msg);
-        if(response.error_code == (int)error_code.ERR_SUCCEED) {
+        if(response.error_code == (int)proto.new_message.error_id.error_id_noerror) {
             EventSysteam.RaiseDeleteAllianceGift(response.this_id);
         } else {
             UIMgr.Instance.PopupDialog(null, response.error_code);
@@ -105,13 +105,13 @@ public class UIAllianceGiftMsg {
 
         var protobuf = Serialize.GetProtocolBuffer<c2s_clear_all_league_gift_request>(proto);
         UIMgr.Instance.Open(EUIPage.UI_Popup, null);
-        NetMgr.Instance.SendMessageToGameSvr((short)MessageId.MSGID_C2S_CLEAR_ALL_LEAGUE_GIFT_REQUEST, protobuf, RespClearAllAllianceGift);
+        NetMgr.Instance.SendMessageToGameSvr((short)message_id.MSG_ID_clear_all_league_gift_request, protobuf, RespClearAllAllianceGift);
     }
 
     private void RespClearAllAllianceGift(byte[] msg) {
         UIMgr.Instance.Close(EUIPage.UI_Popup);
         s2c_clear_all_league_gift_response response = Serialize.Gamelogic_Deserialize<s2c_clear_all_league_gift_response>(msg);
-        if(response.error_code == (int)error_code.ERR_SUCCEED) {
+        if(response.error_code == (int)proto.new_message.error_id.error_id_noerror) {
             // After clear-all, the whole list is fetched again instead of deleting rows one by
             // one.
             SendGetAllianceGiftRequest();

@@ -34,8 +34,8 @@ public class UIAllianceInvitMgr:UIBase
 
     protected override void addEventListener()
     {
-        EventMgr.Instance.AddEventListener<List<league_member_data>>(EventEnum.Req_LeageueInfo, OnRefreshPlayerInfo);
-        EventMgr.Instance.AddEventListener<UInt64>(EventEnum.Update_LeagueInfoShow, DeleteInvitorItem);
+        EventMgr.Instance.AddEventListener<List<league_member_data>>(ECoreEventType.EID_OnRefreshInvitorPanel, OnRefreshPlayerInfo);
+        EventMgr.Instance.AddEventListener<UInt64>(ECoreEventType.EID_DeleteInvitorItem, DeleteInvitorItem);
         // A plain C# event rather than EventMgr; it is unsubscribed in removeEventListener so a
         // closed popup is not called again by later searches.
         EventSysteam.SearchInfo += SelectPlayer;
@@ -52,8 +52,8 @@ public class UIAllianceInvitMgr:UIBase
 
     protected override void removeEventListener()
     {
-        EventMgr.Instance.RemoveEventListener<List<league_member_data>>(EventEnum.Req_LeageueInfo, OnRefreshPlayerInfo);
-        EventMgr.Instance.RemoveEventListener<UInt64>(EventEnum.Update_LeagueInfoShow, DeleteInvitorItem);
+        EventMgr.Instance.RemoveEventListener<List<league_member_data>>(ECoreEventType.EID_OnRefreshInvitorPanel, OnRefreshPlayerInfo);
+        EventMgr.Instance.RemoveEventListener<UInt64>(ECoreEventType.EID_DeleteInvitorItem, DeleteInvitorItem);
         EventSysteam.SearchInfo -= SelectPlayer;
     }
 

@@ -70,7 +70,7 @@ public class UIAllianceMain : UIBase
         base.onLoadRes(gos);
         
         // The same timer event is dispatched on open and again on dispose.
-        EventMgr.Instance.DispatchEvent<bool>(new CoreEvent<bool>(EventType.Alliance_TimerEvent,true));
+        EventMgr.Instance.DispatchEvent<bool>(new CoreEvent<bool>(ECoreEventType.EID_Alliance_TimerEvent,true));
     }
 
     /// <summary>
@@ -78,19 +78,19 @@ public class UIAllianceMain : UIBase
     /// </summary>
     protected override void addEventListener()
     {
-        EventMgr.Instance.AddEventListener<bool>(EventType.Alliance_ReceiveLeagueInfoInMain, OnRefreshMainLeaguePanel);
-        EventMgr.Instance.AddEventListener<bool>(EventType.Alliance_ReceiveLeagueInfoInOther, OnRefreshMainOtherPanel);
-        EventMgr.Instance.AddEventListener<bool>(EventType.Alliance_ReceiveMemberList, OnSetMemberPanel);
+        EventMgr.Instance.AddEventListener<bool>(ECoreEventType.EID_RefreshLeagueInfo, OnRefreshMainLeaguePanel);
+        EventMgr.Instance.AddEventListener<bool>(ECoreEventType.EID_RefreshMainOther, OnRefreshMainOtherPanel);
+        EventMgr.Instance.AddEventListener<bool>(ECoreEventType.EID_Set_Member_Panel, OnSetMemberPanel);
 
-        EventMgr.Instance.AddEventListener<bool>(EventType.Alliance_ReceiveLeaguerDeleted, Delete_Member_Update);
+        EventMgr.Instance.AddEventListener<bool>(ECoreEventType.EID_Delete_Member_Update, Delete_Member_Update);
 
-        EventMgr.Instance.AddEventListener<Int32>(EventType.Alliace_LS_Popup, OnSetMemeberPopup);
-        EventMgr.Instance.AddEventListener<List<UserCastleInfo>>(EventType.Alliace_TC_Popup, OnSetTransPopup);
+        EventMgr.Instance.AddEventListener<Int32>(ECoreEventType.EID_LeagueMemListPop, OnSetMemeberPopup);
+        EventMgr.Instance.AddEventListener<List<UserCastleInfo>>(ECoreEventType.EID_LeagueMemCityPop, OnSetTransPopup);
 
-        EventMgr.Instance.AddEventListener<Int32>(EventType.Alliance_Main_Btn_Num_Update, Set_Main_Btn_Num_State);
-        EventMgr.Instance.AddEventListener<List<UserCastleInfo>>(EventType.Alliace_RC_Popup, OnSetAidPopup);
+        EventMgr.Instance.AddEventListener<Int32>(ECoreEventType.EID_AllianceMain_Set_Main_Btn_Num, Set_Main_Btn_Num_State);
+        EventMgr.Instance.AddEventListener<List<UserCastleInfo>>(ECoreEventType.EID_AllianceMain_OnSetAidPopup, OnSetAidPopup);
 
-        EventMgr.Instance.AddEventListener<bool>(EventType.Alliance_Update_Flag, Event_Update_Flag);
+        EventMgr.Instance.AddEventListener<bool>(ECoreEventType.EID_AllianceMain_Event_Update_Flag, Event_Update_Flag);
         // 语言
         EventSysteam.AllicLangueSet += AllicLangueSetFunc;
         // 关闭成员弹窗
@@ -147,18 +147,18 @@ public class UIAllianceMain : UIBase
     /// </summary>
     protected override void removeEventListener()
     {
-        EventMgr.Instance.RemoveEventListener<bool>(EventType.Alliance_ReceiveLeagueInfoInMain, OnRefreshMainLeaguePanel);
-        EventMgr.Instance.RemoveEventListener<bool>(EventType.Alliance_ReceiveLeagueInfoInOther, OnRefreshMainOtherPanel);
-        EventMgr.Instance.RemoveEventListener<bool>(EventType.Alliance_ReceiveMemberList, OnSetMemberPanel);
+        EventMgr.Instance.RemoveEventListener<bool>(ECoreEventType.EID_RefreshLeagueInfo, OnRefreshMainLeaguePanel);
+        EventMgr.Instance.RemoveEventListener<bool>(ECoreEventType.EID_RefreshMainOther, OnRefreshMainOtherPanel);
+        EventMgr.Instance.RemoveEventListener<bool>(ECoreEventType.EID_Set_Member_Panel, OnSetMemberPanel);
 
-        EventMgr.Instance.RemoveEventListener<bool>(EventType.Alliance_ReceiveLeaguerDeleted, Delete_Member_Update);
+        EventMgr.Instance.RemoveEventListener<bool>(ECoreEventType.EID_Delete_Member_Update, Delete_Member_Update);
 
-        EventMgr.Instance.RemoveEventListener<Int32>(EventType.Alliace_LS_Popup, OnSetMemeberPopup);
-        EventMgr.Instance.RemoveEventListener<List<UserCastleInfo>>(EventType.Alliace_TC_Popup, OnSetTransPopup);
+        EventMgr.Instance.RemoveEventListener<Int32>(ECoreEventType.EID_LeagueMemListPop, OnSetMemeberPopup);
+        EventMgr.Instance.RemoveEventListener<List<UserCastleInfo>>(ECoreEventType.EID_LeagueMemCityPop, OnSetTransPopup);
 
-        EventMgr.Instance.RemoveEventListener<Int32>(EventType.Alliance_Main_Btn_Num_Update, Set_Main_Btn_Num_State);
-        EventMgr.Instance.RemoveEventListener<List<UserCastleInfo>>(EventType.Alliace_RC_Popup, OnSetAidPopup);
-        EventMgr.Instance.RemoveEventListener<bool>(EventType.Alliance_Update_Flag, Event_Update_Flag);
+        EventMgr.Instance.RemoveEventListener<Int32>(ECoreEventType.EID_AllianceMain_Set_Main_Btn_Num, Set_Main_Btn_Num_State);
+        EventMgr.Instance.RemoveEventListener<List<UserCastleInfo>>(ECoreEventType.EID_AllianceMain_OnSetAidPopup, OnSetAidPopup);
+        EventMgr.Instance.RemoveEventListener<bool>(ECoreEventType.EID_AllianceMain_Event_Update_Flag, Event_Update_Flag);
 
         EventSysteam.AllicLangueSet -= AllicLangueSetFunc;
         EventSysteam.OnCloseMemberPop -= OnCloseMemberPop;
@@ -167,7 +167,7 @@ public class UIAllianceMain : UIBase
 
     protected override void afterFillContent()
     {
-        UserData userData = DataMgr.Instance.UserData;
+        UserGameData userData = DataMgr.Instance.UserData;
         // The guide starts only for players in an alliance who arrived through the alliance guide.
         // Step 14 runs before 15, and the flag is cleared either way.
         if (userData.LeagueID > 0 && GuideMgr.Instance.isAllianceGuide)
@@ -233,7 +233,7 @@ public class UIAllianceMain : UIBase
         m_Alliance_Donate_spr = null;
         m_Alliance_Shop_spr = null;
 
-        EventMgr.Instance.DispatchEvent<bool>(new CoreEvent<bool>(EventType.Alliance_TimerEvent, true));
+        EventMgr.Instance.DispatchEvent<bool>(new CoreEvent<bool>(ECoreEventType.EID_Alliance_TimerEvent, true));
 
         base.Dispose();
 
@@ -761,7 +761,7 @@ public class UIAllianceMain : UIBase
         // refreshed.
         PlayerPrefs.SetString("AREFESHPRICET", DateTimeUtil.NowtoUTP().ToString());
         Upadte_Donate_Count();
-        EventMgr.Instance.DispatchEvent<Int32>(new CoreEvent<Int32>(EventType.Alliance_Main_Btn_Update, 2));
+        EventMgr.Instance.DispatchEvent<Int32>(new CoreEvent<Int32>(ECoreEventType.EID_Set_Main_Btn_Num_State, 2));
     }
 
     /// <summary>
@@ -807,7 +807,7 @@ public class UIAllianceMain : UIBase
             Hide();
             // Stores the shop view time used for the group-buy badge.
             PlayerPrefs.SetString("AGROUPBUYT", DateTimeUtil.NowtoUTP().ToString());
-            EventMgr.Instance.DispatchEvent<Int32>(new CoreEvent<Int32>(EventType.Alliance_Main_Btn_Update, 2));
+            EventMgr.Instance.DispatchEvent<Int32>(new CoreEvent<Int32>(ECoreEventType.EID_Set_Main_Btn_Num_State, 2));
         }
     }
     /// <summary>
@@ -917,7 +917,7 @@ public class UIAllianceMain : UIBase
         {
             // Opening the comment tab stores the read time that the new-comment count is based on.
             PlayerPrefs.SetString("ACommentT", DateTimeUtil.NowtoUTP().ToString());
-            EventMgr.Instance.DispatchEvent<Int32>(new CoreEvent<Int32>(EventType.Alliance_Main_Btn_Update, 2));
+            EventMgr.Instance.DispatchEvent<Int32>(new CoreEvent<Int32>(ECoreEventType.EID_Set_Main_Btn_Num_State, 2));
         }
     }
 

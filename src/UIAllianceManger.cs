@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 
 using UnityEngine;
-using FAddEvent;
-using CodeBind;
 
 /// <summary>
 /// Screen listing the alliance management actions allowed by the player's rank; each action becomes

@@ -1,13 +1,8 @@
 using UnityEngine;
 using System.Collections.Generic;
 using System.Text;
-using FAddEvent;
-using proto.common;
 using System;
-using CodeBind;
 using System.Text.RegularExpressions;
-using FNetWork.Communication;
-using FNetWork.Protocols;
 using proto.new_message;
 
 
@@ -68,14 +63,14 @@ public class UIAllianceNew : UIBase
 	{
 		base.onLoadRes (gos);
 		// The same Pop_Top event is sent again in Dispose.
-		EventMgr.Instance.DispatchEvent<bool> (new CoreEvent<bool> (CoreEvent.Pop_Top, true));
+		EventMgr.Instance.DispatchEvent<bool> (new CoreEvent<bool> (ECoreEventType.EID_ChangButtomDepth, true));
 	}
 
 	protected override void addEventListener ()
 	{
-		EventMgr.Instance.AddEventListener<bool> (CoreEvent.League_FreshLeagueList, OnRefreshJoinLeaguePanel);
-		EventMgr.Instance.AddEventListener<bool> (CoreEvent.SetCastleName_Success, UpdataCheckName);
-		EventMgr.Instance.AddEventListener<bool> (CoreEvent.SetCastleRename_Success, UpdateCheckTag);
+		EventMgr.Instance.AddEventListener<bool> (ECoreEventType.EID_RefreshJoinLeague, OnRefreshJoinLeaguePanel);
+		EventMgr.Instance.AddEventListener<bool> (ECoreEventType.EID_CheckCreatLeaName, UpdataCheckName);
+		EventMgr.Instance.AddEventListener<bool> (ECoreEventType.EID_CheckCreatLeaTag, UpdateCheckTag);
 
 		// This delegate is removed in removeEventListener by building an equal delegate for the
 		// same method.
@@ -94,9 +89,9 @@ public class UIAllianceNew : UIBase
 
 	protected override void removeEventListener ()
 	{
-		EventMgr.Instance.RemoveEventListener<bool> (CoreEvent.League_FreshLeagueList, OnRefreshJoinLeaguePanel);
-		EventMgr.Instance.RemoveEventListener<bool> (CoreEvent.SetCastleName_Success, UpdataCheckName);
-		EventMgr.Instance.RemoveEventListener<bool> (CoreEvent.SetCastleRename_Success, UpdateCheckTag);
+		EventMgr.Instance.RemoveEventListener<bool> (ECoreEventType.EID_RefreshJoinLeague, OnRefreshJoinLeaguePanel);
+		EventMgr.Instance.RemoveEventListener<bool> (ECoreEventType.EID_CheckCreatLeaName, UpdataCheckName);
+		EventMgr.Instance.RemoveEventListener<bool> (ECoreEventType.EID_CheckCreatLeaTag, UpdateCheckTag);
 
 		EventSysteam.SearchInfo -= new EventSysteam.SearchInfo_Handle (SelectLanguage);
 	}
@@ -134,7 +129,7 @@ public class UIAllianceNew : UIBase
 
 		m_flag_info = null;
 
-		EventMgr.Instance.DispatchEvent<bool> (new CoreEvent<bool> (CoreEvent.Pop_Top, true));
+		EventMgr.Instance.DispatchEvent<bool> (new CoreEvent<bool> (ECoreEventType.EID_ChangButtomDepth, true));
 		base.Dispose ();
 	}
 
@@ -183,7 +178,7 @@ public class UIAllianceNew : UIBase
 
 	void OnReturn (GameObject go)
 	{
-		EventMgr.Instance.DispatchEvent<int> (new CoreEvent<int> (CoreEvent.Pop_State, PopupState.OnResQeury));
+		EventMgr.Instance.DispatchEvent<int> (new CoreEvent<int> (ECoreEventType.EID_Pop_State, PopupState.OnResQeury));
 		DataMgr.Instance.CloseSpacePage ();
 	}
 

@@ -59,7 +59,7 @@ public class UIAlliance_ACC_Order : UIBase
     }
     protected override void addEventListener()
     {
-        EventMgr.Instance.AddEventListener<Indent_Reward_Info>((uint)ID.EventType.Alliance_Indent_ReWard, Open_Pop);
+        EventMgr.Instance.AddEventListener<Indent_Reward_Info>((uint)ECoreEventType.EID_Alliance_ACC_Order_Open_Pop, Open_Pop);
     }
     protected override void fillContent()
     {
@@ -77,7 +77,7 @@ public class UIAlliance_ACC_Order : UIBase
     }
     protected override void removeEventListener()
     {
-        EventMgr.Instance.RemoveEventListener<Indent_Reward_Info>((uint)ID.EventType.Alliance_Indent_ReWard, Open_Pop);
+        EventMgr.Instance.RemoveEventListener<Indent_Reward_Info>((uint)ECoreEventType.EID_Alliance_ACC_Order_Open_Pop, Open_Pop);
     }
     protected override void afterFillContent()
     {

@@ -44,9 +44,9 @@ public class UIAlliance_Abdicate : UIBasic
     //添加事件
     protected override void addEventListener()
     {
-        EventMgr.Instance.AddEventListener<bool>((ushort)EEventType.SetMemberPanel, OnSetMemberPanel);                      //成员列表
-        EventMgr.Instance.AddEventListener<List<UserCastleInfo>>((ushort)EEventType.SetAidArmyPopup, OnSetAidPopup);        //设置捐兵城市弹窗
-        EventMgr.Instance.AddEventListener<List<UserCastleInfo>>((ushort)EEventType.SetTransferPopup, OnSetTransPopup);     //设置捐资源城市弹窗
+        EventMgr.Instance.AddEventListener<bool>((ushort)ECoreEventType.EID_Set_Member_Panel, OnSetMemberPanel);                      //成员列表
+        EventMgr.Instance.AddEventListener<List<UserCastleInfo>>((ushort)ECoreEventType.EID_AllianceMain_OnSetAidPopup2, OnSetAidPopup);        //设置捐兵城市弹窗
+        EventMgr.Instance.AddEventListener<List<UserCastleInfo>>((ushort)ECoreEventType.EID_LeagueMemCityPop2, OnSetTransPopup);     //设置捐资源城市弹窗
         EventSysteam.OnCloseMemberPop += OnCloseMemberPop;
     }
 
@@ -106,9 +106,9 @@ public class UIAlliance_Abdicate : UIBasic
 
     protected override void removeEventListener()
     {
-        EventMgr.Instance.RemoveEventListener<bool>((ushort)EEventType.SetMemberPanel, OnSetMemberPanel);
-        EventMgr.Instance.RemoveEventListener<List<UserCastleInfo>>((ushort)EEventType.SetAidArmyPopup, OnSetAidPopup);
-        EventMgr.Instance.RemoveEventListener<List<UserCastleInfo>>((ushort)EEventType.SetTransferPopup, OnSetTransPopup);
+        EventMgr.Instance.RemoveEventListener<bool>((ushort)ECoreEventType.EID_Set_Member_Panel, OnSetMemberPanel);
+        EventMgr.Instance.RemoveEventListener<List<UserCastleInfo>>((ushort)ECoreEventType.EID_AllianceMain_OnSetAidPopup2, OnSetAidPopup);
+        EventMgr.Instance.RemoveEventListener<List<UserCastleInfo>>((ushort)ECoreEventType.EID_LeagueMemCityPop2, OnSetTransPopup);
         EventSysteam.OnCloseMemberPop -= OnCloseMemberPop;
     }
 

@@ -72,7 +72,7 @@ public class UIAlliance_DonateTechnology : UIBase
 
     protected override void addEventListener()
     {
-        EventMgr.Instance.AddEventListener<int>((int)CoreEvent.Update_Alliance_DonateTechnology,
+        EventMgr.Instance.AddEventListener<int>((int)ECoreEventType.EID_Update_Alliance_DonateTechnology,
             Update_Alliance_DonateTechnology);
     }
 
@@ -108,7 +108,7 @@ public class UIAlliance_DonateTechnology : UIBase
 
     protected override void removeEventListener()
     {
-        EventMgr.Instance.RemoveEventListener<int>((int)CoreEvent.Update_Alliance_DonateTechnology,
+        EventMgr.Instance.RemoveEventListener<int>((int)ECoreEventType.EID_Update_Alliance_DonateTechnology,
             Update_Alliance_DonateTechnology);
     }
 
@@ -169,7 +169,7 @@ public class UIAlliance_DonateTechnology : UIBase
         m_lbl_Sliver = getElement<UILabel>("TopUpper_bg/lbl_sliver");
         m_lbl_Sliver.text = string.Format("{0}{1}", I18N.T("union_81"), m_Total_Res.ToString("N0"));
 
-        UIEx.Convert_time(m_time, getElement<UILabel>("Mid/Bottom/Btn_Donate/Lbl_Time"));
+        UnityEngineExtends.Convert_time(m_time, getElement<UILabel>("Mid/Bottom/Btn_Donate/Lbl_Time"));
 
         getElement<UILabel>("Mid/Bottom/Btn_Donate/Lbl_Donate").text = I18N.T("union_14");
 

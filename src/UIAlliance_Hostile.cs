@@ -212,9 +212,9 @@ public class UIAlliance_Hostile : UIBase
 
     protected override void addEventListener()
     {
-        EventMgr.Instance.AddEventListener<List<History_WarInfo>>(EventEnum.EnumEvent.History_War_Info_List_Respones, Init_Mid1_Panel);
-        EventMgr.Instance.AddEventListener<bool>(EventEnum.EnumEvent.Get_League_Enemy_List_Request, Update_State0_Request);
-        EventMgr.Instance.AddEventListener<List<Enemy_LeagueInfo>>(EventEnum.EnumEvent.Get_League_Enemy_List_Respones, Update_State0_ResPonse);
+        EventMgr.Instance.AddEventListener<List<History_WarInfo>>(ECoreEventType.EID_Alliance_Hostile_Init_Mid1_Panel, Init_Mid1_Panel);
+        EventMgr.Instance.AddEventListener<bool>(ECoreEventType.EID_Alliance_Hostile_Update_State0_Request, Update_State0_Request);
+        EventMgr.Instance.AddEventListener<List<Enemy_LeagueInfo>>(ECoreEventType.EID_Alliance_Hostile_Update_State0_ResPonse, Update_State0_ResPonse);
         
     }
 
@@ -235,9 +235,9 @@ public class UIAlliance_Hostile : UIBase
 
     protected override void removeEventListener()
     {
-        EventMgr.Instance.RemoveEventListener<List<History_WarInfo>>(EventEnum.EnumEvent.History_War_Info_List_Respones, Init_Mid1_Panel);
-        EventMgr.Instance.RemoveEventListener<bool>(EventEnum.EnumEvent.Get_League_Enemy_List_Request, Update_State0_Request);
-        EventMgr.Instance.RemoveEventListener<List<Enemy_LeagueInfo>>(EventEnum.EnumEvent.Get_League_Enemy_List_Respones, Update_State0_ResPonse);
+        EventMgr.Instance.RemoveEventListener<List<History_WarInfo>>(ECoreEventType.EID_Alliance_Hostile_Init_Mid1_Panel, Init_Mid1_Panel);
+        EventMgr.Instance.RemoveEventListener<bool>(ECoreEventType.EID_Alliance_Hostile_Update_State0_Request, Update_State0_Request);
+        EventMgr.Instance.RemoveEventListener<List<Enemy_LeagueInfo>>(ECoreEventType.EID_Alliance_Hostile_Update_State0_ResPonse, Update_State0_ResPonse);
 
     }
 

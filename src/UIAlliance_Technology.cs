@@ -41,13 +41,13 @@ public class UIAlliance_Technology : UIBase {
     }
 
     protected override void addEventListener() {
-        EventMgr.Instance.AddEventListener<List<Alliance_Reas_Item_Info>>(EVENT_TYPE.ALLIANCE_SELF_SYSTME_RESEARCH_INFO,
+        EventMgr.Instance.AddEventListener<List<Alliance_Reas_Item_Info>>(ECoreEventType.EID_Upodate_Alliance_Technology_System,
             Upodate_Alliance_Technology_System);
 
-        EventMgr.Instance.AddEventListener<Alliance_Tech_Base_Info>(EVENT_TYPE.ALLIANCE_SELF_RESEARCH_INFO,
+        EventMgr.Instance.AddEventListener<Alliance_Tech_Base_Info>(ECoreEventType.EID_Update_Alliance_Technology,
             Update_Alliance_Technology);
 
-        EventMgr.Instance.AddEventListener<int>(EVENT_TYPE.ALLIANCE_SELF_RANK_CHANGED, Event_Init_My_Rank);
+        EventMgr.Instance.AddEventListener<int>(ECoreEventType.EID_Alliance_Technology_Event_Init_My_Rank, Event_Init_My_Rank);
     }
 
     protected override void fillContent() {
@@ -81,13 +81,13 @@ public class UIAlliance_Technology : UIBase {
     }
 
     protected override void removeEventListener() {
-        EventMgr.Instance.RemoveEventListener<List<Alliance_Reas_Item_Info>>(EVENT_TYPE.ALLIANCE_SELF_SYSTME_RESEARCH_INFO,
+        EventMgr.Instance.RemoveEventListener<List<Alliance_Reas_Item_Info>>(ECoreEventType.EID_Upodate_Alliance_Technology_System,
             Upodate_Alliance_Technology_System);
 
-        EventMgr.Instance.RemoveEventListener<Alliance_Tech_Base_Info>(EVENT_TYPE.ALLIANCE_SELF_RESEARCH_INFO,
+        EventMgr.Instance.RemoveEventListener<Alliance_Tech_Base_Info>(ECoreEventType.EID_Update_Alliance_Technology,
             Update_Alliance_Technology);
 
-        EventMgr.Instance.RemoveEventListener<int>(EVENT_TYPE.ALLIANCE_SELF_RANK_CHANGED, Event_Init_My_Rank);
+        EventMgr.Instance.RemoveEventListener<int>(ECoreEventType.EID_Alliance_Technology_Event_Init_My_Rank, Event_Init_My_Rank);
     }
 
     /// <summary>

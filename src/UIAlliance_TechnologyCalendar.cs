@@ -40,7 +40,7 @@ public class UIAlliance_TechnologyCalendar : UIBase
 
     protected override void addEventListener()
     {
-        EventMgr.Instance.AddEventListener<Alliance_Reas_Item_Info>((uint)CustomEvent.RefreshUIAlliance_TechnologyCalendar_Update, Update_AllianceResearch_All);
+        EventMgr.Instance.AddEventListener<Alliance_Reas_Item_Info>((uint)ECoreEventType.EID_Update_AllianceResearch_All, Update_AllianceResearch_All);
     }
 
     protected override void fillContent()
@@ -65,7 +65,7 @@ public class UIAlliance_TechnologyCalendar : UIBase
 
     protected override void removeEventListener()
     {
-        EventMgr.Instance.RemoveEventListener<Alliance_Reas_Item_Info>((uint)CustomEvent.RefreshUIAlliance_TechnologyCalendar_Update, Update_AllianceResearch_All);
+        EventMgr.Instance.RemoveEventListener<Alliance_Reas_Item_Info>((uint)ECoreEventType.EID_Update_AllianceResearch_All, Update_AllianceResearch_All);
     }
 
     protected override void afterFillContent()

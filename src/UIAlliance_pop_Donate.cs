@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
 using UnityEngine;
-using Net;
-using Message;
 
 /// <summary>
 /// Pop-up for one donated item with two tabs: the donation ranking, filled from the data passed to
@@ -58,7 +56,7 @@ public class UIAlliance_pop_Donate : UIBase
 
     protected override void addEventListener()
     {
-        EventMgr.Instance.AddEventListener<List<Alliance_Donate_Log_info>>(Event_Type.Get_Donate_Log_Info, Init_Tab2);
+        EventMgr.Instance.AddEventListener<List<Alliance_Donate_Log_info>>(ECoreEventType.EID_Alliance_pop_Donate_Init_Tab2, Init_Tab2);
     }
 
     protected override void fillContent()
@@ -79,7 +77,7 @@ public class UIAlliance_pop_Donate : UIBase
 
     protected override void removeEventListener()
     {
-        EventMgr.Instance.RemoveEventListener<List<Alliance_Donate_Log_info>>(Event_Type.Get_Donate_Log_Info, Init_Tab2);
+        EventMgr.Instance.RemoveEventListener<List<Alliance_Donate_Log_info>>(ECoreEventType.EID_Alliance_pop_Donate_Init_Tab2, Init_Tab2);
     }
 
     protected override void afterFillContent()

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using UnityEngine;
-using Message;
 
 /// <summary>
 /// Weekly contribution ranking. It shows the top members passed to Open, the player's own rank
@@ -46,7 +45,7 @@ public class UIAlliance_ranking : UIBase
     {
         // The server reply to Self_Order_Rank_Request in afterFillContent arrives here as an int
         // rank.
-        EventMgr.Instance.AddEventListener<int>(Event_Type.Get_Self_Order_Rank_Info, Event_Init_My_Rank); 
+        EventMgr.Instance.AddEventListener<int>(ECoreEventType.EID_Alliance_ranking_Event_Init_My_Rank, Event_Init_My_Rank); 
     }
 
     protected override void fillContent()
@@ -62,7 +61,7 @@ public class UIAlliance_ranking : UIBase
 
     protected override void removeEventListener()
     {
-        EventMgr.Instance.RemoveEventListener<int>(Event_Type.Get_Self_Order_Rank_Info, Event_Init_My_Rank);
+        EventMgr.Instance.RemoveEventListener<int>(ECoreEventType.EID_Alliance_ranking_Event_Init_My_Rank, Event_Init_My_Rank);
     }
 
     protected override void afterFillContent()

@@ -72,13 +72,13 @@ public class UIAlliance_war : UIBase
     protected override void addEventListener()
     {
         // 删除集结
-        EventMgr.Instance.AddEventListener<string>(EventDefine.Delete_Mass_Item, Event_Delete_Mass_Item);
+        EventMgr.Instance.AddEventListener<string>(ECoreEventType.EID_Alliance_war_Delete_Mass_Item, Event_Delete_Mass_Item);
         //删除进攻
-        EventMgr.Instance.AddEventListener<string>(EventDefine.Delete_Attack_Item, Event_Delete_Attack_Item);
+        EventMgr.Instance.AddEventListener<string>(ECoreEventType.EID_Alliance_war_Delete_Attack_Item, Event_Delete_Attack_Item);
         //删除防守
-        EventMgr.Instance.AddEventListener<string>(EventDefine.Delete_Defence_Item, Event_Delete_Defence_Item);
+        EventMgr.Instance.AddEventListener<string>(ECoreEventType.EID_Alliance_war_Delete_Defence_Item, Event_Delete_Defence_Item);
         //刷新界面
-        EventMgr.Instance.AddEventListener<List<League_FightInfo>>(EventDefine.Update_Battle_PG, Event_Update_Page);
+        EventMgr.Instance.AddEventListener<List<League_FightInfo>>(ECoreEventType.EID_Alliance_war_Update_Page, Event_Update_Page);
     }
 
     protected override void fillContent()
@@ -95,12 +95,12 @@ public class UIAlliance_war : UIBase
 
     protected override void removeEventListener()
     {
-        EventMgr.Instance.RemoveEventListener<string>(EventDefine.Delete_Mass_Item, Event_Delete_Mass_Item);
+        EventMgr.Instance.RemoveEventListener<string>(ECoreEventType.EID_Alliance_war_Delete_Mass_Item, Event_Delete_Mass_Item);
         //删除进攻
-        EventMgr.Instance.RemoveEventListener<string>(EventDefine.Delete_Attack_Item, Event_Delete_Attack_Item);
+        EventMgr.Instance.RemoveEventListener<string>(ECoreEventType.EID_Alliance_war_Delete_Attack_Item, Event_Delete_Attack_Item);
         //删除防守
-        EventMgr.Instance.RemoveEventListener<string>(EventDefine.Delete_Defence_Item, Event_Delete_Defence_Item);
-        EventMgr.Instance.RemoveEventListener<List<League_FightInfo>>(EventDefine.Update_Battle_PG, Event_Update_Page);
+        EventMgr.Instance.RemoveEventListener<string>(ECoreEventType.EID_Alliance_war_Delete_Defence_Item, Event_Delete_Defence_Item);
+        EventMgr.Instance.RemoveEventListener<List<League_FightInfo>>(ECoreEventType.EID_Alliance_war_Update_Page, Event_Update_Page);
     }
     protected override void afterFillContent()
     {

@@ -49,7 +49,7 @@ public abstract class UIBase : MonoBehaviour
         {
             m_PageUI = gos[0];
             // Normal pages go under UIMgr.Root; every other container goes under FrontRoot.
-            m_PageUI.transform.parent = m_uiData.Container == EUIContainer.Normal ? UIMgr.Instance.Root : UIMgr.Instance.FrontRoot;
+            m_PageUI.transform.parent = m_uiData.Container == EUIContainer.UI_Root ? UIMgr.Instance.Root : UIMgr.Instance.FrontRoot;
             m_PageUI.transform.localScale = Vector3.one;
             m_PageUI.transform.localPosition = Vector3.zero;
 

@@ -115,8 +115,8 @@ public class UIBuffList : UIBase
 
     protected override void addEventListener()
     {
-        EventMgr.Instance.AddEventListener<int>(EventKey.OnOpenCityBuffPageEvent, OnSetCityBuffCateItem);
-        EventMgr.Instance.AddEventListener<Buffinfo>(EventKey.OnUpdateMagicListItemEvent, OnUpdateMagicItem);
+        EventMgr.Instance.AddEventListener<int>(ECoreEventType.EID_SetBuffList, OnSetCityBuffCateItem);
+        EventMgr.Instance.AddEventListener<Buffinfo>(ECoreEventType.EID_UpdateMagicBuff, OnUpdateMagicItem);
         // Every subscription here must have a matching removal in removeEventListener, or a closed
         // screen would still receive events.
         EventSysteam.UpdateUserGold += ShowGold;
@@ -136,8 +136,8 @@ public class UIBuffList : UIBase
 
     protected override void removeEventListener()
     {
-        EventMgr.Instance.RemoveEventListener<int>(EventKey.OnOpenCityBuffPageEvent, OnSetCityBuffCateItem);
-        EventMgr.Instance.RemoveEventListener<Buffinfo>(EventKey.OnUpdateMagicListItemEvent, OnUpdateMagicItem);
+        EventMgr.Instance.RemoveEventListener<int>(ECoreEventType.EID_SetBuffList, OnSetCityBuffCateItem);
+        EventMgr.Instance.RemoveEventListener<Buffinfo>(ECoreEventType.EID_UpdateMagicBuff, OnUpdateMagicItem);
         EventSysteam.UpdateUserGold -= ShowGold;
         EventSysteam.OnUpdateBuffList -= OnUpdateBuffList;
     }

@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-using Module.Log;
 using DG.Tweening;
 using LitJson;
 
@@ -37,7 +36,7 @@ public class UIBuildingCheck : UIBase
     {
         // Must stay paired with removeEventListener so a closed screen stops receiving attribute
         // replies.
-        EventMgr.Instance.AddEventListener<List<DetailAttrMsg>>(Def.CUSTOM_EVENT.CITY_BUILD_SET_INFO,OnSetInfoPan);
+        EventMgr.Instance.AddEventListener<List<DetailAttrMsg>>(ECoreEventType.EID_SetDetailPanInfo,OnSetInfoPan);
     }
     
     protected override void fillContent()
@@ -62,7 +61,7 @@ public class UIBuildingCheck : UIBase
     
     protected override void removeEventListener()
     {
-        EventMgr.Instance.RemoveEventListener<List<DetailAttrMsg>>(Def.CUSTOM_EVENT.CITY_BUILD_SET_INFO,OnSetInfoPan);
+        EventMgr.Instance.RemoveEventListener<List<DetailAttrMsg>>(ECoreEventType.EID_SetDetailPanInfo,OnSetInfoPan);
     }
     
     protected override void afterFillContent()

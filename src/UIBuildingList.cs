@@ -1,7 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
 
-using Module.Log;
 
 public class UIBuildingList : UIBase {
 	private readonly string UIAssetName = "BuildingListUI";
@@ -291,7 +290,7 @@ public class UIBuildingList : UIBase {
 
 
             // 非当前种族 不显示
-            if (BItemList[i].bRace != 0 && (CCastleInfo.Race == Races.None || CCastleInfo.Race != (Races)BItemList[i].bRace))
+            if (BItemList[i].bRace != 0 && (CCastleInfo.Race == RaceType.none || CCastleInfo.Race != (RaceType)BItemList[i].bRace))
             {
                 continue;
             }

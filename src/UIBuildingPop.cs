@@ -72,7 +72,7 @@ public class UIBuildingPop : UIBase
     
     protected override void addEventListener()
     {
-        EventMgr.Instance.AddEventListener<ImmediateData>(EventDefine.UpdateLackResTime, SetImmediateData);
+        EventMgr.Instance.AddEventListener<ImmediateData>(ECoreEventType.EID_ImmediateBuild, SetImmediateData);
         EventSysteam.UpdateUserGold += ShowGold;
     }
 
@@ -101,7 +101,7 @@ public class UIBuildingPop : UIBase
 
     protected override void removeEventListener()
     {
-        EventMgr.Instance.RemoveEventListener<ImmediateData>(EventDefine.UpdateLackResTime, SetImmediateData);
+        EventMgr.Instance.RemoveEventListener<ImmediateData>(ECoreEventType.EID_ImmediateBuild, SetImmediateData);
         EventSysteam.UpdateUserGold -= ShowGold;
     }
 
@@ -927,7 +927,7 @@ public class UIBuildingPop : UIBase
     {
         Btn_CloseUIPanel();
         CitySceneMgr.Instance.Fun_Page_Guid(0,"Fun_CityLv_Guid");
-        EventMgr.Instance.DispatchEvent<bool>(new CoreEvent<bool>(EventDefine.MaskingClose,true));
+        EventMgr.Instance.DispatchEvent<bool>(new CoreEvent<bool>(ECoreEventType.EID_Event_CorEvent_CloseMask,true));
 
     }
     /// <summary>
@@ -947,7 +947,7 @@ public class UIBuildingPop : UIBase
         Btn_CloseUIPanel();
         if (UIMgr.Instance.GetPage(EUIPage.UI_Technology) != null)
         {
-           EventMgr.Instance.DispatchEvent(new CoreEvent<string>(EventDefine.Tech_SelObj, _id));
+           EventMgr.Instance.DispatchEvent(new CoreEvent<string>(ECoreEventType.EID_Tech_SelObj, _id));
         }
         else
         {

@@ -179,7 +179,7 @@ public class UICardsDragItem : UIDragDropItem
         {
             Log.W("法术释放log7");
             //隐藏UI
-            EventMgr.Instance.DispatchEvent(new CoreEvent<MagicCard>(ECoreEvent.SetCardShow, m_cardinfo));
+            EventMgr.Instance.DispatchEvent(new CoreEvent<MagicCard>(ECoreEventType.EID_Show_Card_info, m_cardinfo));
             transform.localRotation = Quaternion.Euler(20, 0, 0);     
             GameObject go = Instantiate(KindomSceneMgr.Instance.mCardsItem) as GameObject;
            Destroy( go.GetComponent<BoxCollider>());
@@ -225,7 +225,7 @@ public class UICardsDragItem : UIDragDropItem
 		base.OnDragDropRelease(surface);
         Destroy(m_cloneshow);
         // Sends the empty card (id 0) to signal that no card is shown.
-        EventMgr.Instance.DispatchEvent(new CoreEvent<MagicCard>(ECoreEvent.SetCardShow, _info));
+        EventMgr.Instance.DispatchEvent(new CoreEvent<MagicCard>(ECoreEventType.EID_Show_Card_info, _info));
         m_Card_Selected.SetActive(false);
         m_Card_Selected.GetComponent<Tween_Circle>().Reset_Des();
         this.transform.localRotation = Quaternion.Euler(0, 0, 0);
@@ -310,7 +310,7 @@ public class UICardsDragItem : UIDragDropItem
                    m_Card_Selected.SetActive(true);
                    Log.W("法术释放log17-3");
                    m_cloneshow.SetActive(false);
-                   EventMgr.Instance.DispatchEvent(new CoreEvent<MagicCard>(ECoreEvent.SetCardShow, _info));
+                   EventMgr.Instance.DispatchEvent(new CoreEvent<MagicCard>(ECoreEventType.EID_Show_Card_info, _info));
                    isEnter163changed = true;
                    isOut163changed = false;
                    Log.W("法术释放log18");
@@ -325,7 +325,7 @@ public class UICardsDragItem : UIDragDropItem
                    Log.W("法术释放log19-2");
                    m_Card_Selected.SetActive(false);
                    m_cloneshow.SetActive(true);
-                   EventMgr.Instance.DispatchEvent(new CoreEvent<MagicCard>(ECoreEvent.SetCardShow, m_cardinfo));
+                   EventMgr.Instance.DispatchEvent(new CoreEvent<MagicCard>(ECoreEventType.EID_Show_Card_info, m_cardinfo));
                    isEnter163changed = false;
                    isOut163changed = true;
                    Log.W("法术释放log20");
@@ -380,7 +380,7 @@ public class UICardsDragItem : UIDragDropItem
    private void Cannot_Release_Skill()
    {
        iTween.ScaleTo(gameObject, new Vector3(scale_ready, scale_ready, scale_ready), 0.5f);
-       EventMgr.Instance.DispatchEvent(new CoreEvent<uint>(ECoreEvent.RePos_Card, cardid));
+       EventMgr.Instance.DispatchEvent(new CoreEvent<uint>(ECoreEventType.EID_ResetCardPosition, cardid));
        EventSysteam.Raise_RePosCard(cardid);
        // The 0.5 s delay matches the scale tween, so the effect reappears once the card is back.
        Invoke("Set_Show_Effect_Static", 0.5f);
@@ -437,7 +437,7 @@ public class UICardsDragItem : UIDragDropItem
             set_isAlreadyClone();
             this.transform.localRotation = Quaternion.Euler(0, 0, 0);
 
-            EventMgr.Instance.DispatchEvent(new CoreEvent<MagicCard>(ECoreEvent.SetCardShow, _info));
+            EventMgr.Instance.DispatchEvent(new CoreEvent<MagicCard>(ECoreEventType.EID_Show_Card_info, _info));
         }
         EventSysteam.Press_CardHandle(_ispress);
     }

@@ -143,7 +143,7 @@ public class UICardsItem : MonoBehaviour {
         if (UIMgr.Instance.GetPage(EUIPage.UI_MagicCards) != null)
         {
             m_cardinfo.go = this.transform.gameObject;
-            EventMgr.Instance.DispatchEvent(new CoreEvent<MagicCard>(ECoreEvent.SetCardPlayer, m_cardinfo));
+            EventMgr.Instance.DispatchEvent(new CoreEvent<MagicCard>(ECoreEventType.EID_SelectCard, m_cardinfo));
         }
 	}
 }

@@ -57,7 +57,7 @@ public class UIChangeHeroModel : UIBase
     protected override void addEventListener()
     {
         EventSysteam.ChangeFace += EventSysteam_ChangeFace;
-        EventMgr.Instance.AddEventListener<int>(UIEvent.OpenUI, OnRefresh_MainMenu);
+        EventMgr.Instance.AddEventListener<int>(ECoreEventType.EID_MainMenuRefresh, OnRefresh_MainMenu);
     }
 
     void EventSysteam_ChangeFace(int faceID)
@@ -159,7 +159,7 @@ public class UIChangeHeroModel : UIBase
     {
         EventSysteam.ChangeFace -= EventSysteam_ChangeFace;
         // This adds the OpenUI listener again rather than removing it.
-        EventMgr.Instance.AddEventListener<int>(UIEvent.OpenUI, OnRefresh_MainMenu);
+        EventMgr.Instance.AddEventListener<int>(ECoreEventType.EID_MainMenuRefresh, OnRefresh_MainMenu);
     }
     void OnRefresh_MainMenu(CoreEvent<int> e)
     {

@@ -75,7 +75,7 @@ public class UIChangeHeroModelPop : UIBase
         // needed.
         send.param = @"{"+string.Format(@"""hero_id"":{0},""face_id"":{1}", HeroMgr.Instance.CurrentHeroID, curHero) + "}";
         byte[] data = Serialize.GetProtocolBuffer(send);
-        NetMgr.Instance.SendMessageToGameSvr(CsInteractType.SPBP_USEITEM, data, UseItem_Response);
+        NetMgr.Instance.SendMessageToGameSvr((int)message_id.MSG_ID_UseItem_Request, data, UseItem_Response);
 
     }
 
@@ -88,7 +88,7 @@ public class UIChangeHeroModelPop : UIBase
         send.usenum = 1;
         send.param = @"{" + string.Format(@"""hero_id"":{0},""face_id"":{1}", HeroMgr.Instance.CurrentHeroID, curHero) + "}";
         byte[] data = Serialize.GetProtocolBuffer(send);
-        NetMgr.Instance.SendMessageToGameSvr(CsInteractType.SPBP_BUYITEM_USE, data, BuyAndUseItem_Response);
+        NetMgr.Instance.SendMessageToGameSvr((int)message_id.MSG_ID_buyItemUse_Request, data, BuyAndUseItem_Response);
     }
 
     void UseItem_Response(byte[] msg)

@@ -1,6 +1,3 @@
-using cable;
-using cable.net;
-using Data;
 using DG.Tweening;
 using proto;
 using proto.new_message;

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using cable;
 using proto.new_message;
 using ProtoBuf;
 using proto;

@@ -1,6 +1,4 @@
-using SFSXml;
 using UnityEngine;
-using Google2u;
 using LitJson;
 using System;
 

@@ -1,8 +1,6 @@
-using proto.common;
 using UnityEngine;
 using System;
 using System.Collections.Generic;
-using Priveza;
 using LitJson;
 using proto.new_message;
 
@@ -38,7 +36,7 @@ public class UICityAddition : UIBase
     protected override void addEventListener()
     {
         // The server reply to SendValueMsg arrives as this event, keyed by attribute id.
-        EventMgr.Instance.AddEventListener<Dictionary<int, attr_info>>(EventID.EVENT_UI_ZONEATTACH_CHANGE_NOTCITY, OnSetCityAddition);
+        EventMgr.Instance.AddEventListener<Dictionary<int, attr_info>>(ECoreEventType.EID_SetCityAddition, OnSetCityAddition);
     }
 
     /// <summary>
@@ -62,7 +60,7 @@ public class UICityAddition : UIBase
     /// </summary>
     protected override void removeEventListener()
     {
-        EventMgr.Instance.RemoveEventListener<Dictionary<int, attr_info>>(EventID.EVENT_UI_ZONEATTACH_CHANGE_NOTCITY, OnSetCityAddition);
+        EventMgr.Instance.RemoveEventListener<Dictionary<int, attr_info>>(ECoreEventType.EID_SetCityAddition, OnSetCityAddition);
     }
 
     protected override void afterFillContent()

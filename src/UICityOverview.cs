@@ -1,4 +1,3 @@
-using Game.UI;
 using System.Collections.Generic;
 using UnityEngine;
 
@@ -217,10 +216,10 @@ public class UICityOverview : UIBase
                 cItem_Lv.text = string.Format("Level.{0}", castleInfoList[i].Level);
                 cItem_Name.text = string.Format("{1}{0}", castleInfoList[i].Name, I18N.T("city_info_1"));
                 cItem_Pos.text = string.Format("[1C86EE][u]K:{0} X:{1} Y:{2}[/u][-]", castleInfoList[i].KingID, castleInfoList[i].PosX, castleInfoList[i].PosY);
-                if (castleInfoList[i].Race != RaceDefine.RACE_NONE)
+                if (castleInfoList[i].Race != RaceType.none)
                 {
                     bool RaceCD = false;
-                    TimeQueue que = castleInfoList[i].GetTimeQueue(TimeQueueType.Change_Race);
+                    TimeQueueData que = castleInfoList[i].GetTimeQueue(TimeQueueType.Change_Race);
                     // An active Change_Race queue means a race change is pending. The change
                     // button is then hidden and the cooldown label is shown instead.
                     if (que.UIBars.Count > 0)
@@ -303,7 +302,7 @@ public class UICityOverview : UIBase
                 CityItem go_item = new CityItem();
                 go_item.cItem = go.transform;
                 go_item.cityId = castleInfoList[i].GUID;
-                TimeQueue queue = DataMgr.Instance.GetCityTimeQueue(castleInfoList[i].GUID, TimeQueueType.Change_Race);
+                TimeQueueData queue = DataMgr.Instance.GetCityTimeQueue(castleInfoList[i].GUID, TimeQueueType.Change_Race);
                 BarInfo bar = queue.GetFirstBarInfo();
                 if (bar != null)
                 {

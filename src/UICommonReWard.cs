@@ -34,7 +34,7 @@ public class UICommonReWard : UIBase {
 
     protected override void addEventListener()
     {
-        EventMgr.Instance.AddEventListener<List<Materialitem>>(CoreEvtType.CET_GAME_MAP_ADDREWARD,OnAddReWard);
+        EventMgr.Instance.AddEventListener<List<Materialitem>>(ECoreEventType.EID_Common_Reward_Items,OnAddReWard);
     }
     /// <summary>
     /// The opening batch comes in through m_Data; InitFields then dequeues it, so opening with no
@@ -56,7 +56,7 @@ public class UICommonReWard : UIBase {
 
     protected override void removeEventListener()
     {
-        EventMgr.Instance.RemoveEventListener<List<Materialitem>>(CoreEvtType.CET_GAME_MAP_ADDREWARD, OnAddReWard);
+        EventMgr.Instance.RemoveEventListener<List<Materialitem>>(ECoreEventType.EID_Common_Reward_Items, OnAddReWard);
     }
 
     protected override void afterFillContent()

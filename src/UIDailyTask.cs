@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using DG.Tweening;
 using LitJson;
 using proto.new_message;
-using proto.old_message;
 using UnityEngine;
 
 /// <summary>
@@ -94,13 +93,13 @@ public class UIDailyTask : UIBase
 
     protected override void addEventListener()
     {
-        EventMgr.Instance.AddEventListener<TaskTypeDate>((uint)Events.uievent.Daily_Task_Update, UpTaskData); //任务总数据
-        EventMgr.Instance.AddEventListener<int>((uint)Events.uievent.Daily_Task_FulFill_Time, UpTaskFulillTime);     //任务时间更新
+        EventMgr.Instance.AddEventListener<TaskTypeDate>((uint)ECoreEventType.EID_Update_Daily_Task, UpTaskData); //任务总数据
+        EventMgr.Instance.AddEventListener<int>((uint)ECoreEventType.EID_Update_Task_Fulfill_Time, UpTaskFulillTime);     //任务时间更新
 
-        EventMgr.Instance.AddEventListener<List<TaskItemData>>((uint)Events.uievent.Daily_Task_Reward_Items, Show_Reward_Items); //展示奖励始终道具
-        EventMgr.Instance.AddEventListener<uint>((uint)Events.uievent.Daily_Cipher_Get, Show_Get_Task_Cipher);
+        EventMgr.Instance.AddEventListener<List<TaskItemData>>((uint)ECoreEventType.EID_Show_Reward_Items, Show_Reward_Items); //展示奖励始终道具
+        EventMgr.Instance.AddEventListener<uint>((uint)ECoreEventType.EID_Get_Daily_Task_Cipher, Show_Get_Task_Cipher);
 
-        EventMgr.Instance.AddEventListener<EUIPage>((uint)Events.uievent.Daily_Cipher_Good, OnRefreshEffect);   //恢复加速特效
+        EventMgr.Instance.AddEventListener<EUIPage>((uint)ECoreEventType.EID_Refresh_UI, OnRefreshEffect);   //恢复加速特效
 
         EventSysteam.HeroChangeCommon_HeroSelect += SelectHeroWorkTask;  //选择英雄作业
         
@@ -129,12 +128,12 @@ public class UIDailyTask : UIBase
     {
         // Every handler added in addEventListener is removed here with the same delegate, so the
         // two lists must be edited together.
-        EventMgr.Instance.RemoveEventListener<TaskTypeDate>((uint)Events.uievent.Daily_Task_Update, UpTaskData);
-        EventMgr.Instance.RemoveEventListener<int>((uint)Events.uievent.Daily_Task_FulFill_Time, UpTaskFulillTime);
+        EventMgr.Instance.RemoveEventListener<TaskTypeDate>((uint)ECoreEventType.EID_Update_Daily_Task, UpTaskData);
+        EventMgr.Instance.RemoveEventListener<int>((uint)ECoreEventType.EID_Update_Task_Fulfill_Time, UpTaskFulillTime);
 
-        EventMgr.Instance.RemoveEventListener<List<TaskItemData>>((uint)Events.uievent.Daily_Task_Reward_Items, Show_Reward_Items);
-        EventMgr.Instance.RemoveEventListener<uint>((uint)Events.uievent.Daily_Cipher_Get, Show_Get_Task_Cipher);
-        EventMgr.Instance.RemoveEventListener<EUIPage>((uint)Events.uievent.Daily_Cipher_Good, OnRefreshEffect);
+        EventMgr.Instance.RemoveEventListener<List<TaskItemData>>((uint)ECoreEventType.EID_Show_Reward_Items, Show_Reward_Items);
+        EventMgr.Instance.RemoveEventListener<uint>((uint)ECoreEventType.EID_Get_Daily_Task_Cipher, Show_Get_Task_Cipher);
+        EventMgr.Instance.RemoveEventListener<EUIPage>((uint)ECoreEventType.EID_Refresh_UI, OnRefreshEffect);
 
         EventSysteam.HeroChangeCommon_HeroSelect -= SelectHeroWorkTask;
 

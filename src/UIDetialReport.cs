@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using UnityEngine;
-using WelteVik;
 
 /// <summary>
 /// Detail page for one battle report: lists each attacking and defending player's troops with

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using UnityEngine;
-using WelteVik;
 
 /// <summary>
 /// Mail page for a hero attacking a monster: experience gained, the monster's remaining health,

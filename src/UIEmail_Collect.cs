@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
-using WelteVik;
 
 /// <summary>
 /// Mail page for a gathering run: the gathered resources, any materials and a link to the gathering

@@ -67,8 +67,8 @@ public class UIEmail_Write : UIBase
     //-addEventListener 添加事件的函数-
     protected override void addEventListener()
     {
-        EventMgr.Instance.AddEventListener<string>(EventID.WriteMail_Shou, SendReceiveEmailUser);
-        EventMgr.Instance.AddEventListener<ulong>(EventID.WriteMail_Shou_ID, GetReceiverid);
+        EventMgr.Instance.AddEventListener<string>(ECoreEventType.EID_SendReceiveEmailUser, SendReceiveEmailUser);
+        EventMgr.Instance.AddEventListener<ulong>(ECoreEventType.EID_GetReceiverid, GetReceiverid);
     }
     //-fillContent 用数据创建界面的函数-
     protected override void fillContent()
@@ -99,8 +99,8 @@ public class UIEmail_Write : UIBase
     {
         // Must mirror addEventListener exactly, or stale handlers keep firing on a disposed
         // screen.
-        EventMgr.Instance.RemoveEventListener<string>(EventID.WriteMail_Shou, SendReceiveEmailUser);
-        EventMgr.Instance.RemoveEventListener<ulong>(EventID.WriteMail_Shou_ID, GetReceiverid);
+        EventMgr.Instance.RemoveEventListener<string>(ECoreEventType.EID_SendReceiveEmailUser, SendReceiveEmailUser);
+        EventMgr.Instance.RemoveEventListener<ulong>(ECoreEventType.EID_GetReceiverid, GetReceiverid);
     }
     #endregion
 

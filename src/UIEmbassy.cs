@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-using Events;
 using DG.Tweening;
 #region 使馆
 /**

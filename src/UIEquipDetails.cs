@@ -24,7 +24,7 @@ public class UIEquipDetails : UIBase
 
 	protected override void addEventListener ()
 	{
-		EventMgr.Instance.AddEventListener<EquipmentInfo> ( UIEventNameDefine.UpdateEquipInfo, FinishEquipInfo );
+		EventMgr.Instance.AddEventListener<EquipmentInfo> ( ECoreEventType.EID_Intensify_Equip, FinishEquipInfo );
 	}
 
 	protected override void fillContent ()
@@ -38,7 +38,7 @@ public class UIEquipDetails : UIBase
 
 	protected override void removeEventListener ()
 	{
-		EventMgr.Instance.RemoveEventListener<EquipmentInfo> ( UIEventNameDefine.UpdateEquipInfo, FinishEquipInfo );
+		EventMgr.Instance.RemoveEventListener<EquipmentInfo> ( ECoreEventType.EID_Intensify_Equip, FinishEquipInfo );
 	}
 
 	protected override void afterFillContent ()

@@ -1,7 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
 using System;
-using proto.common;
 using DG.Tweening;
 
 /// <summary>
@@ -25,10 +24,10 @@ public class UIEquipForge : UIBase
 
 	protected override void addEventListener ()
 	{
-		EventMgr.Instance.AddEventListener<BarInfo> ( UIEventNameDefine.BarFinished, BarFinishedClose );
-		EventMgr.Instance.AddEventListener<EquipOperationType> ( UIEventNameDefine.EquipOperationFinished, FinishBar );
-		EventMgr.Instance.AddEventListener<int> ( TimerQueueEventDefine.RefreshProgressBar, OnRefreshProgressBar );
-		EventMgr.Instance.AddEventListener<EUIPage> ( UIEventNameDefine.UIPageOpenEvent, OnRefreshEffect );
+		EventMgr.Instance.AddEventListener<BarInfo> ( ECoreEventType.EID_FinishedTimeBar, BarFinishedClose );
+		EventMgr.Instance.AddEventListener<EquipOperationType> ( ECoreEventType.EID_Operation_Equip, FinishBar );
+		EventMgr.Instance.AddEventListener<int> ( ECoreEventType.EID_RefreshSpeedUIBar, OnRefreshProgressBar );
+		EventMgr.Instance.AddEventListener<EUIPage> ( ECoreEventType.EID_Refresh_UI, OnRefreshEffect );
 	}
 
 	protected override void fillContent ()
@@ -42,10 +41,10 @@ public class UIEquipForge : UIBase
 
 	protected override void removeEventListener ()
 	{
-		EventMgr.Instance.RemoveEventListener<BarInfo> ( UIEventNameDefine.BarFinished, BarFinishedClose );
-		EventMgr.Instance.RemoveEventListener<EquipOperationType> ( UIEventNameDefine.EquipOperationFinished, FinishBar );
-		EventMgr.Instance.RemoveEventListener<int> ( TimerQueueEventDefine.RefreshProgressBar, OnRefreshProgressBar );
-		EventMgr.Instance.RemoveEventListener<EUIPage> ( UIEventNameDefine.UIPageOpenEvent, OnRefreshEffect );
+		EventMgr.Instance.RemoveEventListener<BarInfo> ( ECoreEventType.EID_FinishedTimeBar, BarFinishedClose );
+		EventMgr.Instance.RemoveEventListener<EquipOperationType> ( ECoreEventType.EID_Operation_Equip, FinishBar );
+		EventMgr.Instance.RemoveEventListener<int> ( ECoreEventType.EID_RefreshSpeedUIBar, OnRefreshProgressBar );
+		EventMgr.Instance.RemoveEventListener<EUIPage> ( ECoreEventType.EID_Refresh_UI, OnRefreshEffect );
 	}
 
 	protected override void afterFillContent ()

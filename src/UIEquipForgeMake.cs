@@ -23,7 +23,7 @@ public class UIEquipForgeMake : UIBase
 
 	protected override void addEventListener ()
 	{
-		EventMgr.Instance.AddEventListener<EquipmentInfo> ( UIEventNameDefine.UpdateEquipInfo, FinishBar );
+		EventMgr.Instance.AddEventListener<EquipmentInfo> ( ECoreEventType.EID_Intensify_Equip, FinishBar );
 	}
 
 	protected override void fillContent ()
@@ -37,7 +37,7 @@ public class UIEquipForgeMake : UIBase
 
 	protected override void removeEventListener ()
 	{
-		EventMgr.Instance.RemoveEventListener<EquipmentInfo> ( UIEventNameDefine.UpdateEquipInfo, FinishBar );
+		EventMgr.Instance.RemoveEventListener<EquipmentInfo> ( ECoreEventType.EID_Intensify_Equip, FinishBar );
 	}
 
 	protected override void afterFillContent ()

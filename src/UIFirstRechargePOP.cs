@@ -31,7 +31,7 @@ public class UIFirstRechargePOP : UIBase
 
     protected override void addEventListener()
     {
-        EventMgr.Instance.AddEventListener<int>(EventEnum.EVENT_FIRST_RECHARGE_STATE, Set_Btn_To_Finished);
+        EventMgr.Instance.AddEventListener<int>(ECoreEventType.EID_Set_First_Charge_Btn, Set_Btn_To_Finished);
     }
 
 	protected override void fillContent()
@@ -47,7 +47,7 @@ public class UIFirstRechargePOP : UIBase
 
     protected override void removeEventListener()
     {
-        EventMgr.Instance.RemoveEventListener<int>(EventEnum.EVENT_FIRST_RECHARGE_STATE, Set_Btn_To_Finished);
+        EventMgr.Instance.RemoveEventListener<int>(ECoreEventType.EID_Set_First_Charge_Btn, Set_Btn_To_Finished);
     }
 
     protected override void afterFillContent()
@@ -203,7 +203,7 @@ public class UIFirstRechargePOP : UIBase
         // After closing in state 2, the activity center is notified with the value 3.
         if (_state == 2)
         {
-            EventMgr.Instance.DispatchEvent<int>(new CoreEvent<int>(EventEnum.EVENT_ACT_CENTER, 3));
+            EventMgr.Instance.DispatchEvent<int>(new CoreEvent<int>(ECoreEventType.EID_EVENT_ACT_CENTER, 3));
         }
 	}
 }

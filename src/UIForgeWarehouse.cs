@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using proto.new_message;
-using proto.common;
 using DG.Tweening;
 using UnityEngine;
 

@@ -12,6 +12,7 @@ public class UIGuider : BaseGuider
     protected int HighBoxHeight;
     private int m_offsets;
     private float lastTime;
+    private int _guiderId;
 
     GameObject Sprite_mask
     {

@@ -1,9 +1,7 @@
 using UnityEngine;
 using System.Collections;
-using proto.common;
 using System.Collections.Generic;
 using proto.new_message;
-using proto.hero_new_message;
 using LitJson;
 
 /// <summary>

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using UnityEngine;
-using SLG.Utility;
 using proto.new_message;
 using DG.Tweening;
 

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using SLG.Utility;
 
 /// <summary>
 /// Lists every position from HeroJobTableData with its bonus keys and the hero holding it.

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using SLG.Utility;
 using proto.new_message;
 
 /// <summary>

@@ -94,7 +94,7 @@ public class UIImpeachment_pop : UIBase
             (new proto.new_message.c2s_league_impeach_request()
             {                           
             });
-        NetMgr.Instance.SendMessageToGameSvr((int)proto.new_message.MSGID.MSGID_C2S_LEAGUE_IMPEACH_REQUEST, adc, RespAccUse);
+        NetMgr.Instance.SendMessageToGameSvr((int)proto.new_message.message_id.MSG_ID_league_impeach_request, adc, RespAccUse);
     }
 
     /// <summary>

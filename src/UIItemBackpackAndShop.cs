@@ -2,7 +2,6 @@ using UnityEngine;
 using System.Collections.Generic;
 using DG.Tweening;
 using System;
-using UnityEngine.SocialPlatforms;
 
 /************************************   UIItemMain     ***************************************/
 public enum UIItemMain_ItemType
@@ -61,13 +60,13 @@ public class UIItemBackpackAndShop : UIBase
     {
         base.onLoadRes(gos);
         // Sent on both load and close with the same value true.
-        EventMgr.Instance.DispatchEvent<bool>(new CoreEvent<bool>(CoreEventType.ON_GUIDE_POWER, true));
+        EventMgr.Instance.DispatchEvent<bool>(new CoreEvent<bool>(ECoreEventType.EID_ON_GUIDE_POWER, true));
     }
 
     protected override void addEventListener()
     {
-        EventMgr.Instance.AddEventListener<int>(CoreEventType.CONNECT_CRT_COMPLETE, ConnectLogic);
-        EventMgr.Instance.AddEventListener<List<ItemMgr.ItemStrByItemUse>>(CoreEventType.RESOURCE_USE_RPT_RESP, ShowItemUseResponse);
+        EventMgr.Instance.AddEventListener<int>(ECoreEventType.EID_ReConnectSucceed, ConnectLogic);
+        EventMgr.Instance.AddEventListener<List<ItemMgr.ItemStrByItemUse>>(ECoreEventType.EID_ShowItemUseResponse, ShowItemUseResponse);
         EventSysteam.UpdateUserGold += UpdateUserGoldFunc;
         EventSysteam.NotifyItemUpdata += NotifyItemUpdataFunc;
         EventSysteam.UsemFailure += UsemFailure;
@@ -85,8 +84,8 @@ public class UIItemBackpackAndShop : UIBase
 
     protected override void removeEventListener()
     {
-        EventMgr.Instance.RemoveEventListener<List<ItemMgr.ItemStrByItemUse>>(CoreEventType.RESOURCE_USE_RPT_RESP, ShowItemUseResponse);
-        EventMgr.Instance.RemoveEventListener<int>(CoreEventType.CONNECT_CRT_COMPLETE, ConnectLogic);
+        EventMgr.Instance.RemoveEventListener<List<ItemMgr.ItemStrByItemUse>>(ECoreEventType.EID_ShowItemUseResponse, ShowItemUseResponse);
+        EventMgr.Instance.RemoveEventListener<int>(ECoreEventType.EID_ReConnectSucceed, ConnectLogic);
         EventSysteam.UpdateUserGold -= UpdateUserGoldFunc;
         EventSysteam.NotifyItemUpdata -= NotifyItemUpdataFunc;
         EventSysteam.UsemFailure -= UsemFailure;
@@ -99,7 +98,7 @@ public class UIItemBackpackAndShop : UIBase
 
     public override void Dispose()
     {
-        EventMgr.Instance.DispatchEvent<bool>(new CoreEvent<bool>(CoreEventType.ON_GUIDE_POWER, true));
+        EventMgr.Instance.DispatchEvent<bool>(new CoreEvent<bool>(ECoreEventType.EID_ON_GUIDE_POWER, true));
         base.Dispose();
     }
 
@@ -168,7 +167,7 @@ public class UIItemBackpackAndShop : UIBase
         exit.onClick.Add(new EventDelegate(() =>
         {
             DataMgr.Instance.CloseSpacePage();
-            EventMgr.Instance.DispatchEvent<int>(new CoreEvent<int>(CoreEventType.CLOSE_CURRENT_UI, 5));
+            EventMgr.Instance.DispatchEvent<int>(new CoreEvent<int>(ECoreEventType.EID_MoveDownBottomBtn, 5));
 
         }));
 

@@ -109,23 +109,23 @@ public class UIKingdom : UIBase
 
     protected override void addEventListener()
     {
-        EventMgr.Instance.AddEventListener<bool>(EventTypeEnum.UI_KingdomWildUI.ToString(),OnRefreshUIView);
-        EventMgr.Instance.AddEventListener<bool>(EventTypeEnum.Start_March.ToString(),OnRefreshTrooplistBtn);
+        EventMgr.Instance.AddEventListener<bool>(ECoreEventType.EID_Kingdom_WildUI_Show,OnRefreshUIView);
+        EventMgr.Instance.AddEventListener<bool>(ECoreEventType.EID_UpdateTroopListBtn,OnRefreshTrooplistBtn);
 
-        EventMgr.Instance.AddEventListener<CollInfo>(EventTypeEnum.Event_OpenMapCollectAdd.ToString(), OnOpenAddPanel);
+        EventMgr.Instance.AddEventListener<CollInfo>(ECoreEventType.EID_OpenAddPanel, OnOpenAddPanel);
 
-        EventMgr.Instance.AddEventListener<uint>(EventTypeEnum.Event_AddCollectSuccess.ToString(), AddSuccess);
-        EventMgr.Instance.AddEventListener<int>(EventTypeEnum.Event_RequestCollSuccess.ToString(), RequestCollSuccess);
-        EventMgr.Instance.AddEventListener<uint>(EventTypeEnum.Event_DeleteCollectSuccess.ToString(), DeleteSuccess);
+        EventMgr.Instance.AddEventListener<uint>(ECoreEventType.EID_AddSuccess, AddSuccess);
+        EventMgr.Instance.AddEventListener<int>(ECoreEventType.EID_RequestCollSuccess, RequestCollSuccess);
+        EventMgr.Instance.AddEventListener<uint>(ECoreEventType.EID_DeleteSuccess, DeleteSuccess);
 
-        EventMgr.Instance.AddEventListener<bool>(EventTypeEnum.CommnetTag_Interface.ToString(), OnShowDisMarkAndCoordTag);
+        EventMgr.Instance.AddEventListener<bool>(ECoreEventType.EID_ShowDisMark, OnShowDisMarkAndCoordTag);
 
-        EventMgr.Instance.AddEventListener<List<league_coord_data>>(EventTypeEnum.Open_Thumbnail.ToString(), OpenThumbnail_Event);
+        EventMgr.Instance.AddEventListener<List<league_coord_data>>(ECoreEventType.EID_OpenThumbnail_Event, OpenThumbnail_Event);
 
-        EventMgr.Instance.AddEventListener<bool>(EventTypeEnum.MainUI_UpdataCityTags.ToString(), OnRefreshDisMark);
+        EventMgr.Instance.AddEventListener<bool>(ECoreEventType.EID_RefreshKingdomDisMark, OnRefreshDisMark);
 
-        EventMgr.Instance.AddEventListener<int>(EventTypeEnum.UI_Event_5006.ToString(), OnPressBottomBtn);
-        EventMgr.Instance.AddEventListener<int>(EventTypeEnum.Unified_UI_5006.ToString(), OnPressBottomBtn);
+        EventMgr.Instance.AddEventListener<int>(ECoreEventType.EID_PressMainBtmBtn, OnPressBottomBtn);
+        EventMgr.Instance.AddEventListener<int>(ECoreEventType.EID_Unified_UI_5006, OnPressBottomBtn);
     }
 
     protected override void fillContent()
@@ -140,23 +140,23 @@ public class UIKingdom : UIBase
 
     protected override void removeEventListener()
     {
-        EventMgr.Instance.RemoveEventListener<bool>(EventTypeEnum.UI_KingdomWildUI.ToString(),OnRefreshUIView);
-        EventMgr.Instance.RemoveEventListener<bool>(EventTypeEnum.Start_March.ToString(), OnRefreshTrooplistBtn);
+        EventMgr.Instance.RemoveEventListener<bool>(ECoreEventType.EID_Kingdom_WildUI_Show,OnRefreshUIView);
+        EventMgr.Instance.RemoveEventListener<bool>(ECoreEventType.EID_UpdateTroopListBtn, OnRefreshTrooplistBtn);
 
-        EventMgr.Instance.RemoveEventListener<CollInfo>(EventTypeEnum.Event_OpenMapCollectAdd.ToString(), OnOpenAddPanel);
+        EventMgr.Instance.RemoveEventListener<CollInfo>(ECoreEventType.EID_OpenAddPanel, OnOpenAddPanel);
 
-        EventMgr.Instance.RemoveEventListener<uint>(EventTypeEnum.Event_AddCollectSuccess.ToString(), AddSuccess);
-        EventMgr.Instance.RemoveEventListener<int>(EventTypeEnum.Event_RequestCollSuccess.ToString(), RequestCollSuccess);
-        EventMgr.Instance.RemoveEventListener<uint>(EventTypeEnum.Event_DeleteCollectSuccess.ToString(), DeleteSuccess);
+        EventMgr.Instance.RemoveEventListener<uint>(ECoreEventType.EID_AddSuccess, AddSuccess);
+        EventMgr.Instance.RemoveEventListener<int>(ECoreEventType.EID_RequestCollSuccess, RequestCollSuccess);
+        EventMgr.Instance.RemoveEventListener<uint>(ECoreEventType.EID_DeleteSuccess, DeleteSuccess);
 
-        EventMgr.Instance.RemoveEventListener<bool>(EventTypeEnum.CommnetTag_Interface.ToString(), OnShowDisMarkAndCoordTag);
+        EventMgr.Instance.RemoveEventListener<bool>(ECoreEventType.EID_ShowDisMark, OnShowDisMarkAndCoordTag);
 
-        EventMgr.Instance.RemoveEventListener<List<league_coord_data>>(EventTypeEnum.Open_Thumbnail.ToString(), OpenThumbnail_Event);
+        EventMgr.Instance.RemoveEventListener<List<league_coord_data>>(ECoreEventType.EID_OpenThumbnail_Event, OpenThumbnail_Event);
 
-        EventMgr.Instance.RemoveEventListener<bool>(EventTypeEnum.MainUI_UpdataCityTags.ToString(), OnRefreshDisMark);
+        EventMgr.Instance.RemoveEventListener<bool>(ECoreEventType.EID_RefreshKingdomDisMark, OnRefreshDisMark);
 
-        EventMgr.Instance.RemoveEventListener<int>(EventTypeEnum.UI_Event_5006.ToString(), OnPressBottomBtn);
-        EventMgr.Instance.RemoveEventListener<int>(EventTypeEnum.Unified_UI_5006.ToString(), OnPressBottomBtn);
+        EventMgr.Instance.RemoveEventListener<int>(ECoreEventType.EID_PressMainBtmBtn, OnPressBottomBtn);
+        EventMgr.Instance.RemoveEventListener<int>(ECoreEventType.EID_Unified_UI_5006, OnPressBottomBtn);
     }
 
     void OnPressBottomBtn(CoreEvent<int> e)
@@ -1061,7 +1061,7 @@ public class UIKingdom : UIBase
             ChangedCityIndex++;
         }
         //处于迁城\返回状态的城市循环，直到找到正常状态城市
-        for (int i = 0; data[ChangedCityIndex].State != CastleInfoState.Normal && i < data.Count; i++)
+        for (int i = 0; data[ChangedCityIndex].State != CastleState.Normal && i < data.Count; i++)
         {
             if (ChangedCityIndex + 1 > data.Count - 1)
             {

@@ -1,6 +1,5 @@
 using DG.Tweening;
 using UnityEngine;
-using Client_Data;
 using System.Collections.Generic;
 
 /// <summary>
@@ -25,7 +24,7 @@ public class UIKingdomPop : UIBase
 
     protected override void addEventListener()
     {
-        EventMgr.Instance.AddEventListener<bool>(UIEvent.inform_new_name, CheckCreatCityName);
+        EventMgr.Instance.AddEventListener<bool>(ECoreEventType.EID_CheckCreatCityName, CheckCreatCityName);
     }
 
     protected override void fillContent()
@@ -78,7 +77,7 @@ public class UIKingdomPop : UIBase
     {
         // Must mirror addEventListener exactly, or the name-check handler keeps firing after this
         // page is closed.
-        EventMgr.Instance.RemoveEventListener<bool>(UIEvent.inform_new_name, CheckCreatCityName);
+        EventMgr.Instance.RemoveEventListener<bool>(ECoreEventType.EID_CheckCreatCityName, CheckCreatCityName);
     }
 
     protected override void afterFillContent()

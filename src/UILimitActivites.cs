@@ -47,7 +47,7 @@ public class UILimitActivites : UIBase
 
     protected override void addEventListener()
     {
-        EventMgr.Instance.AddEventListener <int>(EventID.UpActivitScoreState, UpActivitScoreState);
+        EventMgr.Instance.AddEventListener <int>(ECoreEventType.EID_Up_Limit_Activit_State, UpActivitScoreState);
     }
 
     protected override void fillContent()
@@ -62,7 +62,7 @@ public class UILimitActivites : UIBase
 
     protected override void removeEventListener()
     {
-        EventMgr.Instance.RemoveEventListener<int>(EventID.UpActivitScoreState, UpActivitScoreState);
+        EventMgr.Instance.RemoveEventListener<int>(ECoreEventType.EID_Up_Limit_Activit_State, UpActivitScoreState);
     }
 
     protected override void afterFillContent()
@@ -150,7 +150,7 @@ public class UILimitActivites : UIBase
                 curActivites = limitActivitiesInfo.activities_id;
                 if (LimitActivitiesData.Instance.NewLimitActivitiesDatas.Count <= 0)
                 {
-                    EventMgr.Instance.DispatchEvent<int>(new CoreEvent<int>(EventID.UpActivitScoreState, (int)UActivityCatch.ReduceRedTips));
+                    EventMgr.Instance.DispatchEvent<int>(new CoreEvent<int>(ECoreEventType.EID_Up_Limit_Activit_State, (int)UActivityCatch.ReduceRedTips));
                 }
             };
             item.SetParent(listGrid.transform, false);

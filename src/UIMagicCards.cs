@@ -2,8 +2,6 @@ using UnityEngine;
 using System.Collections;
 using System;
 using System.Collections.Generic;
-using IxneLix.ExpTable;
-using SimpleJson;
 public class UIMagicCards : UIBase
 {
     readonly string UIAssetName = "MagicCardsUI";
@@ -69,13 +67,13 @@ public class UIMagicCards : UIBase
     }
     protected override void addEventListener()
     {
-        EventMgr.Instance.AddEventListener<MagicCard>(((int)Events.On_Unlock_magicCard), UpGradeCard_Success);//卡牌解锁成功
-        EventMgr.Instance.AddEventListener<MagicCard>(((int)Events.On_CardInfo_Update), SelectCard);
-        EventMgr.Instance.AddEventListener<List<uint>>(((int)Events.SendReady_Success), SendReady_Success);//预约成功
-        EventMgr.Instance.AddEventListener<List<uint>>(((int)Events.Show_Effect_Ready), Show_Effect_Ready);//预约成功
-        EventMgr.Instance.AddEventListener<bool>(((int)Events.Magic_Exp_Change), Update_Magic_Exp);//魔法值改变
-        EventMgr.Instance.AddEventListener<uint>(((int)Events.Remove_ReadyCard), Delete_AlReady_Card);//删除已预约状态的卡牌
-        EventMgr.Instance.AddEventListener<uint>((int)Events.Card_ItemCountChange, Update_Card_count_E);
+        EventMgr.Instance.AddEventListener<MagicCard>(((int)ECoreEventType.EID_UpGradeCard), UpGradeCard_Success);//卡牌解锁成功
+        EventMgr.Instance.AddEventListener<MagicCard>(((int)ECoreEventType.EID_SelectCard), SelectCard);
+        EventMgr.Instance.AddEventListener<List<uint>>(((int)ECoreEventType.EID_SendReady_Success), SendReady_Success);//预约成功
+        EventMgr.Instance.AddEventListener<List<uint>>(((int)ECoreEventType.EID_Show_Effect_Ready), Show_Effect_Ready);//预约成功
+        EventMgr.Instance.AddEventListener<bool>(((int)ECoreEventType.EID_Update_Magic_Exp), Update_Magic_Exp);//魔法值改变
+        EventMgr.Instance.AddEventListener<uint>(((int)ECoreEventType.EID_Delete_AlReady_Card), Delete_AlReady_Card);//删除已预约状态的卡牌
+        EventMgr.Instance.AddEventListener<uint>((int)ECoreEventType.EID_Update_Card_count_E, Update_Card_count_E);
     }
     protected override void fillContent()
     {
@@ -88,13 +86,13 @@ public class UIMagicCards : UIBase
     }
     protected override void removeEventListener()
     {
-        EventMgr.Instance.RemoveEventListener<MagicCard>(((int)Events.On_Unlock_magicCard), UpGradeCard_Success);//卡牌解锁成功
-        EventMgr.Instance.RemoveEventListener<MagicCard>(((int)Events.On_CardInfo_Update), SelectCard);
-        EventMgr.Instance.RemoveEventListener<List<uint>>(((int)Events.SendReady_Success), SendReady_Success);//预约成功
-        EventMgr.Instance.RemoveEventListener<List<uint>>(((int)Events.Show_Effect_Ready), Show_Effect_Ready);//预约成功 
-        EventMgr.Instance.RemoveEventListener<bool>(((int)Events.Magic_Exp_Change), Update_Magic_Exp);//魔法值改变
-        EventMgr.Instance.RemoveEventListener<uint>(((int)Events.Remove_ReadyCard), Delete_AlReady_Card);//删除已预约状态的卡牌
-        EventMgr.Instance.RemoveEventListener<uint>((int)Events.Card_ItemCountChange, Update_Card_count_E);
+        EventMgr.Instance.RemoveEventListener<MagicCard>(((int)ECoreEventType.EID_UpGradeCard), UpGradeCard_Success);//卡牌解锁成功
+        EventMgr.Instance.RemoveEventListener<MagicCard>(((int)ECoreEventType.EID_SelectCard), SelectCard);
+        EventMgr.Instance.RemoveEventListener<List<uint>>(((int)ECoreEventType.EID_SendReady_Success), SendReady_Success);//预约成功
+        EventMgr.Instance.RemoveEventListener<List<uint>>(((int)ECoreEventType.EID_Show_Effect_Ready), Show_Effect_Ready);//预约成功 
+        EventMgr.Instance.RemoveEventListener<bool>(((int)ECoreEventType.EID_Update_Magic_Exp), Update_Magic_Exp);//魔法值改变
+        EventMgr.Instance.RemoveEventListener<uint>(((int)ECoreEventType.EID_Delete_AlReady_Card), Delete_AlReady_Card);//删除已预约状态的卡牌
+        EventMgr.Instance.RemoveEventListener<uint>((int)ECoreEventType.EID_Update_Card_count_E, Update_Card_count_E);
     }
     protected override void afterFillContent()
     {
@@ -638,7 +636,7 @@ public class UIMagicCards : UIBase
                     m_Locked_Card[i].level = info.level;
                     m_Locked_Card[i].card_State = 1;//改为可用状态
                     m_Locked_Card[i].Add_Table_info();
-                    EventMgr.Instance.DispatchEvent<MagicCard>(new CoreEvent<MagicCard>((int)Events.Card_get_levelInfo, m_Locked_Card[i]));//发送等级变化信息
+                    EventMgr.Instance.DispatchEvent<MagicCard>(new CoreEvent<MagicCard>((int)ECoreEventType.EID_ShowUpgradeEffect, m_Locked_Card[i]));//发送等级变化信息
                     m_Unlock_Card.Add(m_Locked_Card[i]);
                     if (DataMgr.Instance.Judge_Card_Unlocked(DataMgr.CCastleGuid, info.id))
                     {
@@ -679,7 +677,7 @@ public class UIMagicCards : UIBase
                     {
                         Log.E("卡牌在解锁列表里面没有找到");
                     }
-                    EventMgr.Instance.DispatchEvent<MagicCard>(new CoreEvent<MagicCard>((int)Events.Card_get_levelInfo, m_Unlock_Card[i]));//发送等级变化信息
+                    EventMgr.Instance.DispatchEvent<MagicCard>(new CoreEvent<MagicCard>((int)ECoreEventType.EID_ShowUpgradeEffect, m_Unlock_Card[i]));//发送等级变化信息
                     break;
                 }
             }

@@ -52,7 +52,7 @@ public class UIMagicExp : UIBase
 	{
 		// Paired with the removal in removeEventListener; both must use the same handler so the
 		// listener does not outlive the page.
-		EventMgr.Instance.AddEventListener<int>((uint)EVENTID.EVENT_ID_MAGIC_LEVEL_UP_SUCCESSED, Strength_Devour_Success);
+		EventMgr.Instance.AddEventListener<int>((uint)ECoreEventType.EID_Strength_Devour_Success, Strength_Devour_Success);
 	}
 
 	protected override void fillContent()
@@ -67,7 +67,7 @@ public class UIMagicExp : UIBase
 
 	protected override void removeEventListener()
 	{
-		EventMgr.Instance.RemoveEventListener<int>((uint)EVENTID.EVENT_ID_MAGIC_LEVEL_UP_SUCCESSED, Strength_Devour_Success);
+		EventMgr.Instance.RemoveEventListener<int>((uint)ECoreEventType.EID_Strength_Devour_Success, Strength_Devour_Success);
 	}
 
 	protected override void afterFillContent()

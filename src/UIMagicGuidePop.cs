@@ -1,7 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
 using System.Linq;
-using Debug = Debug.CLog;
 
 /**
 神话引导界面

@@ -94,16 +94,16 @@ public class UIMagicHelpCount : UIBase
 		// Closing also sends the request that completes the reward task.
 		Close();
 		//请求完成奖励任务
-		NetMgr.Instance.UINetCastleMsg.FinishEventRequest(ATTR_MSG_TYPE.ATTR_TYPE_Get_NEW_CARD_HELP);
+		NetMgr.Instance.UINetCastleMsg.FinishEventRequest(proto.new_message.ATTR_MSG_TYPE.ATTR_TYPE_Get_NEW_CARD_HELP);
 
 		// The card events are sent only to the pages that are currently open.
 		if (UIMgr.Instance.GetPage(EUIPage.UI_CardsUpGrade) != null)
 		{
-			EventMgr.Instance.DispatchEvent(new CoreEvent<uint>((uint)EVENTID.EVENT_ID_MAGIC_CARD_HELP_COUNT, DataMgr.Instance.Receive_Help_Card_Info.Res_id));
+			EventMgr.Instance.DispatchEvent(new CoreEvent<uint>((uint)ECoreEventType.EID_Update_Card_count, DataMgr.Instance.Receive_Help_Card_Info.Res_id));
 		}
 		if (UIMgr.Instance.GetPage(EUIPage.UI_MagicCards) != null)
 		{
-			EventMgr.Instance.DispatchEvent(new CoreEvent<uint>((uint)EVENTID.EVENT_ID_MAGIC_CARD_HELP_COUNT_EXP_LIST, DataMgr.Instance.Receive_Help_Card_Info.Res_id));
+			EventMgr.Instance.DispatchEvent(new CoreEvent<uint>((uint)ECoreEventType.EID_Update_Card_count_E, DataMgr.Instance.Receive_Help_Card_Info.Res_id));
 		}
 	}
 

@@ -45,11 +45,11 @@ public class UIMagicPlay : UIBase
 
     protected override void addEventListener()
     {
-        EventMgr.Instance.AddEventListener<Buffinfo>(EventID.MAGICPLAY_RELEASE_SKILL_SUCCESS, ReleaseSkill_Success);
-        EventMgr.Instance.AddEventListener<bool>(EventID.MAGICPLAY_RELEASE_SKILL_FAIL, ReleaseSkill_fail);
-        EventMgr.Instance.AddEventListener<uint>(EventID.MAGICPLAY_CARDS_RESET_POSITION, ResetCardPosition);
-        EventMgr.Instance.AddEventListener<MagicCard>(EventID.MAGICPLAY_CARD_SELECTED, Show_Card_info);
-        EventMgr.Instance.AddEventListener<bool>(EventID.EVENT_CLOSE_UI, Event_CloseUI);
+        EventMgr.Instance.AddEventListener<Buffinfo>(ECoreEventType.EID_ReleaseSkill_Success, ReleaseSkill_Success);
+        EventMgr.Instance.AddEventListener<bool>(ECoreEventType.EID_ReleaseSkill_fail, ReleaseSkill_fail);
+        EventMgr.Instance.AddEventListener<uint>(ECoreEventType.EID_ResetCardPosition, ResetCardPosition);
+        EventMgr.Instance.AddEventListener<MagicCard>(ECoreEventType.EID_Show_Card_info, Show_Card_info);
+        EventMgr.Instance.AddEventListener<bool>(ECoreEventType.EID_MagicPaly_Close, Event_CloseUI);
     }
 
     protected override void fillContent()
@@ -70,11 +70,11 @@ public class UIMagicPlay : UIBase
 
     protected override void removeEventListener()
     {
-		EventMgr.Instance.RemoveEventListener<Buffinfo>(EventID.MAGICPLAY_RELEASE_SKILL_SUCCESS, ReleaseSkill_Success);
-		EventMgr.Instance.RemoveEventListener<bool>(EventID.MAGICPLAY_RELEASE_SKILL_FAIL, ReleaseSkill_fail);
-		EventMgr.Instance.RemoveEventListener<uint>(EventID.MAGICPLAY_CARDS_RESET_POSITION, ResetCardPosition);
-		EventMgr.Instance.RemoveEventListener<MagicCard>(EventID.MAGICPLAY_CARD_SELECTED, Show_Card_info);
-        EventMgr.Instance.RemoveEventListener<bool>(EventID.EVENT_CLOSE_UI, Event_CloseUI);
+		EventMgr.Instance.RemoveEventListener<Buffinfo>(ECoreEventType.EID_ReleaseSkill_Success, ReleaseSkill_Success);
+		EventMgr.Instance.RemoveEventListener<bool>(ECoreEventType.EID_ReleaseSkill_fail, ReleaseSkill_fail);
+		EventMgr.Instance.RemoveEventListener<uint>(ECoreEventType.EID_ResetCardPosition, ResetCardPosition);
+		EventMgr.Instance.RemoveEventListener<MagicCard>(ECoreEventType.EID_Show_Card_info, Show_Card_info);
+        EventMgr.Instance.RemoveEventListener<bool>(ECoreEventType.EID_MagicPaly_Close, Event_CloseUI);
     }
 
     protected override void afterFillContent()
@@ -86,7 +86,7 @@ public class UIMagicPlay : UIBase
     {
         // Restores the kingdom and main menu pages that afterFillContent offset.
         Show_Hide_Page(true);
-        EventMgr.Instance.DispatchEvent(new CoreEvent<bool>(EventID.QUEST_UPDATE_WEIGH, true));
+        EventMgr.Instance.DispatchEvent(new CoreEvent<bool>(ECoreEventType.EID_QUEST_UPDATE_WEIGH, true));
         // Clears the pending target castle so later casts do not reuse it.
         NetMgr.Instance.UINetMagicMsg.magic_targert_castleID = 0;
         mDetail_info = null;

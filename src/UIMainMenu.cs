@@ -160,60 +160,60 @@ public class UIMainMenu : UIBase
 
     protected override void addEventListener()
     {
-        EventMgr.Instance.AddEventListener<bool>(EventConst.UpdateRedPot, OnRefresh_RedPot);
-        EventMgr.Instance.AddEventListener<int>(EventConst.UIUpdateCity, OnRefresh_MainMenu);
-        EventMgr.Instance.AddEventListener<mProgressBar>(EventConst.UIAddBarClose, OnCloseTimeBar);
-        EventMgr.Instance.AddEventListener<mProgressBar>(EventConst.UIAddBarFinished, OnTimeBarFinished);
-        EventMgr.Instance.AddEventListener<BarInfo>(EventConst.UIAddBar, OnAddTimeBar);
-        EventMgr.Instance.AddEventListener<bool>(EventConst.Enter_Game_Show, Enter_Game_Show);
-        EventMgr.Instance.AddEventListener<int>(EventConst.UIUpdatePopuBar, OnUpdatePopuBar);
+        EventMgr.Instance.AddEventListener<bool>(ECoreEventType.EID_RefreshRedPotAlliace, OnRefresh_RedPot);
+        EventMgr.Instance.AddEventListener<int>(ECoreEventType.EID_MainMenuRefresh, OnRefresh_MainMenu);
+        EventMgr.Instance.AddEventListener<mProgressBar>(ECoreEventType.EID_UIAddBarClose, OnCloseTimeBar);
+        EventMgr.Instance.AddEventListener<mProgressBar>(ECoreEventType.EID_UIAddBarFinished, OnTimeBarFinished);
+        EventMgr.Instance.AddEventListener<BarInfo>(ECoreEventType.EID_AddTimeBar, OnAddTimeBar);
+        EventMgr.Instance.AddEventListener<bool>(ECoreEventType.EID_Enter_Game_Show, Enter_Game_Show);
+        EventMgr.Instance.AddEventListener<int>(ECoreEventType.EID_UpdatePopuBar, OnUpdatePopuBar);
 
-        EventMgr.Instance.AddEventListener<uint>(EventConst.SetAlert, OnSetAlert);
-        EventMgr.Instance.AddEventListener<Vctor2>(EventConst.OnChangeMap_Link, OnChangeMap_Link);
-        EventMgr.Instance.AddEventListener<int>(EventConst.Set_Main_Btn_Num_State, Set_Main_Btn_Num_State);
+        EventMgr.Instance.AddEventListener<uint>(ECoreEventType.EID_SetAlert, OnSetAlert);
+        EventMgr.Instance.AddEventListener<Vctor2>(ECoreEventType.EID_ChangeMap_Link, OnChangeMap_Link);
+        EventMgr.Instance.AddEventListener<int>(ECoreEventType.EID_Set_Main_Btn_Num_State, Set_Main_Btn_Num_State);
 
-        EventMgr.Instance.AddEventListener<int>(EventConst.OnUpdateAllianceCount, OnUpdateAllianceCount);
-        EventMgr.Instance.AddEventListener<int>(EventConst.OnRefreProBarForLeague, OnRefreProBarForLeague);
-        EventMgr.Instance.AddEventListener<bool>(EventConst.OnReflashMailPanel, OnReflash_MailPanel);
+        EventMgr.Instance.AddEventListener<int>(ECoreEventType.EID_BtnAlliHelpCount, OnUpdateAllianceCount);
+        EventMgr.Instance.AddEventListener<int>(ECoreEventType.EID_RefreshProBarHelp, OnRefreProBarForLeague);
+        EventMgr.Instance.AddEventListener<bool>(ECoreEventType.EID_Reflash_MailPanel, OnReflash_MailPanel);
 
-        EventMgr.Instance.AddEventListener<int>(EventConst.OnInitMainUIBar, OnInitMainUIBar);
-        EventMgr.Instance.AddEventListener<int>(EventConst.OnUpdateMagicView, OnUpdateMagicView);
-        EventMgr.Instance.AddEventListener<bool>(EventConst.OnStopAllBar, OnStopAllBar);
+        EventMgr.Instance.AddEventListener<int>(ECoreEventType.EID_InitMainTimeBar, OnInitMainUIBar);
+        EventMgr.Instance.AddEventListener<int>(ECoreEventType.EID_InitMagicView, OnUpdateMagicView);
+        EventMgr.Instance.AddEventListener<bool>(ECoreEventType.EID_StopAllBar, OnStopAllBar);
 
-        EventMgr.Instance.AddEventListener<int>(EventConst.OnSetBuffViewNum, OnSetBuffViewNum);
-        EventMgr.Instance.AddEventListener<bool>(EventConst.OnEnableBuffVewNum, OnEnableBuffVewNum);
+        EventMgr.Instance.AddEventListener<int>(ECoreEventType.EID_SetBuffNum, OnSetBuffViewNum);
+        EventMgr.Instance.AddEventListener<bool>(ECoreEventType.EID_SetBuffNumEnable, OnEnableBuffVewNum);
 
-        EventMgr.Instance.AddEventListener<List<UIFxInfo>>(EventConst.OnShowMainUIFX, OnShowMainUIFX);
-        EventMgr.Instance.AddEventListener<bool>(EventConst.UIOpen_CloudMask, OnOpenCloudMask);
-        EventMgr.Instance.AddEventListener<int>(EventConst.UIPressBottomBtn, OnPressBottomBtn);
+        EventMgr.Instance.AddEventListener<List<UIFxInfo>>(ECoreEventType.EID_ShowMainUIFX, OnShowMainUIFX);
+        EventMgr.Instance.AddEventListener<bool>(ECoreEventType.EID_OpenCloudMotion, OnOpenCloudMask);
+        EventMgr.Instance.AddEventListener<int>(ECoreEventType.EID_PressMainBtmBtn, OnPressBottomBtn);
 
-        EventMgr.Instance.AddEventListener<bool>(EventConst.OnUpdateMainUI, ChangButtomDepth);
+        EventMgr.Instance.AddEventListener<bool>(ECoreEventType.EID_ChangButtomDepth, ChangButtomDepth);
 
-        EventMgr.Instance.AddEventListener<uint>(EventConst.Update_Task_Id, Update_Task_Id);
-        EventMgr.Instance.AddEventListener<bool>(EventConst.OpenCloudMask, OpenCloudMask);
-        EventMgr.Instance.AddEventListener<bool>(EventConst.ChangMap_Event, ChangMap_Event);
+        EventMgr.Instance.AddEventListener<uint>(ECoreEventType.EID_Update_Task_Id, Update_Task_Id);
+        EventMgr.Instance.AddEventListener<bool>(ECoreEventType.EID_OpenCloudMask, OpenCloudMask);
+        EventMgr.Instance.AddEventListener<bool>(ECoreEventType.EID_ChangMap_Event, ChangMap_Event);
 
-        EventMgr.Instance.AddEventListener<List<ChatSytemData.ChatMessageDetails>>(EventConst.UpChatInfo,
+        EventMgr.Instance.AddEventListener<List<ChatSytemData.ChatMessageDetails>>(ECoreEventType.EID_Chat_Messgaer,
         OnUpChatInfo);
-        EventMgr.Instance.AddEventListener<ChatMessageType>(EventConst.SwitchChatType, SwitchChatType);
-        EventMgr.Instance.AddEventListener<bool>(EventConst.Change_Top_State,Change_Top_State);
-        EventMgr.Instance.AddEventListener<List<ChatSytemData.ChatMessageDetails>>(EventConst.RealtimeRefresh,
+        EventMgr.Instance.AddEventListener<ChatMessageType>(ECoreEventType.EID_Chat_Switch, SwitchChatType);
+        EventMgr.Instance.AddEventListener<bool>(ECoreEventType.EID_Change_Top_State,Change_Top_State);
+        EventMgr.Instance.AddEventListener<List<ChatSytemData.ChatMessageDetails>>(ECoreEventType.EID_Chat_MyMesg,
                                                                                    OnUpChatInfo);
 
-        EventMgr.Instance.AddEventListener<bool>(EventConst.Update_Task_Guide_MianMenu, Update_Task_Guide_MianMenu);
-        EventMgr.Instance.AddEventListener<bool>(EventConst.Set_Magic_Debuff_Effect, OnSet_Magic_Debuff_Effect);
-        EventMgr.Instance.AddEventListener<bool>(EventConst.CorEvent_CloseMask, CorEvent_CloseMask);
-        EventMgr.Instance.AddEventListener<int>(EventConst.OnMoveDownBottomBtn, MoveDownBottomBtn);
-        EventMgr.Instance.AddEventListener<Dictionary<int, attr_info>>(EventConst.Add_PlayerInfo,SetBottomPartInfo);
+        EventMgr.Instance.AddEventListener<bool>(ECoreEventType.EID_Update_Task_Guide_MianMenu, Update_Task_Guide_MianMenu);
+        EventMgr.Instance.AddEventListener<bool>(ECoreEventType.EID_OnSet_Magic_Debuff_Effect, OnSet_Magic_Debuff_Effect);
+        EventMgr.Instance.AddEventListener<bool>(ECoreEventType.EID_Event_CorEvent_CloseMask, CorEvent_CloseMask);
+        EventMgr.Instance.AddEventListener<int>(ECoreEventType.EID_MoveDownBottomBtn, MoveDownBottomBtn);
+        EventMgr.Instance.AddEventListener<Dictionary<int, attr_info>>(ECoreEventType.EID_SetPlayerPanAttiInfo,SetBottomPartInfo);
 
-        EventMgr.Instance.AddEventListener<bool>(EventConst.Clear_Cur_City_info, Clear_Cur_City_info);
-        EventMgr.Instance.AddEventListener<bool>(EventConst.City_Change_Check_Event, City_Change_Check_Event);
-        EventMgr.Instance.AddEventListener<TimeQueueType>(EventConst.Bar_Guide_MianMenu, Bar_Guide_MianMenu);
-        EventMgr.Instance.AddEventListener<int>((uint)GameEventID.SOCKET_RECONNECT, ReConnect_TaskEvent);
+        EventMgr.Instance.AddEventListener<bool>(ECoreEventType.EID_Event_Clear_Cur_City_info, Clear_Cur_City_info);
+        EventMgr.Instance.AddEventListener<bool>(ECoreEventType.EID_City_Change_Check_Event, City_Change_Check_Event);
+        EventMgr.Instance.AddEventListener<TimeQueueType>(ECoreEventType.EID_Bar_Guide_MianMenu, Bar_Guide_MianMenu);
+        EventMgr.Instance.AddEventListener<int>((uint)ECoreEventType.EID_ReConnectSucceed, ReConnect_TaskEvent);
 
-        EventMgr.Instance.AddEventListener<int>(EventConst.OnCityLoadDone, OnCityLoadDone);
-		EventMgr.Instance.AddEventListener<int>(EventConst.Set_btn_PayActiv_State,Set_btn_PayActiv_State);
-        EventMgr.Instance.AddEventListener<int>(EventConst.UpdateActivitScoreState, UpActivitScoreState);
+        EventMgr.Instance.AddEventListener<int>(ECoreEventType.EID_CityLoadDone, OnCityLoadDone);
+		EventMgr.Instance.AddEventListener<int>(ECoreEventType.EID_Set_btn_PayActiv_State,Set_btn_PayActiv_State);
+        EventMgr.Instance.AddEventListener<int>(ECoreEventType.EID_Up_Limit_Activit_State, UpActivitScoreState);
 
         TickMgr.Instance.OnLineTick += OnlineTick;
         TickMgr.Instance.OnLineOver += OnLineOver;
@@ -404,60 +404,60 @@ public class UIMainMenu : UIBase
 
     protected override void removeEventListener()
     {
-        EventMgr.Instance.RemoveEventListener<bool>(EventConst.UpdateRedPot, OnRefresh_RedPot);
-        EventMgr.Instance.RemoveEventListener<int>(EventConst.UIUpdateCity, OnRefresh_MainMenu);
-        EventMgr.Instance.RemoveEventListener<mProgressBar>(EventConst.UIAddBarClose, OnCloseTimeBar);
-        EventMgr.Instance.RemoveEventListener<mProgressBar>(EventConst.UIAddBarFinished, OnTimeBarFinished);
-        EventMgr.Instance.RemoveEventListener<BarInfo>(EventConst.UIAddBar, OnAddTimeBar);
-        EventMgr.Instance.RemoveEventListener<bool>(EventConst.Enter_Game_Show, Enter_Game_Show);
-        EventMgr.Instance.RemoveEventListener<int>(EventConst.UIUpdatePopuBar, OnUpdatePopuBar);
+        EventMgr.Instance.RemoveEventListener<bool>(ECoreEventType.EID_RefreshRedPotAlliace, OnRefresh_RedPot);
+        EventMgr.Instance.RemoveEventListener<int>(ECoreEventType.EID_MainMenuRefresh, OnRefresh_MainMenu);
+        EventMgr.Instance.RemoveEventListener<mProgressBar>(ECoreEventType.EID_UIAddBarClose, OnCloseTimeBar);
+        EventMgr.Instance.RemoveEventListener<mProgressBar>(ECoreEventType.EID_UIAddBarFinished, OnTimeBarFinished);
+        EventMgr.Instance.RemoveEventListener<BarInfo>(ECoreEventType.EID_AddTimeBar, OnAddTimeBar);
+        EventMgr.Instance.RemoveEventListener<bool>(ECoreEventType.EID_Enter_Game_Show, Enter_Game_Show);
+        EventMgr.Instance.RemoveEventListener<int>(ECoreEventType.EID_UpdatePopuBar, OnUpdatePopuBar);
 
-        EventMgr.Instance.RemoveEventListener<uint>(EventConst.SetAlert, OnSetAlert);
+        EventMgr.Instance.RemoveEventListener<uint>(ECoreEventType.EID_SetAlert, OnSetAlert);
 
-        EventMgr.Instance.RemoveEventListener<Vctor2>(EventConst.OnChangeMap_Link, OnChangeMap_Link);
-        EventMgr.Instance.RemoveEventListener<int>(EventConst.Set_Main_Btn_Num_State, Set_Main_Btn_Num_State);
+        EventMgr.Instance.RemoveEventListener<Vctor2>(ECoreEventType.EID_ChangeMap_Link, OnChangeMap_Link);
+        EventMgr.Instance.RemoveEventListener<int>(ECoreEventType.EID_Set_Main_Btn_Num_State, Set_Main_Btn_Num_State);
 
-        EventMgr.Instance.RemoveEventListener<int>(EventConst.OnUpdateAllianceCount, OnUpdateAllianceCount);
-        EventMgr.Instance.RemoveEventListener<int>(EventConst.OnRefreProBarForLeague, OnRefreProBarForLeague);
-        EventMgr.Instance.RemoveEventListener<bool>(EventConst.OnReflashMailPanel, OnReflash_MailPanel);
+        EventMgr.Instance.RemoveEventListener<int>(ECoreEventType.EID_BtnAlliHelpCount, OnUpdateAllianceCount);
+        EventMgr.Instance.RemoveEventListener<int>(ECoreEventType.EID_RefreshProBarHelp, OnRefreProBarForLeague);
+        EventMgr.Instance.RemoveEventListener<bool>(ECoreEventType.EID_Reflash_MailPanel, OnReflash_MailPanel);
 
-        EventMgr.Instance.RemoveEventListener<int>(EventConst.OnInitMainUIBar, OnInitMainUIBar);
-        EventMgr.Instance.RemoveEventListener<int>(EventConst.OnUpdateMagicView, OnUpdateMagicView);
-        EventMgr.Instance.RemoveEventListener<bool>(EventConst.OnStopAllBar, OnStopAllBar);
+        EventMgr.Instance.RemoveEventListener<int>(ECoreEventType.EID_InitMainTimeBar, OnInitMainUIBar);
+        EventMgr.Instance.RemoveEventListener<int>(ECoreEventType.EID_InitMagicView, OnUpdateMagicView);
+        EventMgr.Instance.RemoveEventListener<bool>(ECoreEventType.EID_StopAllBar, OnStopAllBar);
 
-        EventMgr.Instance.RemoveEventListener<int>(EventConst.OnSetBuffViewNum, OnSetBuffViewNum);
-        EventMgr.Instance.RemoveEventListener<bool>(EventConst.OnEnableBuffVewNum, OnEnableBuffVewNum);
+        EventMgr.Instance.RemoveEventListener<int>(ECoreEventType.EID_SetBuffNum, OnSetBuffViewNum);
+        EventMgr.Instance.RemoveEventListener<bool>(ECoreEventType.EID_SetBuffNumEnable, OnEnableBuffVewNum);
 
-        EventMgr.Instance.RemoveEventListener<List<UIFxInfo>>(EventConst.OnShowMainUIFX, OnShowMainUIFX);
-        EventMgr.Instance.RemoveEventListener<bool>(EventConst.UIOpen_CloudMask, OnOpenCloudMask);
-        EventMgr.Instance.RemoveEventListener<int>(EventConst.UIPressBottomBtn, OnPressBottomBtn);
+        EventMgr.Instance.RemoveEventListener<List<UIFxInfo>>(ECoreEventType.EID_ShowMainUIFX, OnShowMainUIFX);
+        EventMgr.Instance.RemoveEventListener<bool>(ECoreEventType.EID_OpenCloudMotion, OnOpenCloudMask);
+        EventMgr.Instance.RemoveEventListener<int>(ECoreEventType.EID_PressMainBtmBtn, OnPressBottomBtn);
 
-        EventMgr.Instance.RemoveEventListener<bool>(EventConst.OnUpdateMainUI, ChangButtomDepth);
-        EventMgr.Instance.RemoveEventListener<uint>(EventConst.Update_Task_Id, Update_Task_Id);
-        EventMgr.Instance.RemoveEventListener<bool>(EventConst.OpenCloudMask, OpenCloudMask);
-        EventMgr.Instance.RemoveEventListener<bool>(EventConst.ChangMap_Event, ChangMap_Event);
+        EventMgr.Instance.RemoveEventListener<bool>(ECoreEventType.EID_ChangButtomDepth, ChangButtomDepth);
+        EventMgr.Instance.RemoveEventListener<uint>(ECoreEventType.EID_Update_Task_Id, Update_Task_Id);
+        EventMgr.Instance.RemoveEventListener<bool>(ECoreEventType.EID_OpenCloudMask, OpenCloudMask);
+        EventMgr.Instance.RemoveEventListener<bool>(ECoreEventType.EID_ChangMap_Event, ChangMap_Event);
 
-        EventMgr.Instance.RemoveEventListener<List<ChatSytemData.ChatMessageDetails>>(EventConst.UpChatInfo,
+        EventMgr.Instance.RemoveEventListener<List<ChatSytemData.ChatMessageDetails>>(ECoreEventType.EID_Chat_Messgaer,
          OnUpChatInfo);
-        EventMgr.Instance.RemoveEventListener<ChatMessageType>(EventConst.SwitchChatType, SwitchChatType);
-        EventMgr.Instance.RemoveEventListener<bool>(EventConst.Change_Top_State,Change_Top_State);
-        EventMgr.Instance.RemoveEventListener<List<ChatSytemData.ChatMessageDetails>>(EventConst.RealtimeRefresh,
+        EventMgr.Instance.RemoveEventListener<ChatMessageType>(ECoreEventType.EID_Chat_Switch, SwitchChatType);
+        EventMgr.Instance.RemoveEventListener<bool>(ECoreEventType.EID_Change_Top_State,Change_Top_State);
+        EventMgr.Instance.RemoveEventListener<List<ChatSytemData.ChatMessageDetails>>(ECoreEventType.EID_Chat_MyMesg,
                                                                                       OnUpChatInfo);
 
-        EventMgr.Instance.RemoveEventListener<bool>(EventConst.Update_Task_Guide_MianMenu, Update_Task_Guide_MianMenu);
-        EventMgr.Instance.RemoveEventListener<bool>(EventConst.Set_Magic_Debuff_Effect, OnSet_Magic_Debuff_Effect);
-        EventMgr.Instance.RemoveEventListener<bool>(EventConst.CorEvent_CloseMask, CorEvent_CloseMask);
-        EventMgr.Instance.RemoveEventListener<int>(EventConst.OnMoveDownBottomBtn, MoveDownBottomBtn);
-        EventMgr.Instance.RemoveEventListener<Dictionary<int, attr_info>>(EventConst.Add_PlayerInfo,SetBottomPartInfo);
+        EventMgr.Instance.RemoveEventListener<bool>(ECoreEventType.EID_Update_Task_Guide_MianMenu, Update_Task_Guide_MianMenu);
+        EventMgr.Instance.RemoveEventListener<bool>(ECoreEventType.EID_OnSet_Magic_Debuff_Effect, OnSet_Magic_Debuff_Effect);
+        EventMgr.Instance.RemoveEventListener<bool>(ECoreEventType.EID_Event_CorEvent_CloseMask, CorEvent_CloseMask);
+        EventMgr.Instance.RemoveEventListener<int>(ECoreEventType.EID_MoveDownBottomBtn, MoveDownBottomBtn);
+        EventMgr.Instance.RemoveEventListener<Dictionary<int, attr_info>>(ECoreEventType.EID_SetPlayerPanAttiInfo,SetBottomPartInfo);
 
-        EventMgr.Instance.RemoveEventListener<bool>(EventConst.Clear_Cur_City_info, Clear_Cur_City_info);
-        EventMgr.Instance.RemoveEventListener<bool>(EventConst.City_Change_Check_Event, City_Change_Check_Event);
-        EventMgr.Instance.RemoveEventListener<TimeQueueType>(EventConst.Bar_Guide_MianMenu, Bar_Guide_MianMenu);
-        EventMgr.Instance.RemoveEventListener<int>((uint)GameEventID.SOCKET_RECONNECT, ReConnect_TaskEvent);
-        EventMgr.Instance.RemoveEventListener<int>(EventConst.OnCityLoadDone, OnCityLoadDone);
+        EventMgr.Instance.RemoveEventListener<bool>(ECoreEventType.EID_Event_Clear_Cur_City_info, Clear_Cur_City_info);
+        EventMgr.Instance.RemoveEventListener<bool>(ECoreEventType.EID_City_Change_Check_Event, City_Change_Check_Event);
+        EventMgr.Instance.RemoveEventListener<TimeQueueType>(ECoreEventType.EID_Bar_Guide_MianMenu, Bar_Guide_MianMenu);
+        EventMgr.Instance.RemoveEventListener<int>((uint)ECoreEventType.EID_ReConnectSucceed, ReConnect_TaskEvent);
+        EventMgr.Instance.RemoveEventListener<int>(ECoreEventType.EID_CityLoadDone, OnCityLoadDone);
 
-		EventMgr.Instance.RemoveEventListener<int>(EventConst.Set_btn_PayActiv_State,Set_btn_PayActiv_State);
-        EventMgr.Instance.RemoveEventListener<int>(EventConst.UpdateActivitScoreState, UpActivitScoreState);
+		EventMgr.Instance.RemoveEventListener<int>(ECoreEventType.EID_Set_btn_PayActiv_State,Set_btn_PayActiv_State);
+        EventMgr.Instance.RemoveEventListener<int>(ECoreEventType.EID_Up_Limit_Activit_State, UpActivitScoreState);
         TickMgr.Instance.OnLineTick -= OnlineTick;
         TickMgr.Instance.OnLineOver -= OnLineOver;
         EventSysteam.upHeroState -= EnableBuffVewNum;
@@ -886,7 +886,7 @@ public class UIMainMenu : UIBase
         if (cInfo != null)
         {
             // A race of None hides the flag.
-            if (cInfo.Race == CastleRace.None)
+            if (cInfo.Race == RaceType.none)
                 Race_Pic.gameObject.SetActive(false);
             else
             {
@@ -1154,7 +1154,7 @@ public class UIMainMenu : UIBase
     {
         UIMgr.Instance.ClearUIPanel();
         ToMapUIHideItem();
-        EventMgr.Instance.DispatchEvent(new CoreEvent<bool>(EventConst.OnLogoClose, true));
+        EventMgr.Instance.DispatchEvent(new CoreEvent<bool>(ECoreEventType.EID_OnLogoClose, true));
     }
     private void ToMapUIHideItem()
     {
@@ -1687,9 +1687,9 @@ public class UIMainMenu : UIBase
 		
 			// Bar_Value is checked again because the handlers above may have cleared it.
 			if (bar.Bar_Value != null)
-				EventMgr.Instance.DispatchEvent(new CoreEvent<BarInfo>(EventConst.UIAddBarClose_Little, bar.Bar_Value));
+				EventMgr.Instance.DispatchEvent(new CoreEvent<BarInfo>(ECoreEventType.EID_FinishedTimeBar, bar.Bar_Value));
 			if (bar.Bar_Value != null)
-				EventMgr.Instance.DispatchEvent(new CoreEvent<BarInfo>(EventConst.OnRemoveBarInfo, bar.Bar_Value));
+				EventMgr.Instance.DispatchEvent(new CoreEvent<BarInfo>(ECoreEventType.EID_DeleteTimeBar, bar.Bar_Value));
 			// The bar is told it has finished only after every listener has seen its BarInfo.
 			bar.BarFinished();
 		}
@@ -1753,8 +1753,8 @@ public class UIMainMenu : UIBase
 			}
 			NotifyInfo n = new NotifyInfo(NotifyPicture.Null, _end_Title, bar.Bar_SubText.text, true, null);
 			UIMgr.Instance.AddMainUINotify(n);
-			EventMgr.Instance.DispatchEvent(new CoreEvent<BarInfo>(EventConst.UIUnitInfo, bar.Bar_Value));
-			EventMgr.Instance.DispatchEvent(new CoreEvent<BarInfo>(EventConst.UIUpDataMarchInfo, bar.Bar_Value));
+			EventMgr.Instance.DispatchEvent(new CoreEvent<BarInfo>(ECoreEventType.EID_TrainBarFinish, bar.Bar_Value));
+			EventMgr.Instance.DispatchEvent(new CoreEvent<BarInfo>(ECoreEventType.EID_TreatArmyBarFin, bar.Bar_Value));
 		}
 
 		private void BarFinish_Unlockland(mProgressBar bar)
@@ -1767,7 +1767,7 @@ public class UIMainMenu : UIBase
 				info.State = landState.wait;
 			}
 			UIMgr.Instance.SetLocklandTag(info);
-			EventMgr.Instance.DispatchEvent(new CoreEvent<BarInfo>(EventConst.UIUnlockLandInfo, bar.Bar_Value));
+			EventMgr.Instance.DispatchEvent(new CoreEvent<BarInfo>(ECoreEventType.EID_UnlockLandFinished, bar.Bar_Value));
 			// A finished land unlock sets the queue count to 0, which puts the guidance effect
 			// back.
 			Add_ProgressBar(TimeQueueType.UnlockLand, 0);
@@ -1782,7 +1782,7 @@ public class UIMainMenu : UIBase
 			t.Level += 1;
 			t.ReseState = 1;
 			DataMgr.Instance.TechMgr.AddTechInfo(t);
-			EventMgr.Instance.DispatchEvent(new CoreEvent<CityTechInfo>(EventConst.OnSetTechTag, t));
+			EventMgr.Instance.DispatchEvent(new CoreEvent<CityTechInfo>(ECoreEventType.EID_OnSetTechTag, t));
 			
 		}
 		#endregion
@@ -2083,7 +2083,7 @@ public class UIMainMenu : UIBase
 				var BInfo = new BarInfo(TimeQueueType.Population, cInfo.GUID, cInfo.GUID);
 				DataMgr.Instance.AddCityTimeQueue(BInfo);
 			}
-			if (cInfo.Res_popu.CurrentNum < cInfo.Res_popu.StoreNum && cInfo.State == castleState.normal)
+			if (cInfo.Res_popu.CurrentNum < cInfo.Res_popu.StoreNum && cInfo.State == CastleState.Normal)
 			{
 				var BInfo = new BarInfo(TimeQueueType.Recover_Popu, cInfo.GUID, cInfo.GUID);
 				DataMgr.Instance.AddCityTimeQueue(BInfo);
@@ -2119,7 +2119,7 @@ public class UIMainMenu : UIBase
             // before a new one is added, so at most one exists.
             if (e.Data > 1)
             {
-                if (cInfo.State == castleState.normal && cInfo.Res_popu.CurrentNum < cInfo.Res_popu.StoreNum)
+                if (cInfo.State == CastleState.Normal && cInfo.Res_popu.CurrentNum < cInfo.Res_popu.StoreNum)
                 {
                     DataMgr.Instance.RemoveTimeQueue(DataMgr.CCastleGuid, TimeQueueType.Recover_Popu, DataMgr.CCastleGuid);
                     var popuInfo = new BarInfo(TimeQueueType.Recover_Popu, cInfo.GUID, cInfo.GUID);
@@ -2569,7 +2569,7 @@ public class UIMainMenu : UIBase
 
 			if (UIMgr.Instance.GetPage(EUIPage.UI_MagicCards) != null)
 			{
-				EventMgr.Instance.DispatchEvent(new CoreEvent<bool>(EventConst.Active_Magic_Debuff_Effect, true));
+				EventMgr.Instance.DispatchEvent(new CoreEvent<bool>(ECoreEventType.EID_Active_Magic_Debuff_Effect, true));
 			}
 		}
 		#endregion
@@ -2680,7 +2680,7 @@ public class UIMainMenu : UIBase
 			c2s_currentguide_flag_request data = new c2s_currentguide_flag_request();
 			data.flag = flag;
 			byte[] protaddr = Serialize.GetProtocolBuffer<c2s_currentguide_flag_request>(data);
-			NetMgr.Instance.SendMessageToGameSvr((int)c2s_msg_type.OPER_TYPE_SET_CURRENT_GUIDE, protaddr);
+			NetMgr.Instance.SendMessageToGameSvr((int)message_id.MSG_ID_currentguide_flag_request, protaddr);
 		}
 		
 		#endregion
@@ -2786,7 +2786,7 @@ public class UIMainMenu : UIBase
 				if(ChatSytemData.Instance.chatType == ChatMessageType.Alliance)
 				{
 				 ChatSytemData.Instance.chatType = ChatMessageType.Kingdom;
-				SwitchChatType(new CoreDialogEvent<ChatMessageType>(EventConst.SwitchChatType, ChatMessageType.Kingdom));
+				SwitchChatType(new CoreDialogEvent<ChatMessageType>(ECoreEventType.EID_Chat_Switch, ChatMessageType.Kingdom));
 				        
 				}
 				            
@@ -2796,7 +2796,7 @@ public class UIMainMenu : UIBase
 				if (ChatSytemData.Instance.chatType == ChatMessageType.Kingdom) 
 				{
 					ChatSytemData.Instance.chatType = ChatMessageType.Alliance;
-				SwitchChatType(new CoreDialogEvent<ChatMessageType>(EventConst.SwitchChatType, ChatMessageType.Alliance));
+				SwitchChatType(new CoreDialogEvent<ChatMessageType>(ECoreEventType.EID_Chat_Switch, ChatMessageType.Alliance));
 				            
 				}
 			}
@@ -2940,7 +2940,7 @@ public class UIMainMenu : UIBase
 			if (ChatSytemData.Instance.chatList.Count > 2)
 				ChatSytemData.Instance.chatList.RemoveRange(0,ChatSytemData.Instance.chatList.Count-2);
 			if(ChatSytemData.Instance.chatList.Count>0)
-			OnUpChatInfo(new CoreEvent<List<ChatSytemData.ChatMessageDetails>>(EventConst.UpChatInfo, ChatSytemData.Instance.chatList));
+			OnUpChatInfo(new CoreEvent<List<ChatSytemData.ChatMessageDetails>>(ECoreEventType.EID_Chat_Messgaer, ChatSytemData.Instance.chatList));
 		}
 
 		private void ResetPosition(List<ChatSytemData.ChatMessageDetails> detailses)

@@ -2,7 +2,6 @@ using UnityEngine;
 using System.Collections.Generic;
 using proto.new_message;
 using System;
-using proto.old_message;
 
 /// <summary>
 /// Attack screen for the map point in DataMgr.CSPointInfo. A monster point shows the monster panel,
@@ -394,7 +393,7 @@ public class UIMarch_Attack_Monster : UIBase
         mass_Button.onClick.Add(new EventDelegate(() =>
             {
                 //集结队列
-                TimeQueue marchQueue = DataMgr.Instance.GetCurCastleInfo().GetTimeQueue(TimeQueueType.March);
+                TimeQueueData marchQueue = DataMgr.Instance.GetCurCastleInfo().GetTimeQueue(TimeQueueType.March);
                 // A full march queue blocks the rally before any other check.
                 if (marchQueue.HasOverMaxNum())
                 {
@@ -562,7 +561,7 @@ public class UIMarch_Attack_Monster : UIBase
     private void On_Attack_ManZu(GameObject go)
     {
         //发送行军界面请求
-        TimeQueue marchQueue = DataMgr.Instance.GetCurCastleInfo().GetTimeQueue(TimeQueueType.March);
+        TimeQueueData marchQueue = DataMgr.Instance.GetCurCastleInfo().GetTimeQueue(TimeQueueType.March);
         if (marchQueue.HasOverMaxNum())
         {
             UIMgr.Instance.PopupDialog(null, I18N.T("alliance_administration_11_1"), I18N.T("research_16"), I18N.T("prompt_info_60"));
@@ -613,7 +612,7 @@ public class UIMarch_Attack_Monster : UIBase
     private void On_Attack_Hero(GameObject go)
     {
         //发送行军界面请求
-        TimeQueue marchQueue = DataMgr.Instance.GetCurCastleInfo().GetTimeQueue(TimeQueueType.March);
+        TimeQueueData marchQueue = DataMgr.Instance.GetCurCastleInfo().GetTimeQueue(TimeQueueType.March);
         if (marchQueue.HasOverMaxNum())
         {
             UIMgr.Instance.PopupDialog(null, I18N.T("alliance_administration_11_1"), I18N.T("research_16"), I18N.T("prompt_info_60"));

@@ -24,7 +24,7 @@ public class UIMsgActivity
         c2s_sign_info_request vMsgData = new c2s_sign_info_request();
         msg = Serialize.GetProtocolBuffer(vMsgData);
         //发送签到请求
-        NetMgr.Instance.SendMessageToGameSvr((short)EMsgCode.c2s_sign_info_request, msg, Activity_Sign_Info_Response);
+        NetMgr.Instance.SendMessageToGameSvr((short)message_id.MSG_ID_sign_info_request, msg, Activity_Sign_Info_Response);
     }
     public void Activity_Sign_Info_Response(byte[] msg)  //签到信息返回
     {
@@ -67,7 +67,7 @@ public class UIMsgActivity
         vMsgData.sign_opt = _type;
         msg = Serialize.GetProtocolBuffer(vMsgData);
         //发送签到请求
-        NetMgr.Instance.SendMessageToGameSvr((short)EMsgCode.c2s_get_sign_reward_request, msg, Get_Sign_Info_Reward_Response);
+        NetMgr.Instance.SendMessageToGameSvr((short)message_id.MSG_ID_get_sign_reward_request, msg, Get_Sign_Info_Reward_Response);
     }
     private void Get_Sign_Info_Reward_Response(byte[] msg)  //签到奖励返回
     {
@@ -92,7 +92,7 @@ public class UIMsgActivity
                 Log.E("签到奖励显示错误");
             }
             //UI刷新与建筑状态刷新
-            EventMgr.Instance.DispatchEvent(new CoreEvent<UI_sign_info>(EModule.UI_Activity_Sign, _info));
+            EventMgr.Instance.DispatchEvent(new CoreEvent<UI_sign_info>(ECoreEventType.EID_Update_Sign_Item, _info));
             Set_SignBuild_State(_info);
             CurInfo = _info;
         }
@@ -117,7 +117,7 @@ public class UIMsgActivity
         c2s_first_recharge_info_request vMsgData = new c2s_first_recharge_info_request();
         msg = Serialize.GetProtocolBuffer(vMsgData);
         //发送首充请求
-        NetMgr.Instance.SendMessageToGameSvr((short)EMsgCode.c2s_first_recharge_info_request, msg, First_Recharge_Info_Response);
+        NetMgr.Instance.SendMessageToGameSvr((short)message_id.MSG_ID_first_recharge_info_request, msg, First_Recharge_Info_Response);
     }
     public void First_Recharge_Info_Response(byte[] msg)  //首充信息返回
     {
@@ -134,7 +134,7 @@ public class UIMsgActivity
             // The state is shifted by one before dispatch, so a state of 0 reaches the main UI as
             // 1; the claim reply below sends the state unshifted, and listeners receive both
             // forms.
-            EventMgr.Instance.DispatchEvent(new CoreEvent<int>(EModule.UI_MainUI, (int)vMsgData.first_pay_state + 1));
+            EventMgr.Instance.DispatchEvent(new CoreEvent<int>(ECoreEventType.EID_Set_btn_PayActiv_State, (int)vMsgData.first_pay_state + 1));
         }
     }
     public void First_Recharge_Reward_request(int _id, List<Materialitem> _list)   //首充奖励请求
@@ -145,7 +145,7 @@ public class UIMsgActivity
         c2s_first_recharge_reward_request vMsgData = new c2s_first_recharge_reward_request();
         vMsgData.first_pay_index = _id;
         msg = Serialize.GetProtocolBuffer(vMsgData);
-        NetMgr.Instance.SendMessageToGameSvr((short)EMsgCode.c2s_first_recharge_reward_request, msg, First_Recharge_Reward_Response);
+        NetMgr.Instance.SendMessageToGameSvr((short)message_id.MSG_ID_first_recharge_reward_request, msg, First_Recharge_Reward_Response);
     }
     private void First_Recharge_Reward_Response(byte[] msg)
     {
@@ -161,7 +161,7 @@ public class UIMsgActivity
             {
                 Log.E("首充奖励显示错误");
             }
-            EventMgr.Instance.DispatchEvent(new CoreEvent<int>(EModule.UI_MainUI, (int)vMsgData.first_pay_state));
+            EventMgr.Instance.DispatchEvent(new CoreEvent<int>(ECoreEventType.EID_Set_btn_PayActiv_State, (int)vMsgData.first_pay_state));
         }
         else                                        //错误提示
         {

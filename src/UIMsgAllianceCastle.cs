@@ -1,4 +1,3 @@
-using GameCore.Event;
 using UnityEngine;
 using proto.new_message;
 using System.Collections.Generic;

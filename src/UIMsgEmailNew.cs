@@ -2,8 +2,6 @@ using System.Collections;
 using System.Collections.Generic;
 using LitJson;
 using proto.new_message;
-using SPacket;
-using Stable;
 
 /// <summary> 邮件模块
 /// Class UIMsgEmailNew.
@@ -71,7 +69,7 @@ public class UIMsgEmailNew
         c2s_get_new_mail_count_request _c2s_new_mail_request = new c2s_get_new_mail_count_request();
         _c2s_new_mail_request.reverse = "1";
         pkt = Serialize.GetProtocolBuffer(_c2s_new_mail_request);
-        NetMgr.Instance.SendMessageToGameSvr(NetMessage.Cliend_Get_Email_List, pkt,
+        NetMgr.Instance.SendMessageToGameSvr((int)message_id.MSG_ID_get_new_mail_count_request, pkt,
             Get_Unread_email_EX_Response);
     }
 
@@ -84,7 +82,7 @@ public class UIMsgEmailNew
         s2c_get_new_mail_count_response _s2c_new_mail_response =
             Serialize.Gamelogic_Deserialize<s2c_get_new_mail_count_response>(msg);
         EmailDataMgr.Unread_Email_num = (int) _s2c_new_mail_response.count;
-        EventMgr.Instance.DispatchEvent(new CoreEvent<int>(EventID.FRESH_MAIN_GMAIL_COUNT, 4));
+        EventMgr.Instance.DispatchEvent(new CoreEvent<int>(ECoreEventType.EID_Set_Main_Btn_Num_State, 4));
     }
 
     /// <summary>
@@ -98,7 +96,7 @@ public class UIMsgEmailNew
         c2s_get_type_mail_request _c2s_email = new c2s_get_type_mail_request();
         _c2s_email.reverse = "1";
         pkt = Serialize.GetProtocolBuffer(_c2s_email);
-        NetMgr.Instance.SendMessageToGameSvr(NetMessage.Way_get_email_total, pkt,
+        NetMgr.Instance.SendMessageToGameSvr((int)message_id.MSG_ID_get_type_mail_request, pkt,
             Get_type_mail_Ex_Response);
     }
 
@@ -155,7 +153,7 @@ public class UIMsgEmailNew
         _request.type = (uint) _Type;
         _request.page = _page;
         pkt = Serialize.GetProtocolBuffer(_request);
-        NetMgr.Instance.SendMessageToGameSvr(NetMessage.Get_email_by_type, pkt, Get_mail_Title_Response);
+        NetMgr.Instance.SendMessageToGameSvr((int)message_id.MSG_ID_get_mail_ex_request, pkt, Get_mail_Title_Response);
     }
 
     /// <summary>
@@ -201,7 +199,7 @@ public class UIMsgEmailNew
         c2s_get_mail_data_ex_request _request = new c2s_get_mail_data_ex_request();
         _request.guid = _id;
         pkt = Serialize.GetProtocolBuffer(_request);
-        NetMgr.Instance.SendMessageToGameSvr(NetMessage.Get_email_TitleDate, pkt, Get_mail_Data_Ex_Response);
+        NetMgr.Instance.SendMessageToGameSvr((int)message_id.MSG_ID_get_mail_data_ex_request, pkt, Get_mail_Data_Ex_Response);
        
         List<string> _email_idlist = new List<string>();
         _email_idlist.Add(_id);
@@ -225,7 +223,7 @@ public class UIMsgEmailNew
         // The unread counters drop only once per mail, guarded by isReaded.
         if (!_Email_Title.isReaded)
         {
-            EventMgr.Instance.DispatchEvent(new CoreEvent<int>(EventID.EVENT_READ_EMAIL, _Choice_Email_Num));
+            EventMgr.Instance.DispatchEvent(new CoreEvent<int>(ECoreEventType.EID_Readed_email_byid, _Choice_Email_Num));
             EmailDataMgr.Unread_Email_num--;
             // Uses type minus one with no case for code 100, unlike the other two places that map
             // type codes to slots.
@@ -291,7 +289,7 @@ public class UIMsgEmailNew
         }
         _request.op = _op;
         pkt = Serialize.GetProtocolBuffer(_request);
-        NetMgr.Instance.SendMessageToGameSvr(NetMessage.Cliend_Change_email_Statue, pkt, Op_mail_Ex_Response);
+        NetMgr.Instance.SendMessageToGameSvr((int)message_id.MSG_ID_op_mail_request, pkt, Op_mail_Ex_Response);
     }
 
     /// <summary>
@@ -322,7 +320,7 @@ public class UIMsgEmailNew
         c2s_get_mail_reward_request _request = new c2s_get_mail_reward_request();
         _request.guid = _id;
         pkt = Serialize.GetProtocolBuffer(_request);
-        NetMgr.Instance.SendMessageToGameSvr(NetMessage.Get_Email_Reward, pkt, Get_Mail_Reward_Response);
+        NetMgr.Instance.SendMessageToGameSvr((int)message_id.MSG_ID_get_mail_reward_request, pkt, Get_Mail_Reward_Response);
     }
 
     /// <summary>
@@ -345,7 +343,7 @@ public class UIMsgEmailNew
                     List<Materialitem> reward_list = new List<Materialitem>();
                     EmailInfoMgr.Add_Res(json, reward_list);
                     UIUsefulTool.Open_Common_ReWard(reward_list);
-                    EventMgr.Instance.DispatchEvent(new CoreEvent<bool>(EventID.ADD_GIFT_BADGE, true));
+                    EventMgr.Instance.DispatchEvent(new CoreEvent<bool>(ECoreEventType.EID_ADD_GIFT_BADGE, true));
                 }
             }
         }
@@ -401,7 +399,7 @@ public class UIMsgEmailNew
         EmailWriteTable.Add("dis_content", _content);
         _request.content = JsonMapper.ToJson(EmailWriteTable);
         pkt = Serialize.GetProtocolBuffer(_request);
-        NetMgr.Instance.SendMessageToGameSvr(NetMessage.Cli_Send_Email, pkt, Send_Email_Response);
+        NetMgr.Instance.SendMessageToGameSvr((int)message_id.MSG_ID_send_email_request, pkt, Send_Email_Response);
     }
 
     /// <summary>
@@ -446,7 +444,7 @@ public class UIMsgEmailNew
         LeagueEmailTable.Add("dis_content", _content);
         _request.content = JsonMapper.ToJson(LeagueEmailTable);
         pkt = Serialize.GetProtocolBuffer(_request);
-        NetMgr.Instance.SendMessageToGameSvr(NetMessage.Cli_Send_League_Email, pkt, Send_League_Email_Response);
+        NetMgr.Instance.SendMessageToGameSvr((int)message_id.MSG_ID_send_League_email_request, pkt, Send_League_Email_Response);
     }
 
     private void Send_League_Email_Response(byte[] msg)
@@ -476,7 +474,7 @@ public class UIMsgEmailNew
         c2s_confirm_userName_request _request = new c2s_confirm_userName_request();
         _request.user_name = _name;
         pkt = Serialize.GetProtocolBuffer(_request);
-        NetMgr.Instance.SendMessageToGameSvr(NetMessage.Cliend_Send_User_name, pkt, Confirm_userName_Response);
+        NetMgr.Instance.SendMessageToGameSvr((int)message_id.MSG_ID_confirm_userName_request, pkt, Confirm_userName_Response);
     }
 
     /// <summary>
@@ -491,11 +489,11 @@ public class UIMsgEmailNew
         if (_response.confirm_id == 0)
         {
             // An unknown name is reported as player id 0, so listeners must treat 0 as not found.
-            EventMgr.Instance.DispatchEvent(new CoreEvent<ulong>(EventID.SURE_PLAYER_ID, _response.recieve_id));
+            EventMgr.Instance.DispatchEvent(new CoreEvent<ulong>(ECoreEventType.EID_GetReceiverid, _response.recieve_id));
         }
         else
         {
-            EventMgr.Instance.DispatchEvent(new CoreEvent<ulong>(EventID.SURE_PLAYER_ID, 0));
+            EventMgr.Instance.DispatchEvent(new CoreEvent<ulong>(ECoreEventType.EID_GetReceiverid, 0));
         }
     }
 
@@ -513,7 +511,7 @@ public class UIMsgEmailNew
         _request.roleid = userid;
 
         pkt = Serialize.GetProtocolBuffer(_request);
-        NetMgr.Instance.SendMessageToGameSvr(NetMessage.Send_Person_Op, pkt, Send_Defriend_Response);
+        NetMgr.Instance.SendMessageToGameSvr((int)message_id.MSG_ID_op_person_request, pkt, Send_Defriend_Response);
     }
 
     /// <summary>
@@ -552,7 +550,7 @@ public class UIMsgEmailNew
         }
         // The overall unread total always rises by one, whether or not per-type counts exist yet.
         EmailDataMgr.Unread_Email_num++;
-        EventMgr.Instance.DispatchEvent(new CoreEvent<int>(EventID.FRESH_MAIN_GMAIL_COUNT, 4));
+        EventMgr.Instance.DispatchEvent(new CoreEvent<int>(ECoreEventType.EID_Set_Main_Btn_Num_State, 4));
         UIMgr.Instance.AddTipsUINotify(1);
     }
 

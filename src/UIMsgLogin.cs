@@ -1,7 +1,5 @@
 using UnityEngine;
-using SPacket;
 using proto.new_message;
-using Stable;
 
 /// <summary>
 /// UI消息--登录
@@ -34,6 +32,6 @@ public class UIMsgLogin
         req_msg.user_id = DataMgr.Instance.UserData.UserID;
         pkt = Serialize.GetProtocolBuffer(req_msg);
         // A null callback means no reply is handled.
-        NetMgr.Instance.SendMessageToGameSvr(NetMessage.Cli_ClientGameReady, pkt, null);
+        NetMgr.Instance.SendMessageToGameSvr((int)message_id.MSG_ID_ClientGameReady_request, pkt, null);
     }
 }

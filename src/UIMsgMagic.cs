@@ -1,7 +1,6 @@
 using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
-using SimpleJson;
 using System.Linq;
 using proto.new_message;
 using System;
@@ -47,7 +46,7 @@ public class UIMsgMagic
         c2s_self_magic_tower_info_request send = new c2s_self_magic_tower_info_request();
         send.castle_id = _CastId;
         _send = Serialize.GetProtocolBuffer<c2s_self_magic_tower_info_request>(send);
-        NetMgr.Instance.SendMessageToGameSvr((UInt32)Message.MSGID_GAME_SELFMAGICTOWER_INFO_REQUEST, _send, Self_magic_tower_info_Response);
+        NetMgr.Instance.SendMessageToGameSvr((int)message_id.MSG_ID_Self_Magic_Info_Request, _send, Self_magic_tower_info_Response);
     }
     /// <summary>
     /// 魔法塔信息响应    
@@ -139,7 +138,7 @@ public class UIMsgMagic
         send.targert_x = vec.x;
         send.targert_y = vec.y;
         _send = Serialize.GetProtocolBuffer<c2s_castle_magic_detail_info_request>(send);
-        NetMgr.Instance.SendMessageToGameSvr((UInt32)Message.MSGID_GAME_CASLEMAGICINFO_REQUEST, _send, Get_castle_Magicinfo_Response);
+        NetMgr.Instance.SendMessageToGameSvr((int)message_id.MSG_ID_Castle_Magic_Detail_Info_Request, _send, Get_castle_Magicinfo_Response);
     }
     /// <summary>
     /// 获取情报法术信息
@@ -205,7 +204,7 @@ public class UIMsgMagic
             //更新到已经执行的法术特效
             KindomSceneMgr.Instance.SetSkillCasting_distance_effect();
             UIMgr.Instance.Open(EUIPage.UI_MagicPlay, magic_kp_info);
-            EventMgr.Instance.DispatchEvent(new CoreEvent<bool>(EventConst.UI_Hide_SkillCasting_DistanceText, false));
+            EventMgr.Instance.DispatchEvent(new CoreEvent<bool>(ECoreEventType.EID_UI_Hide_SkillCasting_DistanceText, false));
         }
 
         // Makes sure the player's own tower info is cached, since unlock, upgrade, prepare and
@@ -226,7 +225,7 @@ public class UIMsgMagic
             //更新到已经执行的法术特效
             KindomSceneMgr.Instance.SetSkillCasting_distance_effect();
             UIMgr.Instance.Open(EUIPage.UI_MagicPlay, magic_kp_info);
-            EventMgr.Instance.DispatchEvent(new CoreEvent<bool>(EventConst.UI_Hide_SkillCasting_DistanceText, false));
+            EventMgr.Instance.DispatchEvent(new CoreEvent<bool>(ECoreEventType.EID_UI_Hide_SkillCasting_DistanceText, false));
         }
     }
 
@@ -241,7 +240,7 @@ public class UIMsgMagic
         send.castle_id = DataMgr.CCastleGuid;
         send.skill_id = skillid;
         _send = Serialize.GetProtocolBuffer<c2s_magic_skill_unlock_request>(send);
-        NetMgr.Instance.SendMessageToGameSvr((UInt32)Message.MSGID_GMAE_MAGIC_UNLOCK_REQUEST, _send, Magic_Skill_Unlock_Response);
+        NetMgr.Instance.SendMessageToGameSvr((int)message_id.MSG_ID_Magic_Skill_Unlock_Request, _send, Magic_Skill_Unlock_Response);
     }
     /// <summary>
     /// 魔法法术解锁请求响应
@@ -290,7 +289,7 @@ public class UIMsgMagic
         send.castle_id = DataMgr.CCastleGuid;
         send.skill_id = skillid;
         _send = Serialize.GetProtocolBuffer<c2s_magic_skill_upgrade_request>(send);
-        NetMgr.Instance.SendMessageToGameSvr((UInt32)Message.MSGID_GMAE_MAGIC_UPGRADE_REQUEST, _send, Magic_Skill_Upgrade_Response);
+        NetMgr.Instance.SendMessageToGameSvr((int)message_id.MSG_ID_Magic_Skill_Upgrade_Request, _send, Magic_Skill_Upgrade_Response);
     }
     /// <summary>
     /// 魔法法术升级请求响应
@@ -334,7 +333,7 @@ public class UIMsgMagic
         ItemMgr.Instance.ChangeCountByItemID_CardItem(MC.id, num);
         FGetTableValue.Add_Table_info(MC);
         //刷新列表信息
-        EventMgr.Instance.DispatchEvent(new CoreEvent<MagicCard>(EventConst.UI_MAGIC_UPDATE_LIST, MC));
+        EventMgr.Instance.DispatchEvent(new CoreEvent<MagicCard>(ECoreEventType.EID_UpGradeCard, MC));
     }
     /// <summary>
     /// 客户端请求预摆放魔法法术
@@ -350,7 +349,7 @@ public class UIMsgMagic
             send.skill_list.Add(skillid[i]);
         }
         _send = Serialize.GetProtocolBuffer<c2s_magic_tower_skill_prepare_request>(send);
-        NetMgr.Instance.SendMessageToGameSvr((UInt32)Message.MSGID_GMAE_MAGIC_PREPARE_REQUEST, _send, Magic_Skill_prepare_Response);
+        NetMgr.Instance.SendMessageToGameSvr((int)message_id.MSG_ID_Magic_Tower_Skill_Prepare_Request, _send, Magic_Skill_prepare_Response);
     }
     /// <summary>
     /// 魔法法术预摆放请求响应
@@ -395,7 +394,7 @@ public class UIMsgMagic
                     
                 }
                
-                EventMgr.Instance.DispatchEvent(new CoreEvent<List<uint>>(EventConst.UI_MAGIC_UPDATA_LIST_SKILL_PREPARE, response.skill_list));
+                EventMgr.Instance.DispatchEvent(new CoreEvent<List<uint>>(ECoreEventType.EID_Show_Effect_Ready, response.skill_list));
 
             }
             else 
@@ -418,7 +417,7 @@ public class UIMsgMagic
         c2s_magic_level_upgarde_request send = new c2s_magic_level_upgarde_request();
         send.castle_id = DataMgr.CCastleGuid;
         _send = Serialize.GetProtocolBuffer<c2s_magic_level_upgarde_request>(send);
-        NetMgr.Instance.SendMessageToGameSvr((UInt32)Message.MSGID_GMAE_MAGIC_LEVEL_UP_REQUEST, _send, Send_Magic_Level_Up_Response);
+        NetMgr.Instance.SendMessageToGameSvr((int)message_id.MSG_ID_Magic_Level_UpGarde_Request, _send, Send_Magic_Level_Up_Response);
     }
     /// <summary>
     /// 客户端请求升级魔法等级响应
@@ -431,7 +430,7 @@ public class UIMsgMagic
         {
             if (response.castle_id == DataMgr.CCastleGuid)
             {
-                EventMgr.Instance.DispatchEvent(new CoreEvent<int>(EventConst.UI_MAGIC_UPDATA_LEVEL, (int)response.magic_level));
+                EventMgr.Instance.DispatchEvent(new CoreEvent<int>(ECoreEventType.EID_Strength_Devour_Success, (int)response.magic_level));
             }
             else
             {
@@ -466,7 +465,7 @@ public class UIMsgMagic
         string param = JsonMapper.ToJson(jsonData);
         send.param = param;
         _send = Serialize.GetProtocolBuffer<c2s_magic_tower_skill_release_request>(send);
-        NetMgr.Instance.SendMessageToGameSvr((UInt32)Message.MSGID_GMAE_MAGIC_RELEASE_REQUEST, _send, Skill_release_Response);
+        NetMgr.Instance.SendMessageToGameSvr((int)message_id.MSG_ID_Magic_Tower_Skill_Release_Request, _send, Skill_release_Response);
     }
 
     /// <summary>
@@ -503,11 +502,11 @@ public class UIMsgMagic
                 // update.
                 if (response.skill_id != 10029 && response.skill_id != 10059)
                 {
-                    EventMgr.Instance.DispatchEvent(new CoreEvent<Buffinfo>(EventConst.UI_MAGIC_UPDATA_TIME_SKILL_USE, m_bufffinfo));
+                    EventMgr.Instance.DispatchEvent(new CoreEvent<Buffinfo>(ECoreEventType.EID_ReleaseSkill_Success, m_bufffinfo));
                 }
                 else
                 {
-                    EventMgr.Instance.DispatchEvent(new CoreEvent<bool>(EventConst.UI_MAGIC_SKILL_RELEASESUCCESS, true));
+                    EventMgr.Instance.DispatchEvent(new CoreEvent<bool>(ECoreEventType.EID_Release_10029_Success, true));
                 }
             }
             else 
@@ -534,7 +533,7 @@ public class UIMsgMagic
         byte[] _send = null;
         c2s_get_card_stars_time_request send = new c2s_get_card_stars_time_request();
         _send = Serialize.GetProtocolBuffer<c2s_get_card_stars_time_request>(send);
-        NetMgr.Instance.SendMessageToGameSvr((UInt32)Message.MSGID_GAME_STARSTIME_REQUEST, _send, Send_Card_stars_Time_ResPonse);
+        NetMgr.Instance.SendMessageToGameSvr((int)message_id.MSG_ID_Get_Card_Stars_Time_Request, _send, Send_Card_stars_Time_ResPonse);
     }
 
     private void Send_Card_stars_Time_ResPonse(byte[] msg)
@@ -577,7 +576,7 @@ public class UIMsgMagic
         send.config_id = (int)_id;
         send.operate_type = (uint)Cmd.REQ_CREATE_CARD;
         _send = Serialize.GetProtocolBuffer<c2s_league_help_apply_request>(send);
-        NetMgr.Instance.SendMessageToGameSvr((UInt32)Message.MSGID_GMAE_LMHELP_CARD_REQUEST, _send, Send_Card_Help_Response);
+        NetMgr.Instance.SendMessageToGameSvr((int)message_id.MSG_ID_league_help_apply_request, _send, Send_Card_Help_Response);
     }
 
     private void Send_Card_Help_Response(byte[] msg)
@@ -585,7 +584,7 @@ public class UIMsgMagic
         s2c_league_help_apply_response response = Serialize.Gamelogic_Deserialize<s2c_league_help_apply_response>(msg);
         if (response.error_code == 0)
         {
-            EventMgr.Instance.DispatchEvent(new CoreEvent<bool>(EventConst.UI_MAGICCARDS_HELP_SENDROUND, true));
+            EventMgr.Instance.DispatchEvent(new CoreEvent<bool>(ECoreEventType.EID_Send_Help_Success, true));
         }
         else
         {
@@ -603,7 +602,7 @@ public class UIMsgMagic
         send.card_id = _id;
         send.castle_id = DataMgr.CCastleGuid;
         _send = Serialize.GetProtocolBuffer<c2s_delete_card_from_ready_request>(send);
-        NetMgr.Instance.SendMessageToGameSvr((UInt32)Message.MSGID_GAME_MAGIC_DELETE_FROM_READY_REQUEST, _send, Send_Delete_Card_From_Ready_Response);
+        NetMgr.Instance.SendMessageToGameSvr((int)message_id.MSG_ID_Delete_Card_From_Ready_Request, _send, Send_Delete_Card_From_Ready_Response);
     }
     /// <summary>
     /// 请求从备战中移除卡牌信息回调
@@ -625,7 +624,7 @@ public class UIMsgMagic
             {
                 DataMgr.Instance.Dic_City_MagicInfo[DataMgr.CCastleGuid].m_Card_sortLsit.Remove(m_id);
             }
-            EventMgr.Instance.DispatchEvent(new CoreEvent<uint>(EventConst.UI_MAGIC_UPDATA_LIST_SKILL_PREPARE_REMOVE, m_id));
+            EventMgr.Instance.DispatchEvent(new CoreEvent<uint>(ECoreEventType.EID_Delete_AlReady_Card, m_id));
             // The remove page closes only on success.
             UIMgr.Instance.Close(EUIPage.UI_MagicRemove);
         }
@@ -647,7 +646,7 @@ public class UIMsgMagic
         byte[] _send = null;
         c2s_get_card_help_info_request send = new c2s_get_card_help_info_request();
         _send = Serialize.GetProtocolBuffer<c2s_get_card_help_info_request>(send);
-        NetMgr.Instance.SendMessageToGameSvr((UInt32)Message.MSGID_GMAE_LMHELP_LIST_REQUEST, _send, Get_Card_Help_Info_Response);
+        NetMgr.Instance.SendMessageToGameSvr((int)message_id.MSG_ID_Get_Card_Help_Info_Request, _send, Get_Card_Help_Info_Response);
     }
 
     /// <summary>
@@ -695,7 +694,7 @@ public class UIMsgMagic
         // The target castle is the player's own castle.
         send.tar_castle_id = DataMgr.CCastleGuid;
         _send = Serialize.GetProtocolBuffer<c2s_if_card_can_used_request>(send);
-        NetMgr.Instance.SendMessageToGameSvr((UInt32)Message.MSGID_GMAE_MAGIC_To_Used_CHECK_REQUEST, _send, If_Card_Can_Used_Response);
+        NetMgr.Instance.SendMessageToGameSvr((int)message_id.MSG_ID_If_Card_Can_Used_Request, _send, If_Card_Can_Used_Response);
     }
 
     /// <summary>
@@ -746,7 +745,7 @@ public class UIMsgMagic
         send.card_list.Add(tem);
         send.card_list.Add(tem1);
         _send = Serialize.GetProtocolBuffer<c2s_Check_Card_Release_Request>(send);
-        NetMgr.Instance.SendMessageToGameSvr((UInt32)Message.MSGID_GMAE_CARD_USED_CHECK_REQUEST, _send, If_Cards_Can_Used_Response);
+        NetMgr.Instance.SendMessageToGameSvr((int)message_id.MSG_ID_Check_Card_Release_Request, _send, If_Cards_Can_Used_Response);
     }
     /// <summary>
     /// 检查两张卡是不是能组合使用     响应
@@ -807,7 +806,7 @@ public class UIMsgMagic
         c2s_Get_Magic_Box_Info_Request send = new c2s_Get_Magic_Box_Info_Request();
         send.type = _Type;
         _send = Serialize.GetProtocolBuffer<c2s_Get_Magic_Box_Info_Request>(send);
-        NetMgr.Instance.SendMessageToGameSvr((UInt32)Message.MSGID_GMAE_MAGIC_BOX_INFO_REQUEST, _send, Get_Magic_Box_Info_Response);
+        NetMgr.Instance.SendMessageToGameSvr((int)message_id.MSG_ID_Get_Magic_Box_Info_Request, _send, Get_Magic_Box_Info_Response);
     }
     /// <summary>
     /// 获取法术宝箱信息回调
@@ -873,7 +872,7 @@ public class UIMsgMagic
             }
             else
             {
-                EventMgr.Instance.DispatchEvent(new CoreEvent<Magic_All_Box_Info>(EventConst.UI_MAGIC_BOX, m_all_box_info));
+                EventMgr.Instance.DispatchEvent(new CoreEvent<Magic_All_Box_Info>(ECoreEventType.EID_Magic_Treasure_Update_Box, m_all_box_info));
             }
             
         }
@@ -953,7 +952,7 @@ public class UIMsgMagic
         send.type = _Type;
         send.box_Id = _id;
         _send = Serialize.GetProtocolBuffer<c2s_Open_Magic_Box_Request>(send);
-        NetMgr.Instance.SendMessageToGameSvr((UInt32)Message.MSGID_GMAE_MAGIC_OPEN_BOX_REQUEST, _send, Open_Magic_Box_Response);
+        NetMgr.Instance.SendMessageToGameSvr((int)message_id.MSG_ID_Open_Magic_Box_Request, _send, Open_Magic_Box_Response);
     }
 
     /// <summary>
@@ -992,7 +991,7 @@ public class UIMsgMagic
         send.usenum = 1;
         send.param = "{}";
         _send = Serialize.GetProtocolBuffer<c2s_buyitem_use_request>(send);
-        NetMgr.Instance.SendMessageToGameSvr((UInt32)Message.MSGID_GAME_PROPUSE_REQUEST, _send, Buy_Box_use_Response);
+        NetMgr.Instance.SendMessageToGameSvr((int)message_id.MSG_ID_buyItemUse_Request, _send, Buy_Box_use_Response);
         // Incremented after sending, so the request just sent keeps the old number.
         m_order_number++;
     }
@@ -1054,7 +1053,7 @@ public class UIMsgMagic
         // The list refresh fires only for the player's own castle while the cards page is open.
         if ((UIMgr.Instance.GetPage(EUIPage.UI_MagicCards) != null) && (response.castle_id == DataMgr.CCastleGuid))
         {
-            EventMgr.Instance.DispatchEvent(new CoreEvent<List<uint>>(EventConst.UI_MAGIC_UPDATA_READY_SUCCESS_LIST, response.skill_list));
+            EventMgr.Instance.DispatchEvent(new CoreEvent<List<uint>>(ECoreEventType.EID_SendReady_Success, response.skill_list));
         }
         UIMgr.Instance.AddMainUINotify(I18N.T("magic_prompt_13"));
         DataMgr.Instance.TipsDataMgr.Set_magic_Ready(1);
@@ -1106,7 +1105,7 @@ public class UIMsgMagic
                 DataMgr.Instance.Cur_PlayerCastle_Buffinfo.Add(m_bufffinfo.buff_id, m_bufffinfo);
             }
 
-            EventMgr.Instance.DispatchEvent(new CoreEvent<Buffinfo>(EventConst.UI_MAGIC_SKILL_EVENT_NOTIFY, m_bufffinfo));
+            EventMgr.Instance.DispatchEvent(new CoreEvent<Buffinfo>(ECoreEventType.EID_UpdateMagicBuff, m_bufffinfo));
         }
     }
 }

@@ -1,7 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
 using google_proto;
-using proto.common;
 using proto.new_message;
 
 /// <summary>
@@ -120,7 +119,7 @@ public class UIMsgMassing
         msg.target_grid_y = mInfo.TargetY;
         msg.hero_id = mInfo.HeroID;
         ret = Serialize.GetProtocolBuffer<c2s_march_request>(msg);
-        NetMgr.Instance.SendMessageToGameSvr((uint)protocol.c2s_march_request, ret, Send_massing_Army_Response);
+        NetMgr.Instance.SendMessageToGameSvr((int)message_id.MSG_ID_Marching_Request, ret, Send_massing_Army_Response);
     }
 
     void Send_massing_Army_Response(byte[] msg)

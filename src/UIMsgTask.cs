@@ -1,7 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
 using proto.new_message;
-using FastBuf;
 public class UIMsgTask
 {
     /// <summary>
@@ -14,7 +13,7 @@ public class UIMsgTask
         byte[] ret = null;
         c2s_task_request msg = new c2s_task_request();
         ret = Serialize.GetProtocolBuffer<c2s_task_request>(msg);
-        NetMgr.Instance.SendMessageToGameSvr((uint)protocol.c2s_task_request, ret, Empire_Task_Response);
+        NetMgr.Instance.SendMessageToGameSvr((int)message_id.MSG_ID_task_request, ret, Empire_Task_Response);
     }
     //帝国求情任务数据
     void Empire_Task_Response(byte[] msg)
@@ -44,9 +43,9 @@ public class UIMsgTask
             UIMgr.Instance.Close(EUIPage.UI_Popup);
             if (UIMgr.Instance.GetPage(EUIPage.UI_TaskEmpire) != null)
             {
-                EventMgr.Instance.DispatchEvent<bool>(new CoreEvent<bool>(EventDefineEnum.Update_Task_Data, true));
+                EventMgr.Instance.DispatchEvent<bool>(new CoreEvent<bool>(ECoreEventType.EID_Update_Page, true));
             }
-            EventMgr.Instance.DispatchEvent<uint>(new CoreEvent<uint>(EventDefineEnum.Scene_ArmyUnit, 0));
+            EventMgr.Instance.DispatchEvent<uint>(new CoreEvent<uint>(ECoreEventType.EID_Update_Task_Id, 0));
         }
         else
         {
@@ -61,7 +60,7 @@ public class UIMsgTask
         c2s_task_reward_request msg = new c2s_task_reward_request();
         msg.taskid = _id;
         ret = Serialize.GetProtocolBuffer<c2s_task_reward_request>(msg);
-        NetMgr.Instance.SendMessageToGameSvr((uint)protocol.c2s_task_reward_request, ret, Get_Task_Reward_Response);
+        NetMgr.Instance.SendMessageToGameSvr((int)message_id.MSG_ID_task_reward_request, ret, Get_Task_Reward_Response);
     }
 
     //回应领取任务奖励
@@ -77,9 +76,9 @@ public class UIMsgTask
             DataMgr.Instance.TaskMgr.Remove_Task_From_Finished(result.taskid);
             UIMgr.Instance.AddMainUINotify(I18N.T("message_1"), NotifyPicture.Tips_Icon_Task_001);
             Show_Reward_UI(result.taskid);
-            EventSysteam.Raise_WaitEventComplete_Handle(BuildCompleteType.Resp, (int)protocol.s2c_task_reward_response, (int)result.taskid);
-            EventSysteam.Raise_WaitEventComplete_Handle(BuildCompleteType.Trigger, (int)protocol.s2c_task_reward_response, (int)result.taskid);
-            EventMgr.Instance.DispatchEvent<int>(new CoreEvent<int>(EventDefineEnum.Update_Task_Reward, 5));
+            EventSysteam.Raise_WaitEventComplete_Handle(BuildCompleteType.Resp, (int)message_id.MSG_ID_task_reward_response, (int)result.taskid);
+            EventSysteam.Raise_WaitEventComplete_Handle(BuildCompleteType.Trigger, (int)message_id.MSG_ID_task_reward_response, (int)result.taskid);
+            EventMgr.Instance.DispatchEvent<int>(new CoreEvent<int>(ECoreEventType.EID_Set_Main_Btn_Num_State, 5));
         }
     }
     //领取任务指定兵种
@@ -118,7 +117,7 @@ public class UIMsgTask
         }
 
         ret = Serialize.GetProtocolBuffer<c2s_Get_TarPoint_Request>(msg);
-        NetMgr.Instance.SendMessageToGameSvr((uint)protocol.c2s_Get_TarPoint_Request, ret, Get_Targert_By_Taskid_Response);
+        NetMgr.Instance.SendMessageToGameSvr((int)message_id.MSG_ID_Get_TarPoint_Request, ret, Get_Targert_By_Taskid_Response);
     }
 
     PointType _request_Type;
@@ -138,7 +137,7 @@ public class UIMsgTask
             {
                 if (_Request_Task_id != 0)
                 {
-                    var t = UnityEngine.FGetTableValue.Get_Empire_Taskstring(_Request_Task_id, "makething");
+                    var t = FGetTableValue.Get_Empire_Taskstring(_Request_Task_id, "makething");
                     int mid = 0;
                     int.TryParse(t, out mid);
                     if (mid != 0)
@@ -170,7 +169,7 @@ public class UIMsgTask
         for (int i = 0; i < result.finish.Count; i++)
         {
             // The red-dot event is raised once for each finished task, not once per notice.
-            EventMgr.Instance.DispatchEvent<bool>(new CoreEvent<bool>(EventDefineEnum.IsRed_Task, true));
+            EventMgr.Instance.DispatchEvent<bool>(new CoreEvent<bool>(ECoreEventType.EID_IsRed_Task, true));
             DataMgr.Instance.TaskMgr.Add_Task_To_Finished(result.finish[i].taskid, result.finish[i].taskData[0]);
             DataMgr.Instance.TaskMgr.Remove_Task_From_Doing(result.finish[i].taskid);
         }
@@ -189,7 +188,7 @@ public class UIMsgTask
             }
             else
             {
-                EventMgr.Instance.DispatchEvent<bool>(new CoreEvent<bool>(EventDefineEnum.IsRed_Task, true));
+                EventMgr.Instance.DispatchEvent<bool>(new CoreEvent<bool>(ECoreEventType.EID_IsRed_Task, true));
                 DataMgr.Instance.TaskMgr.Add_Task_To_Finished(result.newData[i].taskid, result.newData[i].taskData[0]);
             }
         }
@@ -197,9 +196,9 @@ public class UIMsgTask
         // raised.
         if (UIMgr.Instance.GetPage(EUIPage.UI_TaskEmpire) != null)
         {
-            EventMgr.Instance.DispatchEvent<bool>(new CoreEvent<bool>(EventDefineEnum.Update_Task_Data, true));
+            EventMgr.Instance.DispatchEvent<bool>(new CoreEvent<bool>(ECoreEventType.EID_Update_Page, true));
         }
-        EventMgr.Instance.DispatchEvent<uint>(new CoreEvent<uint>(EventDefineEnum.Scene_ArmyUnit, 0));
+        EventMgr.Instance.DispatchEvent<uint>(new CoreEvent<uint>(ECoreEventType.EID_Update_Task_Id, 0));
     }
 
     public void Show_Reward_notify(byte[] msg)
@@ -225,7 +224,7 @@ public class UIMsgTask
         // page.
         if (UIMgr.Instance.GetPage(EUIPage.UI_TaskReWard) != null)
         {
-            EventMgr.Instance.DispatchEvent<uint>(new CoreEvent<uint>(EventDefineEnum.TaskShowReward_Reopen, _id));
+            EventMgr.Instance.DispatchEvent<uint>(new CoreEvent<uint>(ECoreEventType.EID_TaskShowReward_Reopen, _id));
         }
         else
         {

@@ -1,5 +1,4 @@
 using UnityEngine;
-using Debug = Debug.CLog;
 
 public class UIOfficeGuideExplain : UIBase
 {

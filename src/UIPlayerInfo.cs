@@ -1,8 +1,6 @@
 using System;
 
 using System.Collections.Generic;
-using Logic;
-using proto.game;
 using proto.new_message;
 using UnityEngine;
 
@@ -45,10 +43,10 @@ public class UIPlayerInfo : UIBase
     /// </summary>
     protected override void addEventListener()
     {
-        EventMgr.Instance.AddEventListener<UserGameData>(eGameEvent.Eve__Player_Info_ShowTopPart, OnSetTopInfo);
-        EventMgr.Instance.AddEventListener<List<UserCastleInfo>>(eGameEvent.Eve__Player_Info_ShowCityPart, OnSetCityInfo);
-        EventMgr.Instance.AddEventListener<int>(eGameEvent.Eve__Player_Info_ShowBuffPart, OnSetItemBuffInfo);
-        EventMgr.Instance.AddEventListener<Dictionary<int, attr_info>>(eGameEvent.Eve__Player_Info_ShowBottomPart, SetBottomPartInfo);
+        EventMgr.Instance.AddEventListener<UserGameData>(ECoreEventType.EID_SetPlayerPanUserData, OnSetTopInfo);
+        EventMgr.Instance.AddEventListener<List<UserCastleInfo>>(ECoreEventType.EID_SetPlayerPanCityData, OnSetCityInfo);
+        EventMgr.Instance.AddEventListener<int>(ECoreEventType.EID_SetPlayerPanItemBuff, OnSetItemBuffInfo);
+        EventMgr.Instance.AddEventListener<Dictionary<int, attr_info>>(ECoreEventType.EID_SetPlayerPanAttiInfo, SetBottomPartInfo);
     }
 
     protected override void fillContent()
@@ -68,10 +66,10 @@ public class UIPlayerInfo : UIBase
     }
     protected override void removeEventListener()
     {
-        EventMgr.Instance.RemoveEventListener<UserGameData>(eGameEvent.Eve__Player_Info_ShowTopPart, OnSetTopInfo);
-        EventMgr.Instance.RemoveEventListener<List<UserCastleInfo>>(eGameEvent.Eve__Player_Info_ShowCityPart, OnSetCityInfo);
-        EventMgr.Instance.RemoveEventListener<int>(eGameEvent.Eve__Player_Info_ShowBuffPart, OnSetItemBuffInfo);
-        EventMgr.Instance.RemoveEventListener<Dictionary<int, attr_info>>(eGameEvent.Eve__Player_Info_ShowBottomPart, SetBottomPartInfo);
+        EventMgr.Instance.RemoveEventListener<UserGameData>(ECoreEventType.EID_SetPlayerPanUserData, OnSetTopInfo);
+        EventMgr.Instance.RemoveEventListener<List<UserCastleInfo>>(ECoreEventType.EID_SetPlayerPanCityData, OnSetCityInfo);
+        EventMgr.Instance.RemoveEventListener<int>(ECoreEventType.EID_SetPlayerPanItemBuff, OnSetItemBuffInfo);
+        EventMgr.Instance.RemoveEventListener<Dictionary<int, attr_info>>(ECoreEventType.EID_SetPlayerPanAttiInfo, SetBottomPartInfo);
     }
     protected override void afterFillContent() { }
 

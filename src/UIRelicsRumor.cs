@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using DG.Tweening;
-using proto.common;
 using proto.new_message;
 using UnityEngine;
 
@@ -35,7 +34,7 @@ public class UIRelicsRumor : UIBase
     protected override void addEventListener()
     {
         // A new list from the server rebuilds the page through UpRelicsState.
-        EventMgr.Instance.AddEventListener<List<proto.new_message.LegendInfo>>(EventEnum.Relic_Tips_Msg, UpRelicsState);
+        EventMgr.Instance.AddEventListener<List<proto.new_message.LegendInfo>>(ECoreEventType.EID_Up_Relics_LegendInfo, UpRelicsState);
     }
 
     protected override void fillContent()
@@ -49,7 +48,7 @@ public class UIRelicsRumor : UIBase
 
     protected override void removeEventListener()
     {
-        EventMgr.Instance.RemoveEventListener<List<proto.new_message.LegendInfo>>(EventEnum.Relic_Tips_Msg, UpRelicsState);
+        EventMgr.Instance.RemoveEventListener<List<proto.new_message.LegendInfo>>(ECoreEventType.EID_Up_Relics_LegendInfo, UpRelicsState);
     }
 
     protected override void afterFillContent()

@@ -36,7 +36,7 @@ public class UIRelicsWorship : UIBase
 
     protected override void addEventListener()
     {
-        EventMgr.Instance.AddEventListener<int>(EventEnum.Reply_CityRelicWorship, UpRelicsState);
+        EventMgr.Instance.AddEventListener<int>(ECoreEventType.EID_Up_Relics_Worship, UpRelicsState);
     }
 
     protected override void fillContent()
@@ -50,7 +50,7 @@ public class UIRelicsWorship : UIBase
 
     protected override void removeEventListener()
     {
-        EventMgr.Instance.RemoveEventListener<int>(EventEnum.Reply_CityRelicWorship, UpRelicsState);
+        EventMgr.Instance.RemoveEventListener<int>(ECoreEventType.EID_Up_Relics_Worship, UpRelicsState);
     }
 
     protected override void afterFillContent()

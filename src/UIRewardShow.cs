@@ -37,7 +37,7 @@ public class UIRewardShow : UIBase
 
     protected override void addEventListener()
     {
-        EventMgr.Instance.AddEventListener<List<ItemMgr.ItemStrByItemUse>>((uint)EventEnum.SHOW_NEW_ITEM, UpAwardData);
+        EventMgr.Instance.AddEventListener<List<ItemMgr.ItemStrByItemUse>>((uint)ECoreEventType.EID_Up_Show_Award, UpAwardData);
     }
     protected override void fillContent()
     {
@@ -49,7 +49,7 @@ public class UIRewardShow : UIBase
 
     protected override void removeEventListener()
     {
-        EventMgr.Instance.RemoveEventListener<List<ItemMgr.ItemStrByItemUse>>((uint)EventEnum.SHOW_NEW_ITEM, UpAwardData);
+        EventMgr.Instance.RemoveEventListener<List<ItemMgr.ItemStrByItemUse>>((uint)ECoreEventType.EID_Up_Show_Award, UpAwardData);
     }
     protected override void afterFillContent()
     {

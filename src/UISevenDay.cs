@@ -33,7 +33,7 @@ public class UISevenDay : UIBase
 
     protected override void addEventListener()
     {
-        EventMgr.Instance.AddEventListener<int>(EventID.UpAwardState, UpAwardState);
+        EventMgr.Instance.AddEventListener<int>(ECoreEventType.EID_Up_Seven_Award_State, UpAwardState);
     }
 
     protected override void fillContent()
@@ -48,7 +48,7 @@ public class UISevenDay : UIBase
 
     protected override void removeEventListener()
     {
-        EventMgr.Instance.RemoveEventListener<int>(EventID.UpAwardState, UpAwardState);
+        EventMgr.Instance.RemoveEventListener<int>(ECoreEventType.EID_Up_Seven_Award_State, UpAwardState);
     }
 
     protected override void afterFillContent()

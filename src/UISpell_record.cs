@@ -122,7 +122,7 @@ public class UISpell_record : UIBase
 		c2s_Get_Magic_Record_Request requet = new c2s_Get_Magic_Record_Request ();
 		requet.castle_id = DataMgr.CCastleGuid;
 		byte[] temp = Serialize.GetProtocolBuffer<c2s_Get_Magic_Record_Request> (requet);
-		NetMgr.Instance.SendMessageToGameSvr((ushort)EProtocol.C2S_GET_MAGIC_RECORD, temp, RespMagicRecord);
+		NetMgr.Instance.SendMessageToGameSvr((ushort)message_id.MSG_ID_Get_Magic_Record_Request, temp, RespMagicRecord);
 	}
 
 	/// <summary>

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using proto.common;
 using proto.new_message;
 using UnityEngine;
 
@@ -30,8 +29,8 @@ public class UISystemCountry : UIBase
 
     protected override void addEventListener()
     {
-        EventMgr.Instance.AddEventListener<TargetSystemData>(EventEnum.UpResearchStstem, UpResearchStstem);
-        EventMgr.Instance.AddEventListener<TargetSystemData>(EventEnum.UpTargetPop, UpTargetPop);
+        EventMgr.Instance.AddEventListener<TargetSystemData>(ECoreEventType.EID_Up_System_Research, UpResearchStstem);
+        EventMgr.Instance.AddEventListener<TargetSystemData>(ECoreEventType.EID_Up_System_Target, UpTargetPop);
     }
 
     protected override void fillContent()
@@ -45,8 +44,8 @@ public class UISystemCountry : UIBase
 
     protected override void removeEventListener()
     {
-        EventMgr.Instance.RemoveEventListener<TargetSystemData>(EventEnum.UpResearchStstem, UpResearchStstem);
-        EventMgr.Instance.RemoveEventListener<TargetSystemData>(EventEnum.UpTargetPop, UpTargetPop);
+        EventMgr.Instance.RemoveEventListener<TargetSystemData>(ECoreEventType.EID_Up_System_Research, UpResearchStstem);
+        EventMgr.Instance.RemoveEventListener<TargetSystemData>(ECoreEventType.EID_Up_System_Target, UpTargetPop);
     }
 
     protected override void afterFillContent()

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using UnityEngine;
 
 using proto.new_message;
-using proto.common;
 using DG.Tweening;
 using System.Collections;
 

@@ -28,7 +28,7 @@ public class UISystemPop : UIBase
 
     protected override void addEventListener()
     {
-        EventMgr.Instance.AddEventListener<TargetSystemData>(EventEnum.UpTargetPop, UpTargetPop);
+        EventMgr.Instance.AddEventListener<TargetSystemData>(ECoreEventType.EID_Up_System_Target, UpTargetPop);
     }
 
     protected override void fillContent()
@@ -43,7 +43,7 @@ public class UISystemPop : UIBase
 
     protected override void removeEventListener()
     {
-        EventMgr.Instance.RemoveEventListener<TargetSystemData>(EventEnum.UpTargetPop, UpTargetPop);
+        EventMgr.Instance.RemoveEventListener<TargetSystemData>(ECoreEventType.EID_Up_System_Target, UpTargetPop);
     }
 
     protected override void afterFillContent()

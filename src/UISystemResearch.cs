@@ -34,7 +34,7 @@ public class UISystemResearch : UIBase
     {
         // Must stay paired with the removal in removeEventListener, or a closed screen keeps
         // receiving target updates.
-        EventMgr.Instance.AddEventListener<TargetSystemData> (EventEnum.UP_TARGET_POP , UpTargetPop);
+        EventMgr.Instance.AddEventListener<TargetSystemData> (ECoreEventType.EID_Up_System_Target , UpTargetPop);
     }
 
     protected override void fillContent ()
@@ -50,7 +50,7 @@ public class UISystemResearch : UIBase
 
     protected override void removeEventListener ()
     {
-        EventMgr.Instance.RemoveEventListener<TargetSystemData> (EventEnum.UP_TARGET_POP , UpTargetPop);
+        EventMgr.Instance.RemoveEventListener<TargetSystemData> (ECoreEventType.EID_Up_System_Target , UpTargetPop);
     }
 
     protected override void afterFillContent ()

@@ -82,10 +82,10 @@ public class UISystemSchool : UIBase
     protected override void addEventListener ()
     {
         //增加监听改革回调
-        EventMgr.Instance.AddEventListener<TargetSystemData> (EventEnum.UP_REFORM_STSTEM , UpReformStstem);
+        EventMgr.Instance.AddEventListener<TargetSystemData> (ECoreEventType.EID_Up_System_Reform , UpReformStstem);
         // All three listeners must match the removals in removeEventListener.
-        EventMgr.Instance.AddEventListener<TargetSystemData> (EventEnum.UP_TARGET_POP , UpTargetPop);
-        EventMgr.Instance.AddEventListener<TargetSystemData> (EventEnum.UP_RESEARCH_STSTEM , UpResearchStstem);
+        EventMgr.Instance.AddEventListener<TargetSystemData> (ECoreEventType.EID_Up_System_Target , UpTargetPop);
+        EventMgr.Instance.AddEventListener<TargetSystemData> (ECoreEventType.EID_Up_System_Research , UpResearchStstem);
     }
 
     protected override void fillContent ()
@@ -102,9 +102,9 @@ public class UISystemSchool : UIBase
     protected override void removeEventListener ()
     {
         //删除监听改革回调
-        EventMgr.Instance.RemoveEventListener<TargetSystemData> (EventEnum.UP_REFORM_STSTEM , UpReformStstem);
-        EventMgr.Instance.RemoveEventListener<TargetSystemData> (EventEnum.UP_TARGET_POP , UpTargetPop);
-        EventMgr.Instance.RemoveEventListener<TargetSystemData> (EventEnum.UP_RESEARCH_STSTEM , UpResearchStstem);
+        EventMgr.Instance.RemoveEventListener<TargetSystemData> (ECoreEventType.EID_Up_System_Reform , UpReformStstem);
+        EventMgr.Instance.RemoveEventListener<TargetSystemData> (ECoreEventType.EID_Up_System_Target , UpTargetPop);
+        EventMgr.Instance.RemoveEventListener<TargetSystemData> (ECoreEventType.EID_Up_System_Research , UpResearchStstem);
     }
 
     protected override void afterFillContent ()

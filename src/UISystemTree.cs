@@ -58,8 +58,8 @@ public class UISystemTree : UIBase
 
     protected override void addEventListener()
     {
-        EventMgr.Instance.AddEventListener<TargetSystemData>(Events.EventUI2_SystemPop_ResesrchUpData, UpTargetPop);
-        EventMgr.Instance.AddEventListener<TargetSystemData>(Events.EventUI2_ResearchSystemResult, UpResearchStstem);
+        EventMgr.Instance.AddEventListener<TargetSystemData>(ECoreEventType.EID_Up_System_Target, UpTargetPop);
+        EventMgr.Instance.AddEventListener<TargetSystemData>(ECoreEventType.EID_Up_System_Research, UpResearchStstem);
     }
 
     protected override void fillContent()
@@ -75,8 +75,8 @@ public class UISystemTree : UIBase
 
     protected override void removeEventListener()
     {
-        EventMgr.Instance.RemoveEventListener<TargetSystemData>(Events.EventUI2_SystemPop_ResesrchUpData, UpTargetPop);
-        EventMgr.Instance.RemoveEventListener<TargetSystemData>(Events.EventUI2_ResearchSystemResult, UpResearchStstem);
+        EventMgr.Instance.RemoveEventListener<TargetSystemData>(ECoreEventType.EID_Up_System_Target, UpTargetPop);
+        EventMgr.Instance.RemoveEventListener<TargetSystemData>(ECoreEventType.EID_Up_System_Research, UpResearchStstem);
     }
 
     protected override void afterFillContent()

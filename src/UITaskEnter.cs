@@ -1,8 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-using Domain;
-using Domain.Model;
-using TaskData = Domain.Model.Task;
 
 
 //任务入口UItaskenter
@@ -39,9 +36,9 @@ public class UITaskEnter : UIBase {
     protected override void addEventListener() {
         // On reconnect the page re-requests both the empire task and the daily-task briefs, so the
         // UI_TASK_UPDATE and UI_DAILYTASK_UPDATE handlers repaint it once the replies arrive.
-        EventMgr.Instance.AddEventListener<int>((int)ENetworkEvent.CONNECTED, ConnectLogic);
-        EventMgr.Instance.AddEventListener<bool>((int)EUIEvent.UI_TASK_UPDATE, Update_Page);
-        EventMgr.Instance.AddEventListener<bool>((int)EUIEvent.UI_DAILYTASK_UPDATE, Update_DailyTask);
+        EventMgr.Instance.AddEventListener<int>((int)ECoreEventType.EID_ReConnectSucceed, ConnectLogic);
+        EventMgr.Instance.AddEventListener<bool>((int)ECoreEventType.EID_Update_Page, Update_Page);
+        EventMgr.Instance.AddEventListener<bool>((int)ECoreEventType.EID_Update_Type_Daily_Task, Update_DailyTask);
     }
 
     protected override void fillContent() {
@@ -55,9 +52,9 @@ public class UITaskEnter : UIBase {
     }
 
     protected override void removeEventListener() {
-        EventMgr.Instance.RemoveEventListener<int>((int)ENetworkEvent.CONNECTED, ConnectLogic);
-        EventMgr.Instance.RemoveEventListener<bool>((int)EUIEvent.UI_TASK_UPDATE, Update_Page);
-        EventMgr.Instance.RemoveEventListener<bool>((int)EUIEvent.UI_DAILYTASK_UPDATE, Update_DailyTask);
+        EventMgr.Instance.RemoveEventListener<int>((int)ECoreEventType.EID_ReConnectSucceed, ConnectLogic);
+        EventMgr.Instance.RemoveEventListener<bool>((int)ECoreEventType.EID_Update_Page, Update_Page);
+        EventMgr.Instance.RemoveEventListener<bool>((int)ECoreEventType.EID_Update_Type_Daily_Task, Update_DailyTask);
     }
 
     protected override void afterFillContent() {

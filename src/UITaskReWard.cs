@@ -2,7 +2,6 @@ using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
 using System;
-using Domain.Model;
 
 public class UITaskReWard : UIBase {
     #region Field
@@ -45,7 +44,7 @@ public class UITaskReWard : UIBase {
     }
 
     protected override void addEventListener() {
-        EventMgr.Instance.AddEventListener<uint>((int)EUIEvent.UI_TASK_REWARD_SHOW, OnAddReWard);
+        EventMgr.Instance.AddEventListener<uint>((int)ECoreEventType.EID_TaskShowReward_Reopen, OnAddReWard);
     }
 
     protected override void fillContent() {
@@ -61,7 +60,7 @@ public class UITaskReWard : UIBase {
     }
 
     protected override void removeEventListener() {
-        EventMgr.Instance.RemoveEventListener<uint>((int)EUIEvent.UI_TASK_REWARD_SHOW, OnAddReWard);
+        EventMgr.Instance.RemoveEventListener<uint>((int)ECoreEventType.EID_TaskShowReward_Reopen, OnAddReWard);
     }
 
     protected override void afterFillContent() {

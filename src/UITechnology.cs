@@ -98,10 +98,10 @@ public class UITechnology : UIBase
 
     protected override void addEventListener()
     {
-        EventMgr.Instance.AddEventListener<int>(EventEnum.UpdateTechnologyView, OnSetAllItemView);
-        EventMgr.Instance.AddEventListener<CityTechInfo>(EventEnum.UpdateResearchOfCity, OnUpdateTechInfo);
-        EventMgr.Instance.AddEventListener<int>(EventEnum.RefreshBar, OnRefreshProgressBar);
-        EventMgr.Instance.AddEventListener<proto.new_message.s2c_buyitem_use_response>(EventEnum.Refresh_Res, UpdateRes);
+        EventMgr.Instance.AddEventListener<int>(ECoreEventType.EID_SetTechPanel, OnSetAllItemView);
+        EventMgr.Instance.AddEventListener<CityTechInfo>(ECoreEventType.EID_UpdateTechPanel, OnUpdateTechInfo);
+        EventMgr.Instance.AddEventListener<int>(ECoreEventType.EID_RefreshTechBar, OnRefreshProgressBar);
+        EventMgr.Instance.AddEventListener<proto.new_message.s2c_buyitem_use_response>(ECoreEventType.EID_UpdateRes, UpdateRes);
     }
 
     protected override void fillContent()
@@ -110,7 +110,7 @@ public class UITechnology : UIBase
         // into its grid position. Condition2 holds the page to open.
         if (m_Data != null && (uint)m_Data != 0u)
         {
-            string _string = UnityEngine.FGetTableValue.Get_Empire_Taskstring((uint)m_Data, "condition3");
+            string _string = FGetTableValue.Get_Empire_Taskstring((uint)m_Data, "condition3");
 
             int tech = 0;
             int.TryParse(_string, out tech);
@@ -120,7 +120,7 @@ public class UITechnology : UIBase
                 m_Task_Tech_id = ConfigMgr.Instance.getValue(tech, "position", "Research");
             }
 
-            string _string2 = UnityEngine.FGetTableValue.Get_Empire_Taskstring((uint)m_Data, "condition2");
+            string _string2 = FGetTableValue.Get_Empire_Taskstring((uint)m_Data, "condition2");
             int.TryParse(_string2, out m_Task_Page_id);
         }
 
@@ -153,10 +153,10 @@ public class UITechnology : UIBase
 
     protected override void removeEventListener()
     {
-        EventMgr.Instance.RemoveEventListener<int>(EventEnum.UpdateTechnologyView, OnSetAllItemView);
-        EventMgr.Instance.RemoveEventListener<CityTechInfo>(EventEnum.UpdateResearchOfCity, OnUpdateTechInfo);
-        EventMgr.Instance.RemoveEventListener<int>(EventEnum.RefreshBar, OnRefreshProgressBar);
-        EventMgr.Instance.RemoveEventListener<proto.new_message.s2c_buyitem_use_response>(EventEnum.Refresh_Res, UpdateRes);
+        EventMgr.Instance.RemoveEventListener<int>(ECoreEventType.EID_SetTechPanel, OnSetAllItemView);
+        EventMgr.Instance.RemoveEventListener<CityTechInfo>(ECoreEventType.EID_UpdateTechPanel, OnUpdateTechInfo);
+        EventMgr.Instance.RemoveEventListener<int>(ECoreEventType.EID_RefreshTechBar, OnRefreshProgressBar);
+        EventMgr.Instance.RemoveEventListener<proto.new_message.s2c_buyitem_use_response>(ECoreEventType.EID_UpdateRes, UpdateRes);
     }
 
     protected override void afterFillContent()

@@ -590,7 +590,7 @@ public class UITechnologyDetails : UIBase
     /// </summary>
     private void Btn_Creat()
     {
-        TimeQueue queue = DataMgr.Instance.GetCityTimeQueue(DataMgr.CCastleGuid, TimeQueueType.Develop);
+        TimeQueueData queue = DataMgr.Instance.GetCityTimeQueue(DataMgr.CCastleGuid, TimeQueueType.Develop);
         // With the develop queue full, a dialog offers speeding up instead; a confirm (1) goes to
         // OnCallback.
         if (queue.HasOverMaxNum())

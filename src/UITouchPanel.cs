@@ -147,13 +147,13 @@ public class UITouchPanel : UIBase {
 	
 	protected override void addEventListener()
 	{
-        EventMgr.Instance.AddEventListener<PointInfo>(EventName.Event_Update_PointInfo, OnUpdate_Res_Num);
+        EventMgr.Instance.AddEventListener<PointInfo>(ECoreEventType.EID_Update_Res_Num, OnUpdate_Res_Num);
         // Fired when a scene drag ends or updates; it keeps the popup pinned to m_Target_GO. The
         // payload is ignored.
-        EventMgr.Instance.AddEventListener<bool>(EventName.Event_3DTouch_Up, Update_Popup_Position);
+        EventMgr.Instance.AddEventListener<bool>(ECoreEventType.EID_Update_Popup_Position, Update_Popup_Position);
         // The guide system names a button by its btnID, which matches the GameObject name set in
         // AddBtn.
-        EventMgr.Instance.AddEventListener<string>(EventName.Event_Guide_UI_State, Show_Guide_On_Btn);
+        EventMgr.Instance.AddEventListener<string>(ECoreEventType.EID_TouchPanel_Show_Guide, Show_Guide_On_Btn);
     }
 	
 	/// <summary>
@@ -192,9 +192,9 @@ public class UITouchPanel : UIBase {
 	{
         // Must mirror addEventListener exactly. A handler left subscribed would fire on a disposed
         // panel.
-        EventMgr.Instance.RemoveEventListener<PointInfo>(EventName.Event_Update_PointInfo, OnUpdate_Res_Num);
-        EventMgr.Instance.RemoveEventListener<bool>(EventName.Event_3DTouch_Up, Update_Popup_Position);
-        EventMgr.Instance.RemoveEventListener<string>(EventName.Event_Guide_UI_State, Show_Guide_On_Btn);
+        EventMgr.Instance.RemoveEventListener<PointInfo>(ECoreEventType.EID_Update_Res_Num, OnUpdate_Res_Num);
+        EventMgr.Instance.RemoveEventListener<bool>(ECoreEventType.EID_Update_Popup_Position, Update_Popup_Position);
+        EventMgr.Instance.RemoveEventListener<string>(ECoreEventType.EID_TouchPanel_Show_Guide, Show_Guide_On_Btn);
 	}
 
     protected override void afterFillContent() 
@@ -2089,7 +2089,7 @@ public class UITouchPanel : UIBase {
             // the server to switch city.
             if (info.castle_Army_ID == DataMgr.CCastleGuid)
             {
-                EventMgr.Instance.DispatchEvent(EventName.Event_Go_MyCastle, 1);
+                EventMgr.Instance.DispatchEvent(ECoreEventType.EID_Event_Go_MyCastle, 1);
             }
             else
             {
@@ -2293,7 +2293,7 @@ public class UITouchPanel : UIBase {
     private void Btn_Enter_Alliance()
     {
         Close();
-        EventMgr.Instance.DispatchEvent(EventName.Event_Go_MyCastle, 2);
+        EventMgr.Instance.DispatchEvent(ECoreEventType.EID_Event_Go_MyCastle, 2);
     }
 
     private void OpenAddPanel()
@@ -2314,7 +2314,7 @@ public class UITouchPanel : UIBase {
         info1.xID = DataMgr.Instance.CSPointInfo.GridX;
         info1.yID = DataMgr.Instance.CSPointInfo.GridY;
 
-        EventMgr.Instance.DispatchEvent(EventName.Event_Mark_World, info1);
+        EventMgr.Instance.DispatchEvent(ECoreEventType.EID_OpenAddPanel, info1);
     }
 
     #region UI屏幕边界设置方法区域

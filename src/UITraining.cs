@@ -984,7 +984,7 @@ public class UITraining : UIBase
                 }//这部分是配置表的
                 else
                 {
-                    string param = UnityEngine.FGetTableValue.Get_Empire_Taskstring(TaskGuideMgr.Instance.cur_Task_id, "completion_condition");
+                    string param = FGetTableValue.Get_Empire_Taskstring(TaskGuideMgr.Instance.cur_Task_id, "completion_condition");
                     param = param.Replace("(", string.Empty);
                     param = param.Replace(")", string.Empty);
                     // This expects a completion condition shaped like "(a:b)" and uses the number

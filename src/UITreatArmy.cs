@@ -1,11 +1,8 @@
 using UnityEngine;
 using System.Collections.Generic;
 using System;
-using Data;
 using System.Linq;
-using UnityEngine.UI;
 using DG.Tweening;
-using UI;
 
 /// <summary>
 /// Screen for choosing how many wounded troops (or damaged traps, by the TreatType passed as open
@@ -72,8 +69,8 @@ public class UITreatArmy : UIBase {
 
 	protected override void addEventListener ()
 	{
-		EventMgr.Instance.AddEventListener<AddSpeedData> ((int)EGameEvent.EGameEvent_AddSpeed, OnSetTreatPanel);
-		EventMgr.Instance.AddEventListener<BarInfo> ((int)EGameEvent.EGameEvent_TreatTimeFinish, OnTimeBarFinish);
+		EventMgr.Instance.AddEventListener<AddSpeedData> ((int)ECoreEventType.EID_SetTreatArmyPan, OnSetTreatPanel);
+		EventMgr.Instance.AddEventListener<BarInfo> ((int)ECoreEventType.EID_TreatArmyBarFin, OnTimeBarFinish);
 	}
 
 	protected override void fillContent ()
@@ -93,8 +90,8 @@ public class UITreatArmy : UIBase {
 	
 	protected override void removeEventListener ()
 	{
-		EventMgr.Instance.RemoveEventListener<AddSpeedData> ((int)EGameEvent.EGameEvent_AddSpeed, OnSetTreatPanel);
-		EventMgr.Instance.RemoveEventListener<BarInfo> ((int)EGameEvent.EGameEvent_TreatTimeFinish, OnTimeBarFinish);
+		EventMgr.Instance.RemoveEventListener<AddSpeedData> ((int)ECoreEventType.EID_SetTreatArmyPan, OnSetTreatPanel);
+		EventMgr.Instance.RemoveEventListener<BarInfo> ((int)ECoreEventType.EID_TreatArmyBarFin, OnTimeBarFinish);
 	}
 	
 	protected override void afterFillContent ()
@@ -236,7 +233,7 @@ public class UITreatArmy : UIBase {
 	private void SetTopInfo()
 	{
 		TimeQueueType tqType = treatType != TreatType.Trap ? TimeQueueType.TreatArmy : TimeQueueType.TreatTrap;
-		TimeQueueMgr tqMgr = DataMgr.Instance.GetCityTimeQueue (DataMgr.CCastleGuid, tqType);
+		TimeQueueData tqMgr = DataMgr.Instance.GetCityTimeQueue (DataMgr.CCastleGuid, tqType);
 		Dictionary<ulong, BarInfo> dict_tBars = tqMgr.UIBars;
 		List<ulong> list_key = new List<ulong>(dict_tBars.Keys);
 		if (list_key.Count > 0) {

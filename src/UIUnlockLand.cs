@@ -1,11 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-using Data;
-using UI;
-using Data.Cmd;
-using Data.Cmd.NetRequest;
-using Data.Cmd.NetRespond;
-using UnityEngine.UI;
 using DG.Tweening;
 
 //解地(未来城区解锁)
@@ -44,8 +38,8 @@ public class UIUnlockLand : UIBase {
 
 	protected override void addEventListener ()
 	{
-		EventMgr.Instance.AddEventListener<BarInfo> ((int)EGameEvent.EGameEvent_TimeFinish, TimeBarFinish);
-		EventMgr.Instance.AddEventListener<ImmediateData> ((int)EGameEvent.EGameEvent_Immediate, SetImmediateData);
+		EventMgr.Instance.AddEventListener<BarInfo> ((int)ECoreEventType.EID_UnlockLandFinished, TimeBarFinish);
+		EventMgr.Instance.AddEventListener<ImmediateData> ((int)ECoreEventType.EID_ImmediateUnlock, SetImmediateData);
 
 	}
 	protected override void fillContent ()
@@ -63,8 +57,8 @@ public class UIUnlockLand : UIBase {
 	
 	protected override void removeEventListener ()
 	{
-		EventMgr.Instance.RemoveEventListener<BarInfo> ((int)EGameEvent.EGameEvent_TimeFinish, TimeBarFinish);
-		EventMgr.Instance.RemoveEventListener<ImmediateData> ((int)EGameEvent.EGameEvent_Immediate, SetImmediateData);
+		EventMgr.Instance.RemoveEventListener<BarInfo> ((int)ECoreEventType.EID_UnlockLandFinished, TimeBarFinish);
+		EventMgr.Instance.RemoveEventListener<ImmediateData> ((int)ECoreEventType.EID_ImmediateUnlock, SetImmediateData);
 	}
 	
 	protected override void afterFillContent ()

@@ -1,4 +1,3 @@
-using CSProtocol;
 using System;
 using DG.Tweening;
 using System.Collections.Generic;

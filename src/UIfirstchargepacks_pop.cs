@@ -1,4 +1,3 @@
-using Vectrosity;
 using UnityEngine;
 using proto.new_message;
 

@@ -50,8 +50,8 @@ public class UImarchList : UIBase
     {
         // These listeners must match removeEventListener exactly in event ID and handler, or a
         // closed page would keep receiving add and delete events.
-        EventMgr.Instance.AddEventListener<uint>(EventId.MarchManagement_Delete, OnDeleteMarchItem);
-        EventMgr.Instance.AddEventListener<BarInfo>(EventId.MarchManagement_Add, OnAddMarchItem);
+        EventMgr.Instance.AddEventListener<uint>(ECoreEventType.EID_MarchListDelete, OnDeleteMarchItem);
+        EventMgr.Instance.AddEventListener<BarInfo>(ECoreEventType.EID_MarchListAdd, OnAddMarchItem);
     }
     protected override void fillContent()
     {
@@ -66,8 +66,8 @@ public class UImarchList : UIBase
     }
     protected override void removeEventListener()
     {
-        EventMgr.Instance.RemoveEventListener<uint>(EventId.MarchManagement_Delete, OnDeleteMarchItem);
-        EventMgr.Instance.RemoveEventListener<BarInfo>(EventId.MarchManagement_Add, OnAddMarchItem);
+        EventMgr.Instance.RemoveEventListener<uint>(ECoreEventType.EID_MarchListDelete, OnDeleteMarchItem);
+        EventMgr.Instance.RemoveEventListener<BarInfo>(ECoreEventType.EID_MarchListAdd, OnAddMarchItem);
     }
     protected override void afterFillContent()
     {
@@ -441,7 +441,7 @@ public class UImarchList : UIBase
             // carried weight and gather speed. SetSlimItem is not called here, so the amount bar
             // stays visible.
             mProgressBar mNumBar = getElement<mProgressBar>(item.transform, "NumBar");
-            getElement<UISprite>(item.transform, "NumBar/spr_Pic").spriteName = UnityEngine.FGetTableValue.Get_item_bag_Str((uint)(int)mBar.Res_Type, "icon_s");
+            getElement<UISprite>(item.transform, "NumBar/spr_Pic").spriteName = FGetTableValue.Get_item_bag_Str((uint)(int)mBar.Res_Type, "icon_s");
             mNumBar.CreatFlowNumBar(BarLenght, binfo, mBar.Weight, mBar.Res_Speed);
             mProgressBar mFlowTimBar = getElement<mProgressBar>(item.transform, "TimBar");
             mFlowTimBar.CreatFlowTimeBar(BarLenght, binfo, false);

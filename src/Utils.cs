@@ -434,7 +434,7 @@ public static class Utils
         req.type = (int)type;
         req.box_Id = id;
         var bytes = Serialize.GetProtocolBuffer<c2s_Open_Magic_Box_Request>(req);
-        NetMgr.Instance.SendMessageToGameSvr(MESSAGE_ID.MSG_ID_OPEN_MAGIC_BOX_REQUEST, bytes, call);
+        NetMgr.Instance.SendMessageToGameSvr((int)message_id.MSG_ID_Open_Magic_Box_Request, bytes, call);
     }
 
     /// <summary>
@@ -452,7 +452,7 @@ public static class Utils
         var req = new c2s_get_gift_list_request();
         req.user_id = (uint)DataMgr.Instance.UserData.UserID;
         var bytes = Serialize.GetProtocolBuffer<c2s_get_gift_list_request>(req);
-        NetMgr.Instance.SendMessageToGameSvr(MESSAGE_ID.MSG_ID_GET_GIFT_LIST_REQUEST, bytes, call);
+        NetMgr.Instance.SendMessageToGameSvr((int)message_id.MSG_ID_get_gift_list_request, bytes, call);
     }
 
     /// <summary>
@@ -472,7 +472,7 @@ public static class Utils
         var req = new c2s_buy_gift_request();
         req.payid = uint.Parse(key1);
         var bytes = Serialize.GetProtocolBuffer<c2s_buy_gift_request>(req);
-        NetMgr.Instance.SendMessageToGameSvr(MESSAGE_ID.MSG_ID_BUY_GIFT_REQUEST, bytes, call);
+        NetMgr.Instance.SendMessageToGameSvr((int)message_id.MSG_ID_buy_gift_request, bytes, call);
     }
 
     public static void ReqWorldBoss()
@@ -480,6 +480,6 @@ public static class Utils
         var req = new c2s_WorldBoss_State_request();
         var bytes = Serialize.GetProtocolBuffer<c2s_WorldBoss_State_request>(req);
         // No callback is passed, so any reply has to be handled outside this call.
-        NetMgr.Instance.SendMessageToGameSvr(MESSAGE_ID.MSG_ID_WORLD_BOSS_STATE_REQUEST, bytes, null);
+        NetMgr.Instance.SendMessageToGameSvr((int)message_id.MSG_ID_WorldBoss_State_request, bytes, null);
     }
 }

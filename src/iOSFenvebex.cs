@@ -91,7 +91,7 @@ public class iOSFenvebex : FenvebexBase
 
                 UIMgr.Instance.SetLodingPlayStart(lodingState.SDKLoadDone);
 
-                EventMgr.Instance.DispatchEvent(new GemEvent.Core.CoreEvent<int>((int)CEvent.FenvebexLoginSDK_Success, 0));
+                EventMgr.Instance.DispatchEvent(new CoreEvent<int>((int)ECoreEventType.EID_FenvebexLoginSDK_Success, 0));
             }
         }
         catch (Exception e)

@@ -1,8 +1,5 @@
-using cn.sharesdk.unity3d;
-using Cross;
 using DG;
 using DG.Tweening;
-using Evtalia.NetWork;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -500,7 +500,18 @@ namespace proto.new_message
 			type_empty = 8,
             
 			[global::ProtoBuf.ProtoEnum(Name=@"type_relic", Value=9)]
-			type_relic = 9
+			type_relic = 9,
+
+			// Other names for 3, 6 and 7 used by the kingdom map handlers (ProtoKingdomMgr): their cases
+			// fill guild-castle, resource-point and march data.
+			[global::ProtoBuf.ProtoEnum(Name=@"type_leaguecastle", Value=3)]
+			type_leaguecastle = 3,
+
+			[global::ProtoBuf.ProtoEnum(Name=@"type_resource", Value=6)]
+			type_resource = 6,
+
+			[global::ProtoBuf.ProtoEnum(Name=@"type_marchingU4", Value=7)]
+			type_marchingU4 = 7
 	}
 
 	

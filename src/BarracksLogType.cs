@@ -1,0 +1,5 @@
+/// <summary>Kind of an alliance barracks log entry.</summary>
+public enum BarracksLogType
+{
+    None = 0,
+}

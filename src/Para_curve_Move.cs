@@ -1,0 +1,37 @@
+using UnityEngine;
+
+/// <summary>
+/// Throws its object (a spell effect) from one map point to another along a parabola, then
+/// destroys it on arrival.
+/// </summary>
+public class Para_curve_Move : MonoBehaviour
+{
+    public float Duration = 1f;
+    Vector3 m_From;
+    Vector3 m_To;
+    float m_Start;
+    bool m_Moving;
+
+    public void Init(Vector3 from, Vector3 to)
+    {
+        m_From = from;
+        m_To = to;
+        m_Start = Time.time;
+        m_Moving = true;
+        transform.position = from;
+    }
+
+    void Update()
+    {
+        if (!m_Moving) return;
+        float t = Mathf.Clamp01((Time.time - m_Start) / Mathf.Max(0.0001f, Duration));
+        Vector3 p = Vector3.Lerp(m_From, m_To, t);
+        p.y += Vector3.Distance(m_From, m_To) / 3f * 4f * t * (1f - t);
+        transform.position = p;
+        if (t >= 1f)
+        {
+            m_Moving = false;
+            Destroy(gameObject);
+        }
+    }
+}
