@@ -6,6 +6,22 @@ using System.Globalization;
 /// </summary>
 public static class StringExtend
 {
+    // An extension receiver takes no numeric widening, so each number type has its own form.
+    public static string ToPermil(this int value)
+    {
+        return ToPermil((long)value);
+    }
+
+    public static string ToPermil(this uint value)
+    {
+        return ToPermil((long)value);
+    }
+
+    public static string ToPermil(this float value)
+    {
+        return ToPermil((double)value);
+    }
+
     public static string ToPermil(this long value)
     {
         return value.ToString("#,0", CultureInfo.InvariantCulture);

@@ -320,7 +320,7 @@ public class UIAlliance_Technology : UIBase {
             // "0", while the counter keeps going down.
             m_left_Time--;
             if (m_left_Time > 0) {
-                m_left_Time.Convert_time(m_lbl_Time);
+                UnityEngine.UnityEngineExtends.Convert_time(m_left_Time, m_lbl_Time);
             }
             else {
                 m_lbl_Time.text = "0";

@@ -67,7 +67,7 @@ public class UIAlliance_ranking : UIBase
     protected override void afterFillContent()
     {
         // Sent after fillContent so that m_my_Rank is already found when the reply arrives.
-        NetMgr.Instance.NetMsgAllianceCastle.Self_Order_Rank_Request(Oreder_Type.oreder_type_week_contribute);
+        NetMgr.Instance.NetMsgAllianceCastle.Self_Order_Rank_Request(Oreder_Type.oreder_type_week_contribute, 0);
     }
 
     public override void Dispose()

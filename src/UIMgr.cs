@@ -344,7 +344,6 @@ public class UIMgr : MonoBehaviour
 
         EventMgr.Instance.AddEventListener<int>(ECoreEventType.EID_PopupReturn, OnPopupReturn);
         EventMgr.Instance.AddEventListener<lodingState>((int)ECoreEventType.EID_ChangeLoadingState, OnLoadingStage);
-        EventMgr.Instance.AddEventListener<lodingState>((int)ECoreEventType.EID_ChangeLoadingState, OnLoadingStage);
     }
 
     void Start()

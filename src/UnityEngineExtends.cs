@@ -98,7 +98,7 @@ namespace UnityEngine
         /// Shows kingdom kid at tile (x, y): from another scene it switches to the kingdom there, in
         /// the kingdom it moves the view and asks for that area. clearUI first closes the open pages.
         /// </summary>
-        public static void Click_Btn_GotoTar(uint kid, int x, int y, bool clearUI = true)
+        public static void Click_Btn_GotoTar(this uint kid, int x, int y, bool clearUI = true)
         {
             if (clearUI && UIMgr.Instance != null) UIMgr.Instance.ClearUIPanel();
             if (SceneMgr.Instance == null) return;
@@ -151,6 +151,23 @@ namespace UnityEngine
             child.transform.localScale = Vector3.one;
             child.transform.localRotation = Quaternion.identity;
             child.SetActive(visible);
+        }
+
+        /// <summary>As SetGridChild(root, visible), at a uniform scale.</summary>
+        public static void SetGridChild(this GameObject child, Transform root, float scale, bool visible = true)
+        {
+            if (child == null) return;
+            child.SetGridChild(root, visible);
+            child.transform.localScale = new Vector3(scale, scale, scale);
+        }
+
+        /// <summary>As SetGridChild(root, scale, visible), at a local position and rotation.</summary>
+        public static void SetGridChild(this GameObject child, Transform root, float scale, Vector3 localPos, Quaternion localRot, bool visible = true)
+        {
+            if (child == null) return;
+            child.SetGridChild(root, scale, visible);
+            child.transform.localPosition = localPos;
+            child.transform.localRotation = localRot;
         }
 
         /// <summary>Instantiates prefab under parent as SetGridChild places it; null without a prefab.</summary>

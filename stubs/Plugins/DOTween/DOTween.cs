@@ -7,7 +7,8 @@
 // frame the tween advances by Time.deltaTime and on its last step the end value is written as given,
 // then OnComplete fires; a tween whose target object was destroyed, or whose getter/setter throws,
 // is killed quietly (DOTween's safe mode). Tweens are driven by a "[DOTween]" GameObject with a
-// DOTweenComponent, made on first use (and made again if it has been destroyed).
+// DOTweenComponent, made on first use and kept across scene loads (DontDestroyOnLoad); it is made
+// again if it has been destroyed.
 using System;
 using System.Collections.Generic;
 using UnityEngine;
@@ -107,7 +108,12 @@ namespace DG.Tweening
             tw.duration = duration;
             tw.startup = () => from = get();
             tw.apply = (e, last) => set(last ? end : lerp(from, end, e));
-            if (updater == null) updater = new GameObject("[DOTween]").AddComponent<DOTweenComponent>();
+            if (updater == null)
+            {
+                GameObject go = new GameObject("[DOTween]");
+                UnityEngine.Object.DontDestroyOnLoad(go);
+                updater = go.AddComponent<DOTweenComponent>();
+            }
             tweens.Add(tw);
             return tw;
         }

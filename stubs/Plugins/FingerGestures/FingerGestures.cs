@@ -33,7 +33,7 @@ public class FingerGestures : MonoBehaviour
 
     static DefaultComponents defaults;
 
-    /// <summary>Made on first use: a "FingerGestures" GameObject holding the default recognizers.</summary>
+    /// <summary>Made on first use: a "FingerGestures" GameObject (kept across scene loads) holding the default recognizers.</summary>
     public static DefaultComponents Defaults
     {
         get
@@ -41,6 +41,7 @@ public class FingerGestures : MonoBehaviour
             if (defaults == null || defaults.Drag == null)
             {
                 GameObject go = new GameObject("FingerGestures");
+                DontDestroyOnLoad(go);
                 go.AddComponent<FingerGestures>();
                 defaults = new DefaultComponents { Drag = go.AddComponent<DragGestureRecognizer>() };
             }

@@ -164,9 +164,9 @@ public class UITable : UIWidgetContainer
 		for (int i = 0; i < n; ++i)
 		{
 			Bounds b = NGUIMath.CalculateRelativeWidgetBounds(list[i], list[i], !hideInactive);
-			Vector3 s = list[i].localScale;
-			mins[i] = new Vector3(b.min.x * s.x, b.min.y * s.y);
-			maxs[i] = new Vector3(b.max.x * s.x, b.max.y * s.y);
+			Vector3 s = list[i].localScale, c = b.center, h = b.size * 0.5f;
+			mins[i] = new Vector3((c.x - h.x) * s.x, (c.y - h.y) * s.y);
+			maxs[i] = new Vector3((c.x + h.x) * s.x, (c.y + h.y) * s.y);
 			colW[i % cols] = Mathf.Max(colW[i % cols], maxs[i].x - mins[i].x);
 			rowH[i / cols] = Mathf.Max(rowH[i / cols], maxs[i].y - mins[i].y);
 		}
@@ -275,8 +275,9 @@ public class UIScrollView : MonoBehaviour
 		limits = Vector4.zero;
 		if (b.size.x == 0f && b.size.y == 0f) return false;
 		float hx = clip.z * 0.5f, hy = clip.w * 0.5f;
-		float left = b.min.x + hx, right = Mathf.Max(left, b.max.x - hx);
-		float top = b.max.y - hy, bottom = Mathf.Min(top, b.min.y + hy);
+		Vector3 c = b.center, h = b.size * 0.5f;
+		float left = c.x - h.x + hx, right = Mathf.Max(left, c.x + h.x - hx);
+		float top = c.y + h.y - hy, bottom = Mathf.Min(top, c.y - h.y + hy);
 		limits = new Vector4(left, right, top, bottom);
 		return true;
 	}

@@ -8,15 +8,13 @@
 // are read case-insensitively: time (default 1), delay, easetype (EaseType or its name),
 // looptype (LoopType or its name; an unknown name such as "Once" is none), islocal, position /
 // scale / rotation (Vector3 or Transform), x / y / z, oncomplete (method name), oncompletetarget
-// (GameObject, default the target) and oncompleteparams. oncomplete is delivered like SendMessage:
-// to each component of the receiver that has a method of that name (no receiver is fine); with a
-// loop it fires at the end of every cycle. A new tween of the same kind on an object replaces the
-// running one. Start values are read when the tween starts (after its delay); the last step writes
-// the end value exactly.
+// (GameObject, default the target) and oncompleteparams. oncomplete is sent with SendMessage
+// (DontRequireReceiver), as iTween does; with a loop it fires at the end of every cycle. A new
+// tween of the same kind on an object replaces the running one. Start values are read when the
+// tween starts (after its delay); the last step writes the end value exactly.
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using System.Reflection;
 using UnityEngine;
 
 public class iTween : MonoBehaviour
@@ -191,32 +189,6 @@ public class iTween : MonoBehaviour
         if (string.IsNullOrEmpty(method)) return;
         GameObject receiver = args[key + "target"] as GameObject;
         if (receiver == null) receiver = gameObject;
-        if (receiver == null) return;
-        object param = args[key + "params"];
-        foreach (MonoBehaviour mb in receiver.GetComponentsInChildren<MonoBehaviour>(true))
-        {
-            if (mb == null || mb.gameObject != receiver) continue;
-            for (Type t = mb.GetType(); t != null && t != typeof(MonoBehaviour); t = t.BaseType)
-            {
-                MethodInfo m = Find(t, method, param);
-                if (m == null) continue;
-                m.Invoke(mb, m.GetParameters().Length == 0 ? null : new object[] { param });
-                break;
-            }
-        }
-    }
-
-    static MethodInfo Find(Type t, string name, object param)
-    {
-        const BindingFlags flags = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly;
-        MethodInfo none = null;
-        foreach (MethodInfo m in t.GetMethods(flags))
-        {
-            if (m.Name != name) continue;
-            ParameterInfo[] ps = m.GetParameters();
-            if (ps.Length == 1 && (param == null ? !ps[0].ParameterType.IsValueType : ps[0].ParameterType.IsInstanceOfType(param))) return m;
-            if (ps.Length == 0) none = m;
-        }
-        return none;
+        if (receiver != null) receiver.SendMessage(method, args[key + "params"], SendMessageOptions.DontRequireReceiver);
     }
 }
