@@ -6,4 +6,5 @@ public enum FenvebexBindType
     Fenvebex = 0,
     FaceBook = 1,
     GameCenterOrGooglePlay = 2,
+    TapJoy = 4,
 }

@@ -97,7 +97,7 @@ public class GNeedItem : MonoBehaviour
     /// </summary>
     void OnRefreshResource(CoreEvent<int> e)
     {
-        if (NeedResyType == EmployBarianMgr.NeedResyType.empty)
+        if (NeedResyType == EmployBarianMgr.NeedResyType.None)
         {
             return;
         }

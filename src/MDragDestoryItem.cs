@@ -112,7 +112,7 @@ public class MDragDestoryItem : UIDragDropItem
 
         m_CollectType = type;
 
-        if (type == CollectType.Empty)
+        if (type == CollectType.Favourite)
         {
             CPic.spriteName = "spr_jinBi";
         }

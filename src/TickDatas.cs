@@ -216,12 +216,12 @@ public class CollInfo
 public class NotifyInfo
 {
     /// <summary>
-    /// NotifyPicture.NONE becomes an empty path. A null pos defaults to NotifyPos.Top.
+    /// NotifyPicture.Null becomes an empty path. A null pos defaults to NotifyPos.Top.
     /// </summary>
     public NotifyInfo(NotifyPicture picPath, string title, string content, bool isOwn, NotifyPos? pos = null)
     {
         this.PicPath = picPath.ToString();
-        if (picPath == NotifyPicture.NONE)
+        if (picPath == NotifyPicture.Null)
         {
             this.PicPath = string.Empty;
         }

@@ -799,9 +799,9 @@ public class UIMsgCastle
             {
                 DataMgr.Instance.UpdateCityRace(response.city_id, (RaceType)response.city_race);
                 EventMgr.Instance.DispatchEvent<int>(new CoreEvent<int>(4, 2));
-                UIMgr.Instance.AddMainUINotify(string.Format(I18N.T("prompt_info_19"), ((RaceType)response.city_race).ToString()), NotifyPicture.NONE);
+                UIMgr.Instance.AddMainUINotify(string.Format(I18N.T("prompt_info_19"), ((RaceType)response.city_race).ToString()), NotifyPicture.Null);
             }
-            UIMgr.Instance.AddMainUINotify(string.Format(I18N.T("prompt_info_35"), response.city_level), NotifyPicture.NONE);
+            UIMgr.Instance.AddMainUINotify(string.Format(I18N.T("prompt_info_35"), response.city_level), NotifyPicture.Null);
             UIMgr.Instance.RewardViewMgr.CityLevelUpView(response.city_level);
             EventSysteam.Raise_WaitEventComplete_Handle(BuildCompleteType.Resp, new int[]
 			{
@@ -1024,7 +1024,7 @@ public class UIMsgCastle
             {
                 string mName = I18N.T(ConfigMgr.Instance.getValue(response.config_id, "key_name", "fight_arms"));
                 EventSysteam.RaiseOnFireArmy(response);
-                UIMgr.Instance.AddMainUINotify(I18N.T("prompt_info_36"), NotifyPicture.NONE);
+                UIMgr.Instance.AddMainUINotify(I18N.T("prompt_info_36"), NotifyPicture.Null);
             }
         }
         else
@@ -1079,7 +1079,7 @@ public class UIMsgCastle
             case 0:
                 if (bar_Data != null)
                 {
-                    UIMgr.Instance.AddMainUINotify(UIUsefulTool.Get_Army_ActionDis_By_Type((march_Type)response.marching_info.Mtype), NotifyPicture.NONE);
+                    UIMgr.Instance.AddMainUINotify(UIUsefulTool.Get_Army_ActionDis_By_Type((march_Type)response.marching_info.Mtype), NotifyPicture.Null);
                 }
                 mBi = new BarInfo(response.marching_info.march_id, response.castle_id, new marchinfo(response.marching_info));
                 break;
@@ -1677,7 +1677,7 @@ public class UIMsgCastle
         }
         else
         {
-            UIMgr.Instance.AddMainUINotify(I18N.T(string.Format("error_{0}", response.error_id)), NotifyPicture.NONE);
+            UIMgr.Instance.AddMainUINotify(I18N.T(string.Format("error_{0}", response.error_id)), NotifyPicture.Null);
         }
     }
 
@@ -1748,11 +1748,11 @@ public class UIMsgCastle
         switch (response.march_type)
         {
             case 31:
-                UIMgr.Instance.AddMainUINotify(I18N.T("union_battle_53"), NotifyPicture.NONE);
+                UIMgr.Instance.AddMainUINotify(I18N.T("union_battle_53"), NotifyPicture.Null);
                 break;
 
             case 32:
-                UIMgr.Instance.AddMainUINotify(I18N.T("union_battle_53"), NotifyPicture.NONE);
+                UIMgr.Instance.AddMainUINotify(I18N.T("union_battle_53"), NotifyPicture.Null);
                 break;
         }
     }

@@ -296,7 +296,7 @@ public static class UIUsefulTool
         return retstr.Length;
     }
 
-    public static void SetGridChild(GameObject child, Transform root, bool visible)
+    public static void SetGridChild(GameObject child, Transform root, bool visible = true)
     {
         if (child != null)
         {

@@ -8,10 +8,11 @@ using System.Linq;
 using System.Reflection;
 using ProtoBuf;
 using ProtoBuf.Meta;
-using proto.new_message;
 
 namespace GameServerStandIn
 {
+    using proto.new_message;
+
     /// <summary>Id → class: the message_id member MSG_ID_X pairs with the class c2s_X / s2c_X / X
     /// (case-insensitive); messages.txt lists the ids whose names do not pair (from net_msgmap.tsv).</summary>
     public class MessageMap

@@ -20,22 +20,17 @@ namespace UnityEngine
     public sealed class Texture2D : Texture
     {
         public Texture2D(int width, int height) { m_width = width; m_height = height; }
-        public void Apply() { }
     }
 
     public sealed class Sprite : Object
     {
-        Texture2D m_texture; Rect m_rect; Vector2 m_pivot;
+        Texture2D m_texture; Rect m_rect;
         Sprite() { }
         public Texture2D texture { get { return m_texture; } }
         public Rect rect { get { return m_rect; } }
-        public Rect textureRect { get { return m_rect; } }
-        public Vector2 pivot { get { return m_pivot; } }
-        public Bounds bounds { get { return new Bounds(Vector3.zero, new Vector3(m_rect.width / 100f, m_rect.height / 100f, 0)); } }
-        public static Sprite Create(Texture2D texture, Rect rect, Vector2 pivot) { return Create(texture, rect, pivot, 100f); }
-        public static Sprite Create(Texture2D texture, Rect rect, Vector2 pivot, float pixelsPerUnit)
+        public static Sprite Create(Texture2D texture, Rect rect, Vector2 pivot)
         {
-            return new Sprite { m_texture = texture, m_rect = rect, m_pivot = new Vector2(pivot.x * rect.width, pivot.y * rect.height), name = texture != null ? texture.name : "" };
+            return new Sprite { m_texture = texture, m_rect = rect, name = texture != null ? texture.name : "" };
         }
     }
 
@@ -43,8 +38,7 @@ namespace UnityEngine
     {
         byte[] m_bytes;
         string m_text;
-        public TextAsset() : this("") { }
-        public TextAsset(string text) { m_text = text ?? ""; }
+        internal TextAsset(string text) { m_text = text ?? ""; }
         internal TextAsset(byte[] bytes, string name) { m_bytes = bytes; m_name = name; }
         public string text { get { return m_text ?? (m_text = EngineText.Decode(m_bytes)); } }
         public byte[] bytes { get { return m_bytes ?? (m_bytes = Encoding.UTF8.GetBytes(m_text)); } }
@@ -56,16 +50,11 @@ namespace UnityEngine
         public Font() { }
         public Font(string name) { m_name = name; }
         public Material material { get; set; }
-        public string[] fontNames { get; set; }
-        public bool dynamic { get { return true; } }
     }
 
     public sealed class AudioClip : Object
     {
         public float length { get; internal set; }
-        public int samples { get { return 0; } }
-        public int channels { get { return 1; } }
-        public int frequency { get { return 44100; } }
     }
 
     public sealed class Shader : Object
@@ -79,8 +68,6 @@ namespace UnityEngine
             if (!s_shaders.TryGetValue(name, out s)) s_shaders[name] = s = new Shader { m_name = name };
             return s;
         }
-        public int maximumLOD { get; set; }
-        public bool isSupported { get { return true; } }
     }
 
     /// <summary>Holds the shader, textures, colors and numbers that are set on it.</summary>
@@ -92,26 +79,10 @@ namespace UnityEngine
         internal override Object CloneAsset() { Material m = (Material)base.CloneAsset(); m.m_props = new Dictionary<string, object>(m_props); return m; }
         public Shader shader { get; set; }
         public int renderQueue { get; set; } = 2000;
-        public Color color { get { return GetColor("_Color"); } set { SetColor("_Color", value); } }
-        public Texture mainTexture { get { return GetTexture("_MainTex"); } set { SetTexture("_MainTex", value); } }
-        public Vector2 mainTextureOffset { get { return GetTextureOffset("_MainTex"); } set { SetTextureOffset("_MainTex", value); } }
-        public Vector2 mainTextureScale { get { return GetTextureScale("_MainTex"); } set { SetTextureScale("_MainTex", value); } }
-        T Get<T>(string key, T def) { object v; return m_props.TryGetValue(key, out v) && v is T ? (T)v : def; }
-        public bool HasProperty(string propertyName) { return m_props.ContainsKey(propertyName) || m_props.ContainsKey(propertyName + "#o") || m_props.ContainsKey(propertyName + "#s"); }
         public void SetTexture(string propertyName, Texture texture) { m_props[propertyName] = texture; }
-        public Texture GetTexture(string propertyName) { return Get<Texture>(propertyName, null); }
+        public Texture GetTexture(string propertyName) { object v; return m_props.TryGetValue(propertyName, out v) ? v as Texture : null; }
         public void SetTextureOffset(string propertyName, Vector2 offset) { m_props[propertyName + "#o"] = offset; }
-        public Vector2 GetTextureOffset(string propertyName) { return Get(propertyName + "#o", Vector2.zero); }
         public void SetTextureScale(string propertyName, Vector2 scale) { m_props[propertyName + "#s"] = scale; }
-        public Vector2 GetTextureScale(string propertyName) { return Get(propertyName + "#s", Vector2.one); }
-        public void SetColor(string propertyName, Color color) { m_props[propertyName] = color; }
-        public Color GetColor(string propertyName) { return Get(propertyName, Color.white); }
-        public void SetFloat(string propertyName, float value) { m_props[propertyName] = value; }
-        public float GetFloat(string propertyName) { return Get(propertyName, 0f); }
-        public void SetInt(string propertyName, int value) { m_props[propertyName] = (float)value; }
-        public void SetVector(string propertyName, Vector4 vector) { m_props[propertyName] = vector; }
-        public Vector4 GetVector(string propertyName) { return Get(propertyName, Vector4.zero); }
-        public void CopyPropertiesFromMaterial(Material mat) { m_props = new Dictionary<string, object>(mat.m_props); }
     }
 
     static class EngineText
@@ -177,8 +148,6 @@ namespace UnityEngine
             if (!m_assets.ContainsKey(n)) m_assets[n] = new TextAsset(data, n);
         }
 
-        public Object mainAsset { get { return null; } }
-        public bool Contains(string name) { return m_assets.ContainsKey(name); }
         public Object Load(string name) { return Load(name, null); }
         public Object Load(string name, Type type)
         {
@@ -189,10 +158,6 @@ namespace UnityEngine
             if (!m_placeholders.TryGetValue(key, out o) || Object.IsNull(o)) m_placeholders[key] = o = EngineHost.MakePlaceholderAsset(type, name);
             return o;
         }
-        public T Load<T>(string name) where T : Object { return (T)Load(name, typeof(T)); }
-        public Object LoadAsset(string name) { return Load(name); }
-        public Object LoadAsset(string name, Type type) { return Load(name, type); }
-        public T LoadAsset<T>(string name) where T : Object { return (T)Load(name, typeof(T)); }
         public Object[] LoadAll() { return m_assets.Values.ToArray(); }
         public Object[] LoadAll(Type type) { return m_assets.Values.Where(type.IsInstanceOfType).ToArray(); }
         public void Unload(bool unloadAllLoadedObjects)
@@ -207,12 +172,10 @@ namespace UnityEngine
     {
         static readonly Dictionary<string, Object> s_cache = new Dictionary<string, Object>();
         public static Object Load(string path) { return Load(path, typeof(Object)); }
-        public static T Load<T>(string path) where T : Object { return (T)Load(path, typeof(T)); }
         public static Object Load(string path, Type systemTypeInstance) { return LoadFile(Path.Combine(EngineHost.resourcesPath, path ?? ""), path, systemTypeInstance, true); }
         /// <summary>Unity 4 (editor) form: loads the file at the path (with or without its extension).</summary>
         public static Object LoadAssetAtPath(string assetPath, Type type) { return LoadFile(assetPath, assetPath, type, false); }
         public static AsyncOperation UnloadUnusedAssets() { return new AsyncOperation { m_isDone = true, m_progress = 1f }; }
-        public static void UnloadAsset(Object assetToUnload) { }
 
         static Object LoadFile(string full, string path, Type type, bool anyExtension)
         {
@@ -267,7 +230,6 @@ namespace UnityEngine
             m_done = true;
         }
         public static WWW LoadFromCacheOrDownload(string url, int version) { return new WWW(url); }
-        public static WWW LoadFromCacheOrDownload(string url, int version, uint crc) { return new WWW(url); }
 
         static string LocalPath(string url)
         {
@@ -305,8 +267,6 @@ namespace UnityEngine
         public string url { get; private set; }
         public bool isDone { get { return m_done; } }
         public float progress { get { return m_done ? 1f : 0f; } }
-        public float uploadProgress { get { return m_done ? 1f : 0f; } }
-        public int bytesDownloaded { get { return m_done && m_bytes != null ? m_bytes.Length : 0; } }
         public string error { get { return m_done ? m_error : null; } }
         public byte[] bytes { get { return m_done ? (m_bytes ?? new byte[0]) : new byte[0]; } }
         public string text { get { if (!m_done) return ""; return m_text ?? (m_text = EngineText.Decode(m_bytes)); } }
@@ -323,9 +283,6 @@ namespace UnityEngine
                 return m_bundle;
             }
         }
-        public Texture2D texture { get { return new Texture2D(2, 2); } }
         public void Dispose() { }
-        public static string EscapeURL(string s) { return Uri.EscapeDataString(s ?? ""); }
-        public static string UnEscapeURL(string s) { return Uri.UnescapeDataString(s ?? ""); }
     }
 }

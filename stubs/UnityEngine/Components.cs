@@ -16,14 +16,11 @@ namespace UnityEngine
         public float farClipPlane { get; set; } = 1000f;
         public float depth { get; set; }
         public int cullingMask { get; set; } = -1;
-        public int eventMask { get; set; } = -1;
-        public Color backgroundColor { get; set; } = new Color(0.192f, 0.302f, 0.475f, 0f);
         public Rect rect { get; set; } = new Rect(0, 0, 1, 1);
         public Rect pixelRect { get { Rect r = rect; return new Rect(r.x * Screen.width, r.y * Screen.height, r.width * Screen.width, r.height * Screen.height); } }
         public int pixelWidth { get { return (int)(rect.width * Screen.width); } }
         public int pixelHeight { get { return (int)(rect.height * Screen.height); } }
         public float aspect { get { return m_aspect > 0 ? m_aspect : (pixelHeight > 0 ? (float)pixelWidth / pixelHeight : 1f); } set { m_aspect = value; } }
-        public void ResetAspect() { m_aspect = -1f; }
 
         /// <summary>The first enabled camera tagged "MainCamera" on an active object.</summary>
         public static Camera main
@@ -35,8 +32,6 @@ namespace UnityEngine
                 return null;
             }
         }
-        public static Camera[] allCameras { get { return Array.ConvertAll(FindObjectsOfType(typeof(Camera)), o => (Camera)o); } }
-        public static int allCamerasCount { get { return allCameras.Length; } }
 
         Vector2 HalfSize(float z)
         {
@@ -62,46 +57,31 @@ namespace UnityEngine
         public Ray ViewportPointToRay(Vector3 v)
         {
             Vector3 o = ViewportToWorldPoint(new Vector3(v.x, v.y, nearClipPlane));
-            return new Ray(o, orthographic ? transform.forward : o - transform.position);
+            return new Ray(o, orthographic ? transform.rotation * Vector3.forward : o - transform.position);
         }
         public Ray ScreenPointToRay(Vector3 p) { return ViewportPointToRay(ScreenToViewportPoint(p)); }
-        public void Render() { }
     }
 
     public class Collider : Component
     {
         public bool enabled { get; set; } = true;
-        public bool isTrigger { get; set; }
-        public Bounds bounds { get { return new Bounds(transform.position, Vector3.zero); } }
-        public Rigidbody attachedRigidbody { get { return GetComponent<Rigidbody>(); } }
     }
     public sealed class BoxCollider : Collider
     {
         public Vector3 center { get; set; }
         public Vector3 size { get; set; } = Vector3.one;
     }
-    public sealed class SphereCollider : Collider
-    {
-        public Vector3 center { get; set; }
-        public float radius { get; set; } = 0.5f;
-    }
 
     public sealed class Rigidbody : Component
     {
         public bool freezeRotation { get; set; }
-        public bool isKinematic { get; set; }
-        public bool useGravity { get; set; } = true;
-        public Vector3 velocity { get; set; }
     }
 
     public class Renderer : Component
     {
         Material m_material; bool m_instanced;
         public bool enabled { get; set; } = true;
-        public bool isVisible { get { return enabled && gameObject.activeInHierarchy; } }
         public int sortingOrder { get; set; }
-        public string sortingLayerName { get; set; } = "Default";
-        public Bounds bounds { get { return new Bounds(transform.position, Vector3.zero); } }
         public Material sharedMaterial { get { return m_material; } set { m_material = value; m_instanced = false; } }
         /// <summary>As in Unity, the first read makes a copy of the shared material owned by this renderer.</summary>
         public Material material
@@ -113,7 +93,6 @@ namespace UnityEngine
             }
             set { m_material = value; m_instanced = true; }
         }
-        public Material[] sharedMaterials { get { return m_material == null ? new Material[0] : new[] { m_material }; } set { sharedMaterial = value != null && value.Length > 0 ? value[0] : null; } }
         public Material[] materials { get { return new[] { material }; } set { material = value != null && value.Length > 0 ? value[0] : null; } }
     }
     public sealed class MeshRenderer : Renderer { }
@@ -125,37 +104,24 @@ namespace UnityEngine
     public sealed class LineRenderer : Renderer
     {
         Vector3[] m_positions = new Vector3[2];
-        public bool useWorldSpace { get; set; } = true;
-        public void SetVertexCount(int count) { Array.Resize(ref m_positions, Math.Max(0, count)); }
-        public int positionCount { get { return m_positions.Length; } set { SetVertexCount(value); } }
-        public void SetPosition(int index, Vector3 position) { if (index >= 0 && index < m_positions.Length) m_positions[index] = position; }
-        public Vector3 GetPosition(int index) { return m_positions[index]; }
-        public void SetWidth(float start, float end) { startWidth = start; endWidth = end; }
+        public void SetPosition(int index, Vector3 position) { if (index >= m_positions.Length) Array.Resize(ref m_positions, index + 1); if (index >= 0) m_positions[index] = position; }
         public void SetColors(Color start, Color end) { startColor = start; endColor = end; }
-        public float startWidth { get; set; } = 1f;
-        public float endWidth { get; set; } = 1f;
         public Color startColor { get; set; } = Color.white;
         public Color endColor { get; set; } = Color.white;
     }
 
-    /// <summary>Plays from its creation (or Play) for startDelay + duration + startLifetime seconds, forever if loop.</summary>
+    /// <summary>Plays from its creation (or Play) for startDelay + duration + 5 (particle lifetime) seconds, forever if loop.</summary>
     public sealed class ParticleSystem : Component
     {
         float m_start = Time.time; bool m_playing = true, m_paused;
         public float startDelay { get; set; }
         public float duration { get; set; } = 5f;
-        public float startLifetime { get; set; } = 5f;
         public bool loop { get; set; }
         public bool playOnAwake { get; set; } = true;
-        public float playbackSpeed { get; set; } = 1f;
-        public Color startColor { get; set; } = Color.white;
         public float startSize { get; set; } = 1f;
         public float startSpeed { get; set; } = 5f;
-        public int particleCount { get { return IsAlive() ? 1 : 0; } }
         public bool isPlaying { get { return m_playing && !m_paused && IsAlive(); } }
-        public bool isStopped { get { return !IsAlive(); } }
         public bool isPaused { get { return m_paused; } }
-        public float time { get { return Time.time - m_start; } }
         public void Play() { Play(true); }
         public void Play(bool withChildren) { if (!m_paused) m_start = Time.time; m_playing = true; m_paused = false; if (withChildren) foreach (ParticleSystem p in Kids()) p.Play(false); }
         public void Stop() { Stop(true); }
@@ -164,12 +130,10 @@ namespace UnityEngine
         public void Pause(bool withChildren) { m_paused = true; if (withChildren) foreach (ParticleSystem p in Kids()) p.Pause(false); }
         public void Clear() { Clear(true); }
         public void Clear(bool withChildren) { }
-        public void Simulate(float t) { }
-        public void Emit(int count) { }
         public bool IsAlive() { return IsAlive(true); }
         public bool IsAlive(bool withChildren)
         {
-            bool me = m_playing && (loop || m_paused || Time.time - m_start < startDelay + duration + startLifetime);
+            bool me = m_playing && (loop || m_paused || Time.time - m_start < startDelay + duration + 5f);
             if (me || !withChildren) return me;
             foreach (ParticleSystem p in Kids()) if (p.IsAlive(false)) return true;
             return false;
@@ -183,18 +147,8 @@ namespace UnityEngine
         Dictionary<string, object> m_params = new Dictionary<string, object>();
         internal override void AfterClone() { m_params = new Dictionary<string, object>(m_params); }
         public float speed { get; set; } = 1f;
-        public bool applyRootMotion { get; set; }
         public void SetInteger(string name, int value) { m_params[name] = value; }
-        public int GetInteger(string name) { object v; return m_params.TryGetValue(name, out v) && v is int ? (int)v : 0; }
-        public void SetFloat(string name, float value) { m_params[name] = value; }
-        public float GetFloat(string name) { object v; return m_params.TryGetValue(name, out v) && v is float ? (float)v : 0f; }
-        public void SetBool(string name, bool value) { m_params[name] = value; }
-        public bool GetBool(string name) { object v; return m_params.TryGetValue(name, out v) && v is bool && (bool)v; }
         public void SetTrigger(string name) { m_params[name] = true; }
-        public void ResetTrigger(string name) { m_params.Remove(name); }
-        public void Play(string stateName) { Play(stateName, -1, 0f); }
-        public void Play(string stateName, int layer) { Play(stateName, layer, 0f); }
-        public void Play(string stateName, int layer, float normalizedTime) { m_params["#state"] = stateName; }
         public void Rebind() { m_params.Clear(); }
     }
 
@@ -202,16 +156,9 @@ namespace UnityEngine
     public sealed class Animation : Behaviour
     {
         string m_playing;
-        public bool playAutomatically { get; set; } = true;
         public bool isPlaying { get { return m_playing != null; } }
-        public bool IsPlaying(string name) { return m_playing == name; }
-        public bool Play() { m_playing = ""; return true; }
         public bool Play(string animation) { m_playing = animation ?? ""; return true; }
-        public void CrossFade(string animation) { Play(animation); }
-        public void CrossFade(string animation, float fadeLength) { Play(animation); }
         public void Stop() { m_playing = null; }
-        public void Stop(string name) { if (m_playing == name) m_playing = null; }
-        public void Sample() { }
     }
 
     /// <summary>Holds its settings; nothing is heard. Play sets isPlaying until Stop (or the clip length passes).</summary>
@@ -220,59 +167,30 @@ namespace UnityEngine
         float m_started = -1f;
         public AudioClip clip { get; set; }
         public float volume { get; set; } = 1f;
-        public float pitch { get; set; } = 1f;
         public bool loop { get; set; }
-        public bool mute { get; set; }
         public bool playOnAwake { get; set; } = true;
-        public float time { get { return m_started < 0 ? 0 : Time.time - m_started; } set { } }
         public bool isPlaying { get { return m_started >= 0 && (loop || clip == null || clip.length <= 0 || Time.time - m_started < clip.length); } }
         public void Play() { m_started = Time.time; }
-        public void Play(ulong delay) { Play(); }
         public void Stop() { m_started = -1f; }
-        public void Pause() { m_started = -1f; }
-        public void PlayOneShot(AudioClip c) { }
-        public void PlayOneShot(AudioClip c, float volumeScale) { }
-        public static void PlayClipAtPoint(AudioClip c, Vector3 position) { }
-    }
-    public sealed class AudioListener : Behaviour
-    {
-        public static float volume { get; set; } = 1f;
-        public static bool pause { get; set; }
     }
 
     public struct RaycastHit
     {
         public Collider collider { get; set; }
         public Transform transform { get { return collider != null ? collider.transform : null; } }
-        public Vector3 point { get; set; }
-        public Vector3 normal { get; set; }
-        public float distance { get; set; }
-        public Rigidbody rigidbody { get { return collider != null ? collider.attachedRigidbody : null; } }
     }
 
     /// <summary>No physics world: nothing is ever hit.</summary>
     public sealed class Physics
     {
-        public const int DefaultRaycastLayers = -5;
-        public const int IgnoreRaycastLayer = 4;
-        public const int AllLayers = -1;
-        public static Vector3 gravity { get; set; } = new Vector3(0, -9.81f, 0);
         public static bool Raycast(Ray ray, out RaycastHit hitInfo) { hitInfo = new RaycastHit(); return false; }
         public static bool Raycast(Ray ray, out RaycastHit hitInfo, float distance) { hitInfo = new RaycastHit(); return false; }
         public static bool Raycast(Ray ray, out RaycastHit hitInfo, float distance, int layerMask) { hitInfo = new RaycastHit(); return false; }
-        public static bool Raycast(Ray ray, float distance) { return false; }
-        public static bool Raycast(Ray ray, float distance, int layerMask) { return false; }
-        public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hitInfo, float distance) { hitInfo = new RaycastHit(); return false; }
-        public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hitInfo, float distance, int layerMask) { hitInfo = new RaycastHit(); return false; }
-        public static RaycastHit[] RaycastAll(Ray ray) { return new RaycastHit[0]; }
-        public static RaycastHit[] RaycastAll(Ray ray, float distance) { return new RaycastHit[0]; }
-        public static RaycastHit[] RaycastAll(Ray ray, float distance, int layerMask) { return new RaycastHit[0]; }
     }
 
     public sealed class LightmapData
     {
         public Texture2D lightmapFar { get; set; }
-        public Texture2D lightmapNear { get; set; }
     }
     public sealed class LightmapSettings
     {

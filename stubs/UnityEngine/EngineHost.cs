@@ -2,7 +2,7 @@
 // point for the program that hosts the game code (the role the Unity player plays on a device).
 //
 //   Settings (set before the first Step):  EngineHost.dataPath, streamingAssetsPath, persistentDataPath,
-//     temporaryCachePath, resourcesPath (default <dataPath>/Resources), deviceUniqueIdentifier, deviceModel,
+//     resourcesPath (default <dataPath>/Resources), deviceUniqueIdentifier, deviceModel,
 //     systemLanguage, internetReachability; Screen.SetResolution(w, h, full) for the screen size.
 //   Frame:  EngineHost.Step(float deltaTime) advances Time, then runs: WaitForFixedUpdate coroutines, Start
 //     (for scripts not yet started), Update, due Invoke/InvokeRepeating, coroutines (null, WaitForSeconds,
@@ -15,6 +15,9 @@
 //     built by the engine; LoadLevel first destroys the scene objects not marked DontDestroyOnLoad);
 //     placeholderType(bundleOrNull, assetName) picks the placeholder type for an untyped load of a missing
 //     asset (default GameObject). Android calls: AndroidJavaObject.Handler.
+//   Scene building: AddComponent on an active object runs Awake/OnEnable at once (as Unity does); to build
+//     a boot scene before any Awake, make its root inactive and SetActive(true) when done.
+//   Instantiate copies what Unity serializes: public / [SerializeField] fields of serializable types.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -28,7 +31,6 @@ namespace UnityEngine
         public static string dataPath { get; set; } = "";
         public static string streamingAssetsPath { get; set; } = "";
         public static string persistentDataPath { get; set; } = "";
-        public static string temporaryCachePath { get; set; } = "";
         static string s_resourcesPath;
         public static string resourcesPath { get { return s_resourcesPath ?? System.IO.Path.Combine(dataPath ?? "", "Resources"); } set { s_resourcesPath = value; } }
         public static string deviceUniqueIdentifier { get; set; } = "00000000-0000-0000-0000-000000000000";
@@ -342,7 +344,6 @@ namespace UnityEngine
                 if (!l.Value.m_additive)
                     foreach (GameObject go in SceneObjects().ToArray())
                         if (!go.m_destroyed && go.m_transform.m_parent == null && !go.m_dontDestroyOnLoad) go.DestroyTree();
-                Application.s_loadedLevelName = l.Key;
                 if (sceneLoader != null) sceneLoader(l.Key, l.Value.m_additive);
                 l.Value.m_isDone = true; l.Value.m_progress = 1f;
             }

@@ -39,7 +39,6 @@ namespace UnityEngine
         public int layer { get { return m_layer; } set { m_layer = value; } }
         public string tag { get { return m_tag; } set { m_tag = value ?? "Untagged"; } }
         public bool CompareTag(string t) { return m_tag == t; }
-        public bool isStatic { get; set; }
         public bool activeSelf { get { return m_activeSelf; } }
         public bool activeInHierarchy { get { return !m_destroyed && m_inScene && ActiveChain(); } }
         internal bool ActiveChain() { for (Transform t = m_transform; t != null; t = t.m_parent) if (!t.m_gameObject.m_activeSelf) return false; return true; }
@@ -94,11 +93,11 @@ namespace UnityEngine
             return c;
         }
         public T GetComponent<T>() { return (T)(object)GetComponent(typeof(T)); }
-        public Component[] GetComponents(Type type) { return m_components.FindAll(c => type.IsInstanceOfType(c)).ToArray(); }
+        internal Component[] GetComponents(Type type) { return m_components.FindAll(c => type.IsInstanceOfType(c)).ToArray(); }
         public T[] GetComponents<T>() { return m_components.FindAll(c => c is T).ConvertAll(c => (T)(object)c).ToArray(); }
 
-        public Component GetComponentInChildren(Type type) { return GetComponentInChildren(type, false); }
-        public Component GetComponentInChildren(Type type, bool includeInactive)
+        internal Component GetComponentInChildren(Type type) { return GetComponentInChildren(type, false); }
+        internal Component GetComponentInChildren(Type type, bool includeInactive)
         {
             List<Component> l = new List<Component>();
             Collect(m_transform, type, includeInactive, l, true);
@@ -107,7 +106,7 @@ namespace UnityEngine
         }
         public T GetComponentInChildren<T>() { return (T)(object)GetComponentInChildren(typeof(T), false); }
         public T GetComponentInChildren<T>(bool includeInactive) { return (T)(object)GetComponentInChildren(typeof(T), includeInactive); }
-        public Component[] GetComponentsInChildren(Type type, bool includeInactive = false)
+        internal Component[] GetComponentsInChildren(Type type, bool includeInactive = false)
         {
             List<Component> l = new List<Component>();
             Collect(m_transform, type, includeInactive, l, false);
@@ -122,7 +121,7 @@ namespace UnityEngine
             foreach (Component c in go.m_components) if (type.IsInstanceOfType(c)) { res.Add(c); if (first) return; }
             foreach (Transform ch in t.m_children) { Collect(ch, type, includeInactive, res, first); if (first && res.Count > 0) return; }
         }
-        public Component GetComponentInParent(Type type)
+        internal Component GetComponentInParent(Type type)
         {
             for (Transform t = m_transform; t != null; t = t.m_parent)
             {
@@ -132,23 +131,12 @@ namespace UnityEngine
             return null;
         }
         public T GetComponentInParent<T>() { return (T)(object)GetComponentInParent(typeof(T)); }
-        public T[] GetComponentsInParent<T>(bool includeInactive = false)
-        {
-            List<T> l = new List<T>();
-            for (Transform t = m_transform; t != null; t = t.m_parent)
-                if (includeInactive || t.m_gameObject.ActiveChain())
-                    foreach (Component c in t.m_gameObject.m_components) if (c is T) l.Add((T)(object)c);
-            return l.ToArray();
-        }
 
         // Unity 4 shortcut properties.
         public Collider collider { get { return GetComponent<Collider>(); } }
         public Renderer renderer { get { return GetComponent<Renderer>(); } }
         public Camera camera { get { return GetComponent<Camera>(); } }
-        public Rigidbody rigidbody { get { return GetComponent<Rigidbody>(); } }
         public ParticleSystem particleSystem { get { return GetComponent<ParticleSystem>(); } }
-        public Animation animation { get { return GetComponent<Animation>(); } }
-        public AudioSource audio { get { return GetComponent<AudioSource>(); } }
 
         // ---- messages ----
         public void SendMessage(string methodName) { SendMessage(methodName, null, SendMessageOptions.RequireReceiver); }
@@ -164,18 +152,6 @@ namespace UnityEngine
                 if (mb != null && !mb.m_destroyed && EngineHost.Send(mb, methodName, value, true)) found = true;
             }
             if (!found && options == SendMessageOptions.RequireReceiver) Debug.LogError("SendMessage " + methodName + " has no receiver!");
-        }
-        public void BroadcastMessage(string methodName) { BroadcastMessage(methodName, null, SendMessageOptions.RequireReceiver); }
-        public void BroadcastMessage(string methodName, object parameter) { BroadcastMessage(methodName, parameter, SendMessageOptions.RequireReceiver); }
-        public void BroadcastMessage(string methodName, SendMessageOptions options) { BroadcastMessage(methodName, null, options); }
-        public void BroadcastMessage(string methodName, object parameter, SendMessageOptions options)
-        {
-            SendMessage(methodName, parameter, SendMessageOptions.DontRequireReceiver);
-            foreach (Transform ch in m_transform.m_children.ToArray()) if (ch.m_gameObject.m_activeSelf) ch.m_gameObject.BroadcastMessage(methodName, parameter, SendMessageOptions.DontRequireReceiver);
-        }
-        public void SendMessageUpwards(string methodName, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver)
-        {
-            for (Transform t = m_transform; t != null; t = t.m_parent) t.m_gameObject.SendMessage(methodName, value, SendMessageOptions.DontRequireReceiver);
         }
 
         // ---- static lookup (live scene objects only) ----
@@ -193,14 +169,6 @@ namespace UnityEngine
                 if (ok && (!rooted || t.m_parent == null)) return go;
             }
             return null;
-        }
-        public static GameObject FindWithTag(string tag) { return FindGameObjectWithTag(tag); }
-        public static GameObject FindGameObjectWithTag(string tag) { GameObject[] a = FindGameObjectsWithTag(tag); return a.Length > 0 ? a[0] : null; }
-        public static GameObject[] FindGameObjectsWithTag(string tag)
-        {
-            List<GameObject> l = new List<GameObject>();
-            foreach (GameObject go in EngineHost.SceneObjects()) if (go.m_tag == tag && go.activeInHierarchy) l.Add(go);
-            return l.ToArray();
         }
 
         internal void DestroyTree()

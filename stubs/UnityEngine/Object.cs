@@ -6,7 +6,6 @@ using System.Reflection;
 
 namespace UnityEngine
 {
-    public enum HideFlags { None = 0, HideInHierarchy = 1, HideInInspector = 2, DontSave = 4, NotEditable = 8, HideAndDontSave = 13 }
 
     public class UnityException : Exception
     {
@@ -27,7 +26,6 @@ namespace UnityEngine
         internal string m_name = "";
 
         public virtual string name { get { return m_name; } set { m_name = value; } }
-        public HideFlags hideFlags { get; set; }
         public int GetInstanceID() { return m_id; }
         public override int GetHashCode() { return m_id; }
         public override string ToString() { return name + " (" + GetType().FullName + ")"; }
@@ -79,22 +77,6 @@ namespace UnityEngine
             obj.m_destroyed = true;
         }
 
-        // ---- lookup ----
-        public static Object FindObjectOfType(Type type) { Object[] all = FindObjectsOfType(type); return all.Length > 0 ? all[0] : null; }
-        /// <summary>Active scene objects' components (or GameObjects) of the type.</summary>
-        public static Object[] FindObjectsOfType(Type type)
-        {
-            List<Object> res = new List<Object>();
-            foreach (GameObject go in EngineHost.SceneObjects())
-            {
-                if (!go.activeInHierarchy) continue;
-                if (type.IsAssignableFrom(typeof(GameObject))) res.Add(go);
-                foreach (Component c in go.m_components) if (type.IsInstanceOfType(c)) res.Add(c);
-            }
-            return res.ToArray();
-        }
-        public static T FindObjectOfType<T>() where T : Object { return (T)FindObjectOfType(typeof(T)); }
-        public static T[] FindObjectsOfType<T>() where T : Object { return Array.ConvertAll(FindObjectsOfType(typeof(T)), o => (T)o); }
 
         // ---- instantiation ----
         public static Object Instantiate(Object original) { return Clone(original, false, Vector3.zero, Quaternion.identity); }
@@ -143,7 +125,6 @@ namespace UnityEngine
         {
             GameObject dst = new GameObject(src.name, false);
             dst.m_activeSelf = src.m_activeSelf; dst.tag = src.tag; dst.m_layer = src.m_layer; dst.m_placeholder = src.m_placeholder;
-            dst.hideFlags = src.hideFlags;
             map[src] = dst;
             Transform s = src.transform, d = dst.transform;
             map[s] = d;

@@ -29,18 +29,13 @@ namespace UnityEngine
         static float s_timeScale = 1f;
         public static float time { get; private set; }
         public static float deltaTime { get; private set; }
-        public static float unscaledTime { get; private set; }
-        public static float unscaledDeltaTime { get; private set; }
-        public static float realtimeSinceStartup { get { return unscaledTime; } }
-        public static float timeSinceLevelLoad { get { return time; } }
-        public static float smoothDeltaTime { get { return deltaTime; } }
+        public static float realtimeSinceStartup { get; private set; }
         public static int frameCount { get; private set; }
-        public static float fixedDeltaTime { get; set; } = 0.02f;
         public static float timeScale { get { return s_timeScale; } set { s_timeScale = Math.Max(0f, value); } }
         internal static void Advance(float dt)
         {
             frameCount++;
-            unscaledDeltaTime = dt; unscaledTime += dt;
+            realtimeSinceStartup += dt;
             deltaTime = dt * s_timeScale; time += deltaTime;
         }
     }
@@ -59,17 +54,13 @@ namespace UnityEngine
         static Resolution s_native = new Resolution { width = 1280, height = 720, refreshRate = 60 };
         public static int width { get; private set; } = 1280;
         public static int height { get; private set; } = 720;
-        public static bool fullScreen { get; set; } = true;
-        public static float dpi { get; set; } = 320f;
         public static int sleepTimeout { get; set; } = SleepTimeout.SystemSetting;
         public static Resolution currentResolution { get { return s_native; } }
-        public static Resolution[] resolutions { get { return new[] { s_native }; } }
         public static void SetResolution(int w, int h, bool full)
         {
-            width = w; height = h; fullScreen = full;
+            width = w; height = h;
             if (!s_set) { s_set = true; s_native.width = w; s_native.height = h; }
         }
-        public static void SetResolution(int w, int h, bool full, int refresh) { SetResolution(w, h, full); }
         static bool s_set;
     }
 
@@ -77,33 +68,19 @@ namespace UnityEngine
     {
         public static string deviceUniqueIdentifier { get { return EngineHost.deviceUniqueIdentifier; } }
         public static string deviceModel { get { return EngineHost.deviceModel; } }
-        public static string deviceName { get { return EngineHost.deviceModel; } }
-        public static string operatingSystem { get { return "Android OS (stand-in)"; } }
-        public static int systemMemorySize { get { return 4096; } }
-        public static int processorCount { get { return Environment.ProcessorCount; } }
     }
 
     public sealed class Application
     {
-        internal static string s_loadedLevelName = "";
         public static RuntimePlatform platform { get { return RuntimePlatform.Android; } }
-        public static bool isEditor { get { return false; } }
-        public static bool isPlaying { get { return true; } }
-        public static bool isMobilePlatform { get { return true; } }
         public static string dataPath { get { return EngineHost.dataPath; } }
         public static string persistentDataPath { get { return EngineHost.persistentDataPath; } }
         public static string streamingAssetsPath { get { return EngineHost.streamingAssetsPath; } }
-        public static string temporaryCachePath { get { return EngineHost.temporaryCachePath; } }
         public static SystemLanguage systemLanguage { get { return EngineHost.systemLanguage; } }
         public static NetworkReachability internetReachability { get { return EngineHost.internetReachability; } }
         public static int targetFrameRate { get; set; } = -1;
-        public static bool runInBackground { get; set; }
-        public static string unityVersion { get { return "4.7.2f1"; } }
-        public static string loadedLevelName { get { return s_loadedLevelName; } }
         /// <summary>Loaded at the end of the frame: scene objects not marked DontDestroyOnLoad are destroyed, then EngineHost.sceneLoader is called.</summary>
         public static void LoadLevel(string name) { EngineHost.QueueLoad(name, false); }
-        public static AsyncOperation LoadLevelAsync(string name) { return EngineHost.QueueLoad(name, false); }
-        public static void LoadLevelAdditive(string name) { EngineHost.QueueLoad(name, true); }
         /// <summary>Completes at the end of the frame (EngineHost.sceneLoader is called); nothing is added by the engine.</summary>
         public static AsyncOperation LoadLevelAdditiveAsync(string name) { return EngineHost.QueueLoad(name, true); }
         public static void Quit() { EngineHost.RequestQuit(); }
@@ -111,7 +88,6 @@ namespace UnityEngine
         internal static LogCallback s_logCallback;
         /// <summary>Unity 4 form: the handler receives every Debug.Log* message.</summary>
         public static void RegisterLogCallback(LogCallback handler) { s_logCallback = handler; }
-        public static void RegisterLogCallbackThreaded(LogCallback handler) { s_logCallback = handler; }
         public static event LogCallback logMessageReceived;
         internal static void RaiseLog(string condition, string stackTrace, LogType type)
         {
@@ -119,7 +95,6 @@ namespace UnityEngine
             if (a != null) a(condition, stackTrace, type);
             if (b != null) b(condition, stackTrace, type);
         }
-        public static void OpenURL(string url) { Debug.Log("Application.OpenURL: " + url); }
     }
 
     /// <summary>Kept in the file PlayerPrefs.txt under persistentDataPath (written on every change).</summary>
@@ -214,20 +189,14 @@ namespace UnityEngine
             catch (Exception e) { Console.Error.WriteLine("Error: log callback threw " + e); }
             finally { t_inCallback = false; }
         }
-        public static bool isDebugBuild { get { return true; } }
         public static void Log(object message) { Out(LogType.Log, Str(message)); }
         public static void Log(object message, Object context) { Log(message); }
-        public static void LogFormat(string format, params object[] args) { Log(string.Format(format, args)); }
         public static void LogWarning(object message) { Out(LogType.Warning, Str(message)); }
         public static void LogWarning(object message, Object context) { LogWarning(message); }
-        public static void LogWarningFormat(string format, params object[] args) { LogWarning(string.Format(format, args)); }
         public static void LogError(object message) { Out(LogType.Error, Str(message)); }
         public static void LogError(object message, Object context) { LogError(message); }
-        public static void LogErrorFormat(string format, params object[] args) { LogError(string.Format(format, args)); }
         public static void LogException(Exception exception) { Out(LogType.Exception, exception == null ? "Null" : exception.GetType().Name + ": " + exception.Message, exception == null ? "" : exception.ToString()); }
         public static void LogException(Exception exception, Object context) { LogException(exception); }
-        public static void DrawLine(Vector3 start, Vector3 end) { }
-        public static void DrawLine(Vector3 start, Vector3 end, Color color) { }
     }
 
     /// <summary>A touch as the host feeds it (EngineHost.touches).</summary>
@@ -259,11 +228,7 @@ namespace UnityEngine
         public static int touchCount { get { return s_touches.Length; } }
         public static Touch[] touches { get { return (Touch[])s_touches.Clone(); } }
         public static Touch GetTouch(int index) { return s_touches[index]; }
-        public static bool multiTouchEnabled { get; set; } = true;
-        public static bool touchSupported { get { return true; } }
         public static float GetAxis(string axisName) { float v; return s_axes.TryGetValue(axisName, out v) ? v : 0f; }
-        public static float GetAxisRaw(string axisName) { return GetAxis(axisName); }
-        public static bool anyKey { get { return s_held[0] || s_held[1] || s_held[2] || s_touches.Length > 0; } }
     }
 
     /// <summary>ICMP ping through System.Net; time is the round trip in ms, or -1 on failure.</summary>
@@ -288,6 +253,5 @@ namespace UnityEngine
         public string ip { get; private set; }
         public bool isDone { get { return m_done; } }
         public int time { get { return m_done ? m_time : -1; } }
-        public void DestroyPing() { }
     }
 }
