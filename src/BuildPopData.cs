@@ -9,7 +9,7 @@ public class BuildPopData
     public bool IsCreat;
     public tItemInfo TechData;
 
-    public BuildPopData(TimeQueueType openType, int buildID, bool isCreat)
+    public BuildPopData(TimeQueueType openType, int buildID, bool isCreat = false)
     {
         OpenType = openType;
         ObjID = buildID;

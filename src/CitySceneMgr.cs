@@ -335,7 +335,7 @@ public class CitySceneMgr : MonoBehaviour
                 dragon.gameObject.AddComponent<DragonFly>().Reset();
         }
 
-        Utils.ReqGetGiftList((object)null);
+        Utils.ReqGetGiftList(null);
         HeroMgr.Instance.Send_c2s_get_hero_request();
         // The time queue is cleared before the resource, building and queue data are reloaded for
         // the new city.
@@ -386,7 +386,7 @@ public class CitySceneMgr : MonoBehaviour
         m_CameraPath.StartCamera();
     }
 
-    public void MainCamMoveToLand(int landID,float speed)
+    public void MainCamMoveToLand(int landID,float speed = 4f)
     {
         var land = GetCityLandObj(landID);
         // The land is looked up before the scene check, so a missing land logs an error even when
@@ -402,7 +402,7 @@ public class CitySceneMgr : MonoBehaviour
         }
     }
     
-    public void MainCamMovePos(float x,float z,float speed)
+    public void MainCamMovePos(float x,float z,float speed = 4f)
     {
         m_CameraPath.MoveTarget(x, z, speed);
     }
@@ -1434,7 +1434,7 @@ public class CitySceneMgr : MonoBehaviour
         return ConfigMgr.Instance.getValue(_id, _key, "land_info");
     }
 
-    public void Show_Effect_BuildType(BuildingType _Type,string _Effect,bool Add_Effect)
+    public void Show_Effect_BuildType(BuildingType _Type,string _Effect,bool Add_Effect = false)
     {
         List<CityBuildInfo> Buildinfos = DataMgr.Instance.GetCityBuildListByType(DataMgr.CCastleGuid, _Type);
         if (Buildinfos.Count > 0)

@@ -361,7 +361,7 @@ public class ConfigMgr
 		}
 	}
 		
-		public string getValue(int id,string keyname, string tablename) 
+		public string getValue(int id,string keyname, string tablename = "player_guide") 
 		{
 			return getValue(id.ToString(),keyname,tablename);
 		}

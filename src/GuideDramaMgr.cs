@@ -418,9 +418,9 @@ public class GuideDramaMgr : MonoBehaviour
         // rotation.
         result.transform.localRotation = new Quaternion();
         // AttackTarget uses the field ATarget, not the endPos parameter.
-        result.GetComponent<ModelGroup>().AttackTarget = ATarget;
-        result.GetComponent<ModelGroup>().my_minfo = minfo;
-        result.GetComponent<ModelGroup>().SerMarchInfo(marchMgrAlist);
+        result.GetComponent<TemplargeModelGroup>().AttackTarget = ATarget;
+        result.GetComponent<TemplargeModelGroup>().my_minfo = minfo;
+        result.GetComponent<TemplargeModelGroup>().SerMarchInfo(marchMgrAlist);
         // direction selects the route: 1 left, 2 right, 3 bottom, matching the roots passed in.
         m_Parent.GetComponent<DramaArmyMove>().direction = direction;
         m_Parent.GetComponent<DramaArmyMove>().IsMove = true;

@@ -360,7 +360,7 @@ public class HeroMgr : MonoBehaviour
         return Quality;
     }
 
-    public string ShowHeroIcon(int herofaceId,int Type)
+    public string ShowHeroIcon(int herofaceId,int Type = 1)
     {
         string iconPath = string.Empty;
         if (HeroAvataTableData.ContainsKey(herofaceId.ToString()))

@@ -2294,7 +2294,7 @@ public class KindomSceneMgr : MonoBehaviour
 	/// <summary>
 	/// 创建移动城堡
 	/// </summary>
-	public void Creat_Castle_OnMap(Vctor2 vec, float delaytime,int _Type = 0)
+	public void Creat_Castle_OnMap(Vctor2 vec, float delaytime = 0f,int _Type = 0)
 	{
 		// A positive delay also plays the relocation effect and clears the pending move entry.
 		// When the target is the current castle, the new-position check event is sent.

@@ -79,7 +79,7 @@ public class MarginMgr : MonoBehaviour {
             };
             // The same text is also posted to kingdom chat, independent of whether the banner
             // shows now or later.
-            ChatSytemData.ChatSytemData.Instance.AddChatMessage(new System.Collections.Generic.List<ChatMessageDetails>() { c });
+            ChatSytemData.Instance.AddChatMessage(new System.Collections.Generic.List<ChatMessageDetails>() { c });
             
             list.Enqueue(ssssss);
             if (UIMgr.Instance.GetPage(EUIPage.UI_System_Margin) == null)

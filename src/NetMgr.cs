@@ -768,7 +768,7 @@ public class NetMgr : MonoBehaviour
         gameServerConnect.StartConnect();
     }
 
-    public void SendMessageToGameSvr(int proid, byte[] msgbody, NetCall nc)
+    public void SendMessageToGameSvr(int proid, byte[] msgbody, NetCall nc = null)
     {
         MessagePacket mpkg = new MessagePacket(proid, msgbody, nc);
 

@@ -20,6 +20,13 @@ public class TemplargeModelGroup : MonoBehaviour
 	public Vector3 AttackTarget;
 
     public marchinfo my_minfo;
+    /// <summary>The troops of the march this group shows, as given by SerMarchInfo.</summary>
+    public List<Army_Info> my_alist;
+
+    public void SerMarchInfo(List<Army_Info> alist)
+    {
+        my_alist = alist;
+    }
 
 	private void Awake()
 	{

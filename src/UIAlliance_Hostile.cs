@@ -311,7 +311,7 @@ public class UIAlliance_Hostile : UIBase
         // The flag component is added to the template row only, so instantiated rows carry a copy
         // showing whatever flag was set last before cloning.
         m_flag_icon = m_item.FindChild("Flag/FlagItem").gameObject.AddComponent<LeagueFlag_Item>();
-        m_flag_icon.Init(CommonEventEnum.LeagueFlagCallback.UIConflictRecord);
+        m_flag_icon.Init();
         m_league_Name = getElement<UILabel>(m_item, "bg/lbl_Name");
         m_league_Level = getElement<UILabel>(m_item, "lbl_Level");
         m_Country_Flag = getElement<UISprite>(m_item, "Langue");

@@ -255,15 +255,15 @@ public class UIAlliance_ShieldUI : UIBase
 		if(Type==1)
 		{
 			m_shield_item.Icon = Item.transform.Find("Icon_Head").gameObject;
-			m_shield_item.blockType=(uint)1;
-			m_shield_item.optType=(uint)2;
+			m_shield_item.blockType=1;
+			m_shield_item.optType=2;
 			m_shield_item.setShow(Power.ToString());
 		}
 		if (Type == 2)
 		{
 			m_shield_item.Icon =Item.transform.Find("FlagItem").gameObject;
-			m_shield_item.blockType=(uint)2;
-			m_shield_item.optType=(uint)2;
+			m_shield_item.blockType=2;
+			m_shield_item.optType=2;
 			m_shield_item.setShow(leadName);
 		}
 		m_shield_item.SetCancelShielEvent();

@@ -166,7 +166,7 @@ public class UIAlliance_TechnologyCalendar : UIBase
             case 0://未开启
                 item._Sld.gameObject.SetActive(false);
                 item._Des.gameObject.SetActive(true);
-                item._Des.text = string.Format("[{0}]{1}[-]", ColorConstantV3.Color_Red_FF2200, I18N.T("error_2404"));//尚未研究
+                item._Des.text = string.Format("[{0}]{1}[-]", ColorValue.Red_Color, I18N.T("error_2404"));//尚未研究
                 break;
             case 1://研究中
             case 2://未完成
@@ -180,7 +180,7 @@ public class UIAlliance_TechnologyCalendar : UIBase
             case 3://研究完成---已达上限
                 item._Sld.gameObject.SetActive(false);
                 item._Des.gameObject.SetActive(true);
-                item._Des.text = string.Format("[{0}]{1}[-]", ColorConstantV3.Color_green_00F600, I18N.T("magic_name_1"));
+                item._Des.text = string.Format("[{0}]{1}[-]", ColorValue.Green_Bright_Color, I18N.T("magic_name_1"));
                 setButton_OneClickEvent(item._Btn, this, "Open_Donate_Item", info);
                 break;
         }

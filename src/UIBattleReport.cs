@@ -1155,7 +1155,7 @@ public class UIBattleReport : Email_Base
         }
         else
         {
-            Email_Battle_Member _email_member;
+            Email_Member_Info _email_member;
             for (int i = 0; i < m_cur_email_info.A_member_list.Count; i++)
             {
                 _email_member = m_cur_email_info.A_member_list[i];

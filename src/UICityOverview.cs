@@ -169,8 +169,8 @@ public class UICityOverview : UIBase
         lb_MfText = getElement<UILabel>("Top/TopBg/Label");
         lb_MfText.text = I18N.T("city_interior_26");
 
-        setButtonClickEvent(Btn_Close, this, "BtnCLoseEvent", null);
-        setButtonClickEvent(cItem_ChangeRace, this, "BtnEventChangeRace", null);
+        setButtonClickEvent(Btn_Close, this, "BtnCLoseEvent");
+        setButtonClickEvent(cItem_ChangeRace, this, "BtnEventChangeRace");
 
         // The map jump handler receives the position label, whose text it parses for coordinates.
         setButtonClickEvent(cItem_Pos.GetComponent<UIButton>(), this, "BtnEventGotoMap", cItem_Pos.gameObject);

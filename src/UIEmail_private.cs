@@ -8,7 +8,7 @@ using UnityEngine;
 public class UIEmail_private : Email_Base
 {
     private readonly string UIAssetName = "Email_privateUI";
-    private const int m_email_type = (int)EMailType.Email_user;
+    private const int m_email_type = (int)EmailType.private_email;
 
     private UIButton m_Btn_Back;
     private UIButton m_Btn_Linkaddress;

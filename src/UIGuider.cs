@@ -69,7 +69,7 @@ public class UIGuider : BaseGuider
 
     #region //2014.9.24  重写Get
 
-    protected string[] SplitStr(string Str, char m_char)
+    protected string[] SplitStr(string Str, char m_char = '|')
     {
         string[] _array = Str.Split(m_char);
         return _array;

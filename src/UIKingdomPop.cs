@@ -192,7 +192,7 @@ public class UIKingdomPop : UIBase
     {
         // Reads CSPointInfo again at click time rather than the value captured when the panel was
         // filled.
-        Email_User_info email_user_info = new Email_User_info(DataMgr.Instance.CSPointInfo.userID, plaryName, string.Empty, (int)Mail_Type.MT_PRIVATE);
+        Email_User_info email_user_info = new Email_User_info(DataMgr.Instance.CSPointInfo.userID, plaryName, string.Empty, (int)EmailType.private_email);
         UIMgr.Instance.Open(EUIPage.UI_Email_Write, email_user_info);
     }
     private void BtnEvent_OpenRelic(uint cityid)

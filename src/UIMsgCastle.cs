@@ -26,7 +26,7 @@ public class UIMsgCastle
     {
     }
 
-    public void Send_GetPlayerInfo_Request(ulong userId)
+    public void Send_GetPlayerInfo_Request(ulong userId = 0)
     {
         byte[] b = null;
         c2s_playerinfo_request msg = new c2s_playerinfo_request();
@@ -389,13 +389,13 @@ public class UIMsgCastle
                     {
                         bi.MarchBarInfo.relic_type = response.resDetail.relicDetail.base_info.relic_id;
                         bi.MarchBarInfo.relic_level = response.resDetail.relicDetail.base_info.relic_level;
-                        bi.MarchBarInfo.pre_guy_carry = (long)response.resDetail.relicDetail.base_info.cur_carry;
+                        bi.MarchBarInfo.pre_guy_carry = (int)response.resDetail.relicDetail.base_info.cur_carry;
                     }
                 }
                 else
                 {
-                    bi.MarchBarInfo.Res_TotalNum = (long)response.resDetail.resDetail.totoal;
-                    bi.MarchBarInfo.Res_LeftNum = (long)response.resDetail.resDetail.baesInfo.rescount;
+                    bi.MarchBarInfo.Res_TotalNum = (int)response.resDetail.resDetail.totoal;
+                    bi.MarchBarInfo.Res_LeftNum = (int)response.resDetail.resDetail.baesInfo.rescount;
                     bi.MarchBarInfo.Res_Type = (Res_Type)response.resDetail.resDetail.baesInfo.Rtype;
                     if (response.resDetail.resDetail.baesInfo.Rtype == 0)
                     {
@@ -613,9 +613,9 @@ public class UIMsgCastle
                     return;
                 }
                 List<UIFxInfo> fxlist = new List<UIFxInfo>();
-                UIFxInfo fxInfo = new UIFxInfo(landObj, 1, (long)response.peopleNum);
+                UIFxInfo fxInfo = new UIFxInfo(landObj, 1, (int)response.peopleNum);
                 fxlist.Add(fxInfo);
-                fxInfo = new UIFxInfo(landObj, 2, (long)response.powerNum);
+                fxInfo = new UIFxInfo(landObj, 2, (int)response.powerNum);
                 fxlist.Add(fxInfo);
                 EventMgr.Instance.DispatchEvent<List<UIFxInfo>>(new CoreEvent<List<UIFxInfo>>(240, fxlist));
             }
@@ -1174,7 +1174,7 @@ public class UIMsgCastle
         }
     }
 
-    public void Send_Switch_City_Request(uint cityId, bool isInCity, bool isReConnect = false)
+    public void Send_Switch_City_Request(uint cityId, bool isInCity = true, bool isReConnect = false)
     {
         this.m_isReconnect = isReConnect;
         UIMgr.Instance.Open(EUIPage.UI_Popup, null);
@@ -1274,7 +1274,7 @@ public class UIMsgCastle
         }
     }
 
-    public void Send_Get_BuffInfo_Request(uint cityId, int type, int _Page = 0)
+    public void Send_Get_BuffInfo_Request(uint cityId, int type = 0, int _Page = 0)
     {
         this._pageid = _Page;
         byte[] b = null;

@@ -574,7 +574,7 @@ public class UIMsgMagic
         // The slot is always 0, and the card id is sent as config_id.
         send.pos_index = 0;
         send.config_id = (int)_id;
-        send.operate_type = (uint)Cmd.REQ_CREATE_CARD;
+        send.operate_type = (int)internal_operate_type.internal_operate_type_magic_card;
         _send = Serialize.GetProtocolBuffer<c2s_league_help_apply_request>(send);
         NetMgr.Instance.SendMessageToGameSvr((int)message_id.MSG_ID_league_help_apply_request, _send, Send_Card_Help_Response);
     }
@@ -965,7 +965,7 @@ public class UIMsgMagic
         if (response.error_code == 0)
         {
             // Raised before the box page opens.
-            EventSysteam.Raise_WaitEventComplete_Handle(BuildCompleteType.Resp, 2865, response.type,(int)response.box_Id);
+            EventSysteam.Raise_WaitEventComplete_Handle(BuildCompleteType.Resp, 2865, (int)response.type,(int)response.box_Id);
             MagicBoxinfo tem_info = new MagicBoxinfo(response.box_Id, response.item);
             Log.W("开启法术宝箱{0}", tem_info.box);
             UIMgr.Instance.Open(EUIPage.UI_MagicBox, tem_info);

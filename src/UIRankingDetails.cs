@@ -175,7 +175,7 @@ public class UIRankingDetails : UIBase
         string title = string.Empty;
         // Each category sets both the window title and the score column heading. Several
         // categories only set the title, so the heading keeps its prefab text.
-        if (rankingDatas.rankingType == RankType.Order_Type)
+        if (rankingDatas.rankingType == RankType.None)
         {
             OrederType type = RankingDataMgr.Instance.SelectOrederType;
             switch (type)
@@ -245,7 +245,7 @@ public class UIRankingDetails : UIBase
         // League categories show a flag and the league name; the others show a player or hero
         // icon, or a city icon for castle level. The icons that don't apply are hidden so recycled
         // rows don't keep the previous look.
-        if (rankingDatas.rankingType == RankType.Order_Type)
+        if (rankingDatas.rankingType == RankType.None)
         {
             OrederType type = RankingDataMgr.Instance.SelectOrederType;
             switch (type)
@@ -319,7 +319,7 @@ public class UIRankingDetails : UIBase
             lblMyInfo.text = I18N.T("union_120"); //"未上榜";
         }
         myNum.gameObject.SetActive(rankingDatas.myRanking>0);
-        if (rankingDatas.rankingType == RankType.Order_Type)
+        if (rankingDatas.rankingType == RankType.None)
         {
             OrederType type = RankingDataMgr.Instance.SelectOrederType;
             switch (type)

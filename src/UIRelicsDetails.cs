@@ -232,7 +232,7 @@ public class UIRelicsDetails : UIBase
         }, 0, 1, 0);
         getGold.onClick.Add(new EventDelegate(() =>
         {
-            RelicsDataMgr.Instance.GetRelicAward(DataMgr.CCastleGuid, (int) EIndex_Resource.IR_Gold);
+            RelicsDataMgr.Instance.GetRelicAward(DataMgr.CCastleGuid, (int) Res_Type.OutputGold);
         }));
     }
 
@@ -260,7 +260,7 @@ public class UIRelicsDetails : UIBase
         }, 0, 1, 0);
         getGold.onClick.Add(new EventDelegate(() =>
         {
-            RelicsDataMgr.Instance.GetRelicAward(DataMgr.CCastleGuid, (int)EIndex_Resource.IR_Population);
+            RelicsDataMgr.Instance.GetRelicAward(DataMgr.CCastleGuid, (int)Res_Type.OutputPopulation);
         }));
     }
 

@@ -196,7 +196,7 @@ public class UISevenDay : UIBase
                 drawBtn.onClick.Add(new EventDelegate(() =>
                 {
                     // Day and goal are captured per box for the claim request.
-                    SevenDayData.Instance.SevenDaysGoalGetAwardRequest((uint)curDay, dayAwardData.goal,awardData.award);
+                    SevenDayData.Instance.SevenDaysGoalGetAwardRequest(curDay, dayAwardData.goal,awardData.award);
                 }));
                 drawBtn.isEnabled = dayAwardData.state == (uint) SevenType.CanTake;
                 UILabel btnTitle = drawBtn.transform.Find("Lbl_donation").GetComponent<UILabel>();

@@ -306,7 +306,7 @@ public class UISpeedUp : UIBase
             // An empty item parameter is sent as "{}" so the item lookup always gets a JSON
             // object.
             string temp = (info.itemParm == string.Empty) ? "{}" : info.itemParm;
-            List<GameObject> item = ItemMgr.Instance.GetItemObjList(info.itemType, ItemGrid, temp);
+            List<UIItem> item = ItemMgr.Instance.GetItemObjList(info.itemType, ItemGrid, temp);
             if (item.Count <= 0)
             {
                 DataMgr.Instance.whetherOpenSpacePage(0, "no_item_tips_3", true, -80f);

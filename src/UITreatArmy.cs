@@ -80,7 +80,7 @@ public class UITreatArmy : UIBase {
 		SetTopInfo ();
 		// The same Army/Trap choice picks the time queue here and in SetTopInfo; the reply arrives
 		// as an AddSpeed event handled by OnSetTreatPanel.
-		TimeQueueType qType = treatType != TreatType.Trap ? TimeQueueType.TreatArmy : TimeQueueType.TreatTrap;
+		TimeQueueType qType = treatType != TreatType.Trap ? TimeQueueType.Recover_Troop : TimeQueueType.Recover_Trap;
 		NetMgr.Instance.UINetCastleMsg.Send_ArmyInfo_Request(DataMgr.CCastleGuid, qType);
 	}
 	protected override void handleLanguage ()
@@ -232,7 +232,7 @@ public class UITreatArmy : UIBase {
 	/// </summary>
 	private void SetTopInfo()
 	{
-		TimeQueueType tqType = treatType != TreatType.Trap ? TimeQueueType.TreatArmy : TimeQueueType.TreatTrap;
+		TimeQueueType tqType = treatType != TreatType.Trap ? TimeQueueType.Recover_Troop : TimeQueueType.Recover_Trap;
 		TimeQueueData tqMgr = DataMgr.Instance.GetCityTimeQueue (DataMgr.CCastleGuid, tqType);
 		Dictionary<ulong, BarInfo> dict_tBars = tqMgr.UIBars;
 		List<ulong> list_key = new List<ulong>(dict_tBars.Keys);

@@ -311,7 +311,7 @@ public static class UIUsefulTool
         }
     }
 
-    public static void SetGridChild(GameObject child, Transform root, float scale, bool visible)
+    public static void SetGridChild(GameObject child, Transform root, float scale, bool visible = true)
     {
         if (child != null)
         {
@@ -336,7 +336,7 @@ public static class UIUsefulTool
         }
     }
 
-    public static void SetGridChild(GameObject child, Transform root, float scale, Vector3 localPos, bool visible)
+    public static void SetGridChild(GameObject child, Transform root, float scale, Vector3 localPos, bool visible = true)
     {
         if (child != null)
         {
@@ -918,7 +918,7 @@ public static class UIUsefulTool
     /// label. If wrapping cuts the text, the last kept character is swapped for "...". A trailing
     /// "[-]" colour close is kept after the dots so the colour tag stays balanced.
     /// </summary>
-    public static void DisposeLabelClamp(UILabel clamp, string value)
+    public static void DisposeLabelClamp(UILabel clamp, string value = null)
     {
         if (string.IsNullOrEmpty(value) && string.IsNullOrEmpty(clamp.text))
         {

@@ -56,7 +56,7 @@ public class UIUserBattleMassItem : UIBase
     {
         // Each mode hides the other mode's root panel, so only one layout is visible; the backdrop
         // button is wired in both modes.
-        if(BattleMassDataMgr.Instance.MassItemType == MassItemUseType.ChooseItem)
+        if(BattleMassDataMgr.Instance.MassItemType == MassItemType.AddMarchSpeed)
             OnInit();
         else
             AttackOnInt();

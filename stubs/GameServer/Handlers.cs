@@ -39,11 +39,18 @@ namespace GameServerStandIn
                         error_code = 0, user_id = player.UserId, kingdom = player.Kingdom, session_key = sessionKey,
                         sever_ip = "127.0.0.1", sever_port = (uint)gamePort,
                         reg_time = (ulong)Player.Num(player.Root, "reg_time", Player.Now - 86400), last_login_time = (ulong)Player.Now,
-                        reserve = "{\"kingdom_name\":" + JsonMapper.ToJson(Player.Str(player.Root, "kingdom_name", "Kingdom")) + "}",
+                        reserve = KingdomReserve(),
                     };
                 case 1016: return Heartbeat(req);
             }
             return null;
+        }
+
+        string KingdomReserve()
+        {
+            var j = new JsonData();
+            j["kingdom_name"] = Player.Str(player.Root, "kingdom_name", "Kingdom");
+            return j.ToJson();
         }
 
         object Game(Connection c, int id, object req)
@@ -57,7 +64,7 @@ namespace GameServerStandIn
                 case 1016: return Heartbeat(req);
                 case 2652:
                     var gc = req as c2s_get_config_request;
-                    string type = gc != null ? gc.type : "";
+                    string type = gc != null && gc.type != null ? gc.type : "";
                     return new s2c_get_config_response { type = type, config = Player.Str(player.Root["configs"], type, type == "push_cfg" ? "{}" : "") };
                 case 2664:
                     var sc = req as c2s_set_config_request;

@@ -162,7 +162,8 @@ namespace GameServerStandIn
                 {
                     object req = map.Decode(id, body);
                     ServerLog.Line("[" + c.Tag + "] <- " + id + " " + map.Name(id) + " (" + body.Length + " B)");
-                    lock (gate) Handle(c, login, id, req);
+                    try { lock (gate) Handle(c, login, id, req); }
+                    catch (Exception e) { ServerLog.Line("[" + c.Tag + "]    handling " + id + " failed: " + e); }
                 }
             }
             catch (Exception e)
