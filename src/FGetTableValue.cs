@@ -208,6 +208,28 @@ public static class FGetTableValue
     /// Frame sprite of a relic level.
     /// </summary>
     public static string Get_Relic_Level_Bg_string(this int level) { return string.Format("relic_level_bg_{0}", level); }
+
+    /// <summary>
+    /// Table whose icon column gives the kingdom-map sprite of a point: castles by level
+    /// (city_level, as the castle pages read it), resource points and barbarian camps by row id;
+    /// "" for the other types.
+    /// </summary>
+    public static string GetKingdom_Build_tableName(this PointType type)
+    {
+        switch (type)
+        {
+            case PointType.type_playercastle: return "city_level";
+            case PointType.type_resourcepoint: return "map_gather_point";
+            case PointType.type_tribecastle: return "map_barbarian_camp";
+            default: return string.Empty;
+        }
+    }
+
+    /// <summary>Icon of row id in a table named by GetKingdom_Build_tableName; "" without a table.</summary>
+    public static string Get_Kingdom_SpirteName(this int id, string table)
+    {
+        return string.IsNullOrEmpty(table) ? string.Empty : V(id.ToString(), "icon", table);
+    }
     #endregion
 
     #region 贸易

@@ -1102,9 +1102,9 @@ public static class NetUsefulTool {
         // indexer throws.
         KindomSceneMgr.Instance.CreatmarchMapView(DataMgr.Instance.marchingInfoDictionary[info.march_id].marchID, false, info);
         if (DataMgr.Instance.UserData.UserID == info.userID) {
-            // The local player's barbarian recruit and hire marches also go into the current
+            // The local player's alliance recruit and barbarian hire marches also go into the current
             // castle's time queue, using a separate marchinfo.
-            if (info.Mtype == (int)march_Type.bar_recruit || info.Mtype == (int)march_Type.bar_employ) {
+            if (info.Mtype == (int)march_Type.league_army_hire || info.Mtype == (int)march_Type.hire_tribe_back) {
 
                 marchinfo cmInfo = new marchinfo();
                 NetUsefulTool.Convert_BarMarchInfo(info, ref cmInfo);
@@ -1134,7 +1134,7 @@ public static class NetUsefulTool {
             Log.E("找不到行军队列{0} 类型 {1}", info.march_id, (march_Type)info.Mtype);
             // With no scene object, a transfer march is rebuilt from the message and sped up. The
             // return object is then given 8 seconds to appear before its task runs.
-            if (info.Mtype == (int)march_Type.transfer_go) {
+            if (info.Mtype == (int)march_Type.transport_res_go) {
                 marchinfo new_minfo = new marchinfo(info);
                 DataMgr.Instance.marchingInfoDictionary[new_minfo.marchID] = new_minfo;
                 DataMgr.Instance.Army_speed_up(new_minfo);

@@ -833,7 +833,7 @@ public class ProtoKingdomMgr {
 					
 						// A team hire march has its old view deleted and a new one created from
 						// the notice, instead of being updated.
-						if ((march_Type)_data.marching_info.Mtype != march_Type.team_army_hire) {
+						if ((march_Type)_data.marching_info.Mtype != march_Type.league_army_hire) {
 							NetUsefulTool.Update_march_event (_data.marching_info, _data.march_event);
 						} else {
 							KindomSceneMgr.Instance.Delete_Marching_info (_data.marching_info.march_id, (int)_data.marching_info.Mtype, _data.marching_info.TargetX, _data.marching_info.TargetY, _data.marching_info.Mtype);

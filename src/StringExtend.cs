@@ -45,4 +45,10 @@ public static class StringExtend
             return ToPermil(number);
         return value;
     }
+
+    /// <summary>The JSON text parsed, as the reward lists of the tables are read.</summary>
+    public static LitJson.JsonData GetJsonDataFroStr(this string json)
+    {
+        return LitJson.JsonMapper.ToObject(json);
+    }
 }

@@ -606,7 +606,7 @@ public class UIAlliance_Abdicate : UIBasic
         if (curSelMemberInfo != null)
         {
             NetMgr.Instance.UINetAlliaceMsg.Change_MemberRank_Request(curSelMemberInfo.leagueId,
-                curSelMemberInfo.userId, (int)C2S_Change_LeaguerRank_Request.Type.UP_RANK_TYPE, curSelMemberInfo.leagueRank);
+                curSelMemberInfo.userId, (int)MemberRank_OP_TYPE.UpToLAL, curSelMemberInfo.leagueRank);
             closePopup();
         }
     }
@@ -616,7 +616,7 @@ public class UIAlliance_Abdicate : UIBasic
         if (curSelMemberInfo != null)
         {
             NetMgr.Instance.UINetAlliaceMsg.Change_MemberRank_Request(curSelMemberInfo.leagueId,
-                curSelMemberInfo.userId, (int)C2S_Change_LeaguerRank_Request.Type.DEL_RANK_TYPE, curSelMemberInfo.leagueRank);
+                curSelMemberInfo.userId, (int)MemberRank_OP_TYPE.DownToLAL, curSelMemberInfo.leagueRank);
             closePopup();
         }
     }

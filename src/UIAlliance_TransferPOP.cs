@@ -103,12 +103,12 @@ public class UIAlliance_TransferPOP : UIBasic
 	private void RespTransfer(byte[] msg)
 	{
 		proto.new_message.s2c_league_transfer_response response=Serialize.Gamelogic_Deserialize<proto.new_message.s2c_league_transfer_response>(msg);
-		if(response.error_code==proto.new_message.ErrorCode.ERR_Succeed)
+		if(response.error_code==(int)proto.new_message.error_id.error_id_noerror)
 		{
 			UIMgr.Instance.AddMainUINotify(I18N.T("alliance_administration_14"));
-			// On success the local user becomes per_second_leader and the chosen member becomes
+			// On success the local user becomes second leader (R4) and the chosen member becomes
 			// leader. The member list is then fetched again and the member popup closed.
-			DataMgr.Instance.UpdateUserLeagueRank((int)proto.new_message.LeaguePosition.per_second_leader);
+			DataMgr.Instance.UpdateUserLeagueRank((int)AllianceRank.R4);
 			DataMgr.Instance.LeagueData.UserLeagueInfo.LeaderUserID = data.userId;
 			NetMgr.Instance.UINetAlliaceMsg.Get_LeagueMember_List_Request(DataMgr.Instance.LeagueData.SelfLeagueID,1);
 			EventSysteam.RaiseCloseMemberPop();

@@ -106,12 +106,12 @@ public class UIImpeachment_pop : UIBase
         var resp = Serialize.Gamelogic_Deserialize<proto.new_message.s2c_eague_impeach_response>(msg);
         // Only this success status changes local data; any other code is shown as an error dialog
         // and the popup stays open.
-        if (resp.error_code == (int)proto.new_message.STATUS.STATUS_LEAGUE_IMPEACH_SUCCESSED)
+        if (resp.error_code == (int)proto.new_message.error_id.error_id_noerror)
         {
             UIMgr.Instance.AddMainUINotify(I18N.T("alliance_administration_15"));
             // Local state is updated ahead of the member list refresh, so the caller becomes
             // leader on the client right away.
-            DataMgr.Instance.UpdateUserLeagueRank((byte)proto.new_message.E_RANK.E_RANK_MEMBER);
+            DataMgr.Instance.UpdateUserLeagueRank((byte)AllianceRank.R1);
             DataMgr.Instance.LeagueData.UserLeagueInfo.LeaderUserID = DataMgr.Instance.UserData.UserID;
             NetMgr.Instance.UINetAlliaceMsg.Get_LeagueMember_List_Request(DataMgr.Instance.LeagueData.SelfLeagueID,1);
             EventSysteam.RaiseCloseMemberPop();

@@ -421,8 +421,8 @@ public class UITreatArmy : UIBase {
 			}
 		}
 
-		// The heal-all effect plays only when the selection covers every wounded unit counted
-		// across both kinds.
+		// When the selection covers every wounded unit counted across both kinds, the wounded marker
+		// is taken off the hospital (army) or the wall (traps).
 		if (num >= this._need_Treat) {
 //			treat all
 			if (treatType == TreatType.Army) {

@@ -422,7 +422,7 @@ public class UIWorldBoss : UIBasic
             if (TickMgr.Instance.WorldBossStateResponse.state == 1)
             {
                 lblTime1.text = world2;
-                lblTime2.text = " " + TickMgr.Instance.WorldBossStateResponse.left_time.FormatTimeStr();
+                lblTime2.text = " " + UIUsefulTool.FormatTimeStr(TickMgr.Instance.WorldBossStateResponse.left_time);
                 lblTime1.transform.parent.gameObject.SetActive(true);
             }
             else
@@ -440,7 +440,7 @@ public class UIWorldBoss : UIBasic
         {
             lblTime1.transform.parent.gameObject.SetActive(true);
             lblTime1.text = world10;
-            lblTime2.text = " " + TickMgr.Instance.WorldBossStateResponse.left_time.FormatTimeStr();
+            lblTime2.text = " " + UIUsefulTool.FormatTimeStr(TickMgr.Instance.WorldBossStateResponse.left_time);
             lblPos1.transform.parent.gameObject.SetActive(true);
             this.lblPos1.text = I18N.T("world_boss_3");
             // NGUI markup colours and underlines the coordinates, for example " X:794 Y:361", to
@@ -496,7 +496,7 @@ public class UIWorldBoss : UIBasic
             }
             if (lblTime2)
             {
-                lblTime2.text = " " + TickMgr.Instance.WorldBossStateResponse.left_time.FormatTimeStr();
+                lblTime2.text = " " + UIUsefulTool.FormatTimeStr(TickMgr.Instance.WorldBossStateResponse.left_time);
             }
         }
         else if (TickMgr.Instance.WorldBossStateResponse.state == 2)
@@ -507,7 +507,7 @@ public class UIWorldBoss : UIBasic
             }
             if (lblTime2)
             {
-                lblTime2.text = " " + TickMgr.Instance.WorldBossStateResponse.left_time.FormatTimeStr();
+                lblTime2.text = " " + UIUsefulTool.FormatTimeStr(TickMgr.Instance.WorldBossStateResponse.left_time);
             }
         }
     }

@@ -1,6 +1,9 @@
-/// <summary>What a castle info request asks for besides the base info (0): troops or gold.</summary>
+/// <summary>
+/// Which castle-list reply Send_GetCastleInfo_Request raises for another player: TYPE_GOLD the
+/// resource-aid city picker (event 252), TYPE_ARMY the troop-aid one (398).
+/// </summary>
 public enum event_type
 {
-    TYPE_ARMY = 1,
-    TYPE_GOLD = 2,
+    TYPE_ARMY = 5,
+    TYPE_GOLD = 4,
 }

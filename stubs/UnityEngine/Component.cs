@@ -30,6 +30,7 @@ namespace UnityEngine
         public Collider collider { get { return m_gameObject.collider; } }
         public Renderer renderer { get { return m_gameObject.renderer; } }
         public Camera camera { get { return m_gameObject.camera; } }
+        public Rigidbody rigidbody { get { return m_gameObject.GetComponent<Rigidbody>(); } }
         public ParticleSystem particleSystem { get { return m_gameObject.particleSystem; } }
 
         public void SendMessage(string methodName) { m_gameObject.SendMessage(methodName); }

@@ -22,6 +22,11 @@ public abstract class UIRect : MonoBehaviour
 			this.relative = relative;
 			this.absolute = Mathf.FloorToInt(absolute + 0.5f);
 		}
+		public void Set (float relative, float absolute)
+		{
+			this.relative = relative;
+			this.absolute = Mathf.FloorToInt(absolute + 0.5f);
+		}
 		public void Set (GameObject target, float relative, float absolute) { Set(target != null ? target.transform : null, relative, absolute); }
 	}
 
