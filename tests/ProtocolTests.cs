@@ -14,17 +14,25 @@ public class ProtocolTests
     }
 
     [Fact]
-    public void LoginReplyRoundTripsTheWayTheClientDecodesIt()
+    public void VersionRequestAndReplyGoThroughTheClientsFraming()
     {
-        var reply = new s2c_login_responseEx { user_id = 77, kingdom = 3, session_key = "k", sever_ip = "127.0.0.1", sever_port = 27004, reserve = "{\"kingdom_name\":\"K3\"}" };
-        byte[] body = Serialize.GetProtocolBuffer(reply);
-        byte[] framed = new byte[body.Length + 1];
-        body.CopyTo(framed, 0);
-        framed[body.Length] = 0; // the frame's trailer byte, dropped by the decoder
-        var back = Serialize.Gamelogic_Deserialize<s2c_login_responseEx>(framed);
-        Assert.Equal(77UL, back.user_id);
-        Assert.Equal(27004U, back.sever_port);
-        Assert.Equal("127.0.0.1", back.sever_ip);
-        Assert.Equal(reply.reserve, back.reserve);
+        // The request as NetMgr frames it: header of five little-endian ushorts, body, trailer.
+        var req = new c2s_version_request { version = 1000, client_info = "{}" };
+        var packet = new MessagePacket((int)message_id.MSG_ID_Version_Request, Serialize.GetProtocolBuffer(req), null);
+        Assert.Equal(new byte[] { 0x12, 0x00, 0xE9, 0x03, 0, 0, 0, 0, 0x07, 0x00, 0x08, 0xE8, 0x07, 0x12, 0x02, 0x7B, 0x7D, 0x00 }, packet.buffer);
+
+        // The reply comes back with id + 1 and is read the way SocketConnect reads it: the header
+        // first, then the body with its trailer.
+        byte[] body = Serialize.GetProtocolBuffer(new s2c_version_response { error_code = 0, challenge = "c9" });
+        var frame = new MessagePacket((int)message_id.MSG_ID_Version_Response, body, null).buffer;
+        var received = new MessagePacket(10);
+        System.Array.Copy(frame, received.buffer, 10);
+        received.PacketHeadUnpack();
+        Assert.Equal(packet.protocolID + 1, received.protocolID);
+        Assert.Equal(body.Length + 1, received.buffer.Length);
+        System.Array.Copy(frame, 10, received.buffer, 0, received.buffer.Length);
+        var reply = Serialize.Gamelogic_Deserialize<s2c_version_response>(received.buffer);
+        Assert.Equal("c9", reply.challenge);
+        Assert.Equal(0u, reply.error_code);
     }
 }
