@@ -324,6 +324,9 @@ public class UIMgr : MonoBehaviour
         KindomMapLabel_Root = FindOrMake(uiRoot, "KindomMapLabel_Root");
         AllianceLabel_Root = FindOrMake(uiRoot, "AllianceLabel_Root");
         SceneTagRoot = FindOrMake(uiRoot, "SceneTagRoot");
+        Transform mask = FindOrMake(uiRoot, "Mask");
+        FindOrMake(mask, "bg1");
+        FindOrMake(mask, "bg2");
 
         uiCamera = GameObject.Find("MainUICamera").GetComponent<Camera>();
         uiMostFrontCamera = GameObject.Find("MainUICamera/MostFrontUICamera").GetComponent<Camera>();

@@ -20,6 +20,7 @@ public class EventMgrTests
 
         // The same registration as ProtoKingdomMgr.EnterMapInfoRequest makes after its request:
         // AddEventListener<int>(24, ReConnect_Event).
+        int others = ListenerCount(24); // listeners of a game started by another test
         var kingdom = new ProtoKingdomMgr();
         var handler = (EventMgr.CoreEventDelegate<int>)System.Delegate.CreateDelegate(
             typeof(EventMgr.CoreEventDelegate<int>), kingdom,
@@ -28,20 +29,20 @@ public class EventMgrTests
         int calls = 0;
         EventMgr.CoreEventDelegate<int> after = e => calls++;
         EventMgr.Instance.AddEventListener<int>(24, after);
-        Assert.Equal(2, ListenerCount(24));
+        Assert.Equal(others + 2, ListenerCount(24));
 
         // What NetMgr.OnNetReConnectSucceed sends first.
         EventMgr.Instance.DispatchEvent(new CoreEvent<int>(ECoreEventType.EID_ReConnectSucceed, 1));
 
         // The kingdom listener got the event and removed itself during the dispatch; the listener
         // added after it was still called once.
-        Assert.Equal(1, ListenerCount(24));
+        Assert.Equal(others + 1, ListenerCount(24));
         Assert.Equal(1, calls);
 
         EventMgr.Instance.DispatchEvent(new CoreEvent<int>(ECoreEventType.EID_ReConnectSucceed, 1));
         Assert.Equal(2, calls);
         EventMgr.Instance.RemoveEventListener<int>(24, after);
-        Assert.Equal(0, ListenerCount(24));
+        Assert.Equal(others, ListenerCount(24));
     }
 
     private static int ListenerCount(int eventId)

@@ -16,14 +16,25 @@ using Xunit;
 /// The test page is UIExplainTips (UI_Explain_Tips): its fillContent shows the child named after
 /// the tip direction and writes the tip text into that child's Label.
 /// </summary>
-public class UIMgrTests
+public class UIMgrTests : IDisposable
 {
     const BindingFlags Any = BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic;
+    static readonly Type[] Singletons = { typeof(GameMgr), typeof(AssetsMgr), typeof(UIMgr) };
+    readonly object[] saved = Array.ConvertAll(Singletons, t => t.GetField("m_Instance", Any).GetValue(null));
+    readonly List<GameObject> made = new List<GameObject>();
 
-    static UIMgr MakeUIMgr()
+    // The scene and the singletons are process-wide: put back what another test (the start) had.
+    public void Dispose()
+    {
+        foreach (GameObject go in made) UnityEngine.Object.DestroyImmediate(go);
+        for (int i = 0; i < Singletons.Length; i++) Singletons[i].GetField("m_Instance", Any).SetValue(null, saved[i]);
+    }
+
+    UIMgr MakeUIMgr()
     {
         // The boot-scene objects UIMgr finds: the UI cameras and the UIRoot under MainUICamera.
         GameObject mainUICam = new GameObject("MainUICamera");
+        made.Add(mainUICam);
         mainUICam.AddComponent<Camera>();
         GameObject front = new GameObject("MostFrontUICamera");
         front.AddComponent<Camera>();
@@ -48,7 +59,9 @@ public class UIMgrTests
         tasks.SetValue(am, Activator.CreateInstance(tasks.FieldType));
         typeof(AssetsMgr).GetField("m_Instance", Any).SetValue(null, am);
 
-        return new GameObject("GameMgr").AddComponent<UIMgr>();
+        GameObject host = new GameObject("GameMgr");
+        made.Add(host);
+        return host.AddComponent<UIMgr>();
     }
 
     /// <summary>
