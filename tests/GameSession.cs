@@ -1,0 +1,102 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Runtime.CompilerServices;
+using System.Threading;
+
+/// <summary>
+/// One game for the whole test run, started as the host starts it: the server stand-in in-process on
+/// free loopback ports, a copy of StreamingAssets whose url.txt points at it, the boot scene
+/// (HostScene.Build), then frames until UIMainMenu is open. Job tests go on from there.
+/// </summary>
+public class GameSession
+{
+    static GameSession s_Session;
+    public readonly string Repo;
+    public readonly string PlayerFile;
+
+    public static GameSession Start()
+    {
+        if (s_Session == null)
+        {
+            s_Session = new GameSession();
+        }
+        return s_Session;
+    }
+
+    static string RepoRoot([CallerFilePath] string file = "")
+    {
+        return Path.GetFullPath(Path.Combine(Path.GetDirectoryName(file), ".."));
+    }
+
+    static int FreePort()
+    {
+        TcpListener l = new TcpListener(IPAddress.Loopback, 0);
+        l.Start();
+        int port = ((IPEndPoint)l.LocalEndpoint).Port;
+        l.Stop();
+        return port;
+    }
+
+    GameSession()
+    {
+        Repo = RepoRoot();
+        PlayerFile = Path.Combine(Repo, "stubs", "GameServer", "player.json");
+        string run = Path.Combine(Path.GetTempPath(), "game-session-" + Guid.NewGuid().ToString("N"));
+        string assets = Path.Combine(run, "assets");
+        CopyDir(Path.Combine(Repo, "StreamingAssets"), assets);
+        int login = FreePort(), game = FreePort();
+        File.WriteAllText(Path.Combine(assets, "url.txt"), "127.0.0.1:" + login);
+        string[] args = { "--login-port", login.ToString(), "--game-port", game.ToString(), "--data", PlayerFile };
+        new Thread(() => GameServerStandIn.ServerMain.Main(args)) { IsBackground = true }.Start();
+        if (!Until(() => Listening(login), 10))
+        {
+            throw new Exception("server stand-in not listening on 127.0.0.1:" + login);
+        }
+        HostScene.Build(assets, Path.Combine(run, "data"), "test-device-1");
+        if (!Until(MainMenuOpen, 90))
+        {
+            throw new Exception("UIMainMenu not open after 90 s; screen:\n" + HostScene.Show(null));
+        }
+    }
+
+    public static bool MainMenuOpen()
+    {
+        return GameMgr.Instance != null && GameMgr.Instance.m_isEnterGame && UIMgr.Instance != null
+            && UIMgr.Instance.UIOpened.Exists(p => p.PageID == EUIPage.UI_MainMenu);
+    }
+
+    /// <summary>Runs frames until the condition holds or the time is up; says whether it held.</summary>
+    public static bool Until(Func<bool> condition, double seconds)
+    {
+        for (Stopwatch c = Stopwatch.StartNew(); c.Elapsed.TotalSeconds < seconds; Thread.Sleep(5))
+        {
+            if (condition())
+            {
+                return true;
+            }
+            HostScene.Step();
+        }
+        return condition();
+    }
+
+    public static void Frames(double seconds)
+    {
+        Until(() => false, seconds);
+    }
+
+    static bool Listening(int port)
+    {
+        try { using (TcpClient c = new TcpClient()) { c.Connect("127.0.0.1", port); return true; } }
+        catch (SocketException) { return false; }
+    }
+
+    static void CopyDir(string from, string to)
+    {
+        Directory.CreateDirectory(to);
+        foreach (string f in Directory.GetFiles(from)) File.Copy(f, Path.Combine(to, Path.GetFileName(f)));
+        foreach (string d in Directory.GetDirectories(from)) CopyDir(d, Path.Combine(to, Path.GetFileName(d)));
+    }
+}
