@@ -103,7 +103,7 @@ namespace GameServerStandIn
                     return new s2c_March_Info_Response { castle_id = mi != null ? mi.castle_id : player.CityId, type = mi != null ? mi.type : 0 };
                 case 3501:
                     var tr = new s2c_task_response();
-                    tr.doing.AddRange(player.Tasks());
+                    foreach (var t in player.Tasks()) (t.taskState == 0 ? tr.doing : tr.finish).Add(t);
                     return tr;
                 case 3200:
                     var gi = req as c2s_getplayeritem_request;
@@ -114,6 +114,13 @@ namespace GameServerStandIn
                     var hr = new s2c_get_hero_response();
                     hr.heroList.AddRange(player.Heroes());
                     return hr;
+                case 4201:
+                    // The one player is the whole board: first, its power (or level) the score.
+                    var ol = req as c2s_order_list_request;
+                    var or = new s2c_order_list_response { error_code = 0, order_type = ol != null ? ol.order_type : 0, my_order = 1 };
+                    or.player_order_list.Add(new OrderPlayerData { player_name = player.Name, player_icon = (int)Player.Num(player.Root, "head_icon", 1), scores = Player.Num(player.Root, "power") });
+                    or.city_hero_order_list.Add(new OrderCityOrHeroData { name = Player.Str(player.Castle, "name"), player_name = player.Name, scores = Player.Num(player.Castle, "level", 1) });
+                    return or;
             }
             return null;
         }
@@ -172,6 +179,14 @@ namespace GameServerStandIn
                     var u = (s2c_castle_upgrage_response)reply;
                     u.city_level = (int)Player.Num(player.Castle, "level");
                     u.city_race = (int)Player.Num(player.Castle, "race", 1);
+                    break;
+                }
+                case 3503:
+                {
+                    // A claimed (finished) task leaves the list.
+                    JsonData tasks = Player.List(player.Root, "tasks"), done = null;
+                    foreach (JsonData t in tasks) if (Player.Num(t, "id") == ((c2s_task_reward_request)req).taskid) done = t;
+                    if (done != null) tasks.Remove(done);
                     break;
                 }
                 case 3202:
