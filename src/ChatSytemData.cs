@@ -114,7 +114,9 @@ public class ChatSytemData
         Index = 1000 * (ulong)DataMgr.Instance.UserData.UserID;
         chatType = ChatMessageType.Kingdom;
         FirstGame = true;
-        chatLimit = new ChatLimit();
+        // Nothing else fills the limits, and with all zeros CheckSendCondition refuses every send:
+        // at most 3 messages in 10 seconds.
+        chatLimit = new ChatLimit { chat_check_time = 10, chat_check_limit = 3 };
         chatFlag = new List<ChatFlag>();
         historyDetails = true;
         ReckonByTime = new Dictionary<ChatMessageType, long>();

@@ -1194,10 +1194,14 @@ public class DataMgr
         {
             return;
         }
-        bar.PassSeds = bar.Seconds;
         if (bar.BarObj != null)
         {
-            EventMgr.Instance.DispatchEvent(new CoreEvent<mProgressBar>(ECoreEventType.EID_UIAddBarFinished, bar.BarObj));
+            // A shown bar that ran out by itself has raised its finish already (PassSeds is full).
+            if (bar.PassSeds < bar.Seconds)
+            {
+                bar.PassSeds = bar.Seconds;
+                EventMgr.Instance.DispatchEvent(new CoreEvent<mProgressBar>(ECoreEventType.EID_UIAddBarFinished, bar.BarObj));
+            }
             return;
         }
         if (bar.BuildInfo != null)

@@ -46,9 +46,10 @@ public static class StringExtend
         return value;
     }
 
-    /// <summary>The JSON text parsed, as the reward lists of the tables are read.</summary>
+    /// <summary>A table's reward cell parsed: '&' stands for ',', quotes are doubled and the cell is
+    /// wrapped in quotes, as the other reward tables are read.</summary>
     public static LitJson.JsonData GetJsonDataFroStr(this string json)
     {
-        return LitJson.JsonMapper.ToObject(json);
+        return LitJson.JsonMapper.ToObject(json.Replace("&", ",").Replace("\"\"", "\"").Trim('"'));
     }
 }

@@ -462,7 +462,8 @@ public class UIChatSystem : UIBase
 
         //设置 聊天信息
             head = getElement<UISprite>(chatItem.transform, "share");
-            JsonData data = JsonMapper.ToObject(chatDetails.chatInfo);
+            // Only a share is JSON; plain text is not parsed (this LitJson throws on it).
+            JsonData data = chatDetails.chatInfo.StartsWith("{") ? JsonMapper.ToObject(chatDetails.chatInfo) : null;
             bool share = false;
             if (data != null && data.IsObject)
             {

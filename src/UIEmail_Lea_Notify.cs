@@ -107,7 +107,7 @@ public class UIEmail_Lea_Notify : Email_Base
         setButtonClickEvent(m_Btn_Delete, this, "Delete_email");
         setButtonClickEvent(m_Change_Langue, this, "Change_Langue");
 
-        // Mode 2 is set by the list screen for the gather category; there the delete button is
+        // Mode 2 is set by the list screen for the saved list; there the delete button is
         // disabled and greyed out.
         if (UIMsgEmailNew.isCollect_Model == 2)
         {

@@ -2985,7 +2985,7 @@ public class UIMainMenu : UIBase
 				// The message text is tried as JSON. A JSON object is turned into a flagged link:
 				// blue, underlined title followed by the custom text, with addColor set to true. A
 				// plain string is shown unchanged after the speaker prefix.
-				jsonData = JsonMapper.ToObject(chatInfo);
+				jsonData = chatInfo.StartsWith("{") ? JsonMapper.ToObject(chatInfo) : null;
 				if (jsonData != null)
 				{
 					if (jsonData.IsObject)

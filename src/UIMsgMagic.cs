@@ -394,7 +394,7 @@ public class UIMsgMagic
                     
                 }
                
-                EventMgr.Instance.DispatchEvent(new CoreEvent<List<uint>>(ECoreEventType.EID_Show_Effect_Ready, response.skill_list));
+                EventMgr.Instance.DispatchEvent(new CoreEvent<List<uint>>(ECoreEventType.EID_SendReady_Success, response.skill_list));
 
             }
             else 
@@ -1053,7 +1053,7 @@ public class UIMsgMagic
         // The list refresh fires only for the player's own castle while the cards page is open.
         if ((UIMgr.Instance.GetPage(EUIPage.UI_MagicCards) != null) && (response.castle_id == DataMgr.CCastleGuid))
         {
-            EventMgr.Instance.DispatchEvent(new CoreEvent<List<uint>>(ECoreEventType.EID_SendReady_Success, response.skill_list));
+            EventMgr.Instance.DispatchEvent(new CoreEvent<List<uint>>(ECoreEventType.EID_Show_Effect_Ready, response.skill_list));
         }
         UIMgr.Instance.AddMainUINotify(I18N.T("magic_prompt_13"));
         DataMgr.Instance.TipsDataMgr.Set_magic_Ready(1);

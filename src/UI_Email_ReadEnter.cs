@@ -184,8 +184,8 @@ public class UIEmail_ReadEnter : UIBase
 
         // Other categories leave isCollect_Model unchanged; Dispose resets it to 0 when this
         // screen closes.
-        if (m_EmailType == (int)EmailType.gather_email) { UIMsgEmailNew.isCollect_Model = 2; }
-        else if (m_EmailType == (int)EmailType.private_email) { UIMsgEmailNew.isCollect_Model = 1; }
+        if (m_EmailType == (int)EmailType.save_type) { UIMsgEmailNew.isCollect_Model = 2; }
+        else if (m_EmailType == (int)EmailType.self_Send_Email) { UIMsgEmailNew.isCollect_Model = 1; }
 
         // Title keys follow the pattern mail_type_N; for category 3 the key is mail_type_3.
         m_lbl_title.text = I18N.T(string.Format("mail_type_{0}", m_EmailType));
@@ -660,8 +660,8 @@ public class UIEmail_ReadEnter : UIBase
     /// <param name="go"></param>
     private void DeCollect_email_byid(CoreEvent<int> go)
     {
-        // Removing a favourite deletes its row only in the gather category, where this list shows
-        // favourited mails.
+        // Removing a favourite deletes its row only in the saved list, which shows favourited
+        // mails.
         if (UIMsgEmailNew.isCollect_Model == 2)
         {
             MonoBehaviour.Destroy(m_Email_show[go.Data].email_iteml);

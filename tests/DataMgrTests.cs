@@ -4,14 +4,30 @@ using Xunit;
 
 /// <summary>
 /// DataMgr as the network handlers fill it and the pages read it. DataMgr is a process-wide
-/// singleton, so every test uses its own user, city and bar ids.
+/// singleton shared with the running game (GameSession), so every test uses its own user, city
+/// and bar ids and puts back what it changed.
 /// </summary>
-public class DataMgrTests
+public class DataMgrTests : System.IDisposable
 {
+    readonly ulong userId = DataMgr.Instance.UserData.UserID;
+    readonly uint castleGuid = DataMgr.CCastleGuid;
+    readonly long vipPoint = DataMgr.Instance.UserData.VIPPoint;
+    readonly int magicDust = DataMgr.Instance.UserData.MagicDust;
+    readonly List<UserCastleInfo> added = new List<UserCastleInfo>();
+
+    public void Dispose()
+    {
+        DataMgr.Instance.UserData.UserID = userId;
+        DataMgr.CCastleGuid = castleGuid;
+        DataMgr.Instance.UserData.VIPPoint = vipPoint;
+        DataMgr.Instance.UserData.MagicDust = magicDust;
+        foreach (UserCastleInfo c in added) DataMgr.Instance.CastlesInfo.Remove(c);
+    }
+
     /// <summary>
     /// A castle with one queue of every type and no lands (UserCastleInfo(guid) would read land_info).
     /// </summary>
-    private static UserCastleInfo AddCastle(uint guid)
+    private UserCastleInfo AddCastle(uint guid)
     {
         UserCastleInfo castle = new UserCastleInfo();
         castle.GUID = guid;
@@ -23,6 +39,7 @@ public class DataMgrTests
             castle.TimeQueues.Add(new TimeQueueData(t, 1));
         }
         DataMgr.Instance.CastlesInfo.Add(castle);
+        added.Add(castle);
         return castle;
     }
 
@@ -34,9 +51,9 @@ public class DataMgrTests
     [Fact]
     public void AttributeNotifyFromServerChangesWhatThePagesRead()
     {
-        const ulong userId = 900001;
+        const ulong testUser = 900001;
         const uint cityId = 900101;
-        DataMgr.Instance.UserData.UserID = userId;
+        DataMgr.Instance.UserData.UserID = testUser;
         AddCastle(cityId);
 
         int vipEvents = 0;
@@ -45,7 +62,7 @@ public class DataMgrTests
         try
         {
             // As UIMsgCastle.Update_Attribute_Response hands a s2c_attr_response_ntf over.
-            NetUsefulTool.HandleAttiMsg(userId, cityId, 0, new List<attr_info>
+            NetUsefulTool.HandleAttiMsg(testUser, cityId, 0, new List<attr_info>
             {
                 Attr(ATTR_MSG_TYPE.ATTR_TYPE_VIP_POINT, 0, 12345),
                 Attr(ATTR_MSG_TYPE.ATTR_TYPE_CITY_TROOP_MAX_NUM, 0, 8000),
@@ -64,7 +81,7 @@ public class DataMgrTests
         Assert.Equal(77, DataMgr.Instance.UserData.MagicDust);
 
         // Another player's notify leaves the player's data alone.
-        NetUsefulTool.HandleAttiMsg(userId + 1, cityId, 0, new List<attr_info> { Attr(ATTR_MSG_TYPE.ATTR_TYPE_VIP_POINT, 0, 1) });
+        NetUsefulTool.HandleAttiMsg(testUser + 1, cityId, 0, new List<attr_info> { Attr(ATTR_MSG_TYPE.ATTR_TYPE_VIP_POINT, 0, 1) });
         Assert.Equal(12345L, DataMgr.Instance.UserData.VIPPoint);
     }
 

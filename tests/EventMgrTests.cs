@@ -14,35 +14,45 @@ public class EventMgrTests
     public void KingdomReconnectListenerOnNumber24GetsTheNamedReconnectEvent()
     {
         // ReConnect_Event reads SceneMgr.Instance.Cur_Scene; the city scene is the default.
+        FieldInfo instance = typeof(SceneMgr).GetField("m_Instance", BindingFlags.NonPublic | BindingFlags.Static);
+        object running = instance.GetValue(null); // the started game's, if another test started it
         SceneMgr scene = new GameObject("SceneMgr").AddComponent<SceneMgr>();
-        typeof(SceneMgr).GetField("m_Instance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, scene);
-        Assert.Equal(Scene_Type.Scene_City, SceneMgr.Instance.Cur_Scene);
+        instance.SetValue(null, scene);
+        try
+        {
+            Assert.Equal(Scene_Type.Scene_City, SceneMgr.Instance.Cur_Scene);
 
-        // The same registration as ProtoKingdomMgr.EnterMapInfoRequest makes after its request:
-        // AddEventListener<int>(24, ReConnect_Event).
-        int others = ListenerCount(24); // listeners of a game started by another test
-        var kingdom = new ProtoKingdomMgr();
-        var handler = (EventMgr.CoreEventDelegate<int>)System.Delegate.CreateDelegate(
-            typeof(EventMgr.CoreEventDelegate<int>), kingdom,
-            typeof(ProtoKingdomMgr).GetMethod("ReConnect_Event", BindingFlags.NonPublic | BindingFlags.Instance));
-        EventMgr.Instance.AddEventListener<int>(24, handler);
-        int calls = 0;
-        EventMgr.CoreEventDelegate<int> after = e => calls++;
-        EventMgr.Instance.AddEventListener<int>(24, after);
-        Assert.Equal(others + 2, ListenerCount(24));
+            // The same registration as ProtoKingdomMgr.EnterMapInfoRequest makes after its request:
+            // AddEventListener<int>(24, ReConnect_Event).
+            int others = ListenerCount(24); // listeners of a game started by another test
+            var kingdom = new ProtoKingdomMgr();
+            var handler = (EventMgr.CoreEventDelegate<int>)System.Delegate.CreateDelegate(
+                typeof(EventMgr.CoreEventDelegate<int>), kingdom,
+                typeof(ProtoKingdomMgr).GetMethod("ReConnect_Event", BindingFlags.NonPublic | BindingFlags.Instance));
+            EventMgr.Instance.AddEventListener<int>(24, handler);
+            int calls = 0;
+            EventMgr.CoreEventDelegate<int> after = e => calls++;
+            EventMgr.Instance.AddEventListener<int>(24, after);
+            Assert.Equal(others + 2, ListenerCount(24));
 
-        // What NetMgr.OnNetReConnectSucceed sends first.
-        EventMgr.Instance.DispatchEvent(new CoreEvent<int>(ECoreEventType.EID_ReConnectSucceed, 1));
+            // What NetMgr.OnNetReConnectSucceed sends first.
+            EventMgr.Instance.DispatchEvent(new CoreEvent<int>(ECoreEventType.EID_ReConnectSucceed, 1));
 
-        // The kingdom listener got the event and removed itself during the dispatch; the listener
-        // added after it was still called once.
-        Assert.Equal(others + 1, ListenerCount(24));
-        Assert.Equal(1, calls);
+            // The kingdom listener got the event and removed itself during the dispatch; the listener
+            // added after it was still called once.
+            Assert.Equal(others + 1, ListenerCount(24));
+            Assert.Equal(1, calls);
 
-        EventMgr.Instance.DispatchEvent(new CoreEvent<int>(ECoreEventType.EID_ReConnectSucceed, 1));
-        Assert.Equal(2, calls);
-        EventMgr.Instance.RemoveEventListener<int>(24, after);
-        Assert.Equal(others, ListenerCount(24));
+            EventMgr.Instance.DispatchEvent(new CoreEvent<int>(ECoreEventType.EID_ReConnectSucceed, 1));
+            Assert.Equal(2, calls);
+            EventMgr.Instance.RemoveEventListener<int>(24, after);
+            Assert.Equal(others, ListenerCount(24));
+        }
+        finally
+        {
+            instance.SetValue(null, running);
+            Object.DestroyImmediate(scene.gameObject);
+        }
     }
 
     private static int ListenerCount(int eventId)

@@ -2,6 +2,7 @@
 // What it answers: the login exchange, the game login and its chain, a few changes to the player,
 // and the generic reply for every other request.
 using System;
+using System.Linq;
 using LitJson;
 
 namespace GameServerStandIn
@@ -11,6 +12,7 @@ namespace GameServerStandIn
     public partial class Server
     {
         string sessionKey = Guid.NewGuid().ToString("N");
+        uint marchIds = 900;
 
         void Handle(Connection c, bool login, int id, object req)
         {
@@ -53,6 +55,35 @@ namespace GameServerStandIn
             return j.ToJson();
         }
 
+        /// <summary>What the server pushes after the game login: the gift packs on sale (4402), the
+        /// system announcements (4150), from player.json "gifts" and "announcements", the bag (3201)
+        /// and the heroes (3302), which the client never asks for at the start.</summary>
+        void LoginPushes(Connection c)
+        {
+            Send(c, 4402, GiftList());
+            Send(c, 3201, Bag());
+            var heroes = new s2c_get_hero_response();
+            heroes.heroList.AddRange(player.Heroes());
+            Send(c, 3302, heroes);
+            foreach (JsonData a in Player.List(player.Root, "announcements"))
+                Send(c, 4150, new s2c_system_announcement_ntf { content = Player.Str(a, "content"), speed = (int)Player.Num(a, "speed", 8000),
+                    times = (int)Player.Num(a, "times", 1), interval = (int)Player.Num(a, "interval") });
+        }
+
+        s2c_getplayeritem_response Bag()
+        {
+            var bag = new s2c_getplayeritem_response { error_code = 0, type = 1 };
+            bag.ItemGroup.AddRange(player.Items(1));
+            return bag;
+        }
+
+        s2c_get_gift_list_response_notify GiftList()
+        {
+            var g = new s2c_get_gift_list_response_notify { error_id = 0, leftTime = (uint)Player.Num(player.Root, "gift_seconds", 86400) * 1000 };
+            foreach (JsonData id in Player.List(player.Root, "gifts")) g.giftIDlist.Add(uint.Parse(id.ToString()));
+            return g;
+        }
+
         object Game(Connection c, int id, object req)
         {
             switch (id)
@@ -60,8 +91,10 @@ namespace GameServerStandIn
                 case 1013:
                     var lg = req as c2s_login_game_request;
                     if (lg == null || lg.session_key != sessionKey) ServerLog.Line("[" + c.Tag + "]    (session key differs; accepted anyway)");
+                    After(1, () => LoginPushes(c));
                     return new s2c_login_game_response { error_code = 0 };
                 case 1016: return Heartbeat(req);
+                case 4401: return GiftList();
                 case 2652:
                     var gc = req as c2s_get_config_request;
                     string type = gc != null && gc.type != null ? gc.type : "";
@@ -101,6 +134,56 @@ namespace GameServerStandIn
                     var mi = req as c2s_March_Info_Request;
                     // No marches: the stand-in moves no armies.
                     return new s2c_March_Info_Response { castle_id = mi != null ? mi.castle_id : player.CityId, type = mi != null ? mi.type : 0 };
+                case 2701:
+                    // The kingdom map around the view (J12): the player's own castle.
+                    var em = new s2c_enter_map_response { server_id = player.Kingdom, ErrCode = 0, map_info = new ManyPointInfo() };
+                    em.map_info.map_info.Add(new PointInfo { Ptype = 2, castle_info = player.MapCastle() });
+                    return em;
+                case 2488:
+                    // The embassy (J16): allies' armies stationed in the castle, player.json "aid_armies".
+                    var aa = new s2c_get_aid_army_response();
+                    foreach (JsonData a in Player.List(player.Root, "aid_armies"))
+                    {
+                        var pa = new PlayerAidArmy { player_name = Player.Str(a, "name"), player_rank = (int)Player.Num(a, "rank", 1), arrived_time = (int)Player.Num(a, "arrived") };
+                        pa.aid_list.Add(new AidArmyInfo { aid_id = (int)Player.Num(a, "army_id", 1001), aid_count = (int)Player.Num(a, "count") });
+                        aa.player_aid_list.Add(pa);
+                    }
+                    return aa;
+                case 2492:
+                    Player.List(player.Root, "aid_armies").Clear();   // all sent home
+                    return new s2c_aid_army_all_repatriate_response { error_code = 0 };
+                case 2623:
+                {
+                    // Castle attributes (J14): the scout cost (SCOUT_COST 1) is answered as ATTR_TYPE_CITY_SCOUT_SWITCH (110).
+                    var r = req as c2s_attr_request;
+                    var a = new s2c_attr_response_ntf { user_id = r.user_id, city_id = r.city_id };
+                    if (r.Attr.Contains(1)) a.attr.Add(new attr_info { fieldType = 110, int32value = (int)Player.Num(player.Castle, "scout_consume") });
+                    return a;
+                }
+                case 2739:
+                {
+                    // A rally (J15) led by the player's castle against a castle at the target; the leader's march leads its marches.
+                    var r = req as c2s_Create_Mass_Request;
+                    var t = player.MapCastle();
+                    t.userID = 0; t.userName = "Rival"; t.castle_Name = "Rival's Hold"; t.gridX = r.target_grid_x; t.gridY = r.target_grid_y;
+                    var b = new Mass_Base_Info { mass_id = ++marchIds, mass_state = 1, castle = player.MapCastle(), target = new PointInfo { Ptype = 2, castle_info = t },
+                                                 total_time = (int)r.waitingSecond, left_time = (int)r.waitingSecond, allow_army = 1000, total_march = 5, cur_march = 1 };
+                    var lead = new MarchInfo { userID = player.UserId, userName = player.Name, march_id = b.mass_id, mass_id = b.mass_id, Mtype = 7, kingdom = (int)player.Kingdom,
+                                               sourceX = b.castle.gridX, sourceY = b.castle.gridY, TargetX = t.gridX, TargetY = t.gridY, total_time = b.total_time, left_time = b.left_time };
+                    if (r.army_list != null) lead.Alist.AddRange(r.army_list.army_list);
+                    var mass = new Mass_Info { mass_info = b };
+                    mass.march_info.Add(lead);
+                    return new c2s_Create_Mass_response { error_code = 0, mass_info = mass };
+                }
+                case 2709:
+                {
+                    // A march (J13-J16): a new march id and one speed segment of march_seconds.
+                    var r = req as c2s_march_request;
+                    int secs = (int)Player.Num(player.Root, "march_seconds", 60);
+                    var m = new c2s_march_response { castle_id = r.castle_id, marching_id = ++marchIds, marching_left_time = secs, error_code = 0 };
+                    m.Speedlist.Add(new MarchSpeedInfo { march_speed = 1, march_time = secs });
+                    return m;
+                }
                 case 3501:
                     var tr = new s2c_task_response();
                     foreach (var t in player.Tasks()) (t.taskState == 0 ? tr.doing : tr.finish).Add(t);
@@ -110,19 +193,210 @@ namespace GameServerStandIn
                     var ir = new s2c_getplayeritem_response { error_code = 0, type = gi != null ? gi.type : 1 };
                     ir.ItemGroup.AddRange(player.Items(ir.type));
                     return ir;
+                case 3223:
+                    var el = new s2c_Get_Equipment_list_response { error_code = 0 };
+                    foreach (JsonData e in Player.List(player.Root, "equipment"))
+                        el.equipment_list.Add(new EquipmentInfo { ins_id = (uint)Player.Num(e, "ins"), item_id = (uint)Player.Num(e, "item") });
+                    return el;
                 case 3301:
                     var hr = new s2c_get_hero_response();
                     hr.heroList.AddRange(player.Heroes());
                     return hr;
+                // Troops and traps (J3, J4): player.json "troops" ({id, normal, hurt, trap}).
+                case 2627:
+                {
+                    var r = req as c2s_get_army_trap_data_request;
+                    var ad = new s2c_get_army_trap_data_response { city_id = player.CityId, oper_type = r.oper_type, reserve = "{}" };
+                    bool traps = r.oper_type == internal_operate_type.internal_operate_type_create_kit || (int)r.oper_type == 7;
+                    foreach (JsonData t in Player.List(player.Root, "troops"))
+                        if ((Player.Num(t, "trap") != 0) == traps)
+                            ad.army_list.Add(new army_num_info { config_id = (int)Player.Num(t, "id"), normal_count = (int)Player.Num(t, "normal"),
+                                hurt_count = (int)Player.Num(t, "hurt"), all_count = (int)(Player.Num(t, "normal") + Player.Num(t, "hurt")) });
+                    return ad;
+                }
+                // City research (J5) and policies (J6): player.json "techs" and "policies".
+                case 2900:
+                    var at = new s2c_all_technologyinfo_response { error_code = 0 };
+                    foreach (JsonData t in Player.List(player.Root, "techs")) at.tech_list.Add(player.Tech(t));
+                    return at;
+                case 4307:
+                {
+                    var r = new s2c_system_info_response { open_type = ((c2s_system_info_request)req).open_type };
+                    foreach (JsonData k in Player.List(player.Root, "policies"))
+                    {
+                        var rs = new RuleSystem { sys_pos = (uint)Player.Num(k, "pos"), sys_id = (uint)Player.Num(k, "id"), sys_level = (int)Player.Num(k, "level", 1) };
+                        long kind = Player.Num(k, "type", 1);
+                        (kind == 1 ? r.freedom_list : kind == 2 ? r.resson_list : r.honour_list).Add(rs);
+                    }
+                    return r;
+                }
+                // Alliance (J18-J21): lists read from player.json "league_data".
+                case 2414:
+                    var lgHelps = new s2c_league_help_list_response();
+                    foreach (JsonData lgH in Player.List(player.LeagueData, "helps"))
+                        lgHelps.help_list.Add(new league_help_info { help_id = (ulong)Player.Num(lgH, "id"), applicant_id = (ulong)Player.Num(lgH, "user_id"),
+                            applicant_name = Player.Str(lgH, "name"), operate_type = (int)Player.Num(lgH, "op", 1), config_id = (int)Player.Num(lgH, "config"),
+                            cur_help_count = (int)Player.Num(lgH, "cur"), max_help_count = (int)Player.Num(lgH, "max", 1) });
+                    return lgHelps;
+                case 2468:
+                    var lgD = Player.Obj(player.LeagueData, "donate");
+                    var lgP = Player.Obj(lgD, "price");
+                    return new s2c_league_donate_info_response { res_Tax = (int)Player.Num(lgD, "tax"), res_max = Player.Num(lgD, "max"),
+                        price_update_ltime = (int)Player.Num(lgD, "price_seconds"), price = new league_donate_price_info {
+                            food_cur = Player.Num(lgP, "food"), food_fur = Player.Num(lgP, "food_next"), wood_cur = Player.Num(lgP, "wood"), wood_fur = Player.Num(lgP, "wood_next"),
+                            stone_cur = Player.Num(lgP, "stone"), stone_fur = Player.Num(lgP, "stone_next"), iron_cur = Player.Num(lgP, "iron"), iron_fur = Player.Num(lgP, "iron_next") } };
+                case 2472:
+                    var lgShop = new s2c_league_build_shop_list_response { left_time = (int)Player.Num(player.LeagueData, "shop_seconds") };
+                    foreach (JsonData lgI in Player.List(player.LeagueData, "shop"))
+                        lgShop.item_list.Add(new shop_item { item_id = (uint)Player.Num(lgI, "id"), item_count = (int)Player.Num(lgI, "count") });
+                    return lgShop;
+                case 2511:
+                    var lgEnemies = new s2c_get_league_enemy_list_response();
+                    foreach (JsonData lgE in Player.List(player.LeagueData, "enemies"))
+                        lgEnemies.enemy_list.Add(new EnemyLeagueInfo { league_id = (uint)Player.Num(lgE, "id"), league_name = Player.Str(lgE, "name"),
+                            league_tag = Player.Str(lgE, "tag"), league_lv = (int)Player.Num(lgE, "level", 1), league_power = (int)Player.Num(lgE, "power"),
+                            league_flag = new league_flag_info { flag_form = (int)Player.Num(lgE, "flag_form", 101), flag_effect = (int)Player.Num(lgE, "flag_effect", 401) } });
+                    foreach (var lgEnemy in lgEnemies.enemy_list) MessageMap.Complete(lgEnemy, 1);   // the flag's colours are read without a check
+                    return lgEnemies;
+                case 2523:
+                    // The player's alliance (as created): base info and the reverse JSON the client parses.
+                    var lgInfo = new s2c_league_info_response_ex { league_base = new league_base_info_ex { reverse = Player.Str(player.LeagueData, "info", "{}"),
+                        base_info = new league_base_info { league_id = (uint)Player.Num(player.Root, "league_id"), league_name = Player.Str(player.LeagueData, "name"),
+                            league_tag = Player.Str(player.LeagueData, "tag"), leader_userid = player.UserId, leader_name = player.Name } } };
+                    return lgInfo;
+                case 2460:
+                    var lgC = Player.Obj(player.LeagueData, "castle");
+                    var lgCastle = new league_castle_info { state = (int)Player.Num(lgC, "state"), grid_x = (int)Player.Num(lgC, "x"), grid_y = (int)Player.Num(lgC, "y"), kingdom = (int)player.Kingdom };
+                    foreach (JsonData lgB in Player.List(lgC, "builds"))
+                        lgCastle.build.Add(new league_build_info { type = (uint)Player.Num(lgB, "type"), level = (uint)Player.Num(lgB, "level", 1) });
+                    return new s2c_league_get_castle_response { info = lgCastle };
+                case 3001:
+                case 3011:
+                {
+                    // Unread (state 1) mails: the total, and the count per type.
+                    var tm = new s2c_get_type_mail_response();
+                    foreach (JsonData m in Player.List(player.Root, "mails"))
+                    {
+                        if (Player.Num(m, "state") != 1) continue;
+                        var n = tm.mail.Find(x => x.type == Player.Num(m, "type"));
+                        if (n == null) tm.mail.Add(n = new mail_type_count { type = (uint)Player.Num(m, "type") });
+                        n.total++;
+                    }
+                    if (id == 3011) return tm;
+                    return new s2c_get_new_mail_count_response { count = (uint)tm.mail.Sum(x => x.total) };
+                }
+                case 3103:
+                {
+                    var ml = req as c2s_get_mail_ex_request;
+                    var mr = new s2c_get_mail_ex_response { type = ml.type, page = ml.page, total_page = 1 };
+                    foreach (JsonData m in Player.List(player.Root, "mails"))
+                        if (Player.Num(m, "type") == ml.type) mr.mail.Add(Player.MailTitle(m));
+                    mr.total = mr.mail.Count;
+                    return mr;
+                }
+                case 3117:
+                {
+                    var md = req as c2s_get_mail_data_ex_request;
+                    var mc = player.Mail(md.guid);
+                    return new s2c_get_mail_data_ex_response { guid = md.guid, content = Player.Str(mc, "content"), reward = Player.Str(mc, "reward") };
+                }
+                case 4101:
+                {
+                    // Said in the kingdom (or alliance) channel: kept, so the history shows it.
+                    var cr = req as c2s_chat_request;
+                    var said = new JsonData();
+                    said["type"] = (int)cr.chatType; said["index"] = Player.List(player.Root, "chats").Count + 1; said["text"] = cr.chatContent; said["stamp"] = Player.Now;
+                    Player.List(player.Root, "chats").Add(said);
+                    return new s2c_chat_response { error_id = 0, index = cr.index, timeStamp = (uint)Player.Now };
+                }
+                case 4105:
+                {
+                    var ch = req as c2s_chat_history_request;
+                    var hr2 = new s2c_chat_history_response { error_id = 0 };
+                    foreach (JsonData c2 in Player.List(player.Root, "chats"))
+                        if (Player.Num(c2, "type") == ch.chatType)
+                            hr2.chat_record.Add(new ChatRecord { chatType = ch.chatType, chat_index = (uint)Player.Num(c2, "index"), timeStamp = (uint)Player.Num(c2, "stamp"),
+                                                                 chatContent = Player.Str(c2, "text"), role = new ChatRoleInfo { role_id = (uint)player.UserId, role_name = player.Name, headIcon = (int)Player.Num(player.Root, "head_icon", 1) } });
+                    return hr2;
+                }
+                case 3507:
+                {
+                    // The daily tasks of one type (player.json "daily_tasks"; state 0 open, 1 doing, 2 done, 3 collected).
+                    var dq = req as c2s_daily_task_request;
+                    var dr = new s2c_daily_task_response { taskType = dq.taskType, leftFlush = 3600 };
+                    foreach (JsonData t in Player.List(player.Root, "daily_tasks"))
+                    {
+                        if (Player.Num(t, "type", 1) != dq.taskType) continue;
+                        if (Player.Num(t, "state") == 1) dr.curTask = (uint)Player.Num(t, "id");
+                        dr.taskData.Add(new DailyTaskData { taskid = (uint)Player.Num(t, "id"), taskState = (uint)Player.Num(t, "state"), reward = Player.Str(t, "reward", "[]"),
+                                                            totalTime = (int)Player.Num(t, "total"), leftTime = (int)Math.Max(0, Player.Num(t, "due") - Player.Now) });
+                    }
+                    return dr;
+                }
+                case 3511:
+                {
+                    var br = new s2c_dailytask_brief_response();
+                    foreach (JsonData t in Player.List(player.Root, "daily_tasks"))
+                    {
+                        var b = br.barefData.Find(x => x.taskType == Player.Num(t, "type", 1));
+                        if (b == null) br.barefData.Add(b = new DailyTaskBriefData { taskType = (uint)Player.Num(t, "type", 1), leftFlush = 3600 });
+                        long ds = Player.Num(t, "state");
+                        if (ds == 0) b.surplus++; else if (ds == 1) b.doing++; else if (ds == 2) b.reward++;
+                    }
+                    return br;
+                }
                 case 4201:
+                {
                     // The one player is the whole board: first, its power (or level) the score.
                     var ol = req as c2s_order_list_request;
                     var or = new s2c_order_list_response { error_code = 0, order_type = ol != null ? ol.order_type : 0, my_order = 1 };
                     or.player_order_list.Add(new OrderPlayerData { player_name = player.Name, player_icon = (int)Player.Num(player.Root, "head_icon", 1), scores = Player.Num(player.Root, "power") });
                     or.city_hero_order_list.Add(new OrderCityOrHeroData { name = Player.Str(player.Castle, "name"), player_name = player.Name, scores = Player.Num(player.Castle, "level", 1) });
                     return or;
+                }
+                // Magic tower and boxes (J27, J28), relic shrine (J29), sign-in (J30): player.json "magic", "relics", "sign".
+                case 2808:
+                {
+                    var m = Player.Obj(player.Root, "magic");
+                    var q0 = req as c2s_self_magic_tower_info_request;
+                    var r = new s2c_self_magic_tower_info_response { castle_id = q0 != null ? q0.castle_id : player.CityId, magic_level = (int)Player.Num(m, "level", 1),
+                                                                     release_magic_list = new magic_card_list() };
+                    foreach (JsonData k in Player.List(m, "cards"))
+                    {
+                        var magicCard = new magic_card_info { magic_id = (uint)Player.Num(k, "id"), magic_level = (int)Player.Num(k, "level", 1) };
+                        r.release_magic_list.card_list.Add(magicCard);
+                        foreach (JsonData q in Player.List(m, "prepared"))
+                            if ((int)q == magicCard.magic_id) r.prepare_magic_list.Add(magicCard);
+                    }
+                    r.prepare_total_time = (int)Player.Num(m, "prepare_seconds", 600);
+                    r.prepare_left_time = (int)Math.Max(0L, Player.Num(m, "prepare_due") - Player.Now);
+                    return r;
+                }
+                case 2862:
+                    var mb = req as c2s_Get_Magic_Box_Info_Request;
+                    return MagicBoxes(mb != null ? mb.type : 0);
+                case 4603:
+                {
+                    var r = new s2c_get_city_relic_worship_response { city_id = player.CityId };
+                    foreach (JsonData k in Player.List(player.Root, "relics"))
+                        r.pos_list.Add(new RelicPosInfo { relic_pos = (int)Player.Num(k, "pos"), this_id = (uint)Player.Num(k, "id") });
+                    return r;
+                }
+                case 4701:
+                {
+                    var g = Player.Obj(player.Root, "sign");
+                    return new s2c_sign_info_response { sign_index = (int)Player.Num(g, "index", 1), sign_today = (int)Player.Num(g, "today"),
+                                                        csign_index = (int)Player.Num(g, "cindex", 1), csign_count = (int)Player.Num(g, "ccount") };
+                }
             }
             return null;
+        }
+
+        s2c_Get_Magic_Box_Info_Response MagicBoxes(int type)
+        {
+            var b = Player.Obj(Player.Obj(player.Root, "magic"), "free_box");
+            return new s2c_Get_Magic_Box_Info_Response { type = type, info = new FreeMagicBoxInfo {
+                itemid = (uint)Player.Num(b, "itemid"), count = (int)Player.Num(b, "count"), total_time = (int)Player.Num(b, "total_time") } };
         }
 
         /// <summary>The requests that change the player: the held player changes, so the next query
@@ -132,6 +406,153 @@ namespace GameServerStandIn
             if (req == null || reply == null) return reply;
             switch (id)
             {
+                case 2800:
+                {
+                    var k = new JsonData();
+                    k["id"] = (int)((c2s_magic_skill_unlock_request)req).skill_id;
+                    k["level"] = 1;
+                    Player.List(Player.Obj(player.Root, "magic"), "cards").Add(k);
+                    break;
+                }
+                case 2804:
+                {
+                    // The cards sent are being prepared: the next tower info lists them as not ready.
+                    var m = Player.Obj(player.Root, "magic");
+                    var sl = ((c2s_magic_tower_skill_prepare_request)req).skill_list;
+                    var r = (s2c_magic_tower_skill_prepare_response)reply;
+                    r.skill_list.AddRange(sl);
+                    r.left_time = (int)Player.Num(m, "prepare_seconds", 600);
+                    m["prepare_due"] = Player.Now + r.left_time;
+                    m["prepared"] = null;
+                    foreach (var k in sl) Player.List(m, "prepared").Add((int)k);
+                    break;
+                }
+                case 2864:
+                {
+                    // The free box (type 1) is one fewer; the box holds what player.json "magic.box_item" lists.
+                    var m = Player.Obj(player.Root, "magic");
+                    var b = Player.Obj(m, "free_box");
+                    if (((c2s_Open_Magic_Box_Request)req).type == 1)
+                    {
+                        b["count"] = Math.Max(0L, Player.Num(b, "count") - 1);
+                        Send(c, 2863, MagicBoxes(1));   // the push that tells the boxes changed
+                    }
+                    ((s2c_Open_Magic_Box_Response)reply).item = Player.List(m, "box_item").ToJson();
+                    break;
+                }
+                case 4605:
+                {
+                    // The slots sent become the player's: the next worship query lists them.
+                    player.Root["relics"] = null;
+                    var l = Player.List(player.Root, "relics");
+                    foreach (var k in ((c2s_change_relic_request)req).pos_list)
+                    {
+                        var e = new JsonData();
+                        e["pos"] = k.relic_pos;
+                        e["id"] = (int)k.this_id;
+                        l.Add(e);
+                    }
+                    ((s2c_change_relic_response)reply).pos_list.AddRange(((c2s_change_relic_request)req).pos_list);
+                    break;
+                }
+                case 4703:
+                {
+                    var g = Player.Obj(player.Root, "sign");
+                    var r = (s2c_get_sign_reward_response)reply;
+                    if (((c2s_get_sign_reward_request)req).sign_opt == 1) { g["today"] = 1; g["ccount"] = (int)Player.Num(g, "ccount") + 1; }
+                    r.sign_index = (int)Player.Num(g, "index", 1);
+                    r.sign_today = (int)Player.Num(g, "today");
+                    r.csign_index = (int)Player.Num(g, "cindex", 1);
+                    r.csign_count = (int)Player.Num(g, "ccount");
+                    break;
+                }
+                case 2400:
+                {
+                    // The new alliance becomes the player's: the next player info shows its id.
+                    var r = req as c2s_league_create_request;
+                    player.Root["league_id"] = (int)Player.Num(player.LeagueData, "new_id", 1);
+                    var li = ((s2c_league_create_response)reply).league_info = new league_base_info();
+                    li.league_id = (uint)Player.Num(player.Root, "league_id");
+                    li.league_name = r.creat_league_name;
+                    li.league_tag = r.creat_league_tag;
+                    player.LeagueData["name"] = r.creat_league_name;
+                    player.LeagueData["tag"] = r.creat_league_tag;
+                    li.leader_userid = player.UserId;
+                    li.leader_name = player.Name;
+                    break;
+                }
+                case 2629:
+                {
+                    // Training (op 0) adds the troops when its time is up (2616, type 2 or 3); dismissing (op 1) takes them now.
+                    var r = req as c2s_create_fire_army_trap_request;
+                    var t = player.Troop(r.config_id);
+                    if (r.op_id != 0)
+                    {
+                        t["normal"] = Math.Max(0, Player.Num(t, "normal") - r.count);
+                        break;
+                    }
+                    ((s2c_create_fire_army_trap_response)reply).cost_time = player.BuildSeconds;
+                    After(player.BuildSeconds, () =>
+                    {
+                        t["normal"] = Player.Num(t, "normal") + r.count;
+                        Send(c, 2616, new s2c_internal_operate_timeout_notify { building_operate_type = Player.Num(t, "trap") != 0 ? 3 : 2,
+                            city_id = player.CityId, pos_index = r.pos_index, building_config_id = r.config_id });
+                    });
+                    break;
+                }
+                case 2642:
+                {
+                    // The wounded are healed when the time is up (2616, type 6 or 7).
+                    var r = req as c2s_treat_army_request;
+                    ((s2c_treat_army_response)reply).treat_time = (uint)player.BuildSeconds;
+                    After(player.BuildSeconds, () =>
+                    {
+                        foreach (var h in r.hurt_list)
+                        {
+                            var t = player.Troop(h.army_id);
+                            long n = Math.Min(h.count, Player.Num(t, "hurt"));
+                            t["hurt"] = Player.Num(t, "hurt") - n;
+                            t["normal"] = Player.Num(t, "normal") + n;
+                        }
+                        Send(c, 2616, new s2c_internal_operate_timeout_notify { building_operate_type = r.operate_type, city_id = player.CityId,
+                            pos_index = r.pos_index });
+                    });
+                    break;
+                }
+                case 2902:
+                {
+                    // The research runs build_seconds, then 2616 (operate type 5) ends it.
+                    var r = req as c2s_develop_technology_request;
+                    JsonData t = null;
+                    foreach (JsonData e in Player.List(player.Root, "techs"))
+                        if (Player.Num(e, "pos") == r.tech_position) t = e;
+                    if (t == null) Player.List(player.Root, "techs").Add(t = new JsonData());
+                    t["pos"] = (int)r.tech_position;
+                    t["id"] = (int)r.tech_id;
+                    t["level"] = (int)Player.Num(t, "level") + 1;
+                    t["state"] = 0;
+                    t["total"] = player.BuildSeconds;
+                    t["due"] = Player.Now + player.BuildSeconds;
+                    ((s2c_develop_technology_response)reply).tech_info = player.Tech(t);
+                    After(player.BuildSeconds, () =>
+                    {
+                        t["state"] = 1;
+                        t["due"] = 0;
+                        Send(c, 2616, new s2c_internal_operate_timeout_notify { building_operate_type = 5, city_id = player.CityId,
+                            pos_index = (int)Player.Num(t, "pos"), building_config_id = (int)Player.Num(t, "id") });
+                    });
+                    break;
+                }
+                case 4305:
+                {
+                    // The policy becomes the player's: the next info query lists it.
+                    var r = req as c2s_develop_system_request;
+                    var k = new JsonData();
+                    k["type"] = (int)r.type;
+                    k["id"] = (int)r.sys_id;
+                    Player.List(player.Root, "policies").Add(k);
+                    break;
+                }
                 case 2609:
                 {
                     var r = req as c2s_create_levelup_building_request;
@@ -181,6 +602,42 @@ namespace GameServerStandIn
                     u.city_race = (int)Player.Num(player.Castle, "race", 1);
                     break;
                 }
+                case 3005:
+                {
+                    // op 0 deletes the mails, op 1 marks them read.
+                    var r = (c2s_op_mail_request)req;
+                    foreach (string g in r.mail)
+                    {
+                        var m = player.Mail(g);
+                        if (m != null && r.op == 0) Player.List(player.Root, "mails").Remove(m);
+                        else if (m != null && r.op == 1) m["state"] = 2;
+                    }
+                    break;
+                }
+                case 3509:
+                {
+                    // MakeTask (1) starts the task for its total time; GetReward (2) collects it.
+                    var r = (c2s_dailytask_op_request)req;
+                    foreach (JsonData t in Player.List(player.Root, "daily_tasks"))
+                    {
+                        if (Player.Num(t, "id") != r.taskid) continue;
+                        t["state"] = r.op == 1 ? 1 : 3;
+                        t["due"] = Player.Now + Player.Num(t, "total");
+                        ((s2c_dailytask_op_response)reply).leftTime = r.op == 1 ? (int)Player.Num(t, "total") : 0;
+                    }
+                    break;
+                }
+                case 3015:
+                {
+                    // A sent mail is kept in the sender's sent list (type 10).
+                    var r = (c2s_send_email_request)req;
+                    var m = new JsonData();
+                    var d = new JsonData();
+                    d["p1"] = r.titel; d["p2"] = r.receiver_name;
+                    m["guid"] = Guid.NewGuid().ToString("N"); m["type"] = 10; m["state"] = 2; m["stamp"] = Player.Now; m["digest"] = d; m["content"] = r.content;
+                    Player.List(player.Root, "mails").Add(m);
+                    break;
+                }
                 case 3503:
                 {
                     // A claimed (finished) task leaves the list.
@@ -196,10 +653,54 @@ namespace GameServerStandIn
                     long left = Math.Max(0, Player.Num(i, "count") - r.usenum);
                     if (i != null) i["count"] = left;
                     ((s2c_useitem_response)reply).leftnum = (uint)left;
+                    Send(c, 3201, Bag());   // the bag as it is now
+                    Rename(c, r.item_id, r.param);
+                    break;
+                }
+                case 3212:
+                {
+                    // Buy-and-use: the bought item is used at once (the gold is not counted here).
+                    var r = req as c2s_buyitem_use_request;
+                    Rename(c, r.item_id, r.param);
+                    break;
+                }
+                case 3221:
+                {
+                    // Crafting (operation 1) makes a new piece of the item id at once; upgrade and
+                    // quenching name a piece by its instance id and keep it as it is.
+                    var r = req as c2s_Operation_Equip_Request;
+                    var list = Player.List(player.Root, "equipment");
+                    JsonData e = null;
+                    foreach (JsonData x in list) if (Player.Num(x, "ins") == r.equip_id) e = x;
+                    if (r.operation_type == 1)
+                    {
+                        e = new JsonData();
+                        e["ins"] = list.Count + 1;
+                        e["item"] = (int)r.equip_id;
+                        list.Add(e);
+                    }
+                    if (e == null) { ((s2c_Operation_Equip_response)reply).error_code = 1; break; }   // no such piece
+                    ((s2c_Operation_Equip_response)reply).eqGroup = new EquipmentInfo { ins_id = (uint)Player.Num(e, "ins"), item_id = (uint)Player.Num(e, "item") };
                     break;
                 }
             }
             return reply;
+        }
+
+        /// <summary>The rename items carry {"id", "name"}: 12001 the player, 12002 the city, 12003 a hero.
+        /// A player or city rename is told with a 2624 attribute push.</summary>
+        void Rename(Connection c, uint item, string param)
+        {
+            if (item < 12001 || item > 12003 || string.IsNullOrEmpty(param)) return;
+            var p = JsonMapper.ToObject(param);
+            string name = Player.Str(p, "name");
+            if (item == 12001) player.Root["name"] = name;
+            else if (item == 12002) player.Castle["name"] = name;
+            else foreach (JsonData h in Player.List(player.Root, "heroes")) if (Player.Num(h, "id") == Player.Num(p, "id")) h["name"] = name;
+            if (item == 12003) return;
+            var n = new s2c_attr_response_ntf { user_id = player.UserId, city_id = player.CityId };
+            n.attr.Add(new attr_info { fieldType = (int)(item == 12001 ? ATTR_MSG_TYPE.ATTR_TYPE_USER_RENAME : ATTR_MSG_TYPE.ATTR_TYPE_CFITY_RENAME), stringvalue = name });
+            Send(c, 2624, n);
         }
 
         /// <summary>Starts a queue on a building or land entry; when it ends the entry is done and the

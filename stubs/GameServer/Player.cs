@@ -70,6 +70,7 @@ namespace GameServerStandIn
         public uint CityId { get { return (uint)Num(Castle, "city_id", 1); } }
         public string Name { get { return Str(Root, "name", "Player"); } }
         public int BuildSeconds { get { return (int)Num(Root, "build_seconds", 5); } }
+        public JsonData LeagueData { get { return Obj(Root, "league_data"); } }
 
         public role_info RoleInfo()
         {
@@ -78,7 +79,7 @@ namespace GameServerStandIn
                 role_id = UserId, role_name = Name, kingdom = Kingdom, kingdom_name = Str(Root, "kingdom_name", "Kingdom"),
                 headIcon = (int)Num(Root, "head_icon", 1), level = (int)Num(Root, "level", 1), gold = Num(Root, "gold"),
                 vip_level = (int)Num(Root, "vip_level"), vip_exp = (int)Num(Root, "vip_exp"), player_power = Num(Root, "power"),
-                league_tag = "", signature = Str(Root, "signature"), reserve = Str(Root, "reserve", "{}"),
+                league_tag = "", league_id = (uint)Num(Root, "league_id"), signature = Str(Root, "signature"), reserve = Str(Root, "reserve", "{}"),
             };
         }
 
@@ -93,6 +94,19 @@ namespace GameServerStandIn
                 trap_maxnum = Num(Castle, "trap_max"), hurt_maxnum = Num(Castle, "hurt_max"),
                 // embassy, max_tribe, left_tribe, max_guard, left_guard, league_range are read without a check.
                 reserve = Str(Castle, "reserve", "{\"embassy\":0,\"max_tribe\":0,\"left_tribe\":0,\"max_guard\":0,\"left_guard\":0,\"league_range\":0}"),
+            };
+        }
+
+        /// <summary>The castle as a kingdom map point shows it; extend holds the keys the client reads.</summary>
+        public CastleInfo MapCastle()
+        {
+            return new CastleInfo
+            {
+                userID = UserId, userName = Name, castle_id = CityId, castle_Name = Str(Castle, "name", Name), castle_Lv = (int)Num(Castle, "level", 1),
+                leagueName = "", league_flag = "", kingID = Kingdom, kingName = Str(Root, "kingdom_name", "Kingdom"),
+                gridX = (int)Num(Castle, "x"), gridY = (int)Num(Castle, "y"),
+                extend = "{\"last_defence\":0,\"loseinfo\":{\"isLosing\":0,\"endTime\":0,\"tag\":\"\"},\"power\":" + Num(Root, "power") +
+                         ",\"has_6relic\":0,\"relic_count\":0,\"result\":2}",
             };
         }
 
@@ -133,6 +147,24 @@ namespace GameServerStandIn
             long left = Math.Max(0, Num(b, "due") - Now);
             return new city_build_info { tile_id = (uint)Num(b, "tile"), build_id = (uint)Num(b, "id"), build_state = (uint)Num(b, "state"),
                                          left_time = (uint)left, total_time = (uint)Num(b, "total"), reserve = "" };
+        }
+
+        /// <summary>The "troops" entry of a troop or trap id, created empty when missing.</summary>
+        public JsonData Troop(long id)
+        {
+            foreach (JsonData t in List(Root, "troops"))
+                if (Num(t, "id") == id) return t;
+            var n = new JsonData();
+            n["id"] = id;
+            List(Root, "troops").Add(n);
+            return n;
+        }
+
+        public technology_info Tech(JsonData t)
+        {
+            return new technology_info { tech_id = (uint)Num(t, "id"), tech_position = (uint)Num(t, "pos"), develop_state = (int)Num(t, "state", 1),
+                                         tech_level = (int)Num(t, "level", 1), total_time = (int)Num(t, "total"),
+                                         left_time = (int)Math.Max(0, Num(t, "due") - Now), develop_city_id = CityId };
         }
 
         public JsonData Find(string list, long tile)
@@ -184,6 +216,20 @@ namespace GameServerStandIn
             foreach (JsonData i in List(Root, "items"))
                 if (Num(i, "id") == id) return i;
             return null;
+        }
+
+        /// <summary>The mail with this guid (player.json "mails": state 1 unread, 2 read).</summary>
+        public JsonData Mail(string guid)
+        {
+            foreach (JsonData m in List(Root, "mails"))
+                if (Str(m, "guid") == guid) return m;
+            return null;
+        }
+
+        public static MailDataEx MailTitle(JsonData m)
+        {
+            return new MailDataEx { guid = Str(m, "guid"), type = (uint)Num(m, "type"), subType = (uint)Num(m, "sub"), state = (int)Num(m, "state"),
+                                    stamp = (uint)Num(m, "stamp"), digest = Str(m, "digest") };
         }
 
         public List<Task> Tasks()

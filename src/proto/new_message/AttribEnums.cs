@@ -1,27 +1,28 @@
 namespace proto.new_message
 {
-  // Values are not known from the client; numbered in order of first use in src.
+  // Values are not known from the client; numbered in order of first use in src, except that
+  // the city attributes take values NetUsefulTool.HandleAttiMsg routes to a city (2, 6-9, above 500).
   [global::ProtoBuf.ProtoContract(Name=@"ATTR_MSG_TYPE")]
   public enum ATTR_MSG_TYPE
   {
-    [global::ProtoBuf.ProtoEnum(Name=@"ATTR_TYPE_CITY_TOWN_WALKSPEED_RATE", Value=1)]
-    ATTR_TYPE_CITY_TOWN_WALKSPEED_RATE = 1,
+    [global::ProtoBuf.ProtoEnum(Name=@"ATTR_TYPE_CITY_TOWN_WALKSPEED_RATE", Value=7)]
+    ATTR_TYPE_CITY_TOWN_WALKSPEED_RATE = 7,
     [global::ProtoBuf.ProtoEnum(Name=@"ATTR_TYPE_CITY_MONSTER_WALKSPEED_RATE", Value=2)]
     ATTR_TYPE_CITY_MONSTER_WALKSPEED_RATE = 2,
-    [global::ProtoBuf.ProtoEnum(Name=@"ATTR_TYPE_CITY_TRADE_WALKSPEED_RATE", Value=3)]
-    ATTR_TYPE_CITY_TRADE_WALKSPEED_RATE = 3,
-    [global::ProtoBuf.ProtoEnum(Name=@"ATTR_TYPE_TRAIN_TROOP_SPEED", Value=4)]
-    ATTR_TYPE_TRAIN_TROOP_SPEED = 4,
-    [global::ProtoBuf.ProtoEnum(Name=@"ATTR_TYPE_PRODUCE_RESERVE_RATE", Value=5)]
-    ATTR_TYPE_PRODUCE_RESERVE_RATE = 5,
+    [global::ProtoBuf.ProtoEnum(Name=@"ATTR_TYPE_CITY_TRADE_WALKSPEED_RATE", Value=8)]
+    ATTR_TYPE_CITY_TRADE_WALKSPEED_RATE = 8,
+    [global::ProtoBuf.ProtoEnum(Name=@"ATTR_TYPE_TRAIN_TROOP_SPEED", Value=9)]
+    ATTR_TYPE_TRAIN_TROOP_SPEED = 9,
+    [global::ProtoBuf.ProtoEnum(Name=@"ATTR_TYPE_PRODUCE_RESERVE_RATE", Value=501)]
+    ATTR_TYPE_PRODUCE_RESERVE_RATE = 501,
     [global::ProtoBuf.ProtoEnum(Name=@"ATTR_TYPE_CITY_IDENTITY", Value=6)]
     ATTR_TYPE_CITY_IDENTITY = 6,
-    [global::ProtoBuf.ProtoEnum(Name=@"ATTR_TYPE_GUIDE_STATE", Value=7)]
-    ATTR_TYPE_GUIDE_STATE = 7,
-    [global::ProtoBuf.ProtoEnum(Name=@"ATTR_TYPE_USER_RENAME", Value=8)]
-    ATTR_TYPE_USER_RENAME = 8,
-    [global::ProtoBuf.ProtoEnum(Name=@"ATTR_TYPE_CFITY_RENAME", Value=9)]
-    ATTR_TYPE_CFITY_RENAME = 9,
+    [global::ProtoBuf.ProtoEnum(Name=@"ATTR_TYPE_GUIDE_STATE", Value=1)]
+    ATTR_TYPE_GUIDE_STATE = 1,
+    [global::ProtoBuf.ProtoEnum(Name=@"ATTR_TYPE_USER_RENAME", Value=3)]
+    ATTR_TYPE_USER_RENAME = 3,
+    [global::ProtoBuf.ProtoEnum(Name=@"ATTR_TYPE_CFITY_RENAME", Value=4)]
+    ATTR_TYPE_CFITY_RENAME = 4,
     [global::ProtoBuf.ProtoEnum(Name=@"ATTR_TYPE_GOLD", Value=10)]
     ATTR_TYPE_GOLD = 10,
     [global::ProtoBuf.ProtoEnum(Name=@"ATTR_TYPE_RESET_TIMER_WEEK", Value=11)]

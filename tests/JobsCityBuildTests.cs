@@ -1,0 +1,110 @@
+// Jobs J2-J6 of the city (jobs.md section B), each from its entry through its request and reply to
+// what the game then holds: build, train, heal, research, policy research.
+using System.Collections.Generic;
+using Xunit;
+
+public class JobsCityBuildTests
+{
+    // J2: the building's pop-up (opened as the touch panel's build button opens it) upgrades the
+    // building on plot 2; the reply starts its queue and the server's end push finishes it.
+    [Fact]
+    public void UpgradeBuildingFinishesAtTheNextLevel()
+    {
+        GameSession.Start();
+        uint city = DataMgr.CCastleGuid;
+        CityBuildInfo build = DataMgr.Instance.GetCityBuildInfo(city, 2);
+        Assert.Equal(4001, build.BuildID);
+        DataMgr.Instance.CSGridInfo = new GridInfo { CityLandID = 2, Build = build };
+        UIMgr.Instance.Open(EUIPage.UI_BuildingPop, new BuildPopData(TimeQueueType.Building, build.BuildID));
+        GameSession.Frames(1);
+        Assert.True(UICamera.Tap(HostScene.Find("Root/UIBuildingPop/Build/CanBuild/btn_Build")));
+        Assert.True(GameSession.Until(() => DataMgr.Instance.GetCityBuildInfo(city, 2).State == buildState.updating, 10));
+        Assert.True(GameSession.Until(() => DataMgr.Instance.GetCityBuildInfo(city, 2).State == buildState.normal, 15));
+        Assert.Equal(4002, DataMgr.Instance.GetCityBuildInfo(city, 2).BuildID);
+        Assert.Null(UIMgr.Instance.GetPage(EUIPage.UI_BuildingPop));
+    }
+
+    // J5: the research the pop-up's build button asks for (Send_Develop_Technology_Request) runs on
+    // the develop queue; the server's end push finishes it and the next query shows the level.
+    [Fact]
+    public void ResearchFinishesAndTheNextQueryShowsIt()
+    {
+        GameSession.Start();
+        uint city = DataMgr.CCastleGuid;
+        NetMgr.Instance.UINetCastleMsg.Send_Develop_Technology_Request(city, 7301, 73);
+        Assert.True(GameSession.Until(() => DataMgr.Instance.TechMgr.GetCityTechInfoById(7301) != null, 10));
+        Assert.Equal(0, DataMgr.Instance.TechMgr.GetCityTechInfo(73).ReseState);
+        Assert.NotNull(DataMgr.Instance.GetCityTimeQueue(city, TimeQueueType.Develop).GetFirstBarInfo());
+        Assert.True(GameSession.Until(() => DataMgr.Instance.TechMgr.GetCityTechInfo(73).ReseState == 1, 15));
+        GameSession.Frames(1);   // the bar on the main menu may end a moment before the server's push
+        DataMgr.Instance.TechMgr.CityTechnology.Remove(73);
+        DataMgr.Instance.TechMgr.RefreshCurTechInfo();
+        Assert.True(GameSession.Until(() => DataMgr.Instance.TechMgr.GetCityTechInfo(73) != null, 10));
+        Assert.Equal(1, DataMgr.Instance.TechMgr.GetCityTechInfo(73).Level);
+    }
+
+    // J6: the policy pop-up's develop button (Develop_System_Request) after the school's info
+    // request adds the policy; the next info request lists it from the server.
+    [Fact]
+    public void DevelopPolicyIsListedByTheNextInfoRequest()
+    {
+        GameSession.Start();
+        SystemDataMgr.Instance.Snyc_System_Info_Request(OpenSystemType.System);
+        Assert.True(GameSession.Until(() => SystemDataMgr.Instance.systemData != null, 10));
+        SystemInfoData before = SystemDataMgr.Instance.systemData;
+        SystemDataMgr.Instance.Develop_System_Request(new TargetSystemData
+        {
+            cityId = DataMgr.CCastleGuid, type = proto.new_message.SystemType.system_type_freedom, selectSystem = 1001
+        });
+        Assert.True(GameSession.Until(() => before.systemDatas.Contains(1001), 10));
+        Assert.Contains(before.freedomDatas, d => d.system_id == 1001 && d.system_level == 1 && d.system_pos == 11);
+        SystemDataMgr.Instance.Snyc_System_Info_Request(OpenSystemType.System);
+        Assert.True(GameSession.Until(() => SystemDataMgr.Instance.systemData != before, 10));
+        Assert.Contains(SystemDataMgr.Instance.systemData.freedomDatas, d => d.system_id == 1001);
+    }
+
+    static UserTroopInfo Troop(int id, TimeQueueType type)
+    {
+        UserCastleInfo castle = DataMgr.Instance.GetCurCastleInfo();
+        castle.Troops.Remove(id.ToString());
+        NetMgr.Instance.UINetCastleMsg.Send_ArmyInfo_Request(DataMgr.CCastleGuid, type);
+        Assert.True(GameSession.Until(() => castle.Troops.ContainsKey(id.ToString()), 10));
+        return castle.Troops[id.ToString()];
+    }
+
+    // J3: the training page's train button (Send_TrainOrTrap_Request, op 0) puts the troops on the
+    // troop queue; when the server ends it, the page's army query shows them.
+    [Fact]
+    public void TrainedTroopsJoinTheArmy()
+    {
+        GameSession.Start();
+        uint city = DataMgr.CCastleGuid;
+        int before = Troop(1001, TimeQueueType.Troop).NormNum;
+        NetMgr.Instance.UINetCastleMsg.Send_TrainOrTrap_Request(city, 1001, 5, 3, 0);
+        Assert.True(GameSession.Until(() => DataMgr.Instance.GetCityTimeBarInfo(city, TimeQueueType.Troop, 1001) != null, 10));
+        Assert.Equal(5, DataMgr.Instance.GetCityTimeBarInfo(city, TimeQueueType.Troop, 1001).BarCount);
+        Assert.True(GameSession.Until(() => DataMgr.Instance.GetCityTimeBarInfo(city, TimeQueueType.Troop, 1001) == null, 15));
+        GameSession.Frames(1);
+        Assert.Equal(before + 5, Troop(1001, TimeQueueType.Troop).NormNum);
+    }
+
+    // J4: the treat page's button (Send_Treat_Army_Resquest) starts the heal queue; when the
+    // server ends it, the wounded are back among the troops.
+    [Fact]
+    public void HealedTroopsLeaveTheWounded()
+    {
+        GameSession.Start();
+        uint city = DataMgr.CCastleGuid;
+        UserTroopInfo before = Troop(1001, TimeQueueType.Troop);
+        int hurt = before.HurtNum, normal = before.NormNum;
+        Assert.True(hurt >= 3);
+        NetMgr.Instance.UINetCastleMsg.Send_Treat_Army_Resquest(city, 4, new List<UserTroopInfo> { new UserTroopInfo { ID = 1001, AllNum = 3 } }, TreatType.Army);
+        Assert.True(GameSession.Until(() => DataMgr.Instance.GetCityTimeBarInfo(city, TimeQueueType.Recover_Troop, 0) != null, 10));
+        Assert.Equal(3, DataMgr.Instance.GetCityTimeBarInfo(city, TimeQueueType.Recover_Troop, 0).BarCount);
+        Assert.True(GameSession.Until(() => DataMgr.Instance.GetCityTimeBarInfo(city, TimeQueueType.Recover_Troop, 0) == null, 15));
+        GameSession.Frames(1);
+        UserTroopInfo after = Troop(1001, TimeQueueType.Troop);
+        Assert.Equal(hurt - 3, after.HurtNum);
+        Assert.Equal(normal + 3, after.NormNum);
+    }
+}
