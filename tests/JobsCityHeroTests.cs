@@ -53,7 +53,15 @@ public class JobsCityHeroTests
             ItemMgr.Instance.UseItem_Request(12001, 1, Json("name", "Bertrand"));
             Assert.True(GameSession.Until(() => DataMgr.Instance.UserData.UserName == "Bertrand", 10));
             Assert.True(UICamera.Tap(HostScene.Find("Root/UIMainMenu/Top/HidePartail/Strength")));
-            Assert.True(GameSession.Until(() => HostScene.Show("Root/UIPlayerInfo/Top/lbl_Name").Contains("\"Bertrand\""), 10));
+            // The open profile page (a closed one may still stand under Root until the frame ends).
+            System.Func<string> shown = () =>
+            {
+                UIData page = UIMgr.Instance.GetPage(EUIPage.UI_PlayerInfo);
+                return page == null || page.UIGo == null ? "" : page.UIGo.transform.Find("Top/lbl_Name").GetComponent<UILabel>().text;
+            };
+            // "(tag)" goes before the name once the player is in an alliance (JobsAllianceTests).
+            Assert.True(GameSession.Until(() => System.Text.RegularExpressions.Regex.IsMatch(shown(), @"^(\(.*\))?Bertrand$"), 10),
+                "profile shows \"" + shown() + "\"");
         }
         finally
         {
