@@ -145,7 +145,7 @@ public class UIMsgAlliance
         UIMgr.Instance.Close(EUIPage.UI_Popup);
         // As with dissolving, the management page closes on failure too.
         UIMgr.Instance.Close(EUIPage.UI_AllianceManger);
-        s2c_league_quit_response quitResponse = Serialize.Gamelogic_Deserialize<s2c_league_quit_response>(msg);
+        google_proto.c2s_game_league_proto.s2c_league_quit_response quitResponse = Serialize.Gamelogic_Deserialize<google_proto.c2s_game_league_proto.s2c_league_quit_response>(msg);
         if (quitResponse.error_code == 0)
         {
             DataMgr.Instance.LeagueData.SetBreakLeagueEvent();

@@ -1148,12 +1148,12 @@ public class UIMsgCastle
     {
         UIMgr.Instance.Open(EUIPage.UI_Popup, null);
         byte[] b = null;
-        c2s_create_castle_request msg = new c2s_create_castle_request();
+        google_proto.c2s_game_proto.c2s_create_castle_request msg = new google_proto.c2s_game_proto.c2s_create_castle_request();
         msg.race_config_id = (int)race;
         msg.castle_name = name;
         msg.target_grid_x = posX;
         msg.target_grid_y = posY;
-        b = Serialize.GetProtocolBuffer<c2s_create_castle_request>(msg);
+        b = Serialize.GetProtocolBuffer<google_proto.c2s_game_proto.c2s_create_castle_request>(msg);
         NetMgr.Instance.SendMessageToGameSvr(2635, b, new NetCall(Creat_City_Response));
     }
 

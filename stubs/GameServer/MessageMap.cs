@@ -43,7 +43,8 @@ namespace GameServerStandIn
                 var f = line.Split(new[] { ' ', '\t' }, StringSplitOptions.RemoveEmptyEntries);
                 Type t;
                 if (f.Length < 2 || f[0].StartsWith("#")) continue;
-                if (byName.TryGetValue(f[1], out t)) classes[int.Parse(f[0])] = t;
+                // A full name points at a class of another namespace (the old google_proto tree).
+                if (byName.TryGetValue(f[1], out t) || (t = typeof(message_id).Assembly.GetType(f[1])) != null) classes[int.Parse(f[0])] = t;
                 else ServerLog.Line("messages.txt: no class " + f[1]);
             }
         }

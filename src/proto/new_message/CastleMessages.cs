@@ -28,45 +28,6 @@ public class s2c_castle_rebuild_reponse : global::ProtoBuf.IExtensible
     { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
 }
 
-[Serializable, global::ProtoBuf.ProtoContract(Name = @"c2s_create_castle_request")]
-public class c2s_create_castle_request : global::ProtoBuf.IExtensible
-{
-  public c2s_create_castle_request() {}
-  
-  private int _race_config_id = default(int);
-  [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"race_config_id", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-  [DefaultValue(default(int))]
-  public int race_config_id
-  {
-    get { return _race_config_id; }
-    set { _race_config_id = value; }
-  }
-  private int _target_grid_x;
-  [global::ProtoBuf.ProtoMember(2, IsRequired = true, Name=@"target_grid_x", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-  public int target_grid_x
-  {
-    get { return _target_grid_x; }
-    set { _target_grid_x = value; }
-  }
-  private int _target_grid_y;
-  [global::ProtoBuf.ProtoMember(3, IsRequired = true, Name=@"target_grid_y", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-  public int target_grid_y
-  {
-    get { return _target_grid_y; }
-    set { _target_grid_y = value; }
-  }
-  private string _castle_name;
-  [global::ProtoBuf.ProtoMember(4, IsRequired = true, Name=@"castle_name", DataFormat = global::ProtoBuf.DataFormat.Default)]
-  public string castle_name
-  {
-    get { return _castle_name; }
-    set { _castle_name = value; }
-  }
-  private global::ProtoBuf.IExtension extensionObject;
-  global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
-    { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
-}
-
 [Serializable, global::ProtoBuf.ProtoContract(Name = @"s2c_create_castle_response")]
 public class s2c_create_castle_response : global::ProtoBuf.IExtensible
 {

@@ -83,23 +83,6 @@ public class c2s_league_quit_request : global::ProtoBuf.IExtensible
     { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
 }
 
-[Serializable, global::ProtoBuf.ProtoContract(Name = @"s2c_league_quit_response")]
-public class s2c_league_quit_response : global::ProtoBuf.IExtensible
-{
-  public s2c_league_quit_response() {}
-  
-  private int _error_code;
-  [global::ProtoBuf.ProtoMember(1, IsRequired = true, Name=@"error_code", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-  public int error_code
-  {
-    get { return _error_code; }
-    set { _error_code = value; }
-  }
-  private global::ProtoBuf.IExtension extensionObject;
-  global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
-    { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
-}
-
 [Serializable, global::ProtoBuf.ProtoContract(Name = @"c2s_league_random_leagueList_request")]
 public class c2s_league_random_leagueList_request : global::ProtoBuf.IExtensible
 {
