@@ -115,7 +115,7 @@ namespace GameServerStandIn
                 case 2601:
                     var pi = req as c2s_playerinfo_request;
                     // user_id 0 asks for oneself; the handler stores the role only when the reply says 0.
-                    return new s2c_playerinfo_response { error_id = 0, role_info = player.RoleInfo(), user_id = pi != null ? pi.user_id : 0 };
+                    return new s2c_playerinfo_response { error_id = 0, role_info = LeagueRole(player.RoleInfo()), user_id = pi != null ? pi.user_id : 0 };
                 case 2603:
                     var ci = new s2c_castleinfo_response { error_id = 0, user_id = player.UserId, city_id = player.CityId, reserve = "" };
                     ci.castle_info.Add(player.CastleInfo());
@@ -230,46 +230,6 @@ namespace GameServerStandIn
                     }
                     return r;
                 }
-                // Alliance (J18-J21): lists read from player.json "league_data".
-                case 2414:
-                    var lgHelps = new s2c_league_help_list_response();
-                    foreach (JsonData lgH in Player.List(player.LeagueData, "helps"))
-                        lgHelps.help_list.Add(new league_help_info { help_id = (ulong)Player.Num(lgH, "id"), applicant_id = (ulong)Player.Num(lgH, "user_id"),
-                            applicant_name = Player.Str(lgH, "name"), operate_type = (int)Player.Num(lgH, "op", 1), config_id = (int)Player.Num(lgH, "config"),
-                            cur_help_count = (int)Player.Num(lgH, "cur"), max_help_count = (int)Player.Num(lgH, "max", 1) });
-                    return lgHelps;
-                case 2468:
-                    var lgD = Player.Obj(player.LeagueData, "donate");
-                    var lgP = Player.Obj(lgD, "price");
-                    return new s2c_league_donate_info_response { res_Tax = (int)Player.Num(lgD, "tax"), res_max = Player.Num(lgD, "max"),
-                        price_update_ltime = (int)Player.Num(lgD, "price_seconds"), price = new league_donate_price_info {
-                            food_cur = Player.Num(lgP, "food"), food_fur = Player.Num(lgP, "food_next"), wood_cur = Player.Num(lgP, "wood"), wood_fur = Player.Num(lgP, "wood_next"),
-                            stone_cur = Player.Num(lgP, "stone"), stone_fur = Player.Num(lgP, "stone_next"), iron_cur = Player.Num(lgP, "iron"), iron_fur = Player.Num(lgP, "iron_next") } };
-                case 2472:
-                    var lgShop = new s2c_league_build_shop_list_response { left_time = (int)Player.Num(player.LeagueData, "shop_seconds") };
-                    foreach (JsonData lgI in Player.List(player.LeagueData, "shop"))
-                        lgShop.item_list.Add(new shop_item { item_id = (uint)Player.Num(lgI, "id"), item_count = (int)Player.Num(lgI, "count") });
-                    return lgShop;
-                case 2511:
-                    var lgEnemies = new s2c_get_league_enemy_list_response();
-                    foreach (JsonData lgE in Player.List(player.LeagueData, "enemies"))
-                        lgEnemies.enemy_list.Add(new EnemyLeagueInfo { league_id = (uint)Player.Num(lgE, "id"), league_name = Player.Str(lgE, "name"),
-                            league_tag = Player.Str(lgE, "tag"), league_lv = (int)Player.Num(lgE, "level", 1), league_power = (int)Player.Num(lgE, "power"),
-                            league_flag = new league_flag_info { flag_form = (int)Player.Num(lgE, "flag_form", 101), flag_effect = (int)Player.Num(lgE, "flag_effect", 401) } });
-                    foreach (var lgEnemy in lgEnemies.enemy_list) MessageMap.Complete(lgEnemy, 1);   // the flag's colours are read without a check
-                    return lgEnemies;
-                case 2523:
-                    // The player's alliance (as created): base info and the reverse JSON the client parses.
-                    var lgInfo = new s2c_league_info_response_ex { league_base = new league_base_info_ex { reverse = Player.Str(player.LeagueData, "info", "{}"),
-                        base_info = new league_base_info { league_id = (uint)Player.Num(player.Root, "league_id"), league_name = Player.Str(player.LeagueData, "name"),
-                            league_tag = Player.Str(player.LeagueData, "tag"), leader_userid = player.UserId, leader_name = player.Name } } };
-                    return lgInfo;
-                case 2460:
-                    var lgC = Player.Obj(player.LeagueData, "castle");
-                    var lgCastle = new league_castle_info { state = (int)Player.Num(lgC, "state"), grid_x = (int)Player.Num(lgC, "x"), grid_y = (int)Player.Num(lgC, "y"), kingdom = (int)player.Kingdom };
-                    foreach (JsonData lgB in Player.List(lgC, "builds"))
-                        lgCastle.build.Add(new league_build_info { type = (uint)Player.Num(lgB, "type"), level = (uint)Player.Num(lgB, "level", 1) });
-                    return new s2c_league_get_castle_response { info = lgCastle };
                 case 3001:
                 case 3011:
                 {
@@ -389,7 +349,7 @@ namespace GameServerStandIn
                                                         csign_index = (int)Player.Num(g, "cindex", 1), csign_count = (int)Player.Num(g, "ccount") };
                 }
             }
-            return null;
+            return GameAlliance(c, id, req);
         }
 
         s2c_Get_Magic_Box_Info_Response MagicBoxes(int type)
@@ -464,21 +424,6 @@ namespace GameServerStandIn
                     r.sign_today = (int)Player.Num(g, "today");
                     r.csign_index = (int)Player.Num(g, "cindex", 1);
                     r.csign_count = (int)Player.Num(g, "ccount");
-                    break;
-                }
-                case 2400:
-                {
-                    // The new alliance becomes the player's: the next player info shows its id.
-                    var r = req as c2s_league_create_request;
-                    player.Root["league_id"] = (int)Player.Num(player.LeagueData, "new_id", 1);
-                    var li = ((s2c_league_create_response)reply).league_info = new league_base_info();
-                    li.league_id = (uint)Player.Num(player.Root, "league_id");
-                    li.league_name = r.creat_league_name;
-                    li.league_tag = r.creat_league_tag;
-                    player.LeagueData["name"] = r.creat_league_name;
-                    player.LeagueData["tag"] = r.creat_league_tag;
-                    li.leader_userid = player.UserId;
-                    li.leader_name = player.Name;
                     break;
                 }
                 case 2629:
