@@ -153,6 +153,21 @@ namespace GameServerStandIn
 
         static bool Matches(string text, string part) { return !string.IsNullOrEmpty(part) && text.IndexOf(part, StringComparison.OrdinalIgnoreCase) >= 0; }
 
+        JsonData LeagueGift(long id)
+        {
+            foreach (JsonData g in Player.List(player.LeagueData, "gifts")) if (Player.Num(g, "id") == id) return g;
+            return null;
+        }
+
+        AllianceGift Gift(JsonData g)
+        {
+            if (!g.ContainsKey("received")) g["received"] = Player.Now - Player.Num(g, "age");
+            var a = new AllianceGift { this_id = Player.Num(g, "id"), gift_id = (uint)Player.Num(g, "gift"), receive_time = (int)Player.Num(g, "received"), gift_state = (int)Player.Num(g, "state") };
+            foreach (JsonData i in Player.List(g, "items"))
+                a.item_list.Add(new Reward_Item_Data { item_type = Player.Str(i, "type", "item"), item_id = (uint)Player.Num(i, "id"), item_num = Player.Num(i, "num", 1) });
+            return a;
+        }
+
         /// <summary>Tells the client its alliance id, tag and rank changed (2624 attribute push), after the reply.</summary>
         void PushLeague(Connection c)
         {
@@ -325,8 +340,191 @@ namespace GameServerStandIn
                     if (a != null) foreach (JsonData m in Player.List(a, "members")) r.member_list.Add(MemberInfo(a, m));
                     return r;
                 }
+                case 2535:
+                {
+                    // The leader's last logout and the gold the impeachment costs (league_data "impeach_cost").
+                    var leader = Leader(MyAlliance);
+                    return new s2c_league_impeach_info_response { last_logout_time = (int)Player.Num(leader, "logout"),
+                        impeach_cost = (int)Player.Num(player.LeagueData, "impeach_cost"), reverce = "" };
+                }
+                case 2537:
+                case 2533:
+                {
+                    // Impeachment makes the player leader and the old leader rank 4; a transfer makes
+                    // the member leader and the player rank 4.
+                    var a = MyAlliance;
+                    var me = Member(a, player.UserId);
+                    var other = id == 2537 ? Leader(a) : Member(a, id == 2533 ? ((c2s_league_transfer_request)req).member_id : 0);
+                    if (me == null || other == null)
+                        return id == 2537 ? (object)new s2c_eague_impeach_response { error_code = 1, reverce = "" } : new s2c_league_transfer_response { error_code = 1, reverce = "" };
+                    other["rank"] = id == 2537 ? 4 : 5;
+                    me["rank"] = id == 2537 ? 5 : 4;
+                    PushLeague(c);
+                    if (id == 2537) return new s2c_eague_impeach_response { error_code = 0, reverce = "" };
+                    return new s2c_league_transfer_response { error_code = 0, member_id = ((c2s_league_transfer_request)req).member_id, reverce = "" };
+                }
+                case 2529:
+                {
+                    var a = MyAlliance;
+                    var m = Member(a, ((c2s_kick_out_League_request)req).role_id);
+                    if (m == null) return new s2c_kick_out_League_response { error_code = 1 };
+                    Player.List(a, "members").Remove(m);
+                    return new s2c_kick_out_League_response { error_code = 0 };
+                }
+                case 2445:
+                {
+                    // The applications to the alliance, each one a known player.
+                    var a = Alliance(((c2s_league_apply_list_request)req).league_id);
+                    var r = new s2c_league_apply_list_response { error_code = a == null ? 1 : 0 };
+                    var known = Players();
+                    if (a != null)
+                        foreach (JsonData x in Player.List(a, "applies"))
+                        {
+                            var p = known.FirstOrDefault(k => k.player_id == (ulong)Player.Num(x, "user_id"));
+                            if (p != null)
+                                r.apply_list.Add(new league_apply_info { apply_id = p.player_id, apply_name = p.player_name, apply_icon = p.player_icon, apply_sign = "",
+                                    apply_power = p.player_power, apply_killnum = 0, apply_time = (int)Player.Num(x, "time") });
+                        }
+                    return r;
+                }
+                case 2482:
+                {
+                    var r = new s2c_get_block_player_and_league_response { player_list = new SearchPlayerList(), league_list = new SearchLeagueList() };
+                    var blocks = Player.Obj(player.Root, "blocks");
+                    var known = Players();
+                    foreach (JsonData b in Player.List(blocks, "players"))
+                    {
+                        var p = known.FirstOrDefault(k => k.player_id == ulong.Parse(b.ToString()));
+                        if (p != null) r.player_list.player_info.Add(p);
+                    }
+                    foreach (JsonData b in Player.List(blocks, "leagues"))
+                    {
+                        var a = Alliance(long.Parse(b.ToString()));
+                        if (a != null) r.league_list.league_info.Add(SearchLeague(a));
+                    }
+                    return r;
+                }
+                case 2539:
+                {
+                    // The alliance gifts of league_data "gifts": {id, gift (union_gift id), age (seconds
+                    // before the run), state (0 closed, 1 opened), items [{type, id, num}]}.
+                    var r = new s2c_league_gift_info_response { reverce = "" };
+                    foreach (JsonData g in Player.List(player.LeagueData, "gifts")) r.gift_list.Add(Gift(g));
+                    return r;
+                }
+                case 2541:
+                {
+                    // Opening a gift: its items go to the bag.
+                    var g = LeagueGift(((c2s_open_league_gift_request)req).this_id);
+                    if (g == null || Player.Num(g, "state") != 0) return new s2c_open_league_gift_response { error_code = 1, this_id = ((c2s_open_league_gift_request)req).this_id, reverce = "" };
+                    g["state"] = 1;
+                    foreach (JsonData i in Player.List(g, "items"))
+                    {
+                        var bagItem = player.Item(Player.Num(i, "id"));
+                        if (bagItem == null)
+                        {
+                            bagItem = new JsonData();
+                            bagItem["id"] = Player.Num(i, "id"); bagItem["type"] = 1; bagItem["count"] = 0;
+                            Player.List(player.Root, "items").Add(bagItem);
+                        }
+                        bagItem["count"] = Player.Num(bagItem, "count") + Player.Num(i, "num", 1);
+                    }
+                    Send(c, 3201, Bag());
+                    return new s2c_open_league_gift_response { error_code = 0, this_id = (long)Player.Num(g, "id"), gift_info = Gift(g), reverce = "" };
+                }
+                case 2543:
+                {
+                    var g = LeagueGift(((c2s_clear_league_gift_request)req).this_id);
+                    if (g != null) Player.List(player.LeagueData, "gifts").Remove(g);
+                    return new s2c_clear_league_gift_response { error_code = g == null ? 1 : 0, this_id = ((c2s_clear_league_gift_request)req).this_id, reverce = "" };
+                }
+                case 2545:
+                {
+                    // Clearing all takes the opened gifts away.
+                    var gifts = Player.List(player.LeagueData, "gifts");
+                    foreach (var g in gifts.Cast<JsonData>().Where(g => Player.Num(g, "state") != 0).ToList()) gifts.Remove(g);
+                    return new s2c_clear_all_league_gift_response { error_code = 0, reverce = "" };
+                }
+                case 2464:
+                {
+                    // The alliance's attributes asked for: power, supplies, level; statistics (50..61) from its "stats".
+                    var r = (c2s_league_attr_request)req;
+                    var a = Alliance(r.league_id);
+                    var n = new s2c_league_attr_response_ntf { league_id = r.league_id };
+                    if (a != null)
+                        foreach (int k in r.attr)
+                        {
+                            long v;
+                            if (k == 1) v = LeaguePower(a);
+                            else if (k == 2) v = Player.Num(Player.Obj(player.LeagueData, "info"), "u_capital");
+                            else if (k == 3) v = Player.Num(a, "level", 1);
+                            else if (Player.Obj(a, "stats").ContainsKey(k.ToString())) v = Player.Num(Player.Obj(a, "stats"), k.ToString());
+                            else continue;
+                            n.attr.Add(new attr_info { fieldType = k, int32value = (int)v, int64value = v, stringvalue = v.ToString() });
+                        }
+                    return n;
+                }
             }
             return null;
+        }
+
+        /// <summary>The alliance settings the client changes: the generic reply echoes them, the alliance keeps them.</summary>
+        void ChangeAlliance(Connection c, int id, object req, object reply)
+        {
+            var a = MyAlliance;
+            switch (id)
+            {
+                case 2431:
+                {
+                    var r = (c2s_set_league_rank_name_request)req;
+                    if (a != null && r.rank_info != null) Player.Obj(a, "rank_names")[r.rank_info.rank_level.ToString()] = r.rank_info.rank_name;
+                    break;
+                }
+                case 2433:
+                {
+                    // Up (1) or down (2) one rank from the rank sent, within 1..4.
+                    var r = (c2s_set_league_member_rank_request)req;
+                    var m = Member(Alliance(r.league_id), r.user_id);
+                    if (m == null) { ((s2c_set_league_member_rank_response)reply).error_code = 1; break; }
+                    m["rank"] = Math.Max(1, Math.Min(4, r.rank_level + (r.opt_type == 1 ? 1 : -1)));
+                    ((s2c_set_league_member_rank_response)reply).rank_level = (int)Player.Num(m, "rank");
+                    break;
+                }
+                case 2443: if (a != null) a["declar"] = ((c2s_change_league_describe_request)req).league_des ?? ""; break;
+                case 2486: if (a != null) a["language"] = ((c2s_set_league_language_request)req).language; break;
+                case 2476: if (a != null && ((c2s_set_league_flag_request)req).flag_info != null) a["flag"] = FlagJson(((c2s_set_league_flag_request)req).flag_info); break;
+                case 2427: if (a != null) a["color"] = (int)((c2s_Set_leagueColor_request)req).color_id; break;
+                case 2439: if (a != null) a["auto"] = ((c2s_league_recruit_member_request)req).opt_type; break;
+                case 2441:
+                {
+                    // Approval (1) makes the applicant a member at rank 1; either way the application ends.
+                    var r = (c2s_approval_join_league_request)req;
+                    if (a == null) break;
+                    var ap = Player.List(a, "applies");
+                    var x = ap.Cast<JsonData>().FirstOrDefault(k => (ulong)Player.Num(k, "user_id") == r.reply_id);
+                    if (x == null) { ((s2c_approval_join_league_response)reply).error_code = 1; break; }
+                    ap.Remove(x);
+                    var p = Players().FirstOrDefault(k => k.player_id == r.reply_id);
+                    if (r.reply_type == 1 && p != null)
+                    {
+                        var m = new JsonData();
+                        m["user_id"] = (long)p.player_id; m["name"] = p.player_name; m["rank"] = 1; m["power"] = p.player_power; m["head"] = p.player_icon;
+                        Player.List(a, "members").Add(m);
+                    }
+                    ((s2c_approval_join_league_response)reply).results = r.reply_type;
+                    break;
+                }
+                case 2480:
+                {
+                    // Block (1) or unblock a player (1) or an alliance (2).
+                    var r = (c2s_block_player_or_league_request)req;
+                    var list = Player.List(Player.Obj(player.Root, "blocks"), r.block_type == 1 ? "players" : "leagues");
+                    var has = list.Cast<JsonData>().FirstOrDefault(b => ulong.Parse(b.ToString()) == r.opt_id);
+                    if (r.opt_type == 1 && has == null) list.Add((long)r.opt_id);
+                    else if (r.opt_type != 1 && has != null) list.Remove(has);
+                    break;
+                }
+            }
         }
     }
 }

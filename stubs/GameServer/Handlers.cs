@@ -628,6 +628,7 @@ namespace GameServerStandIn
                     ((s2c_Operation_Equip_response)reply).eqGroup = new EquipmentInfo { ins_id = (uint)Player.Num(e, "ins"), item_id = (uint)Player.Num(e, "item") };
                     break;
                 }
+                default: ChangeAlliance(c, id, req, reply); break;
             }
             return reply;
         }
