@@ -33,7 +33,7 @@ public class UIMgr : MonoBehaviour
 
     // Ids with no page class in src (UI_Login, UI_Loading, UI_NetLoading, UI_marchPrepare,
     // UI_Recon_Request, UI_Recon_Pasiva_Info, UI_Recon_Pasiva_ArmyInfo, UI_Nulls, UI_Email_League,
-    // UI_AllianceWarInfo, UI_Email_BattleResearch, UI_MainButton, UI_AllianceEnter, UI_Word_Pop,
+    // UI_Email_BattleResearch, UI_MainButton, UI_AllianceEnter, UI_Word_Pop,
     // UI_Population_Pop, UI_Privilege_Details, UI_Updata_City_Race, UI_Push_Message) stay out:
     // opening them only logs.
     static UIMgr()
@@ -138,6 +138,7 @@ public class UIMgr : MonoBehaviour
         Reg(EUIPage.UI_Alliance_Hostile, typeof(UIAlliance_Hostile), "Alliance_HostileUI");
         Reg(EUIPage.UI_Alliance_war, typeof(UIAlliance_war), "Alliance_warUI");
         Reg(EUIPage.UI_Alliance_WarRecord, typeof(UIAlliance_WarRecord), "Alliance_WarRecordUI");
+        Reg(EUIPage.UI_AllianceWarInfo, typeof(UIAllianceWarInfo), "AllianceWarInfoUI");
         Reg(EUIPage.UI_Embassy, typeof(UIEmbassy), "EmbassyUI");
         Reg(EUIPage.UI_Alliance_FlagManagement, typeof(UIAlliance_FlagManagement), "Alliance_FlagManagement");
         Reg(EUIPage.UI_monster_thatPOP, typeof(UImonster_thatPOP), "monster_thatPOP");
