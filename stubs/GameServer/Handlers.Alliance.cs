@@ -168,6 +168,28 @@ namespace GameServerStandIn
             return a;
         }
 
+        JsonData EnemyEntry(long id)
+        {
+            foreach (JsonData e in Player.List(player.LeagueData, "enemies")) if (Player.Num(e, "id") == id) return e;
+            return null;
+        }
+
+        EnemyLeagueInfo Enemy(JsonData e)
+        {
+            var a = Alliance(Player.Num(e, "id"));
+            var at = Player.Obj(a ?? new JsonData(), "castle");
+            return new EnemyLeagueInfo { league_id = (uint)Player.Num(e, "id"), league_name = Player.Str(a, "name"), league_tag = Player.Str(a, "tag"),
+                league_lv = (int)Player.Num(a, "level", 1), league_power = a == null ? 0 : (int)LeaguePower(a), league_language = (int)Player.Num(a, "language", 1),
+                leaguecastle_x = (int)Player.Num(at, "x"), leaguecastle_y = (int)Player.Num(at, "y"), kingdom_id = (int)player.Kingdom,
+                protocol_state = (int)Player.Num(e, "state"), protocol_content = Player.Str(e, "content"), league_flag = Flag(a == null ? null : Player.Obj(a, "flag")) };
+        }
+
+        PlayerFightInfo FightSide(JsonData s)
+        {
+            return new PlayerFightInfo { player_name = Player.Str(s, "name"), icon_id = (int)Player.Num(s, "head", 1), league_tag = Player.Str(s, "tag"),
+                posx = (int)Player.Num(s, "x"), posy = (int)Player.Num(s, "y"), kingdom_id = (int)player.Kingdom };
+        }
+
         /// <summary>Tells the client its alliance id, tag and rank changed (2624 attribute push), after the reply.</summary>
         void PushLeague(Connection c)
         {
@@ -320,13 +342,89 @@ namespace GameServerStandIn
                         lgShop.item_list.Add(new shop_item { item_id = (uint)Player.Num(lgI, "id"), item_count = (int)Player.Num(lgI, "count") });
                     return lgShop;
                 case 2511:
-                    var lgEnemies = new s2c_get_league_enemy_list_response();
-                    foreach (JsonData lgE in Player.List(player.LeagueData, "enemies"))
-                        lgEnemies.enemy_list.Add(new EnemyLeagueInfo { league_id = (uint)Player.Num(lgE, "id"), league_name = Player.Str(lgE, "name"),
-                            league_tag = Player.Str(lgE, "tag"), league_lv = (int)Player.Num(lgE, "level", 1), league_power = (int)Player.Num(lgE, "power"),
-                            league_flag = new league_flag_info { flag_form = (int)Player.Num(lgE, "flag_form", 101), flag_effect = (int)Player.Num(lgE, "flag_effect", 401) } });
-                    foreach (var lgEnemy in lgEnemies.enemy_list) MessageMap.Complete(lgEnemy, 1);   // the flag's colours are read without a check
-                    return lgEnemies;
+                {
+                    // The enemies of league_data "enemies": {id, state (0 at war, 1 our peace offer, 2
+                    // theirs), content}; name, tag, level, power, language and flag from the alliance.
+                    var r = new s2c_get_league_enemy_list_response();
+                    foreach (JsonData e in Player.List(player.LeagueData, "enemies")) r.enemy_list.Add(Enemy(e));
+                    return r;
+                }
+                case 2513:
+                {
+                    // War is declared on an alliance that is not an enemy yet.
+                    var a = Alliance(((c2s_league_declare_war_request)req).league_id);
+                    if (a == null || a == MyAlliance || EnemyEntry(Player.Num(a, "id")) != null) return new s2c_league_declare_war_response { error_code = 1 };
+                    var e = new JsonData();
+                    e["id"] = (int)Player.Num(a, "id"); e["state"] = 0; e["content"] = ""; e["since"] = Player.Now;
+                    Player.List(player.LeagueData, "enemies").Add(e);
+                    return new s2c_league_declare_war_response { error_code = 0 };
+                }
+                case 2515:
+                {
+                    // Our peace offer waits for the enemy's answer.
+                    var r = (c2s_league_make_peace_request)req;
+                    var e = EnemyEntry(r.league_id);
+                    if (e == null || Player.Num(e, "state") != 0) return new s2c_league_make_peace_response { error_code = 1 };
+                    e["state"] = 1;
+                    e["content"] = r.content ?? "";
+                    return new s2c_league_make_peace_response { error_code = 0 };
+                }
+                case 2517:
+                {
+                    // Their offer accepted (1) ends the war, which goes to the war history; refused (2) the war goes on.
+                    var r = (c2s_league_peace_answer_request)req;
+                    var e = EnemyEntry(r.league_id);
+                    if (e == null || Player.Num(e, "state") != 2) return new s2c_league_peace_answer_response { error_code = 1 };
+                    if (r.answer == 1)
+                    {
+                        Player.List(player.LeagueData, "enemies").Remove(e);
+                        var h = new JsonData();
+                        h["id"] = r.league_id; h["result"] = 3; h["end"] = Player.Now;
+                        Player.List(player.LeagueData, "war_history").Add(h);
+                    }
+                    else
+                    {
+                        e["state"] = 0;
+                        e["content"] = "";
+                    }
+                    return new s2c_league_peace_answer_response { error_code = 0 };
+                }
+                case 2519:
+                {
+                    var r = new s2c_get_league_history_war_list_response { error_code = 0 };
+                    foreach (JsonData h in Player.List(player.LeagueData, "war_history"))
+                    {
+                        var a = Alliance(Player.Num(h, "id"));
+                        r.war_list.Add(new HistoryWarInfo { league_name = Player.Str(a, "name"), league_tag = Player.Str(a, "tag"), league_lv = (int)Player.Num(a, "level", 1),
+                            league_power = a == null ? 0 : (int)LeaguePower(a), league_language = (int)Player.Num(a, "language", 1), result = (int)Player.Num(h, "result"),
+                            league_flag = Flag(a == null ? null : Player.Obj(a, "flag")), end_time = (int)Player.Num(h, "end") });
+                    }
+                    return r;
+                }
+                case 2521:
+                {
+                    // The alliance's fights of league_data "fights": {type, attacker/defender {name, tag, x, y}, seconds}.
+                    var r = new s2c_get_league_fight_list_response { error_code = 0 };
+                    foreach (JsonData f in Player.List(player.LeagueData, "fights"))
+                    {
+                        if (!f.ContainsKey("due")) f["due"] = Player.Now + Player.Num(f, "seconds");
+                        long left = Player.Num(f, "due") - Player.Now;
+                        if (left <= 0) continue;
+                        r.fight_list.Add(new LeagueFightInfo { fight_type = (int)Player.Num(f, "type"), player_attacker = FightSide(Player.Obj(f, "attacker")),
+                            player_defender = FightSide(Player.Obj(f, "defender")), left_time = (int)left, init_time = (int)Player.Num(f, "seconds") });
+                    }
+                    return r;
+                }
+                case 4205:
+                {
+                    // The war records of league_data "war_records".
+                    var r = new s2c_league_war_record_response();
+                    foreach (JsonData w in Player.List(player.LeagueData, "war_records"))
+                        r.record_list.Add(new WarRecord { war_type = (WarRecordType)(int)Player.Num(w, "type", 1), attacker = Player.Str(w, "attacker"), attack_tag = Player.Str(w, "attack_tag"),
+                            defender = Player.Str(w, "defender"), defend_tag = Player.Str(w, "defend_tag"), war_result = (int)Player.Num(w, "result"), war_time = (int)Player.Num(w, "time"),
+                            fight_x = (int)Player.Num(w, "x"), fight_y = (int)Player.Num(w, "y"), kindom_id = (int)player.Kingdom });
+                    return r;
+                }
                 case 2460:
                     var lgC = Player.Obj(player.LeagueData, "castle");
                     var lgCastle = new league_castle_info { state = (int)Player.Num(lgC, "state"), grid_x = (int)Player.Num(lgC, "x"), grid_y = (int)Player.Num(lgC, "y"), kingdom = (int)player.Kingdom };
