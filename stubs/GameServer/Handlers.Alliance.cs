@@ -190,6 +190,59 @@ namespace GameServerStandIn
                 posx = (int)Player.Num(s, "x"), posy = (int)Player.Num(s, "y"), kingdom_id = (int)player.Kingdom };
         }
 
+        static string ResKey(int type)
+        {
+            // Res_Type: 1 food, 2 wood, 3 stone, 4 iron, 5 silver.
+            switch (type) { case 1: return "food"; case 2: return "wood"; case 3: return "stone"; case 4: return "iron"; default: return "silver"; }
+        }
+
+        /// <summary>The members of the player's alliance, most contribution first.</summary>
+        List<JsonData> ContributionBoard()
+        {
+            return Player.List(MyAlliance ?? new JsonData(), "members").Cast<JsonData>().OrderByDescending(m => Player.Num(m, "contribution")).ToList();
+        }
+
+        /// <summary>The alliance ranking's rows (order_list): the members by contribution.</summary>
+        public List<OrderInfo> AllianceOrder()
+        {
+            return ContributionBoard().Select(m => new OrderInfo { name = MemberName(m), scores = (ulong)Player.Num(m, "contribution") }).ToList();
+        }
+
+        /// <summary>The member's contribution (ATTR_TYPE_WEEK_DONATE_NUM) after it changed.</summary>
+        void PushContribution(Connection c)
+        {
+            var n = new s2c_attr_response_ntf { user_id = player.UserId, city_id = player.CityId };
+            n.attr.Add(new attr_info { fieldType = (int)ATTR_MSG_TYPE.ATTR_TYPE_WEEK_DONATE_NUM, int32value = (int)Player.Num(Member(MyAlliance, player.UserId), "contribution") });
+            Send(c, 2624, n);
+        }
+
+        league_castle_info LeagueCastle()
+        {
+            var lc = Player.Obj(player.LeagueData, "castle");
+            var info = new league_castle_info { state = (int)Player.Num(lc, "state"), grid_x = (int)Player.Num(lc, "x"), grid_y = (int)Player.Num(lc, "y"), kingdom = (int)player.Kingdom };
+            foreach (JsonData b in Player.List(lc, "builds"))
+                info.build.Add(new league_build_info { type = (uint)Player.Num(b, "type"), level = (uint)Player.Num(b, "level", 1) });
+            return info;
+        }
+
+        /// <summary>The technology whose current id this is, league_data "tech.list" [{id, type, level, max, point, status, reward}].</summary>
+        JsonData TechEntry(long id)
+        {
+            foreach (JsonData e in Player.List(Player.Obj(player.LeagueData, "tech"), "list")) if (Player.Num(e, "id") == id) return e;
+            return null;
+        }
+
+        List<JsonData> SystemTechs()
+        {
+            return Player.List(Player.Obj(player.LeagueData, "tech"), "list").Cast<JsonData>().Where(e => Player.Num(e, "status") != 3).Take(3).ToList();
+        }
+
+        static LeagueTechnology Tech(JsonData e)
+        {
+            return new LeagueTechnology { tech_id = (int)Player.Num(e, "id"), tech_type = (int)Player.Num(e, "type"), tech_level = (int)Player.Num(e, "level", 1),
+                tech_point = (int)Player.Num(e, "point"), tech_status = (int)Player.Num(e, "status"), reward_item = (int)Player.Num(e, "reward") };
+        }
+
         /// <summary>Tells the client its alliance id, tag and rank changed (2624 attribute push), after the reply.</summary>
         void PushLeague(Connection c)
         {
@@ -332,7 +385,11 @@ namespace GameServerStandIn
                 case 2468:
                     var lgD = Player.Obj(player.LeagueData, "donate");
                     var lgP = Player.Obj(lgD, "price");
+                    // The donation marches (type 29, league_donation_go) to the alliance castle.
+                    var lgAt = Player.Obj(player.LeagueData, "castle");
                     return new s2c_league_donate_info_response { res_Tax = (int)Player.Num(lgD, "tax"), res_max = Player.Num(lgD, "max"),
+                        march_time = (int)Player.Num(lgD, "march_seconds", 60), march_type = 29, target_kingdom = player.Kingdom,
+                        target_grid_x = (int)Player.Num(lgAt, "x"), target_grid_y = (int)Player.Num(lgAt, "y"),
                         price_update_ltime = (int)Player.Num(lgD, "price_seconds"), price = new league_donate_price_info {
                             food_cur = Player.Num(lgP, "food"), food_fur = Player.Num(lgP, "food_next"), wood_cur = Player.Num(lgP, "wood"), wood_fur = Player.Num(lgP, "wood_next"),
                             stone_cur = Player.Num(lgP, "stone"), stone_fur = Player.Num(lgP, "stone_next"), iron_cur = Player.Num(lgP, "iron"), iron_fur = Player.Num(lgP, "iron_next") } };
@@ -341,6 +398,235 @@ namespace GameServerStandIn
                     foreach (JsonData lgI in Player.List(player.LeagueData, "shop"))
                         lgShop.item_list.Add(new shop_item { item_id = (uint)Player.Num(lgI, "id"), item_count = (int)Player.Num(lgI, "count") });
                     return lgShop;
+                case 2737:
+                {
+                    // A march to the alliance castle: resources given (rlist) leave the castle; a donation
+                    // earns the member contribution (amount before tax / donate "unit" x price, as the
+                    // donation page counts it), a technology donation (target_id) adds the same count as points.
+                    var r = (c2s_map_march_request)req;
+                    var me = Member(MyAlliance, player.UserId);
+                    var d = Player.Obj(player.LeagueData, "donate");
+                    long tax = Player.Num(d, "tax");
+                    foreach (var res in r.rlist)
+                    {
+                        string key = ResKey(res.rtype);
+                        var stock = Player.Obj(Player.Obj(player.Castle, "resources"), key);
+                        stock["now"] = Math.Max(0, Player.Num(stock, "now") - res.rcount);
+                        long times = res.rcount * 10000L / (10000 + tax);
+                        if (me == null) continue;
+                        if (r.target_id != 0)
+                        {
+                            var tech = TechEntry(r.target_id);
+                            if (tech != null) tech["point"] = Player.Num(tech, "point") + times;
+                        }
+                        else
+                        {
+                            long gain = times * Player.Num(Player.Obj(d, "price"), key) / Player.Num(d, "unit", 1000);
+                            me["contribution"] = Player.Num(me, "contribution") + gain;
+                            var log = new JsonData();
+                            log["name"] = player.Name; log["type"] = res.rtype; log["count"] = res.rcount; log["time"] = Player.Now;
+                            Player.List(player.LeagueData, "donations").Add(log);
+                        }
+                    }
+                    // The castle's resources as they are now (2624, one attribute per resource given).
+                    var rn = new s2c_attr_response_ntf { user_id = player.UserId, city_id = player.CityId };
+                    foreach (var res in r.rlist)
+                    {
+                        var stock = Player.Obj(Player.Obj(player.Castle, "resources"), ResKey(res.rtype));
+                        var j = new JsonData();
+                        j["res_current_value"] = Player.Num(stock, "now"); j["res_hour_output"] = Player.Num(stock, "per_hour"); j["res_store_max"] = Player.Num(stock, "max");
+                        j["res_store_protect"] = Player.Num(stock, "safe"); j["res_keep_cost"] = 0;
+                        rn.attr.Add(new attr_info { fieldType = (int)ATTR_MSG_TYPE.ATTR_TYPE_FOOD + res.rtype - 1, stringvalue = j.ToJson() });
+                    }
+                    Send(c, 2624, rn);
+                    PushContribution(c);
+                    int secs = (int)Player.Num(player.Root, "march_seconds", 60);
+                    var m = new s2c_map_march_response { castle_id = r.castle_id, marching_id = ++marchIds, marching_left_time = secs, error_code = 0 };
+                    m.Speedlist.Add(new MarchSpeedInfo { march_speed = 1, march_time = secs });
+                    return m;
+                }
+                case 4203:
+                {
+                    // The donation log of one resource type.
+                    var r = (c2s_log_list_request)req;
+                    var l = new s2c_log_list_response { log_type = r.log_type };
+                    foreach (JsonData g in Player.List(player.LeagueData, "donations"))
+                        if (Player.Num(g, "type") == (int)r.log_type)
+                            l.log_list.Add(new LogInfo { role_name = Player.Str(g, "name"), config_id = (ulong)Player.Num(g, "type"), config_num = Player.Num(g, "count"), log_time = (int)Player.Num(g, "time") });
+                    return l;
+                }
+                case 4207:
+                {
+                    // The player's place among the members by contribution.
+                    var r = (c2s_self_order_rank_request)req;
+                    var board = ContributionBoard();
+                    int place = board.FindIndex(m => (ulong)Player.Num(m, "user_id") == player.UserId) + 1;
+                    return new s2c_self_order_rank_response { order_type = r.order_type, order_rank = place };
+                }
+                case 2496:
+                {
+                    // The alliance's resources kept outside, league_data "outside".
+                    var o = Player.Obj(player.LeagueData, "outside");
+                    return new s2c_outside_resource_response { out_food = Player.Num(o, "food"), out_wood = Player.Num(o, "wood"), out_stone = Player.Num(o, "stone"),
+                        out_iron = Player.Num(o, "iron"), out_silver = Player.Num(o, "silver"), out_spice = Player.Num(o, "spice"),
+                        out_manuscript = Player.Num(o, "manuscript"), out_indenture = Player.Num(o, "indenture") };
+                }
+                case 2474:
+                {
+                    // A buy paid with the member's contribution (league_data "shop" entries carry the price).
+                    var r = (c2s_league_shop_buy_item_request)req;
+                    var me = Member(MyAlliance, player.UserId);
+                    JsonData good = null;
+                    foreach (JsonData g in Player.List(player.LeagueData, "shop")) if (Player.Num(g, "id") == r.item_id) good = g;
+                    long cost = Player.Num(good, "price") * r.item_count;
+                    var reply = new s2c_league_shop_buy_item_response();
+                    if (me == null || good == null || r.item_count <= 0 || Player.Num(good, "count") < r.item_count || Player.Num(me, "contribution") < cost)
+                        reply.error_code = 1;
+                    else
+                    {
+                        good["count"] = Player.Num(good, "count") - r.item_count;
+                        me["contribution"] = Player.Num(me, "contribution") - cost;
+                        var bagItem = player.Item(r.item_id);
+                        if (bagItem == null)
+                        {
+                            bagItem = new JsonData();
+                            bagItem["id"] = (int)r.item_id; bagItem["type"] = 1; bagItem["count"] = 0;
+                            Player.List(player.Root, "items").Add(bagItem);
+                        }
+                        bagItem["count"] = Player.Num(bagItem, "count") + r.item_count;
+                        Send(c, 3201, Bag());
+                        PushContribution(c);
+                    }
+                    foreach (JsonData g in Player.List(player.LeagueData, "shop"))
+                        reply.item_list.Add(new shop_item { item_id = (uint)Player.Num(g, "id"), item_count = (int)Player.Num(g, "count") });
+                    return reply;
+                }
+                case 2507:
+                {
+                    var tech = Player.Obj(player.LeagueData, "tech");
+                    var r = new s2c_league_technology_base_info_response { error_code = 0, refresh_time = (int)Player.Num(tech, "refresh_seconds"),
+                        league_tech = TechEntry(Player.Num(tech, "target")) == null ? null : Tech(TechEntry(Player.Num(tech, "target"))) };
+                    foreach (var e in SystemTechs()) r.sys_tech.Add(Tech(e));
+                    return r;
+                }
+                case 2509:
+                {
+                    var r = new s2c_all_league_technology_response { error_code = 0 };
+                    foreach (JsonData e in Player.List(Player.Obj(player.LeagueData, "tech"), "list")) r.tech_list.Add(Tech(e));
+                    return r;
+                }
+                case 2501:
+                {
+                    var r = (c2s_set_league_target_tech_request)req;
+                    var e = TechEntry(r.tech_id);
+                    if (e == null) return new s2c_set_league_target_tech_response { error_code = 1, league_id = r.league_id };
+                    Player.Obj(player.LeagueData, "tech")["target"] = (int)r.tech_id;
+                    return new s2c_set_league_target_tech_response { error_code = 0, league_id = r.league_id, league_tech = Tech(e) };
+                }
+                case 2503:
+                {
+                    // The system's choice: the unfinished technologies, up to three, in list order.
+                    var r = new s2c_refulsh_league_system_tech_response { error_code = 0, league_id = ((c2s_refulsh_league_system_tech_request)req).league_id };
+                    foreach (var e in SystemTechs()) r.sys_tech.Add(Tech(e));
+                    return r;
+                }
+                case 2505:
+                {
+                    // The technology goes up a level: the next id (id + 1), its points spent.
+                    var r = (c2s_upgrade_league_tech_request)req;
+                    var e = TechEntry(r.tech_id);
+                    if (e == null) return new s2c_upgrade_league_tech_response { error_code = 1, league_id = r.league_id };
+                    var tech = Player.Obj(player.LeagueData, "tech");
+                    if (Player.Num(tech, "target") == r.tech_id) tech["target"] = (int)r.tech_id + 1;
+                    e["id"] = (int)r.tech_id + 1;
+                    e["level"] = (int)Player.Num(e, "level", 1) + 1;
+                    e["point"] = 0;
+                    e["status"] = Player.Num(e, "level") >= Player.Num(e, "max", 99) ? 3 : 2;
+                    return new s2c_upgrade_league_tech_response { error_code = 0, league_id = r.league_id, tech_info = Tech(e) };
+                }
+                case 2462:
+                case 2525:
+                {
+                    // The alliance castle built (2462, at the spot chosen) or rebuilt where it stood (2525).
+                    var lc = Player.Obj(player.LeagueData, "castle");
+                    var info = Player.Obj(player.LeagueData, "info");
+                    if (id == 2462)
+                    {
+                        var r = (c2s_league_create_castle_request)req;
+                        lc["x"] = r.grid_x; lc["y"] = r.grid_y;
+                    }
+                    lc["state"] = 1;
+                    info["castle_state"] = 1;
+                    info["league_local"] = "{\"kingdom\":" + player.Kingdom + ",\"gridX\":" + Player.Num(lc, "x") + ",\"gridY\":" + Player.Num(lc, "y") + "}";
+                    if (id == 2525) return new s2c_league_castle_rebuild_reponse { error_code = 0, kingdom_id = (int)player.Kingdom, pos_x = (int)Player.Num(lc, "x"), pos_y = (int)Player.Num(lc, "y") };
+                    return new s2c_league_create_castle_response { error_code = 0, info = LeagueCastle() };
+                }
+                case 2466:
+                {
+                    var a = MyAlliance;
+                    if (a == null) return new s2c_league_upgrade_response { error_code = 1 };
+                    a["level"] = (int)Player.Num(a, "level", 1) + 1;
+                    return new s2c_league_upgrade_response { error_code = 0, cur_level = (int)Player.Num(a, "level"), max_level = (int)Player.Num(Player.Obj(player.LeagueData, "info"), "max_level") };
+                }
+                case 2470:
+                {
+                    // An alliance building one level up.
+                    var r = (c2s_league_build_upgrade_request)req;
+                    JsonData b = null;
+                    foreach (JsonData x in Player.List(Player.Obj(player.LeagueData, "castle"), "builds")) if (Player.Num(x, "type") == r.type) b = x;
+                    if (b == null) return new s2c_league_build_upgrade_response { error_code = 1 };
+                    b["level"] = (int)Player.Num(b, "level", 1) + 1;
+                    return new s2c_league_build_upgrade_response { error_code = 0, league_build = new league_build_info { type = r.type, level = (uint)Player.Num(b, "level") } };
+                }
+                case 2484:
+                {
+                    // The alliance barracks, league_data "barracks": {hire, max_hire, arms [{id, created, donated, build, seconds}]}.
+                    var br = Player.Obj(player.LeagueData, "barracks");
+                    var r = new s2c_alliance_barracks_info_response { error_code = 0, city_id = ((c2s_alliance_barracks_info_request)req).city_id,
+                        cur_hire = Player.Num(br, "hire"), max_hire = Player.Num(br, "max_hire") };
+                    foreach (JsonData x in Player.List(br, "arms"))
+                        r.barracks_info.Add(new AllianceBarracksInfo { armsId = (uint)Player.Num(x, "id"), createnumber = (uint)Player.Num(x, "created"),
+                            donateNumber = (uint)Player.Num(x, "donated"), createTimer = (int)Player.Num(x, "seconds"), buildnumber = (int)Player.Num(x, "build") });
+                    return r;
+                }
+                case 4501:
+                {
+                    // The city's trade order, league_data "order": {id, reward, flush_seconds, artware [{table, state, quality, total, seconds}]}.
+                    var o = Player.Obj(player.LeagueData, "order");
+                    var r = new s2c_indent_list_response { indent_id = (uint)Player.Num(o, "id"), itemID = (uint)Player.Num(o, "reward"), flushCD = (uint)Player.Num(o, "flush_seconds") };
+                    foreach (JsonData x in Player.List(o, "artware"))
+                    {
+                        if (!x.ContainsKey("due")) x["due"] = Player.Now + Player.Num(x, "seconds");
+                        long left = Math.Max(0, Player.Num(x, "due") - Player.Now);
+                        if (Player.Num(x, "state") == 1 && left == 0) x["state"] = 2;
+                        r.artware_list.Add(new ArtwareInfo { table_id = (uint)Player.Num(x, "table"), state = (uint)Player.Num(x, "state"), quality = (uint)Player.Num(x, "quality", 1),
+                            total_time = (ulong)Player.Num(x, "total"), left_time = (ulong)left });
+                    }
+                    return r;
+                }
+                case 4503:
+                {
+                    // Who sells the crafts of this table id, league_data "order.sellers" [{table, quality, league, name, x, y}].
+                    var r = new s2c_artware_list_response();
+                    foreach (JsonData x in Player.List(Player.Obj(player.LeagueData, "order"), "sellers"))
+                        if (Player.Num(x, "table") == ((c2s_artware_list_request)req).table_id)
+                            r.sell_list.Add(new ArtwareSellInfo { table_id = (uint)Player.Num(x, "table"), quality = (uint)Player.Num(x, "quality", 1), isLeague = (uint)Player.Num(x, "league"),
+                                seller_name = Player.Str(x, "name"), posK = player.Kingdom, posX = (uint)Player.Num(x, "x"), posY = (uint)Player.Num(x, "y") });
+                    return r;
+                }
+                case 4505:
+                {
+                    // A finished order (every craft done) pays its award, league_data "order.award"; the next order comes after flush_seconds.
+                    var o = Player.Obj(player.LeagueData, "order");
+                    bool done = Player.Num(o, "id") == ((c2s_indent_finish_request)req).indent_id && Player.List(o, "artware").Cast<JsonData>().All(x => Player.Num(x, "state") == 2);
+                    if (!done) return new s2c_indent_finish_response { error_id = 1 };
+                    var aw = Player.Obj(o, "award");
+                    var award = new Indent_Award { silver = (uint)Player.Num(aw, "silver"), leagueFund = (uint)Player.Num(aw, "fund"), manuscript = (uint)Player.Num(aw, "manuscript"),
+                        itemID = (uint)Player.Num(o, "reward"), itemCount = (uint)Player.Num(aw, "count") };
+                    o["id"] = 0;
+                    Player.List(o, "artware").Clear();
+                    return new s2c_indent_finish_response { error_id = 0, award_info = award };
+                }
                 case 2511:
                 {
                     // The enemies of league_data "enemies": {id, state (0 at war, 1 our peace offer, 2
@@ -426,11 +712,7 @@ namespace GameServerStandIn
                     return r;
                 }
                 case 2460:
-                    var lgC = Player.Obj(player.LeagueData, "castle");
-                    var lgCastle = new league_castle_info { state = (int)Player.Num(lgC, "state"), grid_x = (int)Player.Num(lgC, "x"), grid_y = (int)Player.Num(lgC, "y"), kingdom = (int)player.Kingdom };
-                    foreach (JsonData lgB in Player.List(lgC, "builds"))
-                        lgCastle.build.Add(new league_build_info { type = (uint)Player.Num(lgB, "type"), level = (uint)Player.Num(lgB, "level", 1) });
-                    return new s2c_league_get_castle_response { info = lgCastle };
+                    return new s2c_league_get_castle_response { info = LeagueCastle() };
                 case 2429:
                 {
                     var a = Alliance(((c2s_league_member_info_request)req).league_id);

@@ -312,6 +312,7 @@ namespace GameServerStandIn
                     var or = new s2c_order_list_response { error_code = 0, order_type = ol != null ? ol.order_type : 0, my_order = 1 };
                     or.player_order_list.Add(new OrderPlayerData { player_name = player.Name, player_icon = (int)Player.Num(player.Root, "head_icon", 1), scores = Player.Num(player.Root, "power") });
                     or.city_hero_order_list.Add(new OrderCityOrHeroData { name = Player.Str(player.Castle, "name"), player_name = player.Name, scores = Player.Num(player.Castle, "level", 1) });
+                    or.order_list.AddRange(AllianceOrder());
                     return or;
                 }
                 // Magic tower and boxes (J27, J28), relic shrine (J29), sign-in (J30): player.json "magic", "relics", "sign".
