@@ -138,7 +138,7 @@ public class UICamera : MonoBehaviour
 	static Dictionary<string, MethodInfo> mMethods = new Dictionary<string, MethodInfo>();
 
 	/// <summary>Calls funcName on every MonoBehaviour of go, as SendMessage does: UIEventListener first,
-	/// UIButton next, then the rest in component order.</summary>
+	/// UIButton next, then the rest in component order. An exception is logged (Debug.LogException).</summary>
 	public static void Notify (GameObject go, string funcName, object param)
 	{
 		if (go == null || !go.activeInHierarchy) return;
@@ -152,7 +152,10 @@ public class UICamera : MonoBehaviour
 				int rank = mb is UIEventListener ? 0 : mb is UIButton ? 1 : 2;
 				if (rank != pass) continue;
 				MethodInfo mi = FindMethod(mb.GetType(), funcName, param == null ? 0 : 1);
-				if (mi != null) Invoke(mi, mb, param == null ? null : new object[] { param });
+				if (mi == null) continue;
+				// As SendMessage in the player: what a receiver throws is logged and the next receiver runs.
+				try { Invoke(mi, mb, param == null ? null : new object[] { param }); }
+				catch (Exception e) { Debug.LogException(e); }
 			}
 		}
 	}
