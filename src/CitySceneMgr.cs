@@ -1254,7 +1254,7 @@ public class CitySceneMgr : MonoBehaviour
     {
         SceneMgr.Instance.Cur_Scene = Scene_Type.Scene_City;
         SceneMgr.Instance.Scene_Changing = false;
-        EventMgr.Instance.DispatchEvent(new CoreEvent<bool>(ECoreEventType.EID_SCENE_IS_Changed,true));
+        EventMgr.Instance.DispatchEvent(new CoreEvent<bool>(ECoreEventType.EID_ChangMap_Event,true));
 
         CitySceneMgr.Instance.MainCamera.enabled = true;
         reserveServiceMgr.Instance.c2s_get_AllCity_army_trap_data_request();                            //获取战斗信息

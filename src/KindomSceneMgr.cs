@@ -820,14 +820,14 @@ public class KindomSceneMgr : MonoBehaviour
 		{
 			if(GuideDramaMgr.GuideDramaStep<15)
 			{
-				EventMgr.Instance.DispatchEvent(CoreEvent.NEW(ECoreEventType.EID_ENTER_KINGDOM_MAP, true));
+				EventMgr.Instance.DispatchEvent(CoreEvent.NEW(ECoreEventType.EID_ChangMap_Event, true));
 				GuideGoToTargetPos(DataMgr.CKingID, m_Vec_TiaoZhuang.x, m_Vec_TiaoZhuang.y, true);
 			}
 			
 		}
 		else
 		{
-			EventMgr.Instance.DispatchEvent(CoreEvent.NEW(ECoreEventType.EID_ENTER_KINGDOM_MAP, true));
+			EventMgr.Instance.DispatchEvent(CoreEvent.NEW(ECoreEventType.EID_ChangMap_Event, true));
 			GotoTargetPosition(DataMgr.CKingID, m_Vec_TiaoZhuang.x, m_Vec_TiaoZhuang.y, true);
 		}
 		
@@ -857,7 +857,7 @@ public class KindomSceneMgr : MonoBehaviour
 			
 			GuideDramaAmendMgr.Instance.InitWildMapEnemy();
 			
-			EventMgr.Instance.DispatchEvent (CoreEvent.NEW (ECoreEventType.EID_ENTER_KINGDOM_MAP, true));
+			EventMgr.Instance.DispatchEvent (CoreEvent.NEW (ECoreEventType.EID_ChangMap_Event, true));
 		}
 		);
 	}
