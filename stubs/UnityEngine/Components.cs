@@ -22,6 +22,18 @@ namespace UnityEngine
         public int pixelHeight { get { return (int)(rect.height * Screen.height); } }
         public float aspect { get { return m_aspect > 0 ? m_aspect : (pixelHeight > 0 ? (float)pixelWidth / pixelHeight : 1f); } set { m_aspect = value; } }
 
+        /// <summary>The enabled cameras on active objects.</summary>
+        public static Camera[] allCameras
+        {
+            get
+            {
+                List<Camera> l = new List<Camera>();
+                foreach (GameObject go in EngineHost.SceneObjects())
+                    if (go.activeInHierarchy) { Camera c = (Camera)go.FindComponent(typeof(Camera)); if (c != null && c.enabled) l.Add(c); }
+                return l.ToArray();
+            }
+        }
+
         /// <summary>The first enabled camera tagged "MainCamera" on an active object.</summary>
         public static Camera main
         {
@@ -180,12 +192,62 @@ namespace UnityEngine
         public Transform transform { get { return collider != null ? collider.transform : null; } }
     }
 
-    /// <summary>No physics world: nothing is ever hit.</summary>
+    /// <summary>
+    /// Rays against the world bounds of the box colliders (a collider of another kind counts as a unit box) of
+    /// active objects: the nearest one crossed, or the one under the host's finger (EngineHost.touched) when the
+    /// ray crosses it. The layer mask and distance are kept; the "Ignore Raycast" layer is not hit by default.
+    /// </summary>
     public sealed class Physics
     {
-        public static bool Raycast(Ray ray, out RaycastHit hitInfo) { hitInfo = new RaycastHit(); return false; }
-        public static bool Raycast(Ray ray, out RaycastHit hitInfo, float distance) { hitInfo = new RaycastHit(); return false; }
-        public static bool Raycast(Ray ray, out RaycastHit hitInfo, float distance, int layerMask) { hitInfo = new RaycastHit(); return false; }
+        const int DefaultRaycastLayers = ~(1 << 2);
+        public static bool Raycast(Ray ray, out RaycastHit hitInfo) { return Raycast(ray, out hitInfo, float.PositiveInfinity, DefaultRaycastLayers); }
+        public static bool Raycast(Ray ray, out RaycastHit hitInfo, float distance) { return Raycast(ray, out hitInfo, distance, DefaultRaycastLayers); }
+        public static bool Raycast(Ray ray, out RaycastHit hitInfo, float distance, int layerMask)
+        {
+            hitInfo = new RaycastHit();
+            float best = float.PositiveInfinity;
+            GameObject touched = EngineHost.touched;
+            foreach (GameObject go in EngineHost.SceneObjects())
+            {
+                if (!go.activeInHierarchy || (layerMask & (1 << go.m_layer)) == 0) continue;
+                foreach (Component c in go.m_components)
+                {
+                    Collider col = c as Collider;
+                    float d;
+                    if (col == null || !col.enabled || !Crosses(ray, col, out d) || d > distance) continue;
+                    if (go == touched) { hitInfo.collider = col; return true; }
+                    if (d < best) { best = d; hitInfo.collider = col; }
+                }
+            }
+            return hitInfo.collider != null;
+        }
+
+        /// <summary>Whether the ray crosses the axis-aligned world box around the collider, and at what distance (0 from inside).</summary>
+        static bool Crosses(Ray ray, Collider col, out float distance)
+        {
+            BoxCollider box = col as BoxCollider;
+            Vector3 c = box != null ? box.center : Vector3.zero, h = (box != null ? box.size : Vector3.one) * 0.5f;
+            Transform t = col.transform;
+            float[] min = { float.PositiveInfinity, float.PositiveInfinity, float.PositiveInfinity }, max = { float.NegativeInfinity, float.NegativeInfinity, float.NegativeInfinity };
+            for (int i = 0; i < 8; i++)
+            {
+                Vector3 p = t.TransformPoint(c + new Vector3((i & 1) == 0 ? -h.x : h.x, (i & 2) == 0 ? -h.y : h.y, (i & 4) == 0 ? -h.z : h.z));
+                float[] q = { p.x, p.y, p.z };
+                for (int a = 0; a < 3; a++) { min[a] = Math.Min(min[a], q[a]); max[a] = Math.Max(max[a], q[a]); }
+            }
+            float[] o = { ray.origin.x, ray.origin.y, ray.origin.z }, dir = { ray.direction.x, ray.direction.y, ray.direction.z };
+            float near = 0f, far = float.PositiveInfinity;
+            for (int a = 0; a < 3; a++)
+            {
+                if (Math.Abs(dir[a]) < 1e-9f) { if (o[a] < min[a] || o[a] > max[a]) { distance = 0; return false; } continue; }
+                float t0 = (min[a] - o[a]) / dir[a], t1 = (max[a] - o[a]) / dir[a];
+                if (t0 > t1) { float s = t0; t0 = t1; t1 = s; }
+                near = Math.Max(near, t0); far = Math.Min(far, t1);
+                if (near > far) { distance = 0; return false; }
+            }
+            distance = near;
+            return true;
+        }
     }
 
     public sealed class LightmapData

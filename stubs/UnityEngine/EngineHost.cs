@@ -10,7 +10,9 @@
 //   Application events:  SendApplicationPause(bool), SendApplicationFocus(bool), Quit() (OnApplicationQuit,
 //     PlayerPrefs saved, quitRequested = true; Application.Quit() does the same at the end of the frame).
 //   Input:  mousePosition, SetMouseButton(button, pressed), touches, SetAxis(name, value); the
-//     GetMouseButtonDown/Up edges are computed at each Step from the state at the previous Step.
+//     GetMouseButtonDown/Up edges are computed at each Step from the state at the previous Step;
+//     Step(deltaTime, input) runs input right after they are (OnMouse* messages, UI events);
+//     touched: the object under the finger, which Physics.Raycast prefers when its ray crosses it.
 //   Hooks:  sceneLoader(name, additive) is called when Application.LoadLevel* completes (scenes are not
 //     built by the engine; LoadLevel first destroys the scene objects not marked DontDestroyOnLoad);
 //     placeholderType(bundleOrNull, assetName) picks the placeholder type for an untyped load of a missing
@@ -46,6 +48,9 @@ namespace UnityEngine
         public static void SetMouseButton(int button, bool pressed) { if (button >= 0 && button < 3) Input.s_held[button] = pressed; }
         public static Touch[] touches { get { return Input.s_touches; } set { Input.s_touches = value ?? new Touch[0]; } }
         public static void SetAxis(string axisName, float value) { Input.s_axes[axisName] = value; }
+        /// <summary>What the player sees under the finger (the blank world draws nothing and puts many objects at one
+        /// spot): a Physics.Raycast that crosses its collider hits it rather than the nearest one.</summary>
+        public static GameObject touched { get; set; }
 
         // ---------------- registry ----------------
         static readonly List<GameObject> s_objects = new List<GameObject>();
@@ -351,7 +356,10 @@ namespace UnityEngine
 
         // ---------------- frame ----------------
         /// <summary>Advances one frame of deltaTime seconds (scaled by Time.timeScale for Time.time/deltaTime).</summary>
-        public static void Step(float deltaTime)
+        public static void Step(float deltaTime) { Step(deltaTime, null); }
+        /// <summary>As Step(deltaTime), with input run once after the frame's input is read and before Start/Update:
+        /// where the player delivers OnMouse* messages and the UI its events (an exception there is logged).</summary>
+        public static void Step(float deltaTime, Action input)
         {
             if (s_inStep) throw new InvalidOperationException("EngineHost.Step is not reentrant");
             s_inStep = true;
@@ -359,6 +367,11 @@ namespace UnityEngine
             {
                 Time.Advance(Math.Max(0f, deltaTime));
                 Input.BeginFrame();
+                if (input != null)
+                {
+                    try { input(); }
+                    catch (Exception e) { Debug.LogException(e); }
+                }
                 RunCoroutines(Phase.Fixed);
                 MonoBehaviour[] snap = SceneObjectsAndBehaviours();
                 foreach (MonoBehaviour mb in snap) if (!mb.m_started && Live(mb)) { mb.m_started = true; Send(mb, "Start"); }

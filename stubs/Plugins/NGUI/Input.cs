@@ -7,7 +7,7 @@ using System.Reflection;
 using UnityEngine;
 using Object = UnityEngine.Object;
 
-/// <summary>Delivers input events to the UI: the host calls Tap / Press / Drag with the GameObject hit.</summary>
+/// <summary>Delivers input events to the UI: the host calls Tap / Press / Release / Drag (DragMove, DragEnd) with the GameObject hit.</summary>
 public class UICamera : MonoBehaviour
 {
 	public class MouseOrTouch
@@ -77,8 +77,15 @@ public class UICamera : MonoBehaviour
 	/// method of that name. False when go can't take input (inactive, disabled collider or button).</summary>
 	public static bool Tap (GameObject go)
 	{
-		if (!Begin(go)) return false;
-		Press(go, true);
+		if (!Press(go, true)) return false;
+		Release(go);
+		return true;
+	}
+
+	/// <summary>The finger leaves go after Press(go, true) (the host may run frames between): OnPress(false),
+	/// then OnClick while go is still active.</summary>
+	public static void Release (GameObject go)
+	{
 		Press(go, false);
 		if (go != null && go.activeInHierarchy)
 		{
@@ -86,7 +93,6 @@ public class UICamera : MonoBehaviour
 			Notify(go, "OnClick", null);
 		}
 		End();
-		return true;
 	}
 
 	/// <summary>Press or release on go (OnPress, and OnSelect on a press).</summary>
@@ -119,20 +125,36 @@ public class UICamera : MonoBehaviour
 	/// <summary>A whole drag on go by delta (screen pixels): OnDragStart, OnDrag, OnDragEnd, with go pressed meanwhile.</summary>
 	public static bool Drag (GameObject go, Vector2 delta)
 	{
-		if (!Begin(go)) return false;
-		Press(go, true);
-		mTouch.dragged = go;
+		if (!Press(go, true)) return false;
+		DragMove(go, delta);
+		DragEnd(go);
+		return true;
+	}
+
+	/// <summary>The finger pressed on go (Press) moves by delta: OnDragStart on its first move, then OnDrag.</summary>
+	public static void DragMove (GameObject go, Vector2 delta)
+	{
+		currentTouch = mTouch;
 		mTouch.delta = delta;
-		mTouch.totalDelta = delta;
-		isDragging = true;
-		Notify(go, "OnDragStart", null);
+		mTouch.totalDelta += delta;
+		if (mTouch.dragged == null)
+		{
+			mTouch.dragged = go;
+			isDragging = true;
+			Notify(go, "OnDragStart", null);
+		}
 		Notify(mTouch.dragged, "OnDrag", delta);
-		Notify(mTouch.dragged, "OnDragEnd", null);
+	}
+
+	/// <summary>The finger lifts after DragMove: OnDragEnd, then OnPress(false).</summary>
+	public static void DragEnd (GameObject go)
+	{
+		currentTouch = mTouch;
+		if (mTouch.dragged != null) Notify(mTouch.dragged, "OnDragEnd", null);
 		isDragging = false;
 		mTouch.dragged = null;
 		Press(go, false);
 		End();
-		return true;
 	}
 
 	static Dictionary<string, MethodInfo> mMethods = new Dictionary<string, MethodInfo>();
