@@ -58,7 +58,7 @@ public class DataMgr
     /// <summary>
     /// Land or building the player touched in the city.
     /// </summary>
-    public GridInfo CSGridInfo;
+    public GridInfo CSGridInfo = new GridInfo();
     public RaceType CSCreatCityRace = RaceType.none;
     public uint CDeadCityID;
     /// <summary>

@@ -1,9 +1,10 @@
 using UnityEngine;
 
 /// <summary>
-/// A land plot of the city (object "land&lt;id&gt;"). OnGetLandInfo selects the plot and opens its
-/// touch panel (target id kept for the task guide); ProclandId does the same for the land guide;
-/// SetLandTwinkle blinks the plot.
+/// A land plot of the city (object "land&lt;id&gt;"). A tap (OnMouseDown/OnMouseUp, as ALandMgr and
+/// KLandMgr take it) selects the plot: OnGetLandInfo opens the touch panel of its building, the
+/// building list for an empty plot (target id kept for the task guide) or the unlock page for a
+/// locked one; ProclandId does the same for the land guide; SetLandTwinkle blinks the plot.
 /// </summary>
 public class SelectLand : MonoBehaviour
 {
@@ -11,11 +12,33 @@ public class SelectLand : MonoBehaviour
     public uint TargetID;
     public float TwinkleSpeed = 4f;
     bool m_Twinkle;
+    Vector3 MouseDownPos;
 
     void Awake()
     {
         int id;
         if (name.StartsWith("land") && int.TryParse(name.Substring(4), out id)) LandID = id;
+    }
+
+    void OnMouseDown()
+    {
+        MouseDownPos = Input.mousePosition;
+    }
+
+    void OnMouseUp()
+    {
+        if (Vector3.Distance(Input.mousePosition, MouseDownPos) > UIMgr.Instance.TouchOffset)
+            return;
+        if (UIMgr.Instance.isTouchPanelOpen)
+        {
+            UIMgr.Instance.CloseUITouchPanel();
+        }
+        else if (null != UICamera.hoveredObject && UICamera.hoveredObject == UICamera.mainCamera.gameObject
+            && !UIMgr.Instance.UICamera_is_changing)
+        {
+            EventSysteam.Raise_Touchfloor(LandID);
+            OnGetLandInfo(LandID, 0);
+        }
     }
 
     public void OnGetLandInfo(int landId, uint targetId)
@@ -27,7 +50,19 @@ public class SelectLand : MonoBehaviour
         info.CityLandID = landId;
         info.Build = DataMgr.Instance.GetCityBuildInfo(DataMgr.CCastleGuid, landId);
         DataMgr.Instance.CSGridInfo = info;
-        UIMgr.Instance.Open(EUIPage.UI_TouchPanel, info);
+        CityLandInfo land = DataMgr.Instance.GetCityLandInfo(DataMgr.CCastleGuid, landId);
+        if (land != null && land.State != landState.normal)
+        {
+            UIMgr.Instance.Open(EUIPage.UI_UnlockLand, null);
+        }
+        else if (info.Build == null)
+        {
+            UIMgr.Instance.Open(EUIPage.UI_BuildingList, targetId);
+        }
+        else
+        {
+            UIMgr.Instance.Open(EUIPage.UI_TouchPanel, info);
+        }
     }
 
     public void ProclandId(int landId)
