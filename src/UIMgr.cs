@@ -531,10 +531,15 @@ public class UIMgr : MonoBehaviour
         return m_Pages.TryGetValue(page, out uidata) ? uidata : null;
     }
 
+    /// <summary>
+    /// The pages that ClearUIPanel leaves open: the scenes' base pages, and the system banner, which
+    /// MarginMgr shows once and does not queue again.
+    /// </summary>
     static bool IsBasePage(EUIPage page)
     {
         return page == EUIPage.UI_MainMenu || page == EUIPage.UI_SceneTag || page == EUIPage.UI_Kingdom
-            || page == EUIPage.UI_AllianceCity || page == EUIPage.UI_Thumbnail;
+            || page == EUIPage.UI_AllianceCity || page == EUIPage.UI_Thumbnail
+            || page == EUIPage.UI_System_Margin;
     }
 
     /// <summary>

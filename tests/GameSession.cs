@@ -60,12 +60,21 @@ public class GameSession
         {
             throw new Exception("UIMainMenu not open after 90 s; screen:\n" + HostScene.Show(null));
         }
+        // The start enters the city; its map change (UIMainMenu.ChangMap_Event) clears the open
+        // panels a second later, so the tests go on after it.
+        Until(StartSettled, 10);
     }
 
     public static bool MainMenuOpen()
     {
         return GameMgr.Instance != null && GameMgr.Instance.m_isEnterGame && UIMgr.Instance != null
             && UIMgr.Instance.UIOpened.Exists(p => p.PageID == EUIPage.UI_MainMenu);
+    }
+
+    static bool StartSettled()
+    {
+        UIData menu = UIMgr.Instance.GetPage(EUIPage.UI_MainMenu);
+        return !CitySceneMgr.Instance.IsInvoking("Invoke_Goto") && menu != null && menu.UI != null && !menu.UI.IsInvoking("OnChangeMap");
     }
 
     /// <summary>Runs frames until the condition holds or the time is up; says whether it held.</summary>
