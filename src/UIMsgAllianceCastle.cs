@@ -25,7 +25,7 @@ public class UIMsgAllianceCastle {
         m_LeagueId = _LeagueId;
         m_bool = GotoAsence;
         // The popup is shown only when GotoAsence is true. The response reads the same m_bool to
-        // decide whether to close it.
+        // decide whether to close it and to enter the alliance scene.
         if (m_bool)
         {
             UIMgr.Instance.Open(EUIPage.UI_Popup);
@@ -48,6 +48,11 @@ public class UIMsgAllianceCastle {
             // The info is stored under the league id saved by the request. A second request sent
             // before this reply would overwrite that id.
             DataMgr.Instance.AlliaCasDataMgr.Add_Castle_Info(m_LeagueId, proto.info);
+            // Asked by the alliance button (GotoAsence): with the buildings loaded, the alliance scene is entered.
+            if (m_bool)
+            {
+                SceneMgr.Instance.Change_Scene(Scene_Type.Scene_Alliance);
+            }
         }
         else
         {
