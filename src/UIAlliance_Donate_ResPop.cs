@@ -244,9 +244,9 @@ public class UIAlliance_Donate_ResPop : UIBase {
         else
         {
             m_Ipt_Times = (long)(m_Ipt_Count / (1f + m_tax * 0.0001f));
-            // Rebuilds the total from the pre-tax figure times the minimum plus tax, so the entry
-            // snaps to the computed value.
-            m_Ipt_Count = m_Min_Donate * m_Ipt_Times + (m_Min_Donate * m_tax * m_Ipt_Times) / 10000;
+            // Rebuilds the total from the pre-tax figure plus tax, so the entry snaps to the
+            // computed value.
+            m_Ipt_Count = m_Ipt_Times + (m_tax * m_Ipt_Times) / 10000;
         }
 
             //调整输入值

@@ -78,6 +78,13 @@ public class JobsAllianceTests
         foreach (EUIPage p in new[] { EUIPage.UI_Popup, EUIPage.UI_AllianceManger, EUIPage.UI_AllianceMain, EUIPage.UI_AllianceNew })
             if (Open(p)) UIMgr.Instance.Close(p);
         if (Shown(MenuButton + "/spr_HighLight")) Tap(MenuButton);
+        // A donation march is followed on the kingdom map (the map button not pressed for it): the map
+        // button goes back to the city, at its second tap then.
+        for (int i = 0; i < 2 && GameSession.Until(() => !SceneMgr.Instance.Scene_Changing, 10) && SceneMgr.Instance.Cur_Scene == Scene_Type.Scene_KingDom; i++)
+        {
+            Tap("Root/UIMainMenu/Bottom/Btns/btn_Map");
+            GameSession.Frames(0.5);
+        }
         Assert.True(GameSession.Until(() => SceneMgr.Instance.Cur_Scene == Scene_Type.Scene_City && !SceneMgr.Instance.Scene_Changing
             && !Open(EUIPage.UI_AllianceNew) && !Open(EUIPage.UI_AllianceCity) && !Shown(MenuButton + "/spr_HighLight"), 10), HostScene.Show(null));
         // Entering the city clears the open pages a moment later (UIMainMenu.OnChangeMap).
@@ -210,6 +217,99 @@ public class JobsAllianceTests
         // The alliance's info as the server now holds it.
         OpenAlliance();
         Assert.Equal(notice, League.UserLeagueInfo.LeagueManifesto);
+        BackToCity();
+    }
+
+    // J18: the alliance page's gift button lists the alliance gifts; opening one shows what it held
+    // and puts it in the bag (the server keeps it opened); an expired gift offers only clearing.
+    [Fact]
+    public void J18_OpeningAnAllianceGiftPutsItsItemInTheBag()
+    {
+        EnsureMember();
+        OpenAlliance();
+        Tap(Own + "Btn_pres");
+        const string Gifts = "Root/UIAllianceGift/DragPanel/Panel/Grid/";
+        Assert.True(GameSession.Until(() => Shown(Gifts + "2"), 10), HostScene.Show(null));
+        Assert.True(Shown(Gifts + "3/clear"));
+        if (Shown(Gifts + "1/open"))
+        {
+            uint before = ItemMgr.Instance.GetHaveCountByItemID_Bag(10001);
+            Tap(Gifts + "1/open");
+            Assert.True(GameSession.Until(() => Shown(Gifts + "1/clear"), 10));
+            Assert.True(GameSession.Until(() => ItemMgr.Instance.GetHaveCountByItemID_Bag(10001) == before + 2, 10));
+        }
+        Assert.Equal(I18N.T("item_name_10001") + " x2", Text(Gifts + "1/lbl_Info"));
+        Tap("Root/UIAllianceGift/Title/btn_Close");
+        BackToCity();
+    }
+
+    // J18: the help page lists the members' requests; helping all counts the help on each request,
+    // which the server keeps.
+    [Fact]
+    public void J18_HelpingCountsOnTheMembersRequests()
+    {
+        EnsureMember();
+        OpenAlliance();
+        Tap(Controls + "Con_Help");
+        const string Row = "Root/UIAllianceHelp/Mid/ScrollView/Grid/AlliNumberItem(Clone)/";
+        Assert.True(GameSession.Until(() => Text(Row + "lbl_PName") == "Bea", 10), HostScene.Show(null));
+        int done = int.Parse(Text(Row + "TotalBar/lbl_Num").Split('/')[0]);
+        Tap("Root/UIAllianceHelp/Bottom/Btn_HelpAll");
+        GameSession.Frames(0.5);
+        UIMgr.Instance.Close(EUIPage.UI_AllianceHelp);
+        Tap(Controls + "Con_Help");
+        Assert.True(GameSession.Until(() => Text(Row + "TotalBar/lbl_Num") == Math.Min(done + 1, 8) + "/8", 10), HostScene.Show(Row));
+        UIMgr.Instance.Close(EUIPage.UI_AllianceHelp);
+        BackToCity();
+    }
+
+    // J19: the donation page's food row opens the amount popup; the amount typed (snapped to the
+    // minimum's steps) marches to the alliance: the castle's food drops by it and the contribution the
+    // popup showed is earned, and the ranking lists the player with it.
+    [Fact]
+    public void J19_DonatingAnAmountEarnsContributionAndRanks()
+    {
+        EnsureMember();
+        OpenAlliance();
+        Tap(Controls + "Con_Donate");
+        const string Pop = "Root/UIAlliance_Donate_ResPop/Donate_Pop/";
+        Tap("Root/UIAlliance_Donate_Res/Drag/Grid/Item(Clone)[0]/Butoon_donation");
+        long food = DataMgr.Instance.GetCurCastleInfo().Res_food.CurrentNum;
+        int contribution = DataMgr.Instance.UserData.Alliance_Conri;
+        Type(Pop + "TopInfo/Input_Num", "3150", true);
+        Assert.Equal("3,000", Text(Pop + "TopInfo/Input_Num/Lbl_num"));
+        int income = int.Parse(Text(Pop + "Info/Price_Info/Lbl_income_num"));
+        Assert.Equal(3000 * 10000 / 10500 * 12 / 1000, income);
+        Tap(Pop + "BottomInfo/Btn_Donate");
+        Assert.True(GameSession.Until(() => DataMgr.Instance.UserData.Alliance_Conri == contribution + income, 10));
+        Assert.True(DataMgr.Instance.GetCurCastleInfo().Res_food.CurrentNum <= food - 3000 + 100);
+        BackToCity();
+
+        OpenAlliance();
+        Tap(Controls + "Con_Donate");
+        Tap("Root/UIAlliance_Donate_Res/Bottom/Btn_ranking");
+        Assert.True(GameSession.Until(() => Text("Root/UIAlliance_ranking/Top_info/view/Gird/Item(Clone)[0]/Lbl_name") == "Ada", 10), HostScene.Show(null));
+        Assert.Equal((contribution + income).ToString(), Text("Root/UIAlliance_ranking/Top_info/view/Gird/Item(Clone)[0]/Lbl_num"));
+        foreach (EUIPage p in new[] { EUIPage.UI_Alliance_ranking, EUIPage.UI_Alliance_Donate_Res }) UIMgr.Instance.Close(p);
+        BackToCity();
+    }
+
+    // J19 rule: an amount above what the popup allows (the castle's food, the alliance's cap) is cut to
+    // it when typed.
+    [Fact]
+    public void J19_TypedDonationIsCutToWhatCanBeGiven()
+    {
+        EnsureMember();
+        OpenAlliance();
+        Tap(Controls + "Con_Donate");
+        Tap("Root/UIAlliance_Donate_Res/Drag/Grid/Item(Clone)[0]/Butoon_donation");
+        long food = DataMgr.Instance.GetCurCastleInfo().Res_food.CurrentNum;
+        const string Pop = "Root/UIAlliance_Donate_ResPop/Donate_Pop/";
+        Type(Pop + "TopInfo/Input_Num", "99999999", true);
+        long shown = long.Parse(Text(Pop + "TopInfo/Input_Num").Replace(",", ""));
+        Assert.True(shown <= food && shown <= 100000 && shown % 1000 == 0, shown + " of " + food);
+        Tap("Root/UIAlliance_Donate_ResPop/Bg_black");
+        UIMgr.Instance.Close(EUIPage.UI_Alliance_Donate_Res);
         BackToCity();
     }
 }

@@ -254,6 +254,17 @@ namespace GameServerStandIn
                 n.attr.Add(new attr_info { fieldType = (int)ATTR_MSG_TYPE.ATTR_TYPE_LEAGUE_TAG, stringvalue = a == null ? "" : Player.Str(a, "tag") });
                 n.attr.Add(new attr_info { fieldType = (int)ATTR_MSG_TYPE.ATTR_TYPE_LEAGUE_USER_RANK, int32value = MyRank });
                 Send(c, 2624, n);
+                if (a == null) return;
+                // The alliance's own attributes for its new member (2465): supplies, level, castle state and place.
+                var info = Player.Obj(player.LeagueData, "info");
+                var lc = Player.Obj(player.LeagueData, "castle");
+                var la = new s2c_league_attr_response_ntf { league_id = LeagueId };
+                la.attr.Add(new attr_info { fieldType = (int)ALLIANCE_ATTRIB.ALLIANCE_ATTRIB_ALLIANCE_GOLD, int64value = Player.Num(info, "u_capital") });
+                la.attr.Add(new attr_info { fieldType = (int)ALLIANCE_ATTRIB.ALLIANCE_ATTRIB_ALLIANCE_LEVEL, int32value = (int)Player.Num(a, "level", 1) });
+                la.attr.Add(new attr_info { fieldType = (int)ALLIANCE_ATTRIB.ALLIANCE_ATTRIB_LEAGUE_CASTLE_STATE, int32value = (int)Player.Num(lc, "state") });
+                la.attr.Add(new attr_info { fieldType = (int)ALLIANCE_ATTRIB.ALLIANCE_ATTRIB_LEAGUE_CASTLE_GRID_POS,
+                    stringvalue = "{\"kingdom\":" + player.Kingdom + ",\"gridX\":" + Player.Num(lc, "x") + ",\"gridY\":" + Player.Num(lc, "y") + "}" });
+                Send(c, 2465, la);
             });
         }
 
@@ -382,6 +393,26 @@ namespace GameServerStandIn
                             applicant_name = Player.Str(lgH, "name"), operate_type = (int)Player.Num(lgH, "op", 1), config_id = (int)Player.Num(lgH, "config"),
                             cur_help_count = (int)Player.Num(lgH, "cur"), max_help_count = (int)Player.Num(lgH, "max", 1) });
                     return lgHelps;
+                case 2416:
+                {
+                    // Each help given counts on its request; the helper earns league_data "help_reward" per help.
+                    var r = (c2s_league_help_afford_request)req;
+                    var me = Member(MyAlliance, player.UserId);
+                    var reward = Player.Obj(player.LeagueData, "help_reward");
+                    int given = 0;
+                    foreach (JsonData h in Player.List(player.LeagueData, "helps"))
+                        if (r.help_id.Contains((ulong)Player.Num(h, "id")) && Player.Num(h, "cur") < Player.Num(h, "max", 1))
+                        {
+                            h["cur"] = Player.Num(h, "cur") + 1;
+                            given++;
+                        }
+                    if (me != null && given > 0)
+                    {
+                        me["contribution"] = Player.Num(me, "contribution") + given * Player.Num(reward, "contribute");
+                        PushContribution(c);
+                    }
+                    return new s2c_league_help_afford_response { error_code = given == 0 ? 2425 : 0, contribute = (int)(given * Player.Num(reward, "contribute")), boom = (int)(given * Player.Num(reward, "boom")) };
+                }
                 case 2468:
                     var lgD = Player.Obj(player.LeagueData, "donate");
                     var lgP = Player.Obj(lgD, "price");
