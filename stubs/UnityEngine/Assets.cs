@@ -109,7 +109,8 @@ namespace UnityEngine
     /// A bundle is read from a folder named like the bundle file (e.g. config.ab/) or from the bytes WWW
     /// returned for it (a zip made from such a folder): each file is a TextAsset named by its file name
     /// without extension. Anything else (including real Unity bundle files, which are not decoded) gives
-    /// blank placeholders named as asked.
+    /// blank placeholders named as asked; a blank prefab takes the parts list "&lt;name&gt;.parts" of its bundle
+    /// (Prefabs.ApplyParts), e.g. the file ui.ab/ItemMainUI.parts.txt.
     /// </summary>
     public sealed class AssetBundle : Object
     {
@@ -155,7 +156,13 @@ namespace UnityEngine
             if (m_assets.TryGetValue(name, out o) && (type == null || type.IsInstanceOfType(o))) return o;
             if (type == null || type == typeof(Object)) type = EngineHost.placeholderType != null ? EngineHost.placeholderType(m_name, name) : null;
             string key = name + "|" + type;
-            if (!m_placeholders.TryGetValue(key, out o) || Object.IsNull(o)) m_placeholders[key] = o = EngineHost.MakePlaceholderAsset(type, name);
+            if (!m_placeholders.TryGetValue(key, out o) || Object.IsNull(o))
+            {
+                m_placeholders[key] = o = EngineHost.MakePlaceholderAsset(type, name);
+                Object parts;
+                GameObject go = o as GameObject ?? (o is Component ? ((Component)o).gameObject : null);
+                if (go != null && m_assets.TryGetValue(name + ".parts", out parts)) Prefabs.ApplyParts(go, ((TextAsset)parts).text);
+            }
             return o;
         }
         public Object[] LoadAll() { return m_assets.Values.ToArray(); }

@@ -48,6 +48,9 @@ namespace UnityEngine
         public static void SetMouseButton(int button, bool pressed) { if (button >= 0 && button < 3) Input.s_held[button] = pressed; }
         public static Touch[] touches { get { return Input.s_touches; } set { Input.s_touches = value ?? new Touch[0]; } }
         public static void SetAxis(string axisName, float value) { Input.s_axes[axisName] = value; }
+        /// <summary>What the serializer gives a scene's script before Awake (a null list or array is empty): for the
+        /// scene objects the host builds. Scripts on blank objects get it (and their inspector fields) by themselves.</summary>
+        public static void SerializedDefaults(MonoBehaviour mb) { if (mb != null) Prefabs.SerializedDefaults(mb, false); }
         /// <summary>What the player sees under the finger (the blank world draws nothing and puts many objects at one
         /// spot): a Physics.Raycast that crosses its collider hits it rather than the nearest one.</summary>
         public static GameObject touched { get; set; }

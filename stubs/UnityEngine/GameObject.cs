@@ -18,6 +18,7 @@ namespace UnityEngine
         internal bool m_activeSelf = true;
         internal bool m_inScene;      // false for assets (bundle/Resources prefabs): no messages, not found by Find
         internal bool m_placeholder;  // made for a missing asset
+        internal bool m_rowsOnly;     // a blank container whose children only the game puts there (a parts list's rows)
         internal int m_layer;
         string m_tag = "Untagged";
 
@@ -71,6 +72,7 @@ namespace UnityEngine
             if (mb != null)
             {
                 EngineHost.RegisterBehaviour(mb);
+                if (m_placeholder) Prefabs.SerializedDefaults(mb, true);
                 if (activeInHierarchy) EngineHost.Awaken(mb, true);
             }
             return c;

@@ -124,7 +124,7 @@ namespace UnityEngine
         static GameObject CopyNode(GameObject src, Transform parent, Dictionary<Object, Object> map, List<KeyValuePair<Component, Component>> pairs)
         {
             GameObject dst = new GameObject(src.name, false);
-            dst.m_activeSelf = src.m_activeSelf; dst.tag = src.tag; dst.m_layer = src.m_layer; dst.m_placeholder = src.m_placeholder;
+            dst.m_activeSelf = src.m_activeSelf; dst.tag = src.tag; dst.m_layer = src.m_layer; dst.m_placeholder = src.m_placeholder; dst.m_rowsOnly = src.m_rowsOnly;
             map[src] = dst;
             Transform s = src.transform, d = dst.transform;
             map[s] = d;
@@ -164,7 +164,7 @@ namespace UnityEngine
             dst.AfterClone();
         }
 
-        static bool Serialized(FieldInfo f)
+        internal static bool Serialized(FieldInfo f)
         {
             if (f.IsInitOnly || f.IsLiteral || f.IsDefined(typeof(NonSerializedAttribute), false)) return false;
             if (!f.IsPublic && !f.IsDefined(typeof(SerializeField), true)) return false;
@@ -182,7 +182,7 @@ namespace UnityEngine
             if (t.Namespace != null && t.Namespace.StartsWith("System")) return false;
             return t.IsDefined(typeof(SerializableAttribute), false);
         }
-        static bool IsList(Type t) { return t.IsGenericType && t.GetGenericTypeDefinition() == typeof(List<>); }
+        internal static bool IsList(Type t) { return t.IsGenericType && t.GetGenericTypeDefinition() == typeof(List<>); }
 
         static object CloneValue(object v, Type ft, Dictionary<Object, Object> map, int depth)
         {

@@ -95,14 +95,14 @@ namespace UnityEngine
         /// <summary>Child by index. On a placeholder, missing children up to the index are created.</summary>
         public Transform GetChild(int index)
         {
-            if (index >= m_children.Count && index >= 0 && m_gameObject.m_placeholder)
+            if (index >= m_children.Count && index >= 0 && m_gameObject.m_placeholder && !m_gameObject.m_rowsOnly)
                 while (m_children.Count <= index) EngineHost.MakePlaceholderChild(this, "Child" + m_children.Count);
             if (index < 0 || index >= m_children.Count) throw new UnityException("Transform child out of bounds");
             return m_children[index];
         }
         /// <summary>
         /// Descendant by relative "A/B/C" path of child names. Under a placeholder a missing part is
-        /// created (as a placeholder child).
+        /// created (as a placeholder child), except under a container of rows (see Prefabs.ApplyParts).
         /// </summary>
         public Transform Find(string name)
         {
@@ -115,7 +115,7 @@ namespace UnityEngine
                 foreach (Transform c in cur.m_children) if (c.m_gameObject.m_name == part) { next = c; break; }
                 if (next == null)
                 {
-                    if (!cur.m_gameObject.m_placeholder || cur.m_destroyed) return null;
+                    if (!cur.m_gameObject.m_placeholder || cur.m_gameObject.m_rowsOnly || cur.m_destroyed) return null;
                     next = EngineHost.MakePlaceholderChild(cur, part);
                 }
                 cur = next;

@@ -205,6 +205,8 @@ public class UIAnchor : MonoBehaviour
 	public Vector2 relativeOffset = Vector2.zero;
 	public Vector2 pixelOffset = Vector2.zero;
 
+	void Start () { if (uiCamera == null) uiCamera = UICamera.mainCamera; }
+
 	void Update ()
 	{
 		float fx = side == Side.BottomLeft || side == Side.Left || side == Side.TopLeft ? 0f : side == Side.TopRight || side == Side.Right || side == Side.BottomRight ? 1f : 0.5f;
@@ -236,6 +238,8 @@ public class UIViewport : MonoBehaviour
 	public Transform topLeft;
 	public Transform bottomRight;
 	public float fullSize = 1f;
+
+	void Start () { if (sourceCamera == null) sourceCamera = Camera.main; }
 }
 
 /// <summary>Content of a clipped panel that is moved by drags, wheel scrolls and springs. Moving it

@@ -231,7 +231,8 @@ public class UIPlayTween : MonoBehaviour
 
 	public void Play (bool forward)
 	{
-		GameObject go = tweenTarget != null ? tweenTarget : gameObject;
+		if (tweenTarget == null) tweenTarget = gameObject;  // as NGUI: without a target it plays its own object's tweens
+		GameObject go = tweenTarget;
 		if (!NGUITools.GetActive(go))
 		{
 			if (ifDisabledOnPlay != EnableCondition.EnableThenPlay) return;

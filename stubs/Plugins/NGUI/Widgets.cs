@@ -245,7 +245,7 @@ public class UISprite : UIBasicSprite
 
 public class UITexture : UIBasicSprite
 {
-	public Material material;
+	public Material material = new Material(Shader.Find("Unlit/Transparent Colored"));  // a prefab's texture has one
 }
 
 [System.Serializable]
