@@ -75,6 +75,7 @@ public class KLandMgr : MonoBehaviour
         if (!DataMgr.Instance.LandBuildingInfo.TryGetValue(vec, out info) || info == null)
         {
             info = new PointInfo();
+            info.Ptype = PointType.type_none;
             info.kingid = DataMgr.CKingID;
             info.GridX = vec.x;
             info.GridY = vec.y;

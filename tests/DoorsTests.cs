@@ -28,11 +28,7 @@ public class DoorsTests
 
     static void TapPlot(int landId)
     {
-        GameObject land = CitySceneMgr.Instance.GetCityLandObj(landId);
-        Assert.NotNull(land.GetComponent<SelectLand>());
-        UICamera.hoveredObject = UICamera.mainCamera.gameObject;
-        land.SendMessage("OnMouseDown");
-        land.SendMessage("OnMouseUp");
+        Assert.True(HostScene.Tap(HostScene.Find("MainCity_5.0/CityBuild/land" + landId)));
     }
 
     static bool Open(EUIPage page)
@@ -106,8 +102,15 @@ public class DoorsTests
         }
     }
 
+    static string[] TileButtons()
+    {
+        Transform root = HostScene.Find("Root/UITouchPanel/Popup/BtnRoot").transform;
+        return Enumerable.Range(0, root.childCount).Select(i => root.GetChild(i).name).ToArray();
+    }
+
     // In the kingdom (the main menu's map button), a tap on the castle's tile opens its tile menu
-    // with the own-castle row of map_stat_button.
+    // with the own-castle row of map_stat_button, a tap on a tile where nothing stands the
+    // empty-tile row (founding a city needs level 15, an alliance castle an alliance).
     [Fact]
     public void CastleTileTapOpensItsTileMenu()
     {
@@ -119,13 +122,18 @@ public class DoorsTests
         {
             Assert.True(GameSession.Until(() => DataMgr.Instance.LandBuildingInfo.ContainsKey(at)
                 && KindomSceneMgr.Instance.LandMgr_Dic_ContainKey(at) && !SceneMgr.Instance.Scene_Changing, 20));
-            GameObject tile = KindomSceneMgr.Instance.m_Kland_Dic[at].gameObject;
-            tile.SendMessage("OnMouseDown");
-            tile.SendMessage("OnMouseUp");
+            Assert.True(HostScene.Tap(KindomSceneMgr.Instance.m_Kland_Dic[at].gameObject));
             Assert.True(GameSession.Until(() => HostScene.Find("Root/UITouchPanel/Popup/BtnRoot/magic") != null, 5), HostScene.Show("Root/UITouchPanel"));
-            Transform root = HostScene.Find("Root/UITouchPanel/Popup/BtnRoot").transform;
-            Assert.Equal(new[] { "enter_city", "view_buff", "magic" }, Enumerable.Range(0, root.childCount).Select(i => root.GetChild(i).name).ToArray());
+            Assert.Equal(new[] { "enter_city", "view_buff", "magic" }, TileButtons());
             Assert.Same(DataMgr.Instance.LandBuildingInfo[at], DataMgr.Instance.CSPointInfo);
+            Assert.True(HostScene.Tap(KindomSceneMgr.Instance.m_Kland_Dic[at].gameObject));
+            Assert.False(Open(EUIPage.UI_TouchPanel));
+            Vctor2 empty = new Vctor2(castle.PosX + 3, castle.PosY + 4);
+            Assert.False(DataMgr.Instance.LandBuildingInfo.ContainsKey(empty));
+            Assert.True(HostScene.Tap(KindomSceneMgr.Instance.m_Kland_Dic[empty].gameObject));
+            Assert.True(GameSession.Until(() => HostScene.Find("Root/UITouchPanel/Popup/BtnRoot/teleport") != null, 5), HostScene.Show("Root/UITouchPanel"));
+            Assert.Equal(new[] { "occupation", "teleport" }, TileButtons());
+            Assert.Equal(PointType.type_none, DataMgr.Instance.CSPointInfo.Ptype);
         }
         finally
         {
