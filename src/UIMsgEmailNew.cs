@@ -337,13 +337,13 @@ public class UIMsgEmailNew
             if (_request.reward.ToString() != string.Empty)
             {
                 JsonData json = JsonMapper.ToObject(_request.reward);
-                // A reward object with no entries shows no popup and sets no badge.
+                // A reward object with no entries shows no popup and does not tell the mail page.
                 if (json.Count > 0)
                 {
                     List<Materialitem> reward_list = new List<Materialitem>();
                     EmailInfoMgr.Add_Res(json, reward_list);
                     UIUsefulTool.Open_Common_ReWard(reward_list);
-                    EventMgr.Instance.DispatchEvent(new CoreEvent<bool>(ECoreEventType.EID_ADD_GIFT_BADGE, true));
+                    EventMgr.Instance.DispatchEvent(new CoreEvent<bool>(ECoreEventType.EID_Email_Get_Reward_Success, true));
                 }
             }
         }

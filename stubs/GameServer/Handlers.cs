@@ -389,7 +389,7 @@ namespace GameServerStandIn
                                                         csign_index = (int)Player.Num(g, "cindex", 1), csign_count = (int)Player.Num(g, "ccount") };
                 }
             }
-            return null;
+            return GameEvents(c, id, req);
         }
 
         s2c_Get_Magic_Box_Info_Response MagicBoxes(int type)

@@ -218,7 +218,7 @@ namespace GameServerStandIn
             return null;
         }
 
-        /// <summary>The mail with this guid (player.json "mails": state 1 unread, 2 read).</summary>
+        /// <summary>The mail with this guid (player.json "mails": state 1 unread, 2 read; "get" 0 an attachment to collect, 1 collected, 2 (default) none).</summary>
         public JsonData Mail(string guid)
         {
             foreach (JsonData m in List(Root, "mails"))
@@ -229,7 +229,7 @@ namespace GameServerStandIn
         public static MailDataEx MailTitle(JsonData m)
         {
             return new MailDataEx { guid = Str(m, "guid"), type = (uint)Num(m, "type"), subType = (uint)Num(m, "sub"), state = (int)Num(m, "state"),
-                                    stamp = (uint)Num(m, "stamp"), digest = Str(m, "digest") };
+                                    get = (uint)Num(m, "get", 2), stamp = (uint)Num(m, "stamp"), digest = Str(m, "digest") };
         }
 
         public List<Task> Tasks()
