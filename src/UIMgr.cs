@@ -808,11 +808,19 @@ public class UIMgr : MonoBehaviour
     }
 
     /// <summary>
-    /// New-mail notice (count new mails) at the bottom.
+    /// New-mail alert: opens UIAlert_message (its opening is the first alert); an open one hears each
+    /// further mail on ECoreEventType.EID_Tips_Notify (508).
     /// </summary>
     public void AddTipsUINotify(int count)
     {
-        AddMainUINotify(NotifyPicture.Tips_Icon_Mail_001, I18N.T("mail"), string.Format("+{0}", count));
+        if (GetPage(EUIPage.UI_Alert_message) == null)
+        {
+            Open(EUIPage.UI_Alert_message, count);
+        }
+        else
+        {
+            EventMgr.Instance.DispatchEvent(new CoreEvent<int>(ECoreEventType.EID_Tips_Notify, count));
+        }
     }
 
     /// <summary>
