@@ -998,6 +998,8 @@ public class DataMgr
     /// <summary>
     /// Stores the bar in its city's queue of its type. A bar of the current city is shown by the
     /// main menu (ECoreEventType.EID_AddTimeBar); a bar that is already there takes the new times instead.
+    /// A march (new or with new times) goes to the march list (ECoreEventType.EID_MarchListAdd); a new
+    /// one changes the kingdom's march count (ECoreEventType.EID_UpdateTroopListBtn).
     /// </summary>
     public void AddCityTimeQueue(BarInfo bar)
     {
@@ -1023,12 +1025,18 @@ public class DataMgr
             {
                 old.BarObj.RefreshMove(true);
             }
+            if (old.MarchBarInfo != null)
+            {
+                EventMgr.Instance.DispatchEvent(new CoreEvent<BarInfo>(ECoreEventType.EID_MarchListAdd, old));
+            }
             return;
         }
         queue.UIBars[bar.BarID] = bar;
         if (bar.Type == TimeQueueType.March && bar.MarchBarInfo != null)
         {
             marchingInfoDictionary[bar.MarchBarInfo.marchID] = bar.MarchBarInfo;
+            EventMgr.Instance.DispatchEvent(new CoreEvent<BarInfo>(ECoreEventType.EID_MarchListAdd, bar));
+            EventMgr.Instance.DispatchEvent(new CoreEvent<bool>(ECoreEventType.EID_UpdateTroopListBtn, true));
         }
         if (bar.CGuID == CCastleGuid)
         {
@@ -1128,7 +1136,9 @@ public class DataMgr
     }
 
     /// <summary>
-    /// Takes the bar out of its queue; a shown bar is closed by the main menu (ECoreEventType.EID_UIAddBarClose).
+    /// Takes the bar out of its queue; a shown bar is closed by the main menu (ECoreEventType.EID_UIAddBarClose),
+    /// a march leaves the march list (ECoreEventType.EID_MarchListDelete) and the kingdom's march count
+    /// (ECoreEventType.EID_UpdateTroopListBtn).
     /// </summary>
     public void RemoveTimeQueue(uint cityId, TimeQueueType type, ulong barId)
     {
@@ -1139,6 +1149,11 @@ public class DataMgr
             return;
         }
         queue.UIBars.Remove(barId);
+        if (bar.MarchBarInfo != null)
+        {
+            EventMgr.Instance.DispatchEvent(new CoreEvent<uint>(ECoreEventType.EID_MarchListDelete, bar.MarchBarInfo.marchID));
+            EventMgr.Instance.DispatchEvent(new CoreEvent<bool>(ECoreEventType.EID_UpdateTroopListBtn, true));
+        }
         if (bar.BarObj != null)
         {
             EventMgr.Instance.DispatchEvent(new CoreEvent<mProgressBar>(ECoreEventType.EID_UIAddBarClose, bar.BarObj));
@@ -1176,6 +1191,7 @@ public class DataMgr
         if (bar.MarchBarInfo != null)
         {
             bar.MarchBarInfo.left_time = leftTime;
+            EventMgr.Instance.DispatchEvent(new CoreEvent<BarInfo>(ECoreEventType.EID_MarchListAdd, bar));
         }
         if (bar.BarObj != null)
         {
