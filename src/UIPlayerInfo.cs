@@ -404,7 +404,7 @@ public class UIPlayerInfo : UIBase
         else
         {
             ulong TargetID = (ulong)m_Data;
-            NetMgr.Instance.UINetCastleMsg.Send_GetCastleInfo_Request(TargetID);
+            NetMgr.Instance.UINetCastleMsg.Send_GetCastleInfo_Request(TargetID, 1);
         }
     }
     private void SetCityInfo(List<UserCastleInfo> Citys)
