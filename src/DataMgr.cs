@@ -1197,6 +1197,16 @@ public class DataMgr
         {
             bar.BarObj.RefreshMove(true);
         }
+        // The pages' own bars of the queue: speed-up and forge (by type), research, training.
+        EventMgr.Instance.DispatchEvent(new CoreEvent<int>(ECoreEventType.EID_RefreshSpeedUIBar, (int)type));
+        if (type == TimeQueueType.Develop)
+        {
+            EventMgr.Instance.DispatchEvent(new CoreEvent<int>(ECoreEventType.EID_RefreshTechBar, (int)type));
+        }
+        else if (type == TimeQueueType.Troop || type == TimeQueueType.Trap)
+        {
+            EventMgr.Instance.DispatchEvent(new CoreEvent<int>(ECoreEventType.EID_RefreshTrainBar, (int)type));
+        }
     }
 
     /// <summary>
