@@ -64,9 +64,6 @@ public class JobsAllianceTests
             SceneMgr.Instance.Cur_Scene + " " + SceneMgr.Instance.Scene_Changing + "\n" + HostScene.Show(null));
         Tap("Root/UIAllianceCity/Top/AllianceFlag/Icon_Flag");
         Assert.True(GameSession.Until(() => Text(Own + "AllName/lbl_AName") == "[SLV]Silver Lions", 10), HostScene.Show(null));
-        // The blank page has its member-list popup open; the page's return closes it first.
-        if (Shown("Root/UIAllianceMain/Popup/MumberPanel")) Tap("Root/UIAllianceMain/Top/BuildFin/Btn_Return");
-        if (Shown("Root/UIAllianceMain/Popup/MemberPop")) Tap("Root/UIAllianceMain/Popup/MemberPop/BlackBg");
     }
 
     /// <summary>Back to the city: the pages opened are closed (closing the alliance page shows the
