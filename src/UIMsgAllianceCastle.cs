@@ -51,6 +51,7 @@ public class UIMsgAllianceCastle {
             // Asked by the alliance button (GotoAsence): with the buildings loaded, the alliance scene is entered.
             if (m_bool)
             {
+                m_bool = false;
                 SceneMgr.Instance.Change_Scene(Scene_Type.Scene_Alliance);
             }
         }

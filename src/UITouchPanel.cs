@@ -498,6 +498,15 @@ public class UITouchPanel : UIBase {
                                 });
                                 AddBtn(btnIcon, I18N.T(btnName), btnEvent, btnCfg);
                                 break;
+                            //订单: the trade order of the business building's city (its reply opens UI_Alliance_ACC_Order)
+                            case "order":
+                                btnEvent = new EventDelegate(() =>
+                                {
+                                    Close();
+                                    NetMgr.Instance.UINetAlliaceMsg.League_Indent_list_Request();
+                                });
+                                AddBtn(btnIcon, I18N.T(btnName), btnEvent, btnCfg);
+                                break;
                             //幸运签名
                             case "sign_in":
                                 btnEvent = new EventDelegate(() =>

@@ -21,7 +21,7 @@ public class DoorsTests
         { 13, new[] { "upgrade", "heal" } },
         { 14, new[] { "upgrade", "view_spell", "magic_power", "magic_box", "view_output" } },
         { 15, new[] { "upgrade", "holy", "hearsay" } },
-        { 18, new[] { "upgrade", "view_output" } },
+        { 18, new[] { "upgrade", "view_output", "order" } },
         { 30, new[] { "upgrade", "view_def", "xiufuxianjing" } },
         { 31, new[] { "upgrade", "sign_in", "target" } },
     };

@@ -124,6 +124,36 @@ public class JobsAllianceTests
         BackToCity();
     }
 
+    /// <summary>The alliance button to the alliance scene (its buildings answer taps).</summary>
+    internal static void EnterAllianceScene()
+    {
+        Tap(MenuButton);
+        Assert.True(GameSession.Until(() => SceneMgr.Instance.Cur_Scene == Scene_Type.Scene_Alliance && Open(EUIPage.UI_AllianceCity)
+            && DataMgr.Instance.AlliaCasDataMgr.m_My_League_Castle != null, 10), HostScene.Show(null));
+        GameSession.Frames(0.5);
+    }
+
+    /// <summary>A building of the alliance scene and one button of its touch panel.</summary>
+    internal static void TapBuilding(int building, string button)
+    {
+        Tap("AllianceBuilding/" + building);
+        Tap("Root/UITouchPanel/Popup/BtnRoot/" + button);
+    }
+
+    /// <summary>The player leads the alliance: a member impeaches its offline leader (Cato) from his row.</summary>
+    internal static void EnsureLeader()
+    {
+        EnsureMember();
+        if (DataMgr.Instance.UserData.LeagueRank == 5) return;
+        OpenAlliance();
+        OpenMembers(5);
+        Tap(Members + "Tab_5/infoPanel/itemGrid/10003/Btn_Oper");
+        Tap("Root/UIAllianceMain/Popup/MemberPop/Grid/Btn_Out");
+        Tap("Root/UIImpeachment_pop/Btn_all/Btn_Ok");
+        Assert.True(GameSession.Until(() => DataMgr.Instance.UserData.LeagueRank == 5, 10));
+        BackToCity();
+    }
+
     internal static void EnsureMember()
     {
         GameSession.Start();
@@ -308,5 +338,211 @@ public class JobsAllianceTests
         Tap("Root/UIAlliance_Donate_ResPop/Bg_black");
         UIMgr.Instance.Close(EUIPage.UI_Alliance_Donate_Res);
         BackToCity();
+    }
+
+    // J20: the alliance scene's center building manages the buildings: a leader upgrades the
+    // institute (its cost in supplies and contracts shown), and the server keeps its new level.
+    [Fact]
+    public void J20_LeaderUpgradesAnAllianceBuilding()
+    {
+        EnsureLeader();
+        EnterAllianceScene();
+        TapBuilding(1, "union_build_manage");
+        const string Row = "Root/UIAllianceBuildMgr/Mid/DragPanel/Grid/BuildListItem(Clone)[0]/";
+        Assert.True(GameSession.Until(() => Shown(Row + "TitleBg/level"), 10), HostScene.Show(null));
+        int level = int.Parse(Text(Row + "TitleBg/level"));
+        Tap(Row + "ButtonItem/" + level + "_0");
+        Tap("Root/UIAllianceBuildMgr/UpgradePop/upgradeButton");
+        Assert.True(GameSession.Until(() => DataMgr.Instance.AlliaCasDataMgr.m_My_League_Castle.Build_Dic[6u] == level + 1, 10));
+        Assert.True(GameSession.Until(() => Text(Row + "TitleBg/level") == (level + 1).ToString(), 10), HostScene.Show(Row));
+        UIMgr.Instance.Close(EUIPage.UI_AllianceBuildMgr);
+        BackToCity();
+    }
+
+    // J20: the shop building sells for contribution: with too little the buy is refused (red price,
+    // buy button off); after a donation the buy goes through and the item is in the bag.
+    [Fact]
+    public void J20_ShopBuyIsPaidWithContribution()
+    {
+        EnsureMember();
+        EnterAllianceScene();
+        TapBuilding(5, "union_shop");
+        const string Good = "Root/UIAllianceShop/ShopContent/Darg_panel/ScrollView/GroupGrid/ItemGroup(Clone)/ItemGrid/10001";
+        const string Buy = "Root/UIAllianceShop/Buy_POP/";
+        Assert.True(GameSession.Until(() => Shown(Good), 10), HostScene.Show(null));
+        if (DataMgr.Instance.UserData.Alliance_Conri < 300)
+        {
+            Tap(Good);
+            Assert.False(HostScene.Find(Buy + "Bottom_info/Btn_Employing").GetComponent<UIButton>().isEnabled);
+            Tap(Buy + "Bg-black");
+            UIMgr.Instance.Close(EUIPage.UI_AllianceShop);
+            BackToCity();
+            // Donating 30,000 food earns 28,571 / 1,000 x 12 = 342.
+            OpenAlliance();
+            Tap(Controls + "Con_Donate");
+            Tap("Root/UIAlliance_Donate_Res/Drag/Grid/Item(Clone)[0]/Butoon_donation");
+            Type("Root/UIAlliance_Donate_ResPop/Donate_Pop/TopInfo/Input_Num", "30000", true);
+            int before = DataMgr.Instance.UserData.Alliance_Conri;
+            Tap("Root/UIAlliance_Donate_ResPop/Donate_Pop/BottomInfo/Btn_Donate");
+            Assert.True(GameSession.Until(() => DataMgr.Instance.UserData.Alliance_Conri == before + 342, 10));
+            BackToCity();
+            EnterAllianceScene();
+            TapBuilding(5, "union_shop");
+            Assert.True(GameSession.Until(() => Shown(Good), 10));
+        }
+        int contribution = DataMgr.Instance.UserData.Alliance_Conri;
+        uint bag = ItemMgr.Instance.GetHaveCountByItemID_Bag(10001);
+        Tap(Good);
+        Assert.True(HostScene.Find(Buy + "Bottom_info/Btn_Employing").GetComponent<UIButton>().isEnabled);
+        Tap(Buy + "Bottom_info/Btn_Employing");
+        Assert.True(GameSession.Until(() => DataMgr.Instance.UserData.Alliance_Conri == contribution - 300 && ItemMgr.Instance.GetHaveCountByItemID_Bag(10001) == bag + 1, 10));
+        UIMgr.Instance.Close(EUIPage.UI_AllianceShop);
+        BackToCity();
+    }
+
+    // J20: the business building's order button shows the city's trade order: its crafts and the
+    // rewards they promise; finishing is refused while a craft is being made, and once all are done
+    // the order pays its reward.
+    [Fact]
+    public void J20_TradeOrderOfTheBusinessBuilding()
+    {
+        GameSession.Start();
+        const string Page = "Root/UIAlliance_ACC_Order/";
+        Tap("MainCity_5.0/CityBuild/land18");
+        Tap("Root/UITouchPanel/Popup/BtnRoot/order");
+        Assert.True(GameSession.Until(() => Open(EUIPage.UI_Alliance_ACC_Order), 10));
+        if (Shown(Page + "Blank"))
+        {
+            // The order was finished before: the page counts down to the next one.
+            Assert.Equal(I18N.T("union_trade_2"), Text(Page + "Blank/Lbl_Dis"));
+            Tap(Page + "Title/btn_Back");
+            return;
+        }
+        Assert.Equal(I18N.T("union_trade_craft_1"), Text(Page + "Mid/DragPanel_Order/Panel/Grid/Info0/Item_Reward/lbl_Name"));
+        UIButton finish = HostScene.Find(Page + "Mid/Order_Upper_Panel/BG_bottom/Btn_Start").GetComponent<UIButton>();
+        if (!finish.isEnabled)
+        {
+            Tap(Page + "Title/btn_Back");
+            GameSession.Frames(6);
+            Tap("MainCity_5.0/CityBuild/land18");
+            Tap("Root/UITouchPanel/Popup/BtnRoot/order");
+            Assert.True(GameSession.Until(() => Open(EUIPage.UI_Alliance_ACC_Order) && Shown(Page + "Mid/Order_Upper_Panel/BG_bottom/Btn_Start"), 10));
+        }
+        uint bag = ItemMgr.Instance.GetHaveCountByItemID_Bag(10001);
+        Tap(Page + "Mid/Order_Upper_Panel/BG_bottom/Btn_Start");
+        Assert.True(GameSession.Until(() => Shown(Page + "Pop_Reward/TopPanle/DragPanel/Panel/Grid"), 10), HostScene.Show(Page));
+        Assert.True(GameSession.Until(() => ItemMgr.Instance.GetHaveCountByItemID_Bag(10001) == bag + 1, 10));
+        Tap(Page + "Pop_Reward/BtnPurchase");
+        Tap(Page + "Title/btn_Back");
+        GameSession.Frames(0.3);
+    }
+
+    // J21: the war hall's relations button lists the enemy alliances: Red Hawks' peace offer is read
+    // and accepted (the war ends and goes to the history), a peace offer with a typed message goes to
+    // Grey Wolves (their row shows it is waiting).
+    [Fact]
+    public void J21_PeaceWithTheEnemiesOfTheWarHall()
+    {
+        EnsureMember();
+        EnterAllianceScene();
+        TapBuilding(7, "union_relation");
+        const string List = "Root/UIAlliance_Hostile/Mid/DragPanel/Panel/Grid/";
+        const string Pop = "Root/UIAlliance_Hostile/PopPanel/";
+        Assert.True(GameSession.Until(() => Shown(List + "602"), 10), HostScene.Show(null));
+        if (Shown(List + "603"))
+        {
+            Tap(List + "603/State0/Btn_See");
+            Assert.Equal("Enough blood spilt: let us make peace.", HostScene.Find(Pop + "info_bg").GetComponent<UIInput>().value);
+            Tap(Pop + "btnSearch");
+            Assert.True(GameSession.Until(() => !Shown(List + "603"), 10));
+        }
+        if (Shown(List + "602/State0/Btn_Peace"))
+        {
+            Tap(List + "602/State0/Btn_Peace");
+            Type(Pop + "info_bg", "Let us talk at the ford.", false);
+            Tap(Pop + "btnSearch");
+        }
+        Assert.True(GameSession.Until(() => Shown(List + "602/State0/Propose_bg/Label_Propose") && !Shown(List + "602/State0/Btn_Peace"), 10), HostScene.Show(List));
+        // The history of wars ended: Red Hawks (peace) and Amber Foxes.
+        Tap("Root/UIAlliance_Hostile/Mid/Bottom_Bg/Btn_Detail");
+        Assert.True(GameSession.Until(() => HostScene.Show("Root/UIAlliance_Hostile/Mid1").Contains("Red Hawks"), 10), HostScene.Show("Root/UIAlliance_Hostile"));
+        UIMgr.Instance.Close(EUIPage.UI_Alliance_Hostile);
+        BackToCity();
+    }
+
+    // J21: a leader declares war on another alliance from its page (found by the search); at war,
+    // its page's declare button is off, and the war hall lists it as an enemy.
+    [Fact]
+    public void J21_LeaderDeclaresWarFromAnotherAlliancesPage()
+    {
+        EnsureLeader();
+        Tap("Root/UIMainMenu/Bottom/Btns/btn_More");
+        Tap("Root/UIMoreMenu/ToolsPanel/ScrollView/ToolsGrid/19");
+        Tap("Root/UISearch/Top_Group/Btn_all/Btn_2");
+        Type("Root/UISearch/Search_Top/Icon_Box", "Amber", false);
+        Tap("Root/UISearch/Search_Top/Btn_search");
+        Assert.True(GameSession.Until(() => HostScene.Show("Root/UISearch").Contains("Amber Foxes"), 10), HostScene.Show("Root/UISearch"));
+        Tap("Root/UISearch/Tab_2/Darg_panel/Panel/Grid/AllicItem(Clone)/Btn_view");
+        Assert.True(GameSession.Until(() => Text(Other + "AllyName/lbl_AName") == "[AMF]Amber Foxes", 10), HostScene.Show(null));
+        UIButton declare = HostScene.Find(Other + "Btn_Join").GetComponent<UIButton>();
+        if (declare.isEnabled)
+        {
+            Tap(Other + "Btn_Join");
+            Assert.True(GameSession.Until(() => !declare.isEnabled, 5));
+        }
+        UIMgr.Instance.Close(EUIPage.UI_AllianceMain);
+        UIMgr.Instance.Close(EUIPage.UI_Search);
+        BackToCity();
+        EnterAllianceScene();
+        TapBuilding(7, "union_relation");
+        Assert.True(GameSession.Until(() => Shown("Root/UIAlliance_Hostile/Mid/DragPanel/Panel/Grid/604"), 10), HostScene.Show(null));
+        UIMgr.Instance.Close(EUIPage.UI_Alliance_Hostile);
+        BackToCity();
+    }
+
+    // J21: the war page lists the alliance's fights; its record button shows the war records.
+    [Fact]
+    public void J21_WarPageAndWarRecords()
+    {
+        EnsureMember();
+        OpenAlliance();
+        Tap(Controls + "Con_War");
+        Assert.True(GameSession.Until(() => HostScene.Show("Root/UIAlliance_war").Contains("Cato"), 10), HostScene.Show(null));
+        Tap("Root/UIAlliance_war/Bottom_Btn/Btn_dissolution");
+        Assert.True(GameSession.Until(() => HostScene.Show("Root/UIAlliance_WarRecord").Contains("(RHK)Ivo"), 10), HostScene.Show(null));
+        Tap("Root/UIAlliance_WarRecord/Top/Btn_Return");
+        Tap("Root/UIAlliance_war/Top_title/Btn_Return");
+        BackToCity();
+    }
+
+    // J21: the rally page (UI_AllianceWarInfo) as its caller opens it (UIMsgMassing.Send_massing_Info_Response:
+    // the rallies in DataMgr.m_mass_info, no page data): each rally's leader, target, armies and time left.
+    [Fact]
+    public void J21_RallyPageListsTheRallies()
+    {
+        GameSession.Start();
+        Mass_info rally = new Mass_info { mass_id = 77, user_name = "Cato", massing_target_castlename = "Wolf Den", massing_target_kingdomID = 1,
+            massing_target_X = 160, massing_target_Y = 100, Castle_kingdom_id = 1, castle_id_grid_x = 150, castle_id_grid_y = 95,
+            massing_total_time = 600, massing_left_time = 300, max_massing_count = 5, massing_count = 2, gameRunTime = Time.time };
+        rally.massing_Armyinfos.Add(new Mass_Army_info { User_name = "Dara", ArmtCount = 1200 });
+        DataMgr.Instance.m_mass_info[rally.mass_id] = rally;
+        try
+        {
+            UIMgr.Instance.Open(EUIPage.UI_AllianceWarInfo, null);
+            const string Row = "Root/UIAllianceWarInfo/Drag_panel/Grid/77/";
+            Assert.True(GameSession.Until(() => Shown(Row + "Lbl_Sponsor"), 10), HostScene.Show(null));
+            Assert.EndsWith("Cato", Text(Row + "Lbl_Sponsor"));
+            Assert.EndsWith("Wolf Den", Text(Row + "Lbl_Targert"));
+            Assert.Equal("K:1 X:160 Y:100", Text(Row + "Lbl_T_Pos"));
+            Assert.EndsWith("2/5", Text(Row + "Bar_left/Lbl_num"));
+            Assert.Equal("Dara 1,200", Text(Row + "Lbl_Armys"));
+            Tap("Root/UIAllianceWarInfo/Top_title/Btn_Return");
+            Assert.False(Open(EUIPage.UI_AllianceWarInfo));
+        }
+        finally
+        {
+            DataMgr.Instance.m_mass_info.Remove(rally.mass_id);
+            UIMgr.Instance.Close(EUIPage.UI_AllianceWarInfo);
+        }
     }
 }

@@ -255,7 +255,8 @@ namespace GameServerStandIn
                 n.attr.Add(new attr_info { fieldType = (int)ATTR_MSG_TYPE.ATTR_TYPE_LEAGUE_USER_RANK, int32value = MyRank });
                 Send(c, 2624, n);
                 if (a == null) return;
-                // The alliance's own attributes for its new member (2465): supplies, level, castle state and place.
+                // The alliance's own attributes for its new member (2465): supplies, level, castle state and
+                // place; and its castle (2461).
                 var info = Player.Obj(player.LeagueData, "info");
                 var lc = Player.Obj(player.LeagueData, "castle");
                 var la = new s2c_league_attr_response_ntf { league_id = LeagueId };
@@ -265,6 +266,7 @@ namespace GameServerStandIn
                 la.attr.Add(new attr_info { fieldType = (int)ALLIANCE_ATTRIB.ALLIANCE_ATTRIB_LEAGUE_CASTLE_GRID_POS,
                     stringvalue = "{\"kingdom\":" + player.Kingdom + ",\"gridX\":" + Player.Num(lc, "x") + ",\"gridY\":" + Player.Num(lc, "y") + "}" });
                 Send(c, 2465, la);
+                Send(c, 2461, new s2c_league_get_castle_response { info = LeagueCastle() });
             });
         }
 
@@ -606,7 +608,20 @@ namespace GameServerStandIn
                     JsonData b = null;
                     foreach (JsonData x in Player.List(Player.Obj(player.LeagueData, "castle"), "builds")) if (Player.Num(x, "type") == r.type) b = x;
                     if (b == null) return new s2c_league_build_upgrade_response { error_code = 1 };
-                    b["level"] = (int)Player.Num(b, "level", 1) + 1;
+                    // The price of the level it leaves (its "funds" and "indenture" by level) comes off the
+                    // alliance's supplies and contracts (2465).
+                    int lv = (int)Player.Num(b, "level", 1);
+                    var info = Player.Obj(player.LeagueData, "info");
+                    Func<string, long> price = k => Player.List(b, k).Count >= lv ? long.Parse(Player.List(b, k)[lv - 1].ToString()) : 0;
+                    if (Player.Num(info, "u_capital") < price("funds") || Player.Num(info, "indenture") < price("indenture"))
+                        return new s2c_league_build_upgrade_response { error_code = 1 };
+                    info["u_capital"] = Player.Num(info, "u_capital") - price("funds");
+                    info["indenture"] = Player.Num(info, "indenture") - price("indenture");
+                    var la = new s2c_league_attr_response_ntf { league_id = LeagueId };
+                    la.attr.Add(new attr_info { fieldType = (int)ALLIANCE_ATTRIB.ALLIANCE_ATTRIB_ALLIANCE_GOLD, int64value = Player.Num(info, "u_capital") });
+                    la.attr.Add(new attr_info { fieldType = (int)ALLIANCE_ATTRIB.ALLIANCE_ATTRIB_LEAGUE_CONTRACT, int64value = Player.Num(info, "indenture") });
+                    Send(c, 2465, la);
+                    b["level"] = lv + 1;
                     return new s2c_league_build_upgrade_response { error_code = 0, league_build = new league_build_info { type = r.type, level = (uint)Player.Num(b, "level") } };
                 }
                 case 2484:
@@ -654,6 +669,15 @@ namespace GameServerStandIn
                     var aw = Player.Obj(o, "award");
                     var award = new Indent_Award { silver = (uint)Player.Num(aw, "silver"), leagueFund = (uint)Player.Num(aw, "fund"), manuscript = (uint)Player.Num(aw, "manuscript"),
                         itemID = (uint)Player.Num(o, "reward"), itemCount = (uint)Player.Num(aw, "count") };
+                    // The award is paid: silver to the castle, the fund and manuscripts to the alliance, the item to the bag.
+                    var silver = Player.Obj(Player.Obj(player.Castle, "resources"), "silver");
+                    silver["now"] = Player.Num(silver, "now") + award.silver;
+                    var info = Player.Obj(player.LeagueData, "info");
+                    info["u_capital"] = Player.Num(info, "u_capital") + award.leagueFund;
+                    info["manuscript"] = Player.Num(info, "manuscript") + award.manuscript;
+                    var bagItem = player.Item(award.itemID);
+                    if (bagItem != null) bagItem["count"] = Player.Num(bagItem, "count") + award.itemCount;
+                    if (bagItem != null) Send(c, 3201, Bag());
                     o["id"] = 0;
                     Player.List(o, "artware").Clear();
                     return new s2c_indent_finish_response { error_id = 0, award_info = award };
