@@ -110,7 +110,7 @@ public class DoorsTests
 
     // In the kingdom (the main menu's map button), a tap on the castle's tile opens its tile menu
     // with the own-castle row of map_stat_button, a tap on a tile where nothing stands the
-    // empty-tile row (founding a city needs level 15, an alliance castle an alliance).
+    // empty-tile row (founding a city needs level 15, the alliance castle's buttons an alliance).
     [Fact]
     public void CastleTileTapOpensItsTileMenu()
     {
@@ -132,7 +132,7 @@ public class DoorsTests
             Assert.False(DataMgr.Instance.LandBuildingInfo.ContainsKey(empty));
             Assert.True(HostScene.Tap(KindomSceneMgr.Instance.m_Kland_Dic[empty].gameObject));
             Assert.True(GameSession.Until(() => HostScene.Find("Root/UITouchPanel/Popup/BtnRoot/teleport") != null, 5), HostScene.Show("Root/UITouchPanel"));
-            Assert.Equal(new[] { "occupation", "teleport" }, TileButtons());
+            Assert.Equal(new[] { "occupation", "teleport" }, TileButtons().Take(2));   // then the alliance castle's, in an alliance
             Assert.Equal(PointType.type_none, DataMgr.Instance.CSPointInfo.Ptype);
         }
         finally
@@ -168,7 +168,8 @@ public class DoorsTests
                 string path = "Root/UIMoreMenu/ToolsPanel/ScrollView/ToolsGrid/" + entry.Key;
                 Assert.True(GameSession.Until(() => HostScene.Find(path) != null, 5), HostScene.Show("Root/UIMoreMenu"));
                 Assert.True(UICamera.Tap(HostScene.Find(path)));
-                Assert.True(GameSession.Until(() => Open(entry.Value), 10), "entry " + entry.Key);
+                // loaded (its content filled) before it is closed again
+                Assert.True(GameSession.Until(() => UIMgr.Instance.UIOpened.Exists(p => p.PageID == entry.Value && p.IsInit), 10), "entry " + entry.Key);
                 Assert.False(Open(EUIPage.UI_MoreMenu));
             }
             finally
