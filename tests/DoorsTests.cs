@@ -66,6 +66,18 @@ public class DoorsTests
         }
     }
 
+    // A finger dragged across a plot (the city camera's pan) moves farther than TouchOffset: the
+    // plot opens nothing.
+    [Fact]
+    public void DragAcrossAPlotOpensNothing()
+    {
+        GameSession.Start();
+        Assert.True(HostScene.Drag(HostScene.Find("MainCity_5.0/CityBuild/land10"), 60, 0));
+        GameSession.Frames(0.5);
+        Assert.False(Open(EUIPage.UI_TouchPanel));
+        Assert.False(UIMgr.Instance.isTouchPanelOpen);
+    }
+
     // An empty plot opens the building list, which lists the level-1 buildings its plot takes.
     [Fact]
     public void EmptyPlotTapOpensTheBuildingList()
