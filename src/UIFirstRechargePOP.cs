@@ -200,10 +200,10 @@ public class UIFirstRechargePOP : UIBase
 	void OnClosePanel(GameObject go)
 	{
 		Close();
-        // After closing in state 2, the activity center is notified with the value 3.
+        // After closing in state 2 (claimed), the main menu's button gets state 3, which hides it.
         if (_state == 2)
         {
-            EventMgr.Instance.DispatchEvent<int>(new CoreEvent<int>(ECoreEventType.EID_EVENT_ACT_CENTER, 3));
+            EventMgr.Instance.DispatchEvent<int>(new CoreEvent<int>(ECoreEventType.EID_Set_btn_PayActiv_State, 3));
         }
 	}
 }

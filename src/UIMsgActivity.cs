@@ -132,8 +132,7 @@ public class UIMsgActivity
         else if (_First_Type == 0)   //Icon与建筑存在状态
         {
             // The state is shifted by one before dispatch, so a state of 0 reaches the main UI as
-            // 1; the claim reply below sends the state unshifted, and listeners receive both
-            // forms.
+            // 1; the claim reply below sends the state unshifted, to the popup.
             EventMgr.Instance.DispatchEvent(new CoreEvent<int>(ECoreEventType.EID_Set_btn_PayActiv_State, (int)vMsgData.first_pay_state + 1));
         }
     }
@@ -161,7 +160,7 @@ public class UIMsgActivity
             {
                 Log.E("首充奖励显示错误");
             }
-            EventMgr.Instance.DispatchEvent(new CoreEvent<int>(ECoreEventType.EID_Set_btn_PayActiv_State, (int)vMsgData.first_pay_state));
+            EventMgr.Instance.DispatchEvent(new CoreEvent<int>(ECoreEventType.EID_Set_First_Charge_Btn, (int)vMsgData.first_pay_state));
         }
         else                                        //错误提示
         {
