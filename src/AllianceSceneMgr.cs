@@ -93,7 +93,7 @@ public class AllianceSceneMgr : MonoBehaviour
 		LightmapSettings.lightmaps = AllianceLightMap;//加载场景光照贴图
 		GameMgr.Instance.mAudioMgr.PlayBGMusic("city_BGMusic");
 		
-		EventMgr.Instance.DispatchEvent(new CoreEvent<bool>((int)ECoreEventType.EID_GlobalAndAlliance_Bottom_is_Show, true));
+		EventMgr.Instance.DispatchEvent(new CoreEvent<bool>((int)ECoreEventType.EID_Change_Top_State, true));
 		UIMgr.Instance.Hide(EUIPage.UI_Kingdom);
 		UIMgr.Instance.Open(EUIPage.UI_AllianceCity, DataMgr.Instance.LeagueData.SelfLeagueID);
 		
@@ -105,7 +105,7 @@ public class AllianceSceneMgr : MonoBehaviour
 	}
 	//离开联盟场景
 	void Close_AllianceScene(){
-		EventMgr.Instance.DispatchEvent(new CoreEvent<bool>((int)ECoreEventType.EID_GlobalAndAlliance_Bottom_is_Show, false));
+		EventMgr.Instance.DispatchEvent(new CoreEvent<bool>((int)ECoreEventType.EID_Change_Top_State, false));
 		
 		UIMgr.Instance.Close(EUIPage.UI_AllianceCity);
 		
