@@ -311,12 +311,12 @@ public class CitySceneMgr : MonoBehaviour
         {
             if (!isReconnect)
             {
-                EventMgr.Instance.DispatchEvent(new CoreEvent<bool>(ECoreEventType.EID_SWITCH_MAP_EFFECT, false));
+                EventMgr.Instance.DispatchEvent(new CoreEvent<bool>(ECoreEventType.EID_OpenCloudMotion, false));
             }
         }
         else if (isInCity && SceneMgr.Instance.Cur_Scene == Scene_Type.Scene_City)
         {
-            EventMgr.Instance.DispatchEvent(new CoreEvent<bool>(ECoreEventType.EID_SWITCH_MAP_EFFECT, true));
+            EventMgr.Instance.DispatchEvent(new CoreEvent<bool>(ECoreEventType.EID_OpenCloudMotion, true));
         }
         StartCoroutine(ReloadCity(cityId,delayTime));
     }
