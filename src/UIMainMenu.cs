@@ -2569,7 +2569,7 @@ public class UIMainMenu : UIBase
 
 			if (UIMgr.Instance.GetPage(EUIPage.UI_MagicCards) != null)
 			{
-				EventMgr.Instance.DispatchEvent(new CoreEvent<bool>(ECoreEventType.EID_Active_Magic_Debuff_Effect, true));
+				EventMgr.Instance.DispatchEvent(new CoreEvent<bool>(ECoreEventType.EID_Update_Magic_Exp, true));
 			}
 		}
 		#endregion
