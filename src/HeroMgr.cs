@@ -686,7 +686,7 @@ public class HeroMgr : MonoBehaviour
         
 
         HeroProperty[response.heroid] = HeroDetailProperty;
-        EventMgr.Instance.DispatchEvent<uint>(new CoreEvent<uint>((int)ECoreEventType.EID_PropertyUpdateEventID, response.heroid));
+        EventMgr.Instance.DispatchEvent<uint>(new CoreEvent<uint>((int)ECoreEventType.EID_Up_Job_Attri, response.heroid));
     }
 
     //升级之后调用
