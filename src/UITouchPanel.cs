@@ -2085,11 +2085,11 @@ public class UITouchPanel : UIBase {
         PointInfo info = DataMgr.Instance.CSPointInfo;
         if (info != null)
         {
-            // Entering our current castle fires Event_Go_MyCastle with 1. Any other castle asks
-            // the server to switch city.
+            // Entering our current castle presses the main menu's map button (1). Any other castle
+            // asks the server to switch city.
             if (info.castle_Army_ID == DataMgr.CCastleGuid)
             {
-                EventMgr.Instance.DispatchEvent(ECoreEventType.EID_Event_Go_MyCastle, 1);
+                EventMgr.Instance.DispatchEvent(ECoreEventType.EID_PressMainBtmBtn, 1);
             }
             else
             {
@@ -2293,7 +2293,7 @@ public class UITouchPanel : UIBase {
     private void Btn_Enter_Alliance()
     {
         Close();
-        EventMgr.Instance.DispatchEvent(ECoreEventType.EID_Event_Go_MyCastle, 2);
+        EventMgr.Instance.DispatchEvent(ECoreEventType.EID_PressMainBtmBtn, 2);
     }
 
     private void OpenAddPanel()
