@@ -2297,7 +2297,8 @@ public class KindomSceneMgr : MonoBehaviour
 	public void Creat_Castle_OnMap(Vctor2 vec, float delaytime = 0f,int _Type = 0)
 	{
 		// A positive delay also plays the relocation effect and clears the pending move entry.
-		// When the target is the current castle, the new-position check event is sent.
+		// When the target is the current castle, the kingdom page's distance mark is pointed at
+		// the new position.
 		if (delaytime > 0)
 		{
 			ShowMagicEffect(vec.x, vec.y, 100172);
@@ -2309,7 +2310,7 @@ public class KindomSceneMgr : MonoBehaviour
 			UserCastleInfo info = DataMgr.Instance.GetCurCastleInfo();
 			if (info.PosX == vec.x && info.PosY == vec.y)
 			{
-				EventMgr.Instance.DispatchEvent(CoreEvent.NEW(ECoreEventType.EID_CHECK_NEW_GUILD_CASTLE, true));
+				EventMgr.Instance.DispatchEvent(CoreEvent.NEW(ECoreEventType.EID_RefreshKingdomDisMark, true));
 			}
 		}
 		StartCoroutine(creatNewCastle(vec, delaytime,_Type));
