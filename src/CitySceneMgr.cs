@@ -1028,7 +1028,7 @@ public class CitySceneMgr : MonoBehaviour
         if (cityId == DataMgr.CCastleGuid)
         {
             TimeMgr.Instance.StopCalCastleRes();
-            EventMgr.Instance.DispatchEvent(new CoreEvent<bool>(ECoreEventType.EID_COUNTRY_CTRY_EVENT, true));
+            EventMgr.Instance.DispatchEvent(new CoreEvent<bool>(ECoreEventType.EID_StopAllBar, true));
         }
         DataMgr.Instance.CDeadCityID = cityId;
         string cname = DataMgr.Instance.GetCastleInfoByGuid(cityId).Name;
