@@ -1197,7 +1197,8 @@ public class DataMgr
         {
             bar.BarObj.RefreshMove(true);
         }
-        // The pages' own bars of the queue: speed-up and forge (by type), research, training.
+        // The pages' own bars of the queue: speed-up and forge (by type), research, training, and
+        // the daily task page's running task (the time left).
         EventMgr.Instance.DispatchEvent(new CoreEvent<int>(ECoreEventType.EID_RefreshSpeedUIBar, (int)type));
         if (type == TimeQueueType.Develop)
         {
@@ -1206,6 +1207,10 @@ public class DataMgr
         else if (type == TimeQueueType.Troop || type == TimeQueueType.Trap)
         {
             EventMgr.Instance.DispatchEvent(new CoreEvent<int>(ECoreEventType.EID_RefreshTrainBar, (int)type));
+        }
+        else if (type == TimeQueueType.Daily_Task_Speed_Up || type == TimeQueueType.League_Task_Speed_Up || type == TimeQueueType.Vip_Task_Speed_Up)
+        {
+            EventMgr.Instance.DispatchEvent(new CoreEvent<int>(ECoreEventType.EID_Update_Task_Fulfill_Time, leftTime));
         }
     }
 
