@@ -848,11 +848,22 @@ public class UIMgr : MonoBehaviour
         ExplainTips(tips, state, pos, TipDirection.Rt2Lb, isLocal);
     }
 
+    /// <summary>
+    /// Shows received items in UIRewardShow; an open one takes the list as a further batch
+    /// (ECoreEventType.EID_Up_Show_Award).
+    /// </summary>
     public void ShowAward(List<ItemMgr.ItemStrByItemUse> list)
     {
         if (list != null && list.Count > 0)
         {
-            Open(EUIPage.UI_Show_Obtain_Award, list);
+            if (GetPage(EUIPage.UI_Show_Obtain_Award) != null)
+            {
+                EventMgr.Instance.DispatchEvent(new CoreEvent<List<ItemMgr.ItemStrByItemUse>>(ECoreEventType.EID_Up_Show_Award, list));
+            }
+            else
+            {
+                Open(EUIPage.UI_Show_Obtain_Award, list);
+            }
         }
     }
 
