@@ -228,7 +228,8 @@ public class UISprite : UIBasicSprite
 	public string spriteName { get { return mSpriteName; } set { mSpriteName = value; } }
 	public float pixelSize { get { return mAtlas != null ? mAtlas.pixelSize : 1f; } }
 
-	public UISpriteData GetAtlasSprite () { return mAtlas != null ? mAtlas.GetSprite(mSpriteName) : null; }
+	/// <summary>The sprite's data in its atlas; a sprite with no atlas (its art is not here) is blank, of the widget's size.</summary>
+	public UISpriteData GetAtlasSprite () { return mAtlas != null ? mAtlas.GetSprite(mSpriteName) : new UISpriteData { name = mSpriteName, width = mWidth, height = mHeight }; }
 
 	/// <summary>Sizes the sprite to its atlas rectangle plus padding.</summary>
 	public override void MakePixelPerfect ()
