@@ -321,6 +321,56 @@ public class JobsAllianceTests
         BackToCity();
     }
 
+    // J19: the research institute's page shows the target technology and the system's; its list
+    // (check all) has the defence technology with its points full: its upgrade raises it a level
+    // (the next level's points start from nothing), which the server keeps.
+    [Fact]
+    public void J19_AllianceTechnologyIsUpgradedFromItsList()
+    {
+        EnsureMember();
+        EnterAllianceScene();
+        TapBuilding(6, "union_research");
+        Assert.True(GameSession.Until(() => Text("Root/UIAlliance_Technology/TopInfo/InfoBg/Lbl_Name") == I18N.T("union_research_101"), 10), HostScene.Show(null));
+        Tap("Root/UIAlliance_Technology/Bottom/Btn_CheckAll");
+        const string List = "Root/UIAlliance_TechnologyCalendar/DragPanel/Grid/";
+        Assert.True(GameSession.Until(() => Shown(List + "10301"), 10), HostScene.Show(null));
+        if (Shown(List + "10201"))
+        {
+            Assert.Equal("1000/500", Text(List + "10201/GothBar/lbl_Num"));
+            Tap(List + "10201");
+            Tap("Root/UIAlliance_TechnologyUpgrade/Btn_Upgrade");
+        }
+        Assert.True(GameSession.Until(() => Shown(List + "10202/GothBar"), 10), HostScene.Show(List));
+        Assert.Equal("1", Text(List + "10202/Grade/level"));
+        Assert.Equal("0/1000", Text(List + "10202/GothBar/lbl_Num"));
+        foreach (EUIPage p in new[] { EUIPage.UI_Alliance_TechnologyCalendar, EUIPage.UI_Alliance_Technology }) UIMgr.Instance.Close(p);
+        BackToCity();
+    }
+
+    // J19: silver donated to the target technology (slider) adds a point per donate_base silver of
+    // the institute's level.
+    [Fact]
+    public void J19_SilverDonatedToTheTargetTechnologyAddsPoints()
+    {
+        EnsureMember();
+        EnterAllianceScene();
+        TapBuilding(6, "union_research");
+        Assert.True(GameSession.Until(() => Shown("Root/UIAlliance_Technology/TopInfo/InfoBg/SliderInfo/Lbl_Num"), 10), HostScene.Show(null));
+        int points = int.Parse(Text("Root/UIAlliance_Technology/TopInfo/InfoBg/SliderInfo/Lbl_Num").Split('/')[0].Replace(",", ""));
+        Tap("Root/UIAlliance_Technology/TopInfo/InfoBg/Btn_Donate0");
+        Assert.True(GameSession.Until(() => Shown("Root/UIAlliance_DonateTechnology/SliderPanel/Input_Num"), 10), HostScene.Show(null));
+        int price = int.Parse(ConfigMgr.Instance.getValue(DataMgr.Instance.AlliaCasDataMgr.m_My_League_Castle.Build_Dic[6u], "donate_base", "union_build_academy"));
+        Type("Root/UIAlliance_DonateTechnology/SliderPanel/Input_Num", (3 * price).ToString(), true);
+        Tap("Root/UIAlliance_DonateTechnology/Mid/Bottom/Btn_Donate");
+        BackToCity();
+        EnterAllianceScene();
+        TapBuilding(6, "union_research");
+        Assert.True(GameSession.Until(() => Text("Root/UIAlliance_Technology/TopInfo/InfoBg/SliderInfo/Lbl_Num") != null
+            && Text("Root/UIAlliance_Technology/TopInfo/InfoBg/SliderInfo/Lbl_Num").StartsWith((points + 3) + "/"), 10), HostScene.Show("Root/UIAlliance_Technology"));
+        UIMgr.Instance.Close(EUIPage.UI_Alliance_Technology);
+        BackToCity();
+    }
+
     // J19 rule: an amount above what the popup allows (the castle's food, the alliance's cap) is cut to
     // it when typed.
     [Fact]

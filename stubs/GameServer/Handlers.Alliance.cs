@@ -435,7 +435,7 @@ namespace GameServerStandIn
                 {
                     // A march to the alliance castle: resources given (rlist) leave the castle; a donation
                     // earns the member contribution (amount before tax / donate "unit" x price, as the
-                    // donation page counts it), a technology donation (target_id) adds the same count as points.
+                    // donation page counts it), a technology donation (target_id) adds points to it.
                     var r = (c2s_map_march_request)req;
                     var me = Member(MyAlliance, player.UserId);
                     var d = Player.Obj(player.LeagueData, "donate");
@@ -449,8 +449,14 @@ namespace GameServerStandIn
                         if (me == null) continue;
                         if (r.target_id != 0)
                         {
+                            // A point for every "donate_base" silver of the research institute's level.
                             var tech = TechEntry(r.target_id);
-                            if (tech != null) tech["point"] = Player.Num(tech, "point") + times;
+                            JsonData academy = null;
+                            foreach (JsonData b in Player.List(Player.Obj(player.LeagueData, "castle"), "builds")) if (Player.Num(b, "type") == 6) academy = b;
+                            var bases = Player.List(academy ?? new JsonData(), "donate_base");
+                            int lv = (int)Player.Num(academy, "level", 1);
+                            long price = bases.Count >= lv ? long.Parse(bases[lv - 1].ToString()) : 0;
+                            if (tech != null && price > 0) tech["point"] = Player.Num(tech, "point") + res.rcount / price;
                         }
                         else
                         {
