@@ -450,6 +450,38 @@ public class JobsAllianceTests
         BackToCity();
     }
 
+    // J20: the barracks building: donating troops with none chosen is refused (prompt_info_59); the
+    // footmen typed (cut to what a march carries) march to the alliance: they earn their price in
+    // contribution, and the barracks' hire list counts them.
+    [Fact]
+    public void J20_TroopsDonatedToTheAllianceBarracks()
+    {
+        EnsureMember();
+        // The castle has one march row: a march of another test must end first (the page refuses, prompt_info_60).
+        Assert.True(GameSession.Until(() => !DataMgr.Instance.GetCurCastleInfo().GetTimeQueue(TimeQueueType.March).HasOverMaxNum(), 70));
+        EnterAllianceScene();
+        TapBuilding(4, "union_donate_troops");
+        const string Page = "Root/UIAllianceDonates/";
+        Assert.True(GameSession.Until(() => Shown(Page + "DragPanel/Gird/1001/Bg_shuru"), 10), HostScene.Show(null));
+        Tap(Page + "Bottom_info/Btn");
+        Assert.True(GameSession.Until(() => Open(EUIPage.UI_Popup) && HostScene.Show("FrontRoot/UIPopUp").Contains(I18N.T("prompt_info_59")), 5));
+        Tap("FrontRoot/UIPopUp/Confirm/Warning/Btn_Confirm");
+        int contribution = DataMgr.Instance.UserData.Alliance_Conri;
+        // More than a march carries (the castle's march size, 1 here) is cut to it.
+        Type(Page + "DragPanel/Gird/1001/Bg_shuru", "10", false);
+        int marchSize = DataMgr.Instance.GetCurCastleInfo().MaxMarchCount;
+        Assert.Equal(marchSize.ToString(), HostScene.Find(Page + "DragPanel/Gird/1001/Bg_shuru").GetComponent<UIInput>().value);
+        Tap(Page + "Bottom_info/Btn");
+        Assert.True(GameSession.Until(() => DataMgr.Instance.UserData.Alliance_Conri == contribution + marchSize * 20, 10), HostScene.Show("FrontRoot") + HostScene.Show(Page));
+        BackToCity();
+        EnterAllianceScene();
+        TapBuilding(4, "union_hire_troops");
+        Assert.True(GameSession.Until(() => Shown("Root/UIAllianceBarracks/DragPanel/Gird/Item(Clone)/Lbl_num"), 10), HostScene.Show(null));
+        Assert.True(int.Parse(Text("Root/UIAllianceBarracks/DragPanel/Gird/Item(Clone)/Lbl_num").Replace(",", "")) >= 50 + marchSize);
+        UIMgr.Instance.Close(EUIPage.UI_Alliance_Barracks);
+        BackToCity();
+    }
+
     // J20: the business building's order button shows the city's trade order: its crafts and the
     // rewards they promise; finishing is refused while a craft is being made, and once all are done
     // the order pays its reward.

@@ -243,6 +243,36 @@ namespace GameServerStandIn
                 tech_point = (int)Player.Num(e, "point"), tech_status = (int)Player.Num(e, "status"), reward_item = (int)Player.Num(e, "reward") };
         }
 
+        /// <summary>Troops given to the alliance barracks (league_army_go) leave the castle and earn their
+        /// "sell" price in contribution each; troops hired from it (league_army_hire) cost their "buy" price
+        /// (league_data "barracks.arms" [{id, buy, sell, donated}], "hire" counts the hired).</summary>
+        void AllianceArmyMarch(Connection c, c2s_march_request r)
+        {
+            if (r.march_type != MarchType.league_army_go && r.march_type != MarchType.league_army_hire) return;
+            var me = Member(MyAlliance, player.UserId);
+            var br = Player.Obj(player.LeagueData, "barracks");
+            if (me == null) return;
+            foreach (var a in r.army_list)
+            {
+                JsonData arm = null;
+                foreach (JsonData x in Player.List(br, "arms")) if (Player.Num(x, "id") == a.AID) arm = x;
+                if (arm == null) continue;
+                if (r.march_type == MarchType.league_army_go)
+                {
+                    var t = player.Troop(a.AID);
+                    t["normal"] = Math.Max(0, Player.Num(t, "normal") - a.ACount);
+                    arm["donated"] = Player.Num(arm, "donated") + a.ACount;
+                    me["contribution"] = Player.Num(me, "contribution") + a.ACount * Player.Num(arm, "sell");
+                }
+                else
+                {
+                    br["hire"] = Player.Num(br, "hire") + a.ACount;
+                    me["contribution"] = Math.Max(0, Player.Num(me, "contribution") - a.ACount * Player.Num(arm, "buy"));
+                }
+            }
+            PushContribution(c);
+        }
+
         /// <summary>Tells the client its alliance id, tag and rank changed (2624 attribute push), after the reply.</summary>
         void PushLeague(Connection c)
         {
@@ -479,7 +509,7 @@ namespace GameServerStandIn
                     }
                     Send(c, 2624, rn);
                     PushContribution(c);
-                    int secs = (int)Player.Num(player.Root, "march_seconds", 60);
+                    int secs = (int)Player.Num(d, "march_seconds", 60);
                     var m = new s2c_map_march_response { castle_id = r.castle_id, marching_id = ++marchIds, marching_left_time = secs, error_code = 0 };
                     m.Speedlist.Add(new MarchSpeedInfo { march_speed = 1, march_time = secs });
                     return m;

@@ -182,6 +182,7 @@ namespace GameServerStandIn
                     int secs = (int)Player.Num(player.Root, "march_seconds", 60);
                     var m = new c2s_march_response { castle_id = r.castle_id, marching_id = ++marchIds, marching_left_time = secs, error_code = 0 };
                     m.Speedlist.Add(new MarchSpeedInfo { march_speed = 1, march_time = secs });
+                    AllianceArmyMarch(c, r);
                     return m;
                 }
                 case 3501:
