@@ -170,9 +170,9 @@ public class JobsAllianceTests
         Assert.True(GameSession.Until(() => Shown(Members + "Tab_" + rank + "/infoPanel/itemGrid"), 10), HostScene.Show("Root/UIAllianceMain"));
     }
 
-    // J17: without an alliance, the alliance button's join list shows the alliances of the server; the
-    // player opens Silver Lions and joins it (open recruitment): the player is its member of rank 1,
-    // and the server keeps it: the member list has the player under rank 1.
+    // J17: without an alliance, the alliance button's join list shows the alliances of the server and
+    // its search finds one by name; the player opens Silver Lions and joins it (open recruitment): the
+    // player is its member of rank 1, and the server keeps it: the member list has the player under rank 1.
     [Fact]
     public void J17_JoinAnAllianceFromTheJoinList()
     {
@@ -182,6 +182,10 @@ public class JobsAllianceTests
         Tap("Root/UIAllianceNew/Jion");
         Assert.True(GameSession.Until(() => Shown(Join + "ScrollView/Grid/604"), 10));
         Assert.Equal("[GWF]Grey Wolves", Text(Join + "ScrollView/Grid/602/lbl_Name"));
+        // The search (2527) by a part of the name lists only that alliance.
+        Type(Join + "Ipt_Search", "lions", false);
+        Tap(Join + "Ipt_Search/Btn_Search");
+        Assert.True(GameSession.Until(() => !Shown(Join + "ScrollView/Grid/602") && Shown(Join + "ScrollView/Grid/601"), 10), HostScene.Show(Join));
         Tap(Join + "ScrollView/Grid/601");
         Assert.True(GameSession.Until(() => Text(Other + "AllyName/lbl_AName") == "[SLV]Silver Lions", 10));
         Tap(Other + "Btn_Join");
@@ -368,6 +372,29 @@ public class JobsAllianceTests
         Assert.True(GameSession.Until(() => Text("Root/UIAlliance_Technology/TopInfo/InfoBg/SliderInfo/Lbl_Num") != null
             && Text("Root/UIAlliance_Technology/TopInfo/InfoBg/SliderInfo/Lbl_Num").StartsWith((points + 3) + "/"), 10), HostScene.Show("Root/UIAlliance_Technology"));
         UIMgr.Instance.Close(EUIPage.UI_Alliance_Technology);
+        BackToCity();
+    }
+
+    // J19: the alliance castle's tile on the kingdom map offers the alliance's buffs: the level's
+    // buffs (alliance level 3: +3% food) and the researched technologies' effects.
+    [Fact]
+    public void J19_AllianceBuffsFromTheCastleTile()
+    {
+        EnsureMember();
+        Tap("Root/UIMainMenu/Bottom/Btns/btn_Map");
+        Vctor2 at = new Vctor2(League.UserLeagueInfo.Castle_PosX, League.UserLeagueInfo.Castle_PosY);
+        Assert.True(GameSession.Until(() => SceneMgr.Instance.Cur_Scene == Scene_Type.Scene_KingDom && DataMgr.Instance.LandBuildingInfo.ContainsKey(at)
+            && KindomSceneMgr.Instance.LandMgr_Dic_ContainKey(at) && !SceneMgr.Instance.Scene_Changing, 20));
+        Assert.True(GameSession.Until(() => !UIMgr.Instance.GetPage(EUIPage.UI_MainMenu).UI.IsInvoking("OnChangeMap"), 10));
+        Assert.True(HostScene.Tap(KindomSceneMgr.Instance.m_Kland_Dic[at].gameObject));
+        Tap("Root/UITouchPanel/Popup/BtnRoot/union_buff");
+        Tap("Root/UIAllianceBuff/TabGroup/Top/Btn_a");
+        const string Grid = "Root/UIAllianceBuff/Dragpanel/Panel/Grid/";
+        Assert.True(GameSession.Until(() => Text(Grid + "Lbl_info(Clone)[0]/Lbl_num") == "3%", 10), HostScene.Show("Root/UIAllianceBuff"));
+        Assert.Equal(I18N.T("d_union_food_output"), Text(Grid + "Lbl_info(Clone)[0]/Lbl_buff"));
+        Tap("Root/UIAllianceBuff/TabGroup/Top/Btn_b");
+        Assert.True(GameSession.Until(() => HostScene.Show(Grid).Contains(I18N.T("union_research_101")), 10), HostScene.Show("Root/UIAllianceBuff"));
+        Tap("Root/UIAllianceBuff/TITLE/Btn_Return");
         BackToCity();
     }
 

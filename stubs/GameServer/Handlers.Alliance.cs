@@ -273,6 +273,19 @@ namespace GameServerStandIn
             PushContribution(c);
         }
 
+        /// <summary>The player's alliance castle on the kingdom map (a point of type 3), once it stands.</summary>
+        public List<PointInfo> AllianceMapPoints()
+        {
+            var list = new List<PointInfo>();
+            var a = MyAlliance;
+            var lc = Player.Obj(player.LeagueData, "castle");
+            if (a == null || Player.Num(lc, "state") != 1) return list;
+            list.Add(new PointInfo { Ptype = 3, league_castle = new LeagueCastleInfo { league_id = LeagueId, leagueName = Player.Str(a, "name"), league_flag = Player.Str(a, "tag"),
+                league_Lv = (int)Player.Num(a, "level", 1), gridX = (int)Player.Num(lc, "x"), gridY = (int)Player.Num(lc, "y"), isLose = 0, fighter_tag = "",
+                extend = "{\"defence_time\":0,\"defence_result\":2}" } });
+            return list;
+        }
+
         /// <summary>Tells the client its alliance id, tag and rank changed (2624 attribute push), after the reply.</summary>
         void PushLeague(Connection c)
         {

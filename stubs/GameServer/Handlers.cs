@@ -138,6 +138,7 @@ namespace GameServerStandIn
                     // The kingdom map around the view (J12): the player's own castle.
                     var em = new s2c_enter_map_response { server_id = player.Kingdom, ErrCode = 0, map_info = new ManyPointInfo() };
                     em.map_info.map_info.Add(new PointInfo { Ptype = 2, castle_info = player.MapCastle() });
+                    em.map_info.map_info.AddRange(AllianceMapPoints());
                     return em;
                 case 2488:
                     // The embassy (J16): allies' armies stationed in the castle, player.json "aid_armies".
