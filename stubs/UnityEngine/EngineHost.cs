@@ -18,7 +18,8 @@
 //     placeholderType(bundleOrNull, assetName) picks the placeholder type for an untyped load of a missing
 //     asset (default GameObject). Android calls: AndroidJavaObject.Handler.
 //   Scene building: AddComponent on an active object runs Awake/OnEnable at once (as Unity does); to build
-//     a boot scene before any Awake, make its root inactive and SetActive(true) when done.
+//     a boot scene before any Awake, make its root inactive and SetActive(true) when done; SerializedDefaults
+//     gives a scene script the serializer's values (blank prefabs' scripts get them by themselves, Prefabs.cs).
 //   Instantiate copies what Unity serializes: public / [SerializeField] fields of serializable types.
 using System;
 using System.Collections;
@@ -48,12 +49,14 @@ namespace UnityEngine
         public static void SetMouseButton(int button, bool pressed) { if (button >= 0 && button < 3) Input.s_held[button] = pressed; }
         public static Touch[] touches { get { return Input.s_touches; } set { Input.s_touches = value ?? new Touch[0]; } }
         public static void SetAxis(string axisName, float value) { Input.s_axes[axisName] = value; }
-        /// <summary>What the serializer gives a scene's script before Awake (a null list or array is empty): for the
-        /// scene objects the host builds. Scripts on blank objects get it (and their inspector fields) by themselves.</summary>
-        public static void SerializedDefaults(MonoBehaviour mb) { if (mb != null) Prefabs.SerializedDefaults(mb, false); }
         /// <summary>What the player sees under the finger (the blank world draws nothing and puts many objects at one
         /// spot): a Physics.Raycast that crosses its collider hits it rather than the nearest one.</summary>
         public static GameObject touched { get; set; }
+
+        // ---------------- scene building ----------------
+        /// <summary>What the serializer gives a scene's script before Awake (a null list or array is empty): for the
+        /// scene objects the host builds. Scripts on blank objects get it (and their inspector fields) by themselves.</summary>
+        public static void SerializedDefaults(MonoBehaviour mb) { if (mb != null) Prefabs.SerializedDefaults(mb, false); }
 
         // ---------------- registry ----------------
         static readonly List<GameObject> s_objects = new List<GameObject>();
