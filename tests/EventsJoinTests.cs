@@ -1,6 +1,7 @@
 // The events that were listened to and never sent (issue 18), each joined pair through the
 // program's own code: a tap (or a server push) that leads to the send, then what the listener did.
 using System.Collections.Generic;
+using proto.new_message;
 using UnityEngine;
 using Xunit;
 
@@ -77,6 +78,76 @@ public class EventsJoinTests
         }
         finally
         {
+            BackToCity();
+        }
+    }
+
+    static uint StartMarch(int x, int y)
+    {
+        uint city = DataMgr.CCastleGuid;
+        int before = DataMgr.Instance.GetCityTimeQueue(city, TimeQueueType.March).UIBars.Count;
+        NetMgr.Instance.UINetKingdomMap.Send_march_Request(new marchinfo
+        {
+            MType = march_Type.resource_go, TargetX = x, TargetY = y, Kingdom_id = DataMgr.CKingID, HeroID = 1,
+            Alist = new List<Army_Info> { new Army_Info { AID = 1001, ACount = 5 } },
+        }, 60);
+        Assert.True(GameSession.Until(() => DataMgr.Instance.GetCityTimeQueue(city, TimeQueueType.March).UIBars.Count == before + 1, 10));
+        foreach (BarInfo b in DataMgr.Instance.GetCityTimeQueue(city, TimeQueueType.March).UIBars.Values)
+            if (b.MarchBarInfo.TargetX == x && b.MarchBarInfo.TargetY == y) return b.MarchBarInfo.marchID;
+        throw new System.Exception("no march to " + x + "," + y);
+    }
+
+    /// <summary>The server's push about a march (3: over; 4: new time left), as MessagePacket hands it on.</summary>
+    static void MarchPush(uint marchId, int marchEvent, int leftTime = 0)
+    {
+        s2c_marchinging_self_event_notify push = new s2c_marchinging_self_event_notify
+        {
+            castle_id = DataMgr.CCastleGuid, march_event = marchEvent, marching_info = new MarchInfo { march_id = marchId, left_time = leftTime },
+        };
+        List<byte> body = new List<byte>(Serialize.GetProtocolBuffer(push)) { 0 };
+        NetMgr.Instance.UINetCastleMsg.Self_Marching_TimeOut_Notify(body.ToArray());
+    }
+
+    static int Marches()
+    {
+        return DataMgr.Instance.GetCityTimeQueue(DataMgr.CCastleGuid, TimeQueueType.March).UIBars.Count;
+    }
+
+    // 225, 224, 226: with a march under way, the kingdom page's troop button opens the march list;
+    // the march's row is built again when its time changes (EID_MarchListAdd) and goes when the
+    // march is over (EID_MarchListDelete), the list closing with its last row, and the troop button
+    // hides (EID_UpdateTroopListBtn).
+    [Fact]
+    public void MarchListFollowsTheMarch()
+    {
+        GameSession.Start();
+        const string troops = "Root/UIKingdom/Wild/Btns/Btn_Troop";
+        uint march = 0;
+        try
+        {
+            // A march another test left running fills the castle's one march row.
+            foreach (BarInfo b in new List<BarInfo>(DataMgr.Instance.GetCityTimeQueue(DataMgr.CCastleGuid, TimeQueueType.March).UIBars.Values))
+                MarchPush(b.MarchBarInfo.marchID, 3);
+            march = StartMarch(131, 91);
+            EnterKingdom();
+            Assert.Contains("lbl_Num  label \"1\"", HostScene.Show(troops));
+            Assert.True(UICamera.Tap(HostScene.Find(troops)));
+            string row = "Root/UImarchList/ListBg/ItemPanel/Grid/" + DataMgr.CCastleGuid + "/ItemGrid/" + march;
+            Assert.True(GameSession.Until(() => HostScene.Find(row) != null, 10), HostScene.Show("Root/UImarchList"));
+            GameObject before = HostScene.Find(row);
+            MarchPush(march, 4, 30);
+            Assert.NotSame(before, HostScene.Find(row));
+            Assert.Equal(30, DataMgr.Instance.GetCityTimeBarInfo(DataMgr.CCastleGuid, TimeQueueType.March, (ulong)march).MarchBarInfo.left_time);
+            MarchPush(march, 3);
+            march = 0;
+            Assert.Null(HostScene.Find(row));
+            Assert.True(GameSession.Until(() => UIMgr.Instance.GetPage(EUIPage.UI_marchList) == null, 5));
+            Assert.Null(HostScene.Find(troops));
+        }
+        finally
+        {
+            if (march != 0) MarchPush(march, 3);
+            UIMgr.Instance.Close(EUIPage.UI_marchList);
             BackToCity();
         }
     }
