@@ -974,6 +974,15 @@ namespace GameServerStandIn
                     ((s2c_set_league_member_rank_response)reply).rank_level = (int)Player.Num(m, "rank");
                     break;
                 }
+                case 2423:
+                {
+                    // An alliance name or tag is taken when an alliance has it (any case).
+                    var r = (c2s_repetition_name_request)req;
+                    string key = r.name_type == Repetition_Name_Type.Repetition_Name_League_Name ? "name" : r.name_type == Repetition_Name_Type.Repetition_Name_League_Tag ? "tag" : null;
+                    if (key != null)
+                        ((s2c_repetition_name_response)reply).is_repetition = Alliances.Cast<JsonData>().Any(x => string.Equals(Player.Str(x, key), r.name, StringComparison.OrdinalIgnoreCase));
+                    break;
+                }
                 case 2443: if (a != null) a["declar"] = ((c2s_change_league_describe_request)req).league_des ?? ""; break;
                 case 2486: if (a != null) a["language"] = ((c2s_set_league_language_request)req).language; break;
                 case 2476: if (a != null && ((c2s_set_league_flag_request)req).flag_info != null) a["flag"] = FlagJson(((c2s_set_league_flag_request)req).flag_info); break;
