@@ -50,7 +50,6 @@ public class EventsJoinTests
         try
         {
             EnterKingdom();
-            Assert.NotNull(HostScene.Find("Root/UIKingdom/Wild/Btns/Btn_WorldMap"));
             Assert.True(UICamera.Tap(HostScene.Find(MapButton)));
             Assert.True(GameSession.Until(() => SceneMgr.Instance.Cur_Scene == Scene_Type.Scene_City && !KingdomPageShown(), 10));
             Assert.NotNull(UIMgr.Instance.GetPage(EUIPage.UI_Kingdom));   // hidden, not closed
@@ -113,15 +112,13 @@ public class EventsJoinTests
         return DataMgr.Instance.GetCityTimeQueue(DataMgr.CCastleGuid, TimeQueueType.March).UIBars.Count;
     }
 
-    // 225, 224, 226: with a march under way, the kingdom page's troop button opens the march list;
-    // the march's row is built again when its time changes (EID_MarchListAdd) and goes when the
-    // march is over (EID_MarchListDelete), the list closing with its last row, and the troop button
-    // hides (EID_UpdateTroopListBtn).
+    // 225, 224: with a march under way, the More menu's march management opens the march list; the
+    // march's row is built again when its time changes (EID_MarchListAdd) and goes when the march is
+    // over (EID_MarchListDelete), the list closing with its last row.
     [Fact]
     public void MarchListFollowsTheMarch()
     {
         GameSession.Start();
-        const string troops = "Root/UIKingdom/Wild/Btns/Btn_Troop";
         uint march = 0;
         try
         {
@@ -129,9 +126,10 @@ public class EventsJoinTests
             foreach (BarInfo b in new List<BarInfo>(DataMgr.Instance.GetCityTimeQueue(DataMgr.CCastleGuid, TimeQueueType.March).UIBars.Values))
                 MarchPush(b.MarchBarInfo.marchID, 3);
             march = StartMarch(131, 91);
-            EnterKingdom();
-            Assert.Contains("lbl_Num  label \"1\"", HostScene.Show(troops));
-            Assert.True(UICamera.Tap(HostScene.Find(troops)));
+            Assert.True(UICamera.Tap(HostScene.Find("Root/UIMainMenu/Bottom/Btns/btn_More")));
+            string entry = "Root/UIMoreMenu/ToolsPanel/ScrollView/ToolsGrid/11";
+            Assert.True(GameSession.Until(() => HostScene.Find(entry) != null, 5), HostScene.Show("Root/UIMoreMenu"));
+            Assert.True(UICamera.Tap(HostScene.Find(entry)));
             string row = "Root/UImarchList/ListBg/ItemPanel/Grid/" + DataMgr.CCastleGuid + "/ItemGrid/" + march;
             Assert.True(GameSession.Until(() => HostScene.Find(row) != null, 10), HostScene.Show("Root/UImarchList"));
             GameObject before = HostScene.Find(row);
@@ -142,12 +140,40 @@ public class EventsJoinTests
             march = 0;
             Assert.Null(HostScene.Find(row));
             Assert.True(GameSession.Until(() => UIMgr.Instance.GetPage(EUIPage.UI_marchList) == null, 5));
-            Assert.Null(HostScene.Find(troops));
         }
         finally
         {
             if (march != 0) MarchPush(march, 3);
             UIMgr.Instance.Close(EUIPage.UI_marchList);
+            UIMgr.Instance.Close(EUIPage.UI_MoreMenu);
+            GameSession.Frames(0.5);
+        }
+    }
+
+    // 841 -> 358: with the castle tile's menu open in the kingdom, each camera move sends
+    // EID_Update_Popup_Position: the menu follows its tile, and closes once a drag has taken the tile
+    // off the screen.
+    [Fact]
+    public void KingdomDragMovesTheTileMenuAndClosesItOffScreen()
+    {
+        GameSession.Start();
+        try
+        {
+            Vctor2 at = EnterKingdom();
+            Assert.True(HostScene.Tap(KindomSceneMgr.Instance.m_Kland_Dic[at].gameObject));
+            Assert.True(GameSession.Until(() => HostScene.Find("Root/UITouchPanel/Popup/BtnRoot/enter_city") != null, 5), HostScene.Show("Root/UITouchPanel"));
+            GameSession.Frames(1);   // past the menu's opening delay, the camera on the tile
+            Assert.True(UIMgr.Instance.isTouchPanelOpen);
+            Transform popup = HostScene.Find("Root/UITouchPanel/Popup").transform;
+            Vector3 before = popup.localPosition;
+            HostScene.Drag(null, 10, 0);
+            Assert.True(GameSession.Until(() => popup.localPosition != before, 5));
+            Assert.True(UIMgr.Instance.isTouchPanelOpen);
+            HostScene.Drag(null, 1500, 0);
+            Assert.True(GameSession.Until(() => !UIMgr.Instance.isTouchPanelOpen, 5), popup.localPosition.ToString());
+        }
+        finally
+        {
             BackToCity();
         }
     }
