@@ -177,4 +177,40 @@ public class EventsJoinTests
             BackToCity();
         }
     }
+
+    /// <summary>The server's push that a mail has come (3008), as MessagePacket hands it on.</summary>
+    static void NewMail(uint type)
+    {
+        List<byte> body = new List<byte>(Serialize.GetProtocolBuffer(new s2c_new_mail_notify { type = type })) { 0 };
+        NetMgr.Instance.UINetEmailMsgNew.New_mail_notify(body.ToArray());
+    }
+
+    // 508: a new mail opens the mail alert (UIMgr.AddTipsUINotify), and the open alert takes each
+    // further mail as one more flying letter (EID_Tips_Notify); it closes by itself afterwards.
+    [Fact]
+    public void NewMailsShowTheMailAlert()
+    {
+        GameSession.Start();
+        int unread = EmailDataMgr.Unread_Email_num;
+        List<int> perType = new List<int>(DataMgr.Instance.EmailDataMgr.email_unread_num_list);
+        try
+        {
+            Assert.Null(UIMgr.Instance.GetPage(EUIPage.UI_Alert_message));
+            NewMail(2);
+            Assert.True(GameSession.Until(() => HostScene.Find("Root/UIAlert_message/ShowPanel/item(Clone)") != null, 5), HostScene.Show(null));
+            Transform letters = HostScene.Find("Root/UIAlert_message/ShowPanel").transform;
+            Assert.Equal(1, letters.childCount);
+            NewMail(2);
+            Assert.Equal(2, letters.childCount);
+            Assert.True(GameSession.Until(() => UIMgr.Instance.GetPage(EUIPage.UI_Alert_message) == null, 10));
+        }
+        finally
+        {
+            EmailDataMgr.Unread_Email_num = unread;
+            DataMgr.Instance.EmailDataMgr.email_unread_num_list.Clear();
+            DataMgr.Instance.EmailDataMgr.email_unread_num_list.AddRange(perType);
+            EventMgr.Instance.DispatchEvent(new CoreEvent<int>(ECoreEventType.EID_Set_Main_Btn_Num_State, 4));   // the mail badge as it was
+            UIMgr.Instance.Close(EUIPage.UI_Alert_message);
+        }
+    }
 }
