@@ -22,8 +22,7 @@ public class UIEmail_private : Email_Base
     private int m_re_co_unre;
     private int m_cur_num;
     /// <summary>
-    /// m_type selects the alliance layout (title and rank icon) when it is 1. Nothing here assigns
-    /// it, so it keeps its default of 0.
+    /// m_type selects the alliance layout (title and rank icon) when it is 1: an alliance mail.
     /// </summary>
     private int m_type;
     #region Open 创建-----------------------------------------------------------------
@@ -53,6 +52,7 @@ public class UIEmail_private : Email_Base
         // The list index is used by delete and collect. It must be read before InitFields, which
         // wires those buttons.
         m_cur_num = m_cur_email_info._title.cur_email_num;
+        m_type = m_cur_email_info._title.m_type == EmailType.league_email ? 1 : 0;
         InitFields();
 
     }

@@ -18,6 +18,7 @@ public class UIMsgLogin
 	{
         //玩家上线，获取最新的任务
         NetMgr.Instance.UINetMsgTask.Empire_Task_request();
+        NetMgr.Instance.UINetEmailMsgNew.Get_Unread_email_EX_Request();
  
 	    // Task requests go out before the ready signal, but no request waits for a reply before
 	    // the next one is sent.

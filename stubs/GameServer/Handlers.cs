@@ -316,7 +316,7 @@ namespace GameServerStandIn
                     foreach (JsonData c2 in Player.List(player.Root, "chats"))
                         if (Player.Num(c2, "type") == ch.chatType)
                             hr2.chat_record.Add(new ChatRecord { chatType = ch.chatType, chat_index = (uint)Player.Num(c2, "index"), timeStamp = (uint)Player.Num(c2, "stamp"),
-                                                                 chatContent = Player.Str(c2, "text"), role = new ChatRoleInfo { role_id = (uint)player.UserId, role_name = player.Name, headIcon = (int)Player.Num(player.Root, "head_icon", 1) } });
+                                                                 chatContent = Player.Str(c2, "text"), role = new ChatRoleInfo { role_id = (uint)Player.Num(c2, "user_id", (long)player.UserId), role_name = Player.Str(c2, "name", player.Name), headIcon = (int)Player.Num(c2, "icon", Player.Num(player.Root, "head_icon", 1)) } });
                     return hr2;
                 }
                 case 3507:
@@ -389,7 +389,7 @@ namespace GameServerStandIn
                                                         csign_index = (int)Player.Num(g, "cindex", 1), csign_count = (int)Player.Num(g, "ccount") };
                 }
             }
-            return null;
+            return GameMailTask(c, id, req);
         }
 
         s2c_Get_Magic_Box_Info_Response MagicBoxes(int type)
@@ -684,6 +684,7 @@ namespace GameServerStandIn
                     break;
                 }
             }
+            ChangeMailTask(c, id, req, reply);
             return reply;
         }
 

@@ -36,7 +36,7 @@ namespace GameServerStandIn
 
         public static string Str(JsonData d, string key, string def = "")
         {
-            return d != null && d.IsObject && d.ContainsKey(key) && d[key] != null ? (d[key].IsObject ? d[key].ToJson() : d[key].ToString()) : def;
+            return d != null && d.IsObject && d.ContainsKey(key) && d[key] != null ? (d[key].IsObject || d[key].IsArray ? d[key].ToJson() : d[key].ToString()) : def;
         }
 
         /// <summary>The object under key, created empty when missing.</summary>
@@ -229,7 +229,7 @@ namespace GameServerStandIn
         public static MailDataEx MailTitle(JsonData m)
         {
             return new MailDataEx { guid = Str(m, "guid"), type = (uint)Num(m, "type"), subType = (uint)Num(m, "sub"), state = (int)Num(m, "state"),
-                                    stamp = (uint)Num(m, "stamp"), digest = Str(m, "digest") };
+                                    stamp = (uint)Num(m, "stamp"), digest = Str(m, "digest"), get = (uint)Num(m, "get", 2) };
         }
 
         public List<Task> Tasks()
