@@ -319,41 +319,9 @@ namespace GameServerStandIn
                                                                  chatContent = Player.Str(c2, "text"), role = new ChatRoleInfo { role_id = (uint)Player.Num(c2, "user_id", (long)player.UserId), role_name = Player.Str(c2, "name", player.Name), headIcon = (int)Player.Num(c2, "icon", Player.Num(player.Root, "head_icon", 1)) } });
                     return hr2;
                 }
-                case 3507:
-                {
-                    // The daily tasks of one type (player.json "daily_tasks"; state 0 open, 1 doing, 2 done, 3 collected).
-                    var dq = req as c2s_daily_task_request;
-                    var dr = new s2c_daily_task_response { taskType = dq.taskType, leftFlush = 3600 };
-                    foreach (JsonData t in Player.List(player.Root, "daily_tasks"))
-                    {
-                        if (Player.Num(t, "type", 1) != dq.taskType) continue;
-                        if (Player.Num(t, "state") == 1) dr.curTask = (uint)Player.Num(t, "id");
-                        dr.taskData.Add(new DailyTaskData { taskid = (uint)Player.Num(t, "id"), taskState = (uint)Player.Num(t, "state"), reward = Player.Str(t, "reward", "[]"),
-                                                            totalTime = (int)Player.Num(t, "total"), leftTime = (int)Math.Max(0, Player.Num(t, "due") - Player.Now) });
-                    }
-                    return dr;
-                }
-                case 3511:
-                {
-                    var br = new s2c_dailytask_brief_response();
-                    foreach (JsonData t in Player.List(player.Root, "daily_tasks"))
-                    {
-                        var b = br.barefData.Find(x => x.taskType == Player.Num(t, "type", 1));
-                        if (b == null) br.barefData.Add(b = new DailyTaskBriefData { taskType = (uint)Player.Num(t, "type", 1), leftFlush = 3600 });
-                        long ds = Player.Num(t, "state");
-                        if (ds == 0) b.surplus++; else if (ds == 1) b.doing++; else if (ds == 2) b.reward++;
-                    }
-                    return br;
-                }
-                case 4201:
-                {
-                    // The one player is the whole board: first, its power (or level) the score.
-                    var ol = req as c2s_order_list_request;
-                    var or = new s2c_order_list_response { error_code = 0, order_type = ol != null ? ol.order_type : 0, my_order = 1 };
-                    or.player_order_list.Add(new OrderPlayerData { player_name = player.Name, player_icon = (int)Player.Num(player.Root, "head_icon", 1), scores = Player.Num(player.Root, "power") });
-                    or.city_hero_order_list.Add(new OrderCityOrHeroData { name = Player.Str(player.Castle, "name"), player_name = player.Name, scores = Player.Num(player.Castle, "level", 1) });
-                    return or;
-                }
+                case 3507: return DailyTasks(((c2s_daily_task_request)req).taskType);
+                case 3511: return DailyBrief();
+                case 4201: return OrderList(((c2s_order_list_request)req).order_type);
                 // Magic tower and boxes (J27, J28), relic shrine (J29), sign-in (J30): player.json "magic", "relics", "sign".
                 case 2808:
                 {
