@@ -2763,8 +2763,8 @@ public class UIMainMenu : UIBase
 					chartDict.Add(ChartCont03, ChartCont03.transform.localPosition);
 					chartDict.Add(ChartCont04, ChartCont04.transform.localPosition);
 					// Lines that came before the menu listened (the login's chat history) wait in chatList.
-					if (ChatSytemData.Instance.chatList != null && ChatSytemData.Instance.chatList.Count > 0)
-						OnUpChatInfo(new CoreEvent<List<ChatSytemData.ChatMessageDetails>>(ECoreEventType.EID_Chat_Messgaer, ChatSytemData.Instance.chatList));
+					if (ChatSytemData.Instance.chatList != null)
+						ResetPosition();
 					return false;
 				}, 0.1f, 0);
 

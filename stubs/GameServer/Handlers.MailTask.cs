@@ -206,6 +206,17 @@ namespace GameServerStandIn
         {
             switch (id)
             {
+                case 2435:
+                {
+                    // An alliance mail is kept in the sender's sent list (type 10), as a player's mail is (3015).
+                    var r = (c2s_send_League_email_request)req;
+                    var m = new JsonData();
+                    var d = new JsonData();
+                    d["p1"] = r.titel; d["p2"] = Player.Str(player.LeagueData, "name");
+                    m["guid"] = Guid.NewGuid().ToString("N"); m["type"] = 10; m["state"] = 2; m["stamp"] = Player.Now; m["digest"] = d; m["content"] = r.content;
+                    Player.List(player.Root, "mails").Add(m);
+                    break;
+                }
                 case 3509:
                 {
                     // A started daily task ends when its time is up; a collected one gives its reward and lights its tarot cipher.

@@ -290,7 +290,7 @@ namespace GameServerStandIn
                     var ml = req as c2s_get_mail_ex_request;
                     var mr = new s2c_get_mail_ex_response { type = ml.type, page = ml.page, total_page = 1 };
                     foreach (JsonData m in Player.List(player.Root, "mails"))
-                        if (Player.Num(m, "type") == ml.type) mr.mail.Add(Player.MailTitle(m));
+                        if (Player.Num(m, "type") == ml.type || (ml.type == 100 && Player.Num(m, "state") == 3)) mr.mail.Add(Player.MailTitle(m));
                     mr.total = mr.mail.Count;
                     return mr;
                 }
@@ -572,13 +572,15 @@ namespace GameServerStandIn
                 }
                 case 3005:
                 {
-                    // op 0 deletes the mails, op 1 marks them read.
+                    // op 2 deletes the mails (the pages' delete), op 1 marks them read, op 3 keeps them (state 3: the kept
+                    // list, type 100) and op 4 no more.
                     var r = (c2s_op_mail_request)req;
                     foreach (string g in r.mail)
                     {
                         var m = player.Mail(g);
-                        if (m != null && r.op == 0) Player.List(player.Root, "mails").Remove(m);
-                        else if (m != null && r.op == 1) m["state"] = 2;
+                        if (m != null && r.op == 2) Player.List(player.Root, "mails").Remove(m);
+                        else if (m != null && r.op == 1 && Player.Num(m, "state") == 1) m["state"] = 2;
+                        else if (m != null && (r.op == 3 || r.op == 4)) m["state"] = r.op == 3 ? 3 : 2;
                     }
                     break;
                 }

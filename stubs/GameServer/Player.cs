@@ -218,7 +218,7 @@ namespace GameServerStandIn
             return null;
         }
 
-        /// <summary>The mail with this guid (player.json "mails": state 1 unread, 2 read).</summary>
+        /// <summary>The mail with this guid (player.json "mails": state 1 unread, 2 read, 3 kept; "get" 0 attachment to collect, 1 collected, 2 none).</summary>
         public JsonData Mail(string guid)
         {
             foreach (JsonData m in List(Root, "mails"))
