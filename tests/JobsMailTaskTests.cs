@@ -138,8 +138,9 @@ public class JobsMailTaskTests
         Type(write + "/NameItem/TO_Input", "Nobody", true);
         GameSession.Frames(1);
         Tap(write + "/Title/btn_SendEmail");
-        Wait(() => Open(EUIPage.UI_Popup) && Show(null).Contains("mail_17"), "the unknown receiver's refusal");
-        UIMgr.Instance.Close(EUIPage.UI_Popup);
+        Wait(() => Show("FrontRoot/UIPopUp").Contains("lbl_Content  label \"mail_17\""), "the unknown receiver's refusal");
+        Tap("FrontRoot/UIPopUp/Confirm/Warning/Btn_Confirm");
+        Wait(() => !Open(EUIPage.UI_Popup), "the refusal closes");
         // A known name but no body: refused too (mail_87).
         Type(write + "/NameItem/TO_Input", "Dain", true);
         GameSession.Frames(1);
@@ -279,8 +280,10 @@ public class JobsMailTaskTests
         // The shared report opens from the chat (3115) in read mode.
         Tap("Root/UIMainMenu/Chat");
         Wait(() => Open(EUIPage.UI_ChatSystem), "the chat page");
-        ChatSytemData.Instance.Send_Chat_WarWold_Request(ChatSytemData.Instance.GetChatFalg(LitJson.JsonMapper.ToObject(shared.chatInfo)).warWoldId, shared.role_id);
+        Tap(Row("Root/UIChatSystem/Mid/DragPanel/Panel/Grid", "Info(Clone)", "Ada's Keep VS Cora's Hold") + "/share");
         Wait(() => Open(EUIPage.UI_BattleReport), "the shared report");
+        // Opened from the chat it is only read: no delete, no share.
+        Assert.True(NetMgr.Instance.UINetEmailMsgNew.read);
         Assert.Contains("lbl_Title  label \"Cora's Hold\"", Show("Root/UIBattleReport"));
         Tap("Root/UIBattleReport/BlackBg/Btn_Back");
         Wait(() => !Open(EUIPage.UI_BattleReport) && !Open(EUIPage.UI_ChatSystem), "the report and the chat close");
@@ -336,6 +339,12 @@ public class JobsMailTaskTests
         Assert.True(GameSession.Until(() => TaskGuideMgr.Instance.is_Showing, 10));
         Assert.Contains("land2", TaskGuideMgr.Instance.list_land_Name);
         TaskGuideMgr.Instance.Hide_Hand();
+        // The task page comes back as the empire list leaves (UITaskEmpire.Dispose shows it).
+        if (Open(EUIPage.UI_TaskEnter))
+        {
+            Tap("Root/UITaskEnter/Top/Btn_Return");
+            Wait(() => !Open(EUIPage.UI_TaskEnter), "the task page closes");
+        }
     }
 
     const string Daily = "Root/UIDailyTask/Mid2/DragPanel/Panel/Grid";
