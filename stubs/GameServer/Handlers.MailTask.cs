@@ -21,16 +21,6 @@ namespace GameServerStandIn
                         if (Player.Str(p, "name") == r.user_name) return new s2c_confirm_userName_response { confirm_id = 0, recieve_id = (ulong)Player.Num(p, "id") };
                     return new s2c_confirm_userName_response { confirm_id = 1 };
                 }
-                case 3019:
-                {
-                    // A mail's attachment (its "reward"), once: "get" 0 unclaimed, 1 claimed.
-                    var r = (c2s_get_mail_reward_request)req;
-                    var m = player.Mail(r.guid);
-                    if (m == null || Player.Num(m, "get", 2) != 0) return new s2c_get_mail_reward_response { error_id = 1, guid = r.guid, reward = "" };
-                    m["get"] = 1;
-                    GiveItems(c, Player.List(m, "reward"));
-                    return new s2c_get_mail_reward_response { error_id = 0, guid = r.guid, reward = Player.Str(m, "reward", "[]") };
-                }
                 case 4732:
                 {
                     // The world boss's board: player.json "world_boss_order" ({"name", "icon", "damage", "tag", "league"}), most damage first.
