@@ -85,7 +85,7 @@ namespace GameServerStandIn
             {
                 if (league)
                     r.league_orede_list.Add(new OrderLeagueData { league_name = Player.Str(o, "name"), leader_name = Player.Str(o, "leader"), scores = Player.Num(o, key),
-                                                                  flag_info = new league_flag_info { flag_form = (int)Player.Num(o, "flag_form", 101) } });
+                                                                  flag_info = new league_flag_info { flag_form = (int)Player.Num(o, "flag_form", 101), flag_effect = (int)Player.Num(o, "flag_effect", 401) } });
                 if (league) MessageMap.Complete(r.league_orede_list[r.league_orede_list.Count - 1], 1);   // the flag's colours are read without a check
                 else if (type == OrederType.oreder_type_castle_level || type == OrederType.oreder_type_hero_level)
                     r.city_hero_order_list.Add(new OrderCityOrHeroData { name = Player.Str(o, type == OrederType.oreder_type_castle_level ? "castle" : "hero"), player_name = Player.Str(o, "name"),
@@ -209,7 +209,8 @@ namespace GameServerStandIn
                 }
                 case 3509:
                 {
-                    // A started daily task ends when its time is up; a collected one gives its reward and lights its tarot cipher.
+                    // A started daily task ends when its time is up; a collected one gives its reward and lights its tarot
+                    // cipher, and the 3508 push tells the list.
                     var r = (c2s_dailytask_op_request)req;
                     var t = DailyTask(r.taskid);
                     if (t == null) break;
@@ -218,6 +219,7 @@ namespace GameServerStandIn
                     foreach (JsonData k in Player.List(player.Root, "tarots"))
                         foreach (JsonData x in Player.List(k, "ciphers"))
                             if (Player.Num(t, "cipher") != 0 && Player.Num(x, "id") == Player.Num(t, "cipher")) x["state"] = 1;
+                    After(0, () => Send(c, 3508, DailyTasks((uint)Player.Num(t, "type", 1))));   // the list and its tarot as they are now
                     break;
                 }
                 case 3202:
