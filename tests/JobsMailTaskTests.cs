@@ -238,10 +238,13 @@ public class JobsMailTaskTests
         GameSession.Start();
         // The main menu's chat lines show the kingdom's last line (from the start on: the login's history).
         var last = ChatSytemData.Instance.ChatMessageList.FindLast(x => x.chatType == ChatMessageType.Kingdom);
+        Wait(() => Label("Root/UIMainMenu/Chat/BlockArea/lbl_Content02") != string.Empty, "the main menu's chat lines");
         Assert.StartsWith(last.role_name + ":", Label("Root/UIMainMenu/Chat/BlockArea/lbl_Content02"));
         Tap("Root/UIMainMenu/Chat");
         Wait(() => Open(EUIPage.UI_ChatSystem), "the chat page");
         Assert.Contains("info  label \"Anyone selling wood?\"", Show("Root/UIChatSystem/Mid"));
+        // The player has named itself (the login's name count), so the input is not masked for a rename.
+        Assert.Null(HostScene.Find("Root/UIChatSystem/Bottom/ExtInput/mask"));
         // A blank line is not sent.
         int said = ChatSytemData.Instance.ChatMessageList.Count;
         Type("Root/UIChatSystem/Bottom/ExtInput/Input", "   ", false);

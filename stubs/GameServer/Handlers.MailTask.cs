@@ -191,6 +191,15 @@ namespace GameServerStandIn
             if (any) After(0, () => Send(c, 3201, Bag()));
         }
 
+        /// <summary>At login: how often the player has named itself (player.json "name_count"; 0 keeps the chat's input
+        /// masked until a rename), an attribute the client never asks for.</summary>
+        void MailTaskLoginPushes(Connection c)
+        {
+            var n = new s2c_attr_response_ntf { user_id = player.UserId, city_id = player.CityId };
+            n.attr.Add(new attr_info { fieldType = (int)ATTR_MSG_TYPE.ATTR_TYPE_NAME_COUNT, int32value = (int)Player.Num(player.Root, "name_count") });
+            Send(c, 2624, n);
+        }
+
         /// <summary>What follows a mail, chat or task change that the shared Change has made.</summary>
         void ChangeMailTask(Connection c, int id, object req, object reply)
         {

@@ -68,6 +68,7 @@ namespace GameServerStandIn
             foreach (JsonData a in Player.List(player.Root, "announcements"))
                 Send(c, 4150, new s2c_system_announcement_ntf { content = Player.Str(a, "content"), speed = (int)Player.Num(a, "speed", 8000),
                     times = (int)Player.Num(a, "times", 1), interval = (int)Player.Num(a, "interval") });
+            MailTaskLoginPushes(c);
         }
 
         s2c_getplayeritem_response Bag()
