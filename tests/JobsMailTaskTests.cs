@@ -265,6 +265,44 @@ public class JobsMailTaskTests
     }
 
     [Fact]
+    public void J23_AllianceChannelOnlyForMembers()
+    {
+        GameSession.Start();
+        Tap("Root/UIMainMenu/Chat");
+        Wait(() => Open(EUIPage.UI_ChatSystem), "the chat page");
+        Tap("Root/UIChatSystem/Upper/btn_Magic");
+        GameSession.Frames(1);
+        if (DataMgr.Instance.UserData.LeagueID <= 0 && NetMgr.Instance.UINetAlliaceMsg.HadJoinAlliance())
+        {
+            // An alliance the player's own record does not show yet: a notice (chat_3), and the kingdom channel stays.
+            Wait(() => Notified("chat_3"), "the alliance channel's notice");
+            Assert.Equal(ChatMessageType.Kingdom, ChatSytemData.Instance.chatType);
+        }
+        else if (DataMgr.Instance.UserData.LeagueID <= 0)
+        {
+            // Without an alliance the alliance channel offers to join one and the kingdom channel stays.
+            Wait(() => HostScene.Find("Root/UIJoinAlliancePop") != null, "the join-an-alliance page");
+            Assert.Equal(ChatMessageType.Kingdom, ChatSytemData.Instance.chatType);
+            Tap("Root/UIJoinAlliancePop/bg_mask");
+            Wait(() => !Open(EUIPage.UI_Join_Alliance_Pop), "the join page closes");
+        }
+        else
+        {
+            // A member's typed line goes to the alliance channel (4101), and the server keeps it there.
+            Assert.Equal(ChatMessageType.Alliance, ChatSytemData.Instance.chatType);
+            string line = "to the castle " + Guid.NewGuid().ToString("N").Substring(0, 6);
+            Type("Root/UIChatSystem/Bottom/ExtInput/Input", line, false);
+            Tap("Root/UIChatSystem/Bottom/Btn_HelpAll");
+            Wait(() => ChatSytemData.Instance.ChatMessageList.Exists(x => x.chatInfo == line && x.chatType == ChatMessageType.Alliance && x.timeStamp > 0), "the alliance line (4102)");
+            Tap("Root/UIChatSystem/Upper/btn_Bar");
+            Wait(() => ChatSytemData.Instance.chatType == ChatMessageType.Kingdom, "back to the kingdom channel");
+            Assert.DoesNotContain(line, Show("Root/UIChatSystem/Mid"));
+        }
+        Tap("Root/UIChatSystem/Top/btn_Close");
+        Wait(() => !Open(EUIPage.UI_ChatSystem), "the chat page closes");
+    }
+
+    [Fact]
     public void J23_BattleReportSharedToChat()
     {
         GameSession.Start();
