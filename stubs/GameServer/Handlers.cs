@@ -68,6 +68,7 @@ namespace GameServerStandIn
             foreach (JsonData a in Player.List(player.Root, "announcements"))
                 Send(c, 4150, new s2c_system_announcement_ntf { content = Player.Str(a, "content"), speed = (int)Player.Num(a, "speed", 8000),
                     times = (int)Player.Num(a, "times", 1), interval = (int)Player.Num(a, "interval") });
+            MailTaskLoginPushes(c);
         }
 
         s2c_getplayeritem_response Bag()
@@ -290,7 +291,7 @@ namespace GameServerStandIn
                     var ml = req as c2s_get_mail_ex_request;
                     var mr = new s2c_get_mail_ex_response { type = ml.type, page = ml.page, total_page = 1 };
                     foreach (JsonData m in Player.List(player.Root, "mails"))
-                        if (Player.Num(m, "type") == ml.type) mr.mail.Add(Player.MailTitle(m));
+                        if (Player.Num(m, "type") == ml.type || (ml.type == 100 && Player.Num(m, "state") == 3)) mr.mail.Add(Player.MailTitle(m));
                     mr.total = mr.mail.Count;
                     return mr;
                 }
@@ -316,44 +317,12 @@ namespace GameServerStandIn
                     foreach (JsonData c2 in Player.List(player.Root, "chats"))
                         if (Player.Num(c2, "type") == ch.chatType)
                             hr2.chat_record.Add(new ChatRecord { chatType = ch.chatType, chat_index = (uint)Player.Num(c2, "index"), timeStamp = (uint)Player.Num(c2, "stamp"),
-                                                                 chatContent = Player.Str(c2, "text"), role = new ChatRoleInfo { role_id = (uint)player.UserId, role_name = player.Name, headIcon = (int)Player.Num(player.Root, "head_icon", 1) } });
+                                                                 chatContent = Player.Str(c2, "text"), role = new ChatRoleInfo { role_id = (uint)Player.Num(c2, "user_id", (long)player.UserId), role_name = Player.Str(c2, "name", player.Name), headIcon = (int)Player.Num(c2, "icon", Player.Num(player.Root, "head_icon", 1)) } });
                     return hr2;
                 }
-                case 3507:
-                {
-                    // The daily tasks of one type (player.json "daily_tasks"; state 0 open, 1 doing, 2 done, 3 collected).
-                    var dq = req as c2s_daily_task_request;
-                    var dr = new s2c_daily_task_response { taskType = dq.taskType, leftFlush = 3600 };
-                    foreach (JsonData t in Player.List(player.Root, "daily_tasks"))
-                    {
-                        if (Player.Num(t, "type", 1) != dq.taskType) continue;
-                        if (Player.Num(t, "state") == 1) dr.curTask = (uint)Player.Num(t, "id");
-                        dr.taskData.Add(new DailyTaskData { taskid = (uint)Player.Num(t, "id"), taskState = (uint)Player.Num(t, "state"), reward = Player.Str(t, "reward", "[]"),
-                                                            totalTime = (int)Player.Num(t, "total"), leftTime = (int)Math.Max(0, Player.Num(t, "due") - Player.Now) });
-                    }
-                    return dr;
-                }
-                case 3511:
-                {
-                    var br = new s2c_dailytask_brief_response();
-                    foreach (JsonData t in Player.List(player.Root, "daily_tasks"))
-                    {
-                        var b = br.barefData.Find(x => x.taskType == Player.Num(t, "type", 1));
-                        if (b == null) br.barefData.Add(b = new DailyTaskBriefData { taskType = (uint)Player.Num(t, "type", 1), leftFlush = 3600 });
-                        long ds = Player.Num(t, "state");
-                        if (ds == 0) b.surplus++; else if (ds == 1) b.doing++; else if (ds == 2) b.reward++;
-                    }
-                    return br;
-                }
-                case 4201:
-                {
-                    // The one player is the whole board: first, its power (or level) the score.
-                    var ol = req as c2s_order_list_request;
-                    var or = new s2c_order_list_response { error_code = 0, order_type = ol != null ? ol.order_type : 0, my_order = 1 };
-                    or.player_order_list.Add(new OrderPlayerData { player_name = player.Name, player_icon = (int)Player.Num(player.Root, "head_icon", 1), scores = Player.Num(player.Root, "power") });
-                    or.city_hero_order_list.Add(new OrderCityOrHeroData { name = Player.Str(player.Castle, "name"), player_name = player.Name, scores = Player.Num(player.Castle, "level", 1) });
-                    return or;
-                }
+                case 3507: return DailyTasks(((c2s_daily_task_request)req).taskType);
+                case 3511: return DailyBrief();
+                case 4201: return OrderList(((c2s_order_list_request)req).order_type);
                 // Magic tower and boxes (J27, J28), relic shrine (J29), sign-in (J30): player.json "magic", "relics", "sign".
                 case 2808:
                 {
@@ -389,7 +358,7 @@ namespace GameServerStandIn
                                                         csign_index = (int)Player.Num(g, "cindex", 1), csign_count = (int)Player.Num(g, "ccount") };
                 }
             }
-            return GameEvents(c, id, req);
+            return GameEvents(c, id, req) ?? GameMailTask(c, id, req);
         }
 
         s2c_Get_Magic_Box_Info_Response MagicBoxes(int type)
@@ -604,13 +573,15 @@ namespace GameServerStandIn
                 }
                 case 3005:
                 {
-                    // op 0 deletes the mails, op 1 marks them read.
+                    // op 2 deletes the mails (the pages' delete), op 1 marks them read, op 3 keeps them (state 3: the kept
+                    // list, type 100) and op 4 no more.
                     var r = (c2s_op_mail_request)req;
                     foreach (string g in r.mail)
                     {
                         var m = player.Mail(g);
-                        if (m != null && r.op == 0) Player.List(player.Root, "mails").Remove(m);
-                        else if (m != null && r.op == 1) m["state"] = 2;
+                        if (m != null && r.op == 2) Player.List(player.Root, "mails").Remove(m);
+                        else if (m != null && r.op == 1 && Player.Num(m, "state") == 1) m["state"] = 2;
+                        else if (m != null && (r.op == 3 || r.op == 4)) m["state"] = r.op == 3 ? 3 : 2;
                     }
                     break;
                 }
@@ -684,6 +655,7 @@ namespace GameServerStandIn
                     break;
                 }
             }
+            ChangeMailTask(c, id, req, reply);
             return reply;
         }
 

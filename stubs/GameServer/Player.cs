@@ -36,7 +36,7 @@ namespace GameServerStandIn
 
         public static string Str(JsonData d, string key, string def = "")
         {
-            return d != null && d.IsObject && d.ContainsKey(key) && d[key] != null ? (d[key].IsObject ? d[key].ToJson() : d[key].ToString()) : def;
+            return d != null && d.IsObject && d.ContainsKey(key) && d[key] != null ? (d[key].IsObject || d[key].IsArray ? d[key].ToJson() : d[key].ToString()) : def;
         }
 
         /// <summary>The object under key, created empty when missing.</summary>
@@ -218,7 +218,7 @@ namespace GameServerStandIn
             return null;
         }
 
-        /// <summary>The mail with this guid (player.json "mails": state 1 unread, 2 read; "get" 0 an attachment to collect, 1 collected, 2 (default) none).</summary>
+        /// <summary>The mail with this guid (player.json "mails": state 1 unread, 2 read, 3 kept; "get" 0 an attachment to collect, 1 collected, 2 (default) none).</summary>
         public JsonData Mail(string guid)
         {
             foreach (JsonData m in List(Root, "mails"))
