@@ -203,9 +203,10 @@ namespace GameServerStandIn
         }
 
         /// <summary>The alliance ranking's rows (order_list): the members by contribution.</summary>
-        public List<OrderInfo> AllianceOrder()
+        s2c_order_list_response AllianceOrder(s2c_order_list_response r)
         {
-            return ContributionBoard().Select(m => new OrderInfo { name = MemberName(m), scores = (ulong)Player.Num(m, "contribution") }).ToList();
+            r.order_list.AddRange(ContributionBoard().Select(m => new OrderInfo { name = MemberName(m), scores = (ulong)Player.Num(m, "contribution") }));
+            return r;
         }
 
         /// <summary>The member's contribution (ATTR_TYPE_WEEK_DONATE_NUM) after it changed.</summary>
