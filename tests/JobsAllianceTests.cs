@@ -294,8 +294,8 @@ public class JobsAllianceTests
         BackToCity();
     }
 
-    // J19: the donation page's food row opens the amount popup; the amount typed (snapped to the
-    // minimum's steps) marches to the alliance: the castle's food drops by it and the contribution the
+    // J19: the donation page's wood row opens the amount popup; the amount typed (snapped to the
+    // minimum's steps) marches to the alliance: the castle's wood drops by it and the contribution the
     // popup showed is earned, and the ranking lists the player with it.
     [Fact]
     public void J19_DonatingAnAmountEarnsContributionAndRanks()
@@ -304,16 +304,16 @@ public class JobsAllianceTests
         OpenAlliance();
         Tap(Controls + "Con_Donate");
         const string Pop = "Root/UIAlliance_Donate_ResPop/Donate_Pop/";
-        Tap("Root/UIAlliance_Donate_Res/Drag/Grid/Item(Clone)[0]/Butoon_donation");
-        long food = DataMgr.Instance.GetCurCastleInfo().Res_food.CurrentNum;
+        Tap("Root/UIAlliance_Donate_Res/Drag/Grid/Item(Clone)[1]/Butoon_donation");
+        long wood = DataMgr.Instance.GetCurCastleInfo().Res_wood.CurrentNum;
         int contribution = DataMgr.Instance.UserData.Alliance_Conri;
         Type(Pop + "TopInfo/Input_Num", "3150", true);
         Assert.Equal("3,000", Text(Pop + "TopInfo/Input_Num/Lbl_num"));
         int income = int.Parse(Text(Pop + "Info/Price_Info/Lbl_income_num"));
-        Assert.Equal(3000 * 10000 / 10500 * 12 / 1000, income);
+        Assert.Equal(3000 * 10000 / 10500 * 11 / 1000, income);
         Tap(Pop + "BottomInfo/Btn_Donate");
         Assert.True(GameSession.Until(() => DataMgr.Instance.UserData.Alliance_Conri == contribution + income, 10));
-        Assert.True(DataMgr.Instance.GetCurCastleInfo().Res_food.CurrentNum <= food - 3000 + 100);
+        Assert.True(DataMgr.Instance.GetCurCastleInfo().Res_wood.CurrentNum <= wood - 3000 + 100);
         BackToCity();
 
         OpenAlliance();
@@ -383,9 +383,11 @@ public class JobsAllianceTests
         EnsureMember();
         Tap("Root/UIMainMenu/Bottom/Btns/btn_Map");
         Vctor2 at = new Vctor2(League.UserLeagueInfo.Castle_PosX, League.UserLeagueInfo.Castle_PosY);
-        Assert.True(GameSession.Until(() => SceneMgr.Instance.Cur_Scene == Scene_Type.Scene_KingDom && DataMgr.Instance.LandBuildingInfo.ContainsKey(at)
-            && KindomSceneMgr.Instance.LandMgr_Dic_ContainKey(at) && !SceneMgr.Instance.Scene_Changing, 20));
-        Assert.True(GameSession.Until(() => !UIMgr.Instance.GetPage(EUIPage.UI_MainMenu).UI.IsInvoking("OnChangeMap"), 10));
+        // The map's points come (and may come again) after the scene change: the castle's point must be there at the tap.
+        PointInfo point;
+        Assert.True(GameSession.Until(() => SceneMgr.Instance.Cur_Scene == Scene_Type.Scene_KingDom && !SceneMgr.Instance.Scene_Changing
+            && !UIMgr.Instance.GetPage(EUIPage.UI_MainMenu).UI.IsInvoking("OnChangeMap") && KindomSceneMgr.Instance.LandMgr_Dic_ContainKey(at)
+            && DataMgr.Instance.LandBuildingInfo.TryGetValue(at, out point) && point.Ptype == PointType.type_guildcastle, 20));
         Assert.True(HostScene.Tap(KindomSceneMgr.Instance.m_Kland_Dic[at].gameObject));
         Tap("Root/UITouchPanel/Popup/BtnRoot/union_buff");
         Tap("Root/UIAllianceBuff/TabGroup/Top/Btn_a");
@@ -454,14 +456,14 @@ public class JobsAllianceTests
             Tap(Buy + "Bg-black");
             UIMgr.Instance.Close(EUIPage.UI_AllianceShop);
             BackToCity();
-            // Donating 30,000 food earns 28,571 / 1,000 x 12 = 342.
+            // Donating 30,000 wood earns 28,571 / 1,000 x 11 = 314.
             OpenAlliance();
             Tap(Controls + "Con_Donate");
-            Tap("Root/UIAlliance_Donate_Res/Drag/Grid/Item(Clone)[0]/Butoon_donation");
+            Tap("Root/UIAlliance_Donate_Res/Drag/Grid/Item(Clone)[1]/Butoon_donation");
             Type("Root/UIAlliance_Donate_ResPop/Donate_Pop/TopInfo/Input_Num", "30000", true);
             int before = DataMgr.Instance.UserData.Alliance_Conri;
             Tap("Root/UIAlliance_Donate_ResPop/Donate_Pop/BottomInfo/Btn_Donate");
-            Assert.True(GameSession.Until(() => DataMgr.Instance.UserData.Alliance_Conri == before + 342, 10));
+            Assert.True(GameSession.Until(() => DataMgr.Instance.UserData.Alliance_Conri == before + 314, 10));
             BackToCity();
             EnterAllianceScene();
             TapBuilding(5, "union_shop");
@@ -484,8 +486,8 @@ public class JobsAllianceTests
     public void J20_TroopsDonatedToTheAllianceBarracks()
     {
         EnsureMember();
-        // The castle has one march row: a march of another test must end first (the page refuses, prompt_info_60).
-        Assert.True(GameSession.Until(() => !DataMgr.Instance.GetCurCastleInfo().GetTimeQueue(TimeQueueType.March).HasOverMaxNum(), 70));
+        // The castle's march rows may be taken by other marches: one must be free (else the page refuses, prompt_info_60).
+        Assert.True(GameSession.Until(() => !DataMgr.Instance.GetCurCastleInfo().GetTimeQueue(TimeQueueType.March).HasOverMaxNum(), 30));
         EnterAllianceScene();
         TapBuilding(4, "union_donate_troops");
         const string Page = "Root/UIAllianceDonates/";
