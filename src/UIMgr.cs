@@ -34,7 +34,7 @@ public class UIMgr : MonoBehaviour
     // Ids with no page class in src (UI_Login, UI_Loading, UI_NetLoading, UI_marchPrepare,
     // UI_Recon_Request, UI_Recon_Pasiva_Info, UI_Recon_Pasiva_ArmyInfo, UI_Nulls, UI_Email_League,
     // UI_AllianceWarInfo, UI_Email_BattleResearch, UI_MainButton, UI_AllianceEnter, UI_Word_Pop,
-    // UI_Population_Pop, UI_Privilege_Details, UI_Updata_City_Race, UI_Push_Message) stay out:
+    // UI_Population_Pop, UI_Updata_City_Race) stay out:
     // opening them only logs.
     static UIMgr()
     {
@@ -68,6 +68,7 @@ public class UIMgr : MonoBehaviour
         Reg(EUIPage.UI_AllianceShop, typeof(UIAllianceShop), "Alliance_ShopUI");
         Reg(EUIPage.UI_Search, typeof(UISearch), "SearchUI");
         Reg(EUIPage.UI_SysteamSet, typeof(UISysteamSet), "Personal_settingsUI");
+        Reg(EUIPage.UI_Push_Message, typeof(UIPushMessage), "Push_MessageUI");
         Reg(EUIPage.UI_BuildingPop, typeof(UIBuildingPop), "BuildingPopUI");
         Reg(EUIPage.UI_TouchPanel, typeof(UITouchPanel), "TouchPanelUI");
         Reg(EUIPage.UI_CityView, typeof(UICityOverview), "CityOverviewUI");
@@ -187,6 +188,7 @@ public class UIMgr : MonoBehaviour
         Reg(EUIPage.UI_Use_Item_ReName, typeof(UIUseItemReName), "PalyerReNameUI2");
         Reg(EUIPage.UI_Use_Item_Pop, typeof(UIUseItemPop), "Pop_props");
         Reg(EUIPage.UI_Charge_Gift_List, typeof(UIChargeGiftList), "Buy_giftUI");
+        Reg(EUIPage.UI_Privilege_Details, typeof(UIPrivilegeDetails), "Privilege_DetailsUI");
         Reg(EUIPage.UI_Buy_Gift_Reward, typeof(UIBuyGiftReward), "TaskReWardUI");
         Reg(EUIPage.UI_Buy_Item_Pop, typeof(UIShopItemPop), "Prop_namePOP");
         Reg(EUIPage.UI_first_chargepacks_pop, typeof(UIfirstchargepacks_pop), "firstchargepacks_pop");
