@@ -141,7 +141,7 @@ public class DataMgr
     /// </summary>
     public JsonData PushConfigStr;
     /// <summary>
-    /// Daily VIP points by login day: VipJsonData[day]["value"].
+    /// Daily VIP points by login day, from the role's reserve ("vip_point"): VipJsonData[day]["value"].
     /// </summary>
     public JsonData VipJsonData = new JsonData();
     #endregion

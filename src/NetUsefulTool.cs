@@ -574,6 +574,10 @@ public static class NetUsefulTool {
                     FenvebexSDKExtend.RePay(FenvebexSDK.Instance);
                 }
 
+                if (reData.ContainsKey("vip_point")) {
+                    DataMgr.Instance.VipJsonData = reData["vip_point"];
+                }
+
                 if (reData.ContainsKey("platform")) {
                     ///添加 JPush前缀
                     JPushBinding.Prefix = reData["platform"] + "_";

@@ -349,6 +349,8 @@ public class UIMgr : MonoBehaviour
 
         EventMgr.Instance.AddEventListener<int>(ECoreEventType.EID_PopupReturn, OnPopupReturn);
         EventMgr.Instance.AddEventListener<lodingState>((int)ECoreEventType.EID_ChangeLoadingState, OnLoadingStage);
+        // The guide's parts under the roots made above (GameMgr adds GuideMgr before UIMgr).
+        GuideMgr.Instance.InstGuide();
     }
 
     void Start()
@@ -680,6 +682,8 @@ public class UIMgr : MonoBehaviour
         if (CitySceneMgr.Instance != null)
         {
             CitySceneMgr.Instance.Goto_City();
+            // The login's camera play: the city zooms in, then the tutorial goes on from the player's course step.
+            CitySceneMgr.Instance.LoginCameraPlay();
         }
         Open(EUIPage.UI_MainMenu);
     }

@@ -16,11 +16,13 @@ namespace GameServerStandIn
 
         void Handle(Connection c, bool login, int id, object req)
         {
+            AccountBefore(c, login, id, req);
             object reply = login ? Login(id, req) : Game(c, id, req);
             if (reply == null && map.HasReply(id)) reply = Change(c, id, req, map.Generic(id, req));
             if (reply != null) Send(c, id + 1, reply);
             else if (map.HasReply(id)) Send(c, id + 1, null);   // no class known: an empty body still runs the handler
             else ServerLog.Line("[" + c.Tag + "]    (no reply for " + id + ")");
+            AccountAfter(c, id, req);
         }
 
         object Heartbeat(object req)
@@ -358,7 +360,7 @@ namespace GameServerStandIn
                                                         csign_index = (int)Player.Num(g, "cindex", 1), csign_count = (int)Player.Num(g, "ccount") };
                 }
             }
-            return GameEvents(c, id, req) ?? GameMailTask(c, id, req);
+            return GameEvents(c, id, req) ?? GameMailTask(c, id, req) ?? GameAccount(c, id, req);
         }
 
         s2c_Get_Magic_Box_Info_Response MagicBoxes(int type)
@@ -656,6 +658,7 @@ namespace GameServerStandIn
                 }
             }
             ChangeMailTask(c, id, req, reply);
+            ChangeAccount(c, id, req, reply);
             return reply;
         }
 

@@ -15,7 +15,12 @@ namespace GameServerStandIn
 
         public static Player Load(string path)
         {
-            var p = new Player { Root = JsonMapper.ToObject(File.ReadAllText(path)) };
+            return From(JsonMapper.ToObject(File.ReadAllText(path)));
+        }
+
+        public static Player From(JsonData root)
+        {
+            var p = new Player { Root = root };
             p.Castle = Obj(p.Root, "castle");
             Obj(p.Castle, "resources");
             Obj(p.Root, "configs");

@@ -125,7 +125,7 @@ namespace GameServerStandIn
     public partial class Server
     {
         readonly MessageMap map;
-        readonly Player player;
+        Player player;   // the role of the account signed in (Handlers.Account.cs)
         readonly int gamePort;
         readonly object gate = new object();
         readonly List<KeyValuePair<DateTime, Action>> timers = new List<KeyValuePair<DateTime, Action>>();
