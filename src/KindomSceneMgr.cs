@@ -411,6 +411,7 @@ public class KindomSceneMgr : MonoBehaviour
 		if (loadCont==2)
 		{
 			KingdomAssetsLoadDone = true;
+			Load_Scene_Effect();
 			UIMgr.Instance.SetLodingPlayStart(lodingState.KingdomLoadDone);
 		if (isEnterKingdomScene)
 			{

@@ -363,6 +363,11 @@ public class UIMgr : MonoBehaviour
 
     void OnDestroy()
     {
+        // The pages go with the scene (a restart): closing them takes their listeners off the events.
+        foreach (EUIPage page in new List<EUIPage>(m_Pages.Keys))
+        {
+            Close(page);
+        }
         if (EventMgr.Instance != null)
         {
             EventMgr.Instance.RemoveEventListener<int>(ECoreEventType.EID_PopupReturn, OnPopupReturn);
