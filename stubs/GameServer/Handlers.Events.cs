@@ -1,5 +1,7 @@
-// Stands in for the game server's replies that the client's joined events wait on (issue 18): the
-// mail reward (3019). A plain stand-in: the player's mails from player.json, no game rules.
+// Stands in for the game server's replies and pushes that the client's joined events wait on (issue 18):
+// the mail reward (3019), a new mail's notice (3008). A plain stand-in: the player's mails from
+// player.json, no game rules.
+using System;
 using LitJson;
 
 namespace GameServerStandIn
@@ -28,6 +30,21 @@ namespace GameServerStandIn
                 }
             }
             return null;
+        }
+
+        /// <summary>After a change: a mail sent (3015) to the player's own id or name lands in the
+        /// inbox too, unread, and the client is told a mail has come (3008 s2c_new_mail_notify).</summary>
+        void ChangeEvents(Connection c, int id, object req, object reply)
+        {
+            var r = req as c2s_send_email_request;
+            if (id != 3015 || r == null || (r.recieve_id != player.UserId && r.receiver_name != player.Name)) return;
+            var m = new JsonData();
+            var d = new JsonData();
+            d["p1"] = player.Name; d["p2"] = r.titel;
+            m["guid"] = Guid.NewGuid().ToString("N"); m["type"] = 2; m["state"] = 1; m["stamp"] = Player.Now; m["digest"] = d;
+            m["content"] = JsonMapper.ToObject(string.IsNullOrEmpty(r.content) ? "{}" : r.content);
+            Player.List(player.Root, "mails").Add(m);
+            Send(c, 3008, new s2c_new_mail_notify { type = 2 });
         }
     }
 }

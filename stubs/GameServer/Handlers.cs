@@ -684,6 +684,7 @@ namespace GameServerStandIn
                     break;
                 }
             }
+            ChangeEvents(c, id, req, reply);
             return reply;
         }
 
