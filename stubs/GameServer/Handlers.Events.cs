@@ -1,6 +1,6 @@
 // Stands in for the game server's replies and pushes that the client's joined events wait on (issue 18):
-// the mail reward (3019), a new mail's notice (3008). A plain stand-in: the player's mails from
-// player.json, no game rules.
+// the mail reward (3019), a mail to oneself (3013, 3015) and the new mail's notice (3008). A plain
+// stand-in: the player's mails from player.json, no game rules.
 using System;
 using LitJson;
 
@@ -14,6 +14,13 @@ namespace GameServerStandIn
         {
             switch (id)
             {
+                case 3013:
+                {
+                    // The player's own name is a receiver too (the other names: Handlers.MailTask.cs).
+                    var r = req as c2s_confirm_userName_request;
+                    if (r == null || r.user_name != player.Name) return null;
+                    return new s2c_confirm_userName_response { confirm_id = 0, recieve_id = player.UserId };
+                }
                 case 3019:
                 {
                     // A mail's attachment (its "reward", "get" 0) is handed over once; then "get" is 1
@@ -25,6 +32,7 @@ namespace GameServerStandIn
                     {
                         reply.reward = Player.Str(m, "reward");
                         m["get"] = 1;
+                        GiveItems(c, Player.List(m, "reward"));   // its items go into the bag (Handlers.MailTask.cs)
                     }
                     return reply;
                 }
