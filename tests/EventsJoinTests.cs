@@ -178,39 +178,45 @@ public class EventsJoinTests
         }
     }
 
-    /// <summary>The server's push that a mail has come (3008), as MessagePacket hands it on.</summary>
-    static void NewMail(uint type)
+    /// <summary>The mail page's write button, then a mail to the player's own name, as the player types it.</summary>
+    static void MailToSelf(string title)
     {
-        List<byte> body = new List<byte>(Serialize.GetProtocolBuffer(new s2c_new_mail_notify { type = type })) { 0 };
-        NetMgr.Instance.UINetEmailMsgNew.New_mail_notify(body.ToArray());
+        const string write = "Root/UIEmail_Write";
+        Assert.True(UICamera.Tap(HostScene.Find("Root/UIEmail_Total/Title/btn_WriteEmail")));
+        Assert.True(GameSession.Until(() => HostScene.Find(write + "/NameItem/TO_Input") != null, 5), HostScene.Show(null));
+        Assert.True(HostScene.Type(HostScene.Find(write + "/NameItem/TO_Input"), DataMgr.Instance.UserData.UserName, true));
+        GameSession.Frames(0.5);   // the server knows the name
+        Assert.True(HostScene.Type(HostScene.Find(write + "/TitleItem/Title_Input"), title, false));
+        Assert.True(HostScene.Type(HostScene.Find(write + "/BodyItem/Cont_Input"), "A note to myself.", false));
+        Assert.True(UICamera.Tap(HostScene.Find(write + "/Title/btn_SendEmail")));
     }
 
-    // 508: a new mail opens the mail alert (UIMgr.AddTipsUINotify), and the open alert takes each
-    // further mail as one more flying letter (EID_Tips_Notify); it closes by itself afterwards.
+    // 508: a mail written to oneself comes back (the server's new-mail push) and opens the mail alert
+    // (UIMgr.AddTipsUINotify); the open alert takes the next mail as one more flying letter
+    // (EID_Tips_Notify), and closes by itself afterwards.
     [Fact]
     public void NewMailsShowTheMailAlert()
     {
         GameSession.Start();
-        int unread = EmailDataMgr.Unread_Email_num;
-        List<int> perType = new List<int>(DataMgr.Instance.EmailDataMgr.email_unread_num_list);
+        const string letters = "Root/UIAlert_message/ShowPanel";
         try
         {
+            Assert.True(UICamera.Tap(HostScene.Find("Root/UIMainMenu/Bottom/Btns/btn_Email")));
+            Assert.True(GameSession.Until(() => HostScene.Find("Root/UIEmail_Total/Title/btn_WriteEmail") != null, 5));
             Assert.Null(UIMgr.Instance.GetPage(EUIPage.UI_Alert_message));
-            NewMail(2);
-            Assert.True(GameSession.Until(() => HostScene.Find("Root/UIAlert_message/ShowPanel/item(Clone)") != null, 5), HostScene.Show(null));
-            Transform letters = HostScene.Find("Root/UIAlert_message/ShowPanel").transform;
-            Assert.Equal(1, letters.childCount);
-            NewMail(2);
-            Assert.Equal(2, letters.childCount);
+            MailToSelf("First");
+            Assert.True(GameSession.Until(() => HostScene.Find(letters + "/item(Clone)") != null, 5), HostScene.Show(null));
+            Assert.Equal(1, HostScene.Find(letters).transform.childCount);
+            MailToSelf("Second");
+            Assert.True(GameSession.Until(() => HostScene.Find(letters + "/item(Clone)[1]") != null, 5), HostScene.Show(letters));
             Assert.True(GameSession.Until(() => UIMgr.Instance.GetPage(EUIPage.UI_Alert_message) == null, 10));
         }
         finally
         {
-            EmailDataMgr.Unread_Email_num = unread;
-            DataMgr.Instance.EmailDataMgr.email_unread_num_list.Clear();
-            DataMgr.Instance.EmailDataMgr.email_unread_num_list.AddRange(perType);
-            EventMgr.Instance.DispatchEvent(new CoreEvent<int>(ECoreEventType.EID_Set_Main_Btn_Num_State, 4));   // the mail badge as it was
+            UIMgr.Instance.Close(EUIPage.UI_Email_Write);
             UIMgr.Instance.Close(EUIPage.UI_Alert_message);
+            if (UIMgr.Instance.GetPage(EUIPage.UI_Email_Total) != null) UICamera.Tap(HostScene.Find("Root/UIMainMenu/Bottom/Btns/btn_Email"));
+            GameSession.Until(() => UIMgr.Instance.GetPage(EUIPage.UI_Email_Total) == null, 5);
         }
     }
 
