@@ -789,7 +789,7 @@ public class DataMgr
     }
 
     /// <summary>
-    /// Units the training building makes in one go: barracks → troops, armory → traps.
+    /// Units the training building makes in one go: the city's troop size (barracks) or trap size (armory).
     /// </summary>
     public long GetCanTrainNum(BuildingType type, int armyId)
     {
@@ -798,7 +798,7 @@ public class DataMgr
         {
             return 0;
         }
-        return type == BuildingType.Trap_Forge ? c.BuffAttri.trap_build : c.BuffAttri.army_train;
+        return type == BuildingType.Trap_Forge ? c.TrapSize : c.TroopSize;
     }
 
     public RaceInfo GetUnlockRaceInfo(RaceType race)

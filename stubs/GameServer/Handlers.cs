@@ -389,7 +389,7 @@ namespace GameServerStandIn
                                                         csign_index = (int)Player.Num(g, "cindex", 1), csign_count = (int)Player.Num(g, "ccount") };
                 }
             }
-            return null;
+            return GameCity(c, id, req);
         }
 
         s2c_Get_Magic_Box_Info_Response MagicBoxes(int type)
@@ -404,6 +404,7 @@ namespace GameServerStandIn
         object Change(Connection c, int id, object req, object reply)
         {
             if (req == null || reply == null) return reply;
+            ChangeCity(c, id, req, reply);
             switch (id)
             {
                 case 2800:
@@ -492,7 +493,7 @@ namespace GameServerStandIn
                         break;
                     }
                     ((s2c_create_fire_army_trap_response)reply).cost_time = player.BuildSeconds;
-                    After(player.BuildSeconds, () =>
+                    Queue((Player.Num(t, "trap") != 0 ? 3 : 2) + ":" + r.config_id, player.BuildSeconds, () =>
                     {
                         t["normal"] = Player.Num(t, "normal") + r.count;
                         Send(c, 2616, new s2c_internal_operate_timeout_notify { building_operate_type = Player.Num(t, "trap") != 0 ? 3 : 2,
@@ -505,7 +506,7 @@ namespace GameServerStandIn
                     // The wounded are healed when the time is up (2616, type 6 or 7).
                     var r = req as c2s_treat_army_request;
                     ((s2c_treat_army_response)reply).treat_time = (uint)player.BuildSeconds;
-                    After(player.BuildSeconds, () =>
+                    Queue(r.operate_type + ":0", player.BuildSeconds, () =>
                     {
                         foreach (var h in r.hurt_list)
                         {
@@ -710,7 +711,7 @@ namespace GameServerStandIn
             int secs = player.BuildSeconds;
             e["total"] = secs;
             e["due"] = Player.Now + secs;
-            After(secs, () =>
+            Queue(QueueKey(operateType, Player.Num(e, "id"), Player.Num(e, "tile")), secs, () =>
             {
                 e["due"] = 0;
                 e["total"] = 0;
