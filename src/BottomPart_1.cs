@@ -14,5 +14,7 @@ public class BottomPart_1 : MonoBehaviour
             Transform t = transform.Find("Btn_callup");
             if (t != null) callupUIButton = t.gameObject;
         }
+        // The call-up button opens the selection panel (UIReserveService listens).
+        if (callupUIButton != null) UIEventListener.Get(callupUIButton).onClick = go => EventSysteam.Raise_callupUIButtonOnclick();
     }
 }

@@ -1,5 +1,6 @@
 // Stands in for the game server's city queues (jobs J2-J4): the city's attributes once the client is
-// ready, speed-ups (items, gold, the free finish), reserves and their call-up, all cities' troops.
+// ready, speed-ups (items, gold, the free finish), an unlocked plot's reward, reserves and their
+// call-up, all cities' troops.
 using System;
 using System.Collections.Generic;
 using LitJson;
@@ -178,6 +179,31 @@ namespace GameServerStandIn
                     player.Root["gold"] = Player.Num(player.Root, "gold") - gold;
                     if (gold > 0) Send(c, 2624, Gold());
                     After(0, () => Hasten(key, -1));   // after the reply
+                    return r;
+                }
+                case 3214:
+                {
+                    // What an unlocked plot (state 3, waiting) gives: player.json "unlock_reward" gold.
+                    var q = req as c2s_get_reward_info_request;
+                    var land = player.Find("lands", q.config_id);
+                    var r = new s2c_get_reward_info_response { city_id = q.city_id, config_id = q.config_id, reward_opr = q.reward_ptr, reward_list = new Reward_List() };
+                    if (Player.Num(land, "state") != 3) { r.error_code = 1; return r; }
+                    r.reward_list.reward_list.Add(new reward_info { reward_type = 1, reward_value = (int)Player.Num(Player.Obj(player.Root, "unlock_reward"), "gold") });
+                    return r;
+                }
+                case 2617:
+                {
+                    // The reward of a waiting plot is taken: the plot is the city's (state 4).
+                    var q = req as c2s_unlock_reward_request;
+                    var land = player.Find("lands", q.pos_index);
+                    var reward = Player.Obj(player.Root, "unlock_reward");
+                    var r = new s2c_unlock_reward_response { city_id = q.city_id, pos_index = q.pos_index };
+                    if (Player.Num(land, "state") != 3) { r.error_code = 1; return r; }
+                    land["state"] = 4;
+                    r.peopleNum = (int)Player.Num(reward, "people");
+                    r.powerNum = (int)Player.Num(reward, "power");
+                    player.Root["gold"] = Player.Num(player.Root, "gold") + Player.Num(reward, "gold");
+                    Send(c, 2624, Gold());
                     return r;
                 }
             }

@@ -715,7 +715,7 @@ namespace GameServerStandIn
             {
                 e["due"] = 0;
                 e["total"] = 0;
-                e["state"] = operateType == 8 ? 4 : 0;   // land normal : building normal
+                e["state"] = operateType == 8 ? 3 : 0;   // land waiting for its reward (2617) : building normal
                 if (operateType == 21) Player.List(player.Castle, "buildings").Remove(e);
                 Send(c, 2616, new s2c_internal_operate_timeout_notify
                 {
