@@ -3,8 +3,9 @@ using UnityEngine;
 /// <summary>
 /// A land plot of the city (object "land&lt;id&gt;"). A tap (OnMouseDown/OnMouseUp, as ALandMgr and
 /// KLandMgr take it) selects the plot: OnGetLandInfo opens the touch panel of its building, the
-/// building list for an empty plot (target id kept for the task guide) or the unlock page for a
-/// locked one; ProclandId does the same for the land guide; SetLandTwinkle blinks the plot.
+/// building list for an empty plot (target id kept for the task guide), the unlock page for a
+/// locked one or the reward of one just unlocked; ProclandId does the same for the land guide;
+/// SetLandTwinkle blinks the plot.
 /// </summary>
 public class SelectLand : MonoBehaviour
 {
@@ -51,7 +52,12 @@ public class SelectLand : MonoBehaviour
         info.Build = DataMgr.Instance.GetCityBuildInfo(DataMgr.CCastleGuid, landId);
         DataMgr.Instance.CSGridInfo = info;
         CityLandInfo land = DataMgr.Instance.GetCityLandInfo(DataMgr.CCastleGuid, landId);
-        if (land != null && land.State != landState.normal)
+        if (land != null && land.State == landState.wait)
+        {
+            // Unlocked, its reward not taken yet: the reward (type 1, the plot's) shows in UI_Reward.
+            NetMgr.Instance.UINetCastleMsg.Send_Get_RewardInfo_Request(DataMgr.Instance.UserData.UserID, DataMgr.CCastleGuid, 1, landId);
+        }
+        else if (land != null && land.State != landState.normal)
         {
             UIMgr.Instance.Open(EUIPage.UI_UnlockLand, null);
         }
