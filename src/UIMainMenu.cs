@@ -1639,6 +1639,7 @@ public class UIMainMenu : UIBase
 			}
 			switch (bar.Bar_Value.Type)
 			{
+				case TimeQueueType.Delete_Build:
 				case TimeQueueType.Building:
 					// For a building, the completion event is raised first, then the local
 					// building data is set to normal, and then the free speed-up effects are
