@@ -1676,6 +1676,9 @@ public class UIMainMenu : UIBase
 				case TimeQueueType.Recover_Trap:
 					BarFinish_Troop_Trap(bar);
 					break;
+				case TimeQueueType.Recruit_Army:
+					EventSysteam.Raise_callup_complete();
+					break;
 				case TimeQueueType.Recover_Troop:
 				    var buildInfos = DataMgr.Instance.GetCityBuildListByType(DataMgr.CCastleGuid, BuildingType.btype_hospital);
 				    for (int i = 0; i < buildInfos.Count; i++)

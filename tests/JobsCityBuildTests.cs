@@ -1,27 +1,31 @@
 // Jobs J2-J6 of the city (jobs.md section B), each from its entry through its request and reply to
 // what the game then holds: build, train, heal, research, policy research.
-using System.Collections.Generic;
 using Xunit;
 
 public class JobsCityBuildTests
 {
-    // J2: the building's pop-up (opened as the touch panel's build button opens it) upgrades the
-    // building on plot 2; the reply starts its queue and the server's end push finishes it.
+    // J2: a tap on plot 2 and the touch panel's upgrade button open the storage's pop-up; its build
+    // button upgrades it: the reply starts its queue and the server's end push finishes it.
     [Fact]
     public void UpgradeBuildingFinishesAtTheNextLevel()
     {
         GameSession.Start();
-        uint city = DataMgr.CCastleGuid;
-        CityBuildInfo build = DataMgr.Instance.GetCityBuildInfo(city, 2);
-        Assert.Equal(4001, build.BuildID);
-        DataMgr.Instance.CSGridInfo = new GridInfo { CityLandID = 2, Build = build };
-        UIMgr.Instance.Open(EUIPage.UI_BuildingPop, new BuildPopData(TimeQueueType.Building, build.BuildID));
-        GameSession.Frames(1);
-        Assert.True(UICamera.Tap(HostScene.Find("Root/UIBuildingPop/Build/CanBuild/btn_Build")));
-        Assert.True(GameSession.Until(() => DataMgr.Instance.GetCityBuildInfo(city, 2).State == buildState.updating, 10));
-        Assert.True(GameSession.Until(() => DataMgr.Instance.GetCityBuildInfo(city, 2).State == buildState.normal, 15));
-        Assert.Equal(4002, DataMgr.Instance.GetCityBuildInfo(city, 2).BuildID);
-        Assert.Null(UIMgr.Instance.GetPage(EUIPage.UI_BuildingPop));
+        try
+        {
+            uint city = DataMgr.CCastleGuid;
+            Assert.Equal(4001, DataMgr.Instance.GetCityBuildInfo(city, 2).BuildID);
+            JobsCityTests.TapPlot(2);
+            Assert.True(JobsCityTests.TapTouchButton("upgrade"));
+            Assert.True(JobsCityTests.Tap("Root/UIBuildingPop/Build/CanBuild/btn_Build"));
+            Assert.True(GameSession.Until(() => DataMgr.Instance.GetCityBuildInfo(city, 2).State == buildState.updating, 10));
+            Assert.True(GameSession.Until(() => DataMgr.Instance.GetCityBuildInfo(city, 2).State == buildState.normal, 15));
+            Assert.Equal(4002, DataMgr.Instance.GetCityBuildInfo(city, 2).BuildID);
+            Assert.Null(UIMgr.Instance.GetPage(EUIPage.UI_BuildingPop));
+        }
+        finally
+        {
+            JobsCityTests.CloseCityPages();
+        }
     }
 
     // J5: the research the pop-up's build button asks for (Send_Develop_Technology_Request) runs on
@@ -63,48 +67,65 @@ public class JobsCityBuildTests
         Assert.Contains(SystemDataMgr.Instance.systemData.freedomDatas, d => d.system_id == 1001);
     }
 
-    static UserTroopInfo Troop(int id, TimeQueueType type)
-    {
-        UserCastleInfo castle = DataMgr.Instance.GetCurCastleInfo();
-        castle.Troops.Remove(id.ToString());
-        NetMgr.Instance.UINetCastleMsg.Send_ArmyInfo_Request(DataMgr.CCastleGuid, type);
-        Assert.True(GameSession.Until(() => castle.Troops.ContainsKey(id.ToString()), 10));
-        return castle.Troops[id.ToString()];
-    }
-
-    // J3: the training page's train button (Send_TrainOrTrap_Request, op 0) puts the troops on the
-    // troop queue; when the server ends it, the page's army query shows them.
+    // J3: the barracks' train button opens the training page; the troop's row and the train button
+    // (the slider at the most the city trains at once) put the troops on the troop queue; when the
+    // server ends it, the page lists them.
     [Fact]
     public void TrainedTroopsJoinTheArmy()
     {
         GameSession.Start();
-        uint city = DataMgr.CCastleGuid;
-        int before = Troop(1001, TimeQueueType.Troop).NormNum;
-        NetMgr.Instance.UINetCastleMsg.Send_TrainOrTrap_Request(city, 1001, 5, 3, 0);
-        Assert.True(GameSession.Until(() => DataMgr.Instance.GetCityTimeBarInfo(city, TimeQueueType.Troop, 1001) != null, 10));
-        Assert.Equal(5, DataMgr.Instance.GetCityTimeBarInfo(city, TimeQueueType.Troop, 1001).BarCount);
-        Assert.True(GameSession.Until(() => DataMgr.Instance.GetCityTimeBarInfo(city, TimeQueueType.Troop, 1001) == null, 15));
-        GameSession.Frames(1);
-        Assert.Equal(before + 5, Troop(1001, TimeQueueType.Troop).NormNum);
+        try
+        {
+            uint city = DataMgr.CCastleGuid;
+            const string table = "InfoPan_Train/PanelBg/TypeView/Normal/table";
+            int before = JobsCityTests.Listed(3, "train", table, 1002);
+            JobsCityTests.TapPlot(3);
+            Assert.True(JobsCityTests.TapTouchButton("train"));
+            Assert.True(JobsCityTests.Tap("Root/UITraining/Mid/" + table + "/1002"));
+            int n = int.Parse(HostScene.Find("Root/UITraining/Mid/Training/ResInfo/NumSlider/spr_Input").GetComponent<UILabel>().text);
+            Assert.Equal(DataMgr.Instance.GetCurCastleInfo().TroopSize, n);
+            Assert.True(JobsCityTests.Tap("Root/UITraining/Mid/Training/ResInfo/Btn_Train"));
+            Assert.True(GameSession.Until(() => DataMgr.Instance.GetCityTimeBarInfo(city, TimeQueueType.Troop, 1002) != null, 10));
+            Assert.Equal(n, DataMgr.Instance.GetCityTimeBarInfo(city, TimeQueueType.Troop, 1002).BarCount);
+            Assert.Null(UIMgr.Instance.GetPage(EUIPage.UI_Training));
+            Assert.True(GameSession.Until(() => DataMgr.Instance.GetCityTimeBarInfo(city, TimeQueueType.Troop, 1002) == null, 15));
+            Assert.Equal(before + n, JobsCityTests.Listed(3, "train", table, 1002));
+        }
+        finally
+        {
+            JobsCityTests.CloseCityPages();
+        }
     }
 
-    // J4: the treat page's button (Send_Treat_Army_Resquest) starts the heal queue; when the
-    // server ends it, the wounded are back among the troops.
+    // J4: the hospital's heal button opens the treat page; select-all and treat start the heal
+    // queue; when the server ends it, the wounded are back among the troops.
     [Fact]
     public void HealedTroopsLeaveTheWounded()
     {
         GameSession.Start();
-        uint city = DataMgr.CCastleGuid;
-        UserTroopInfo before = Troop(1001, TimeQueueType.Troop);
-        int hurt = before.HurtNum, normal = before.NormNum;
-        Assert.True(hurt >= 3);
-        NetMgr.Instance.UINetCastleMsg.Send_Treat_Army_Resquest(city, 4, new List<UserTroopInfo> { new UserTroopInfo { ID = 1001, AllNum = 3 } }, TreatType.Army);
-        Assert.True(GameSession.Until(() => DataMgr.Instance.GetCityTimeBarInfo(city, TimeQueueType.Recover_Troop, 0) != null, 10));
-        Assert.Equal(3, DataMgr.Instance.GetCityTimeBarInfo(city, TimeQueueType.Recover_Troop, 0).BarCount);
-        Assert.True(GameSession.Until(() => DataMgr.Instance.GetCityTimeBarInfo(city, TimeQueueType.Recover_Troop, 0) == null, 15));
-        GameSession.Frames(1);
-        UserTroopInfo after = Troop(1001, TimeQueueType.Troop);
-        Assert.Equal(hurt - 3, after.HurtNum);
-        Assert.Equal(normal + 3, after.NormNum);
+        try
+        {
+            uint city = DataMgr.CCastleGuid;
+            JobsCityTests.TapPlot(13);
+            Assert.True(JobsCityTests.TapTouchButton("heal"));
+            Assert.True(GameSession.Until(() => HostScene.Find("Root/UITreatArmy/Mid/InfoPanel/View/Grid/1001") != null, 5));
+            UserCastleInfo castle = DataMgr.Instance.GetCurCastleInfo();
+            int hurt = castle.Troops["1001"].HurtNum, normal = castle.Troops["1001"].NormNum;
+            Assert.True(hurt > 0);
+            Assert.True(JobsCityTests.Tap("Root/UITreatArmy/Mid/Btn_All"));
+            Assert.True(JobsCityTests.Tap("Root/UITreatArmy/Mid/Btn_Treat"));
+            Assert.True(GameSession.Until(() => DataMgr.Instance.GetCityTimeBarInfo(city, TimeQueueType.Recover_Troop, 0) != null, 10));
+            Assert.Null(UIMgr.Instance.GetPage(EUIPage.UI_TreatArmy));
+            Assert.True(GameSession.Until(() => DataMgr.Instance.GetCityTimeBarInfo(city, TimeQueueType.Recover_Troop, 0) == null, 15));
+            JobsCityTests.TapPlot(13);
+            Assert.True(JobsCityTests.TapTouchButton("heal"));
+            Assert.True(GameSession.Until(() => castle.Troops["1001"].HurtNum == 0, 5));
+            Assert.Equal(normal + hurt, castle.Troops["1001"].NormNum);
+            Assert.Null(HostScene.Find("Root/UITreatArmy/Mid/InfoPanel/View/Grid/1001"));
+        }
+        finally
+        {
+            JobsCityTests.CloseCityPages();
+        }
     }
 }

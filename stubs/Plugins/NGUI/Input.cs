@@ -159,19 +159,20 @@ public class UICamera : MonoBehaviour
 
 	static Dictionary<string, MethodInfo> mMethods = new Dictionary<string, MethodInfo>();
 
-	/// <summary>Calls funcName on every MonoBehaviour of go, as SendMessage does: UIEventListener first,
-	/// UIButton next, then the rest in component order. An exception is logged (Debug.LogException).</summary>
+	/// <summary>Calls funcName on every MonoBehaviour of go, as SendMessage does: a UIToggle first (a part of
+	/// the prefab, ahead of the listeners that pages add, so they read its new value), UIEventListener next,
+	/// UIButton then, the rest in component order. An exception is logged (Debug.LogException).</summary>
 	public static void Notify (GameObject go, string funcName, object param)
 	{
 		if (go == null || !go.activeInHierarchy) return;
 		MonoBehaviour[] comps = go.GetComponents<MonoBehaviour>();
-		for (int pass = 0; pass < 3; ++pass)
+		for (int pass = 0; pass < 4; ++pass)
 		{
 			for (int i = 0; i < comps.Length; ++i)
 			{
 				MonoBehaviour mb = comps[i];
 				if (mb == null) continue;
-				int rank = mb is UIEventListener ? 0 : mb is UIButton ? 1 : 2;
+				int rank = mb is UIToggle ? 0 : mb is UIEventListener ? 1 : mb is UIButton ? 2 : 3;
 				if (rank != pass) continue;
 				MethodInfo mi = FindMethod(mb.GetType(), funcName, param == null ? 0 : 1);
 				if (mi == null) continue;
