@@ -243,7 +243,9 @@ public class UIViewport : MonoBehaviour
 }
 
 /// <summary>Content of a clipped panel that is moved by drags, wheel scrolls and springs. Moving it
-/// shifts the transform one way and the panel's clipOffset the other, so the visible area stays put.</summary>
+/// shifts the transform one way and the panel's clipOffset the other, so the visible area stays put.
+/// As in NGUI, a scroll view comes with its panel.</summary>
+[RequireComponent(typeof(UIPanel))]
 public class UIScrollView : MonoBehaviour
 {
 	public delegate void OnDragNotification ();
