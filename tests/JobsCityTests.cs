@@ -2,7 +2,6 @@
 // from an empty plot's list, demolishing, unlocking a plot and taking its reward, item speed-ups, traps,
 // dismissing, calling up reserves, repairing traps; and the pages' own refusals. Each starts with a tap
 // on a city plot, as the player's finger gives it, and goes on through the pages' buttons.
-using System;
 using UnityEngine;
 using Xunit;
 
