@@ -72,7 +72,6 @@ public class JobsCityTests
         if (Building(land) == null) return;
         if (Building(land).State == buildState.normal) NetMgr.Instance.UINetCastleMsg.Building_Destroy_Request(City, land);
         GameSession.Until(() => Building(land) == null, 15);
-        GameSession.Frames(0.5);   // the client's bar may end a moment before the server's queue
     }
 
     static string Shown(string path)
@@ -123,7 +122,6 @@ public class JobsCityTests
             Assert.True(GameSession.Until(() => Building(16) != null && Building(16).State == buildState.destroy, 10));
             Assert.True(GameSession.Until(() => Building(16) == null, 15));
             Assert.Null(UIMgr.Instance.GetPage(EUIPage.UI_BuildingPop));
-            GameSession.Frames(0.5);   // the client's bar may end a moment before the server's queue
         }
         finally
         {

@@ -47,6 +47,14 @@ namespace GameServerStandIn
             else After((int)left, () => EndIfDue(key, r));
         }
 
+        /// <summary>A queue whose time is up ends now, before a request that reads it (the client's bar may end a
+        /// moment before the timer).</summary>
+        void EndIfUp(string key)
+        {
+            Running r;
+            if (running.TryGetValue(key, out r)) EndIfDue(key, r);
+        }
+
         long SecondsLeft(string key)
         {
             Running r;
@@ -185,6 +193,7 @@ namespace GameServerStandIn
                 {
                     // What an unlocked plot (state 3, waiting) gives: player.json "unlock_reward" gold.
                     var q = req as c2s_get_reward_info_request;
+                    EndIfUp(QueueKey(8, 0, q.config_id));
                     var land = player.Find("lands", q.config_id);
                     var r = new s2c_get_reward_info_response { city_id = q.city_id, config_id = q.config_id, reward_opr = q.reward_ptr, reward_list = new Reward_List() };
                     if (Player.Num(land, "state") != 3) { r.error_code = 1; return r; }
@@ -195,6 +204,7 @@ namespace GameServerStandIn
                 {
                     // The reward of a waiting plot is taken: the plot is the city's (state 4).
                     var q = req as c2s_unlock_reward_request;
+                    EndIfUp(QueueKey(8, 0, q.pos_index));
                     var land = player.Find("lands", q.pos_index);
                     var reward = Player.Obj(player.Root, "unlock_reward");
                     var r = new s2c_unlock_reward_response { city_id = q.city_id, pos_index = q.pos_index };
@@ -218,9 +228,18 @@ namespace GameServerStandIn
         }
 
         /// <summary>A speed-up item (player.json items' "seconds") used on a queue that the param names as
-        /// {"type": operate type, "id": bar id}.</summary>
+        /// {"type": operate type, "id": bar id}; a build request first ends its plot's queue that is up.</summary>
         void ChangeCity(Connection c, int id, object req, object reply)
         {
+            // A build or demolition on a plot whose last one is up ends that one first.
+            long tile = req is c2s_create_levelup_building_request ? (long)((c2s_create_levelup_building_request)req).pos_index
+                      : req is c2s_destroy_building_request ? (long)((c2s_destroy_building_request)req).pos_index : -1;
+            JsonData b = tile < 0 ? null : player.Find("buildings", tile);
+            if (b != null)
+            {
+                EndIfUp(QueueKey(1, Player.Num(b, "id"), tile));
+                EndIfUp(QueueKey(21, Player.Num(b, "id"), tile));
+            }
             uint item;
             string param;
             if (req is c2s_useitem_request) { item = ((c2s_useitem_request)req).item_id; param = ((c2s_useitem_request)req).param; }
