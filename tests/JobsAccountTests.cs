@@ -375,6 +375,34 @@ public class JobsAccountTests
         }
     }
 
+    // J34: a notice kind the player switched off (push_cfg "1", here the full stores) is not set on leaving.
+    [Fact]
+    public void J34_ANoticeSwitchedOffIsNotSet()
+    {
+        GameSession.Start();
+        List<string> notices = new List<string>();
+        System.Func<string, string, object[], System.Type, object> next = AndroidJavaObject.Handler;
+        AndroidJavaObject.Handler = (cls, method, args, type) =>
+        {
+            notices.Add(method == "addLocalNotification" ? (string)args[3] : method);
+            return next != null ? next(cls, method, args, type) : null;
+        };
+        DataMgr.Instance.PushConfigStr["106"] = "1";
+        try
+        {
+            HostScene.Pause(true);
+            HostScene.Pause(false);
+            Assert.Contains("setTags", notices);   // the notices were set (OnStop ran)
+            Assert.DoesNotContain(notices, n => n.Contains("storage is full"));
+        }
+        finally
+        {
+            DataMgr.Instance.PushConfigStr["106"] = "0";
+            AndroidJavaObject.Handler = next;
+            GameSession.Until(() => UIMgr.Instance.GetPage(EUIPage.UI_Popup) == null, 5);
+        }
+    }
+
     // J34: the system announcement the server pushes after the login scrolls in the banner.
     [Fact]
     public void J34_SystemAnnouncementPushedAfterLoginScrollsInTheBanner()
