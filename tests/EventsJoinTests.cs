@@ -221,41 +221,26 @@ public class EventsJoinTests
     }
 
     // 802 -> 367: the alliance scene's open sends EID_Change_Top_State: the main menu's top bar steps
-    // aside for the alliance city's own top; leaving the scene brings it back.
+    // aside for the alliance city's own top; the way back to the city brings it back. The scene is
+    // entered as the alliance button does it for a member (SceneMgr.Change_Scene), so that no test
+    // changes the player's alliance.
     [Fact]
     public void AllianceSceneStepsTheMainMenusTopAside()
     {
         GameSession.Start();
-        const string alliance = "Root/UIMainMenu/Bottom/Btns/btn_Alliance";
-        if (DataMgr.Instance.LeagueData.SelfLeagueID == 0)
-        {
-            // Not in an alliance yet: one is founded as UIAllianceNew's create button does it.
-            NetMgr.Instance.UINetAlliaceMsg.Send_RequestCreateLeague("Iron Pact", "IRP", 1, 1);
-            Assert.True(GameSession.Until(() => DataMgr.Instance.LeagueData.SelfLeagueID != 0 && UIMgr.Instance.GetPage(EUIPage.UI_AllianceMain) != null, 10));
-            UIMgr.Instance.Close(EUIPage.UI_AllianceMain);
-            GameSession.Frames(0.5);
-        }
         Transform top = HostScene.Find("Root/UIMainMenu/Top").transform;
         Assert.Equal(Vector3.zero, top.localPosition);
         try
         {
-            // The alliance button asks for the alliance castle first; pressed again it is lowered,
-            // and the next press, with the castle known, enters the alliance scene.
-            Assert.True(UICamera.Tap(HostScene.Find(alliance)));
-            Assert.True(GameSession.Until(() => DataMgr.Instance.AlliaCasDataMgr.m_My_League_Castle != null, 10));
-            if (SceneMgr.Instance.Cur_Scene != Scene_Type.Scene_Alliance && !SceneMgr.Instance.Scene_Changing)
-            {
-                Assert.True(UICamera.Tap(HostScene.Find(alliance)));
-                Assert.True(UICamera.Tap(HostScene.Find(alliance)));
-            }
+            SceneMgr.Instance.Change_Scene(Scene_Type.Scene_Alliance);
             Assert.True(GameSession.Until(() => SceneMgr.Instance.Cur_Scene == Scene_Type.Scene_Alliance && HostScene.Find("Root/UIAllianceCity/Top") != null, 15), HostScene.Show(null));
             Assert.Equal(-2000f, top.localPosition.y);
-            Assert.True(UICamera.Tap(HostScene.Find(alliance)));
+            SceneMgr.Instance.Change_Scene(Scene_Type.Scene_City);
             Assert.True(GameSession.Until(() => SceneMgr.Instance.Cur_Scene == Scene_Type.Scene_City && top.localPosition == Vector3.zero, 10));
         }
         finally
         {
-            if (SceneMgr.Instance.Cur_Scene == Scene_Type.Scene_Alliance) UICamera.Tap(HostScene.Find(alliance));
+            if (SceneMgr.Instance.Cur_Scene == Scene_Type.Scene_Alliance) SceneMgr.Instance.Change_Scene(Scene_Type.Scene_City);
             GameSession.Until(() => SceneMgr.Instance.Cur_Scene == Scene_Type.Scene_City && !SceneMgr.Instance.Scene_Changing
                 && UIMgr.Instance.GetPage(EUIPage.UI_AllianceCity) == null, 10);
             GameSession.Frames(2);
