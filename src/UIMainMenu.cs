@@ -1639,6 +1639,7 @@ public class UIMainMenu : UIBase
 			}
 			switch (bar.Bar_Value.Type)
 			{
+				case TimeQueueType.Delete_Build:
 				case TimeQueueType.Building:
 					// For a building, the completion event is raised first, then the local
 					// building data is set to normal, and then the free speed-up effects are
@@ -1674,6 +1675,9 @@ public class UIMainMenu : UIBase
 					break;
 				case TimeQueueType.Recover_Trap:
 					BarFinish_Troop_Trap(bar);
+					break;
+				case TimeQueueType.Recruit_Army:
+					EventSysteam.Raise_callup_complete();
 					break;
 				case TimeQueueType.Recover_Troop:
 				    var buildInfos = DataMgr.Instance.GetCityBuildListByType(DataMgr.CCastleGuid, BuildingType.btype_hospital);
