@@ -16,11 +16,13 @@ namespace GameServerStandIn
 
         void Handle(Connection c, bool login, int id, object req)
         {
+            AccountBefore(c, login, id, req);
             object reply = login ? Login(id, req) : Game(c, id, req);
             if (reply == null && map.HasReply(id)) reply = Change(c, id, req, map.Generic(id, req));
             if (reply != null) Send(c, id + 1, reply);
             else if (map.HasReply(id)) Send(c, id + 1, null);   // no class known: an empty body still runs the handler
             else ServerLog.Line("[" + c.Tag + "]    (no reply for " + id + ")");
+            AccountAfter(c, id, req);
         }
 
         object Heartbeat(object req)
@@ -320,7 +322,7 @@ namespace GameServerStandIn
                                                         csign_index = (int)Player.Num(g, "cindex", 1), csign_count = (int)Player.Num(g, "ccount") };
                 }
             }
-            return GameEvents(c, id, req) ?? GameMailTask(c, id, req) ?? GameAlliance(c, id, req);
+            return GameEvents(c, id, req) ?? GameMailTask(c, id, req) ?? GameCity(c, id, req) ?? GameAccount(c, id, req) ?? GameAlliance(c, id, req);
         }
 
         s2c_Get_Magic_Box_Info_Response MagicBoxes(int type)
@@ -335,6 +337,7 @@ namespace GameServerStandIn
         object Change(Connection c, int id, object req, object reply)
         {
             if (req == null || reply == null) return reply;
+            ChangeCity(c, id, req, reply);
             switch (id)
             {
                 case 2800:
@@ -408,7 +411,7 @@ namespace GameServerStandIn
                         break;
                     }
                     ((s2c_create_fire_army_trap_response)reply).cost_time = player.BuildSeconds;
-                    After(player.BuildSeconds, () =>
+                    Queue((Player.Num(t, "trap") != 0 ? 3 : 2) + ":" + r.config_id, player.BuildSeconds, () =>
                     {
                         t["normal"] = Player.Num(t, "normal") + r.count;
                         Send(c, 2616, new s2c_internal_operate_timeout_notify { building_operate_type = Player.Num(t, "trap") != 0 ? 3 : 2,
@@ -421,7 +424,7 @@ namespace GameServerStandIn
                     // The wounded are healed when the time is up (2616, type 6 or 7).
                     var r = req as c2s_treat_army_request;
                     ((s2c_treat_army_response)reply).treat_time = (uint)player.BuildSeconds;
-                    After(player.BuildSeconds, () =>
+                    Queue(r.operate_type + ":0", player.BuildSeconds, () =>
                     {
                         foreach (var h in r.hurt_list)
                         {
@@ -604,6 +607,8 @@ namespace GameServerStandIn
                 default: ChangeAlliance(c, id, req, reply); break;
             }
             ChangeMailTask(c, id, req, reply);
+            ChangeEvents(c, id, req, reply);
+            ChangeAccount(c, id, req, reply);
             return reply;
         }
 
@@ -630,11 +635,11 @@ namespace GameServerStandIn
             int secs = player.BuildSeconds;
             e["total"] = secs;
             e["due"] = Player.Now + secs;
-            After(secs, () =>
+            Queue(QueueKey(operateType, Player.Num(e, "id"), Player.Num(e, "tile")), secs, () =>
             {
                 e["due"] = 0;
                 e["total"] = 0;
-                e["state"] = operateType == 8 ? 4 : 0;   // land normal : building normal
+                e["state"] = operateType == 8 ? 3 : 0;   // land waiting for its reward (2617) : building normal
                 if (operateType == 21) Player.List(player.Castle, "buildings").Remove(e);
                 Send(c, 2616, new s2c_internal_operate_timeout_notify
                 {
