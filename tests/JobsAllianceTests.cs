@@ -154,6 +154,16 @@ public class JobsAllianceTests
         BackToCity();
     }
 
+    /// <summary>The castle's marches (for a failure's message).</summary>
+    static string Marches()
+    {
+        TimeQueueData q = DataMgr.Instance.GetCurCastleInfo().GetTimeQueue(TimeQueueType.March);
+        string s = "march rows " + q.MaxNum + ":";
+        foreach (BarInfo b in q.UIBars.Values)
+            s += " [" + (b.MarchBarInfo == null ? "?" : b.MarchBarInfo.MType + " to " + b.MarchBarInfo.TargetX + "," + b.MarchBarInfo.TargetY) + " " + b.Seconds + " s]";
+        return s + "\n";
+    }
+
     internal static void EnsureMember()
     {
         GameSession.Start();
@@ -365,7 +375,11 @@ public class JobsAllianceTests
         Assert.True(GameSession.Until(() => Shown("Root/UIAlliance_DonateTechnology/SliderPanel/Input_Num"), 10), HostScene.Show(null));
         int price = int.Parse(ConfigMgr.Instance.getValue(DataMgr.Instance.AlliaCasDataMgr.m_My_League_Castle.Build_Dic[6u], "donate_base", "union_build_academy"));
         Type("Root/UIAlliance_DonateTechnology/SliderPanel/Input_Num", (3 * price).ToString(), true);
+        long silver = DataMgr.Instance.GetCurCastleInfo().Res_sliver.CurrentNum;
         Tap("Root/UIAlliance_DonateTechnology/Mid/Bottom/Btn_Donate");
+        // The silver marches to the alliance (2737): the server takes it from the castle.
+        Assert.True(GameSession.Until(() => DataMgr.Instance.GetCurCastleInfo().Res_sliver.CurrentNum <= silver - 3 * price + 100, 10),
+            silver + " silver, price " + price + "\n" + Marches() + HostScene.Show("FrontRoot"));
         BackToCity();
         EnterAllianceScene();
         TapBuilding(6, "union_research");
@@ -487,7 +501,7 @@ public class JobsAllianceTests
     {
         EnsureMember();
         // The castle's march rows may be taken by other marches: one must be free (else the page refuses, prompt_info_60).
-        Assert.True(GameSession.Until(() => !DataMgr.Instance.GetCurCastleInfo().GetTimeQueue(TimeQueueType.March).HasOverMaxNum(), 30));
+        Assert.True(GameSession.Until(() => !DataMgr.Instance.GetCurCastleInfo().GetTimeQueue(TimeQueueType.March).HasOverMaxNum(), 30), Marches());
         EnterAllianceScene();
         TapBuilding(4, "union_donate_troops");
         const string Page = "Root/UIAllianceDonates/";
