@@ -239,7 +239,8 @@ public class JobsMailTaskTests
         // The main menu's chat lines show the kingdom's last line (from the start on: the login's history).
         var last = ChatSytemData.Instance.ChatMessageList.FindLast(x => x.chatType == ChatMessageType.Kingdom);
         Wait(() => Label("Root/UIMainMenu/Chat/BlockArea/lbl_Content02") != string.Empty, "the main menu's chat lines");
-        Assert.StartsWith(last.role_name + ":", Label("Root/UIMainMenu/Chat/BlockArea/lbl_Content02"));
+        // A line of a player in an alliance starts with its tag, "(tag)name:" (UIMainMenu.UpChatInfo).
+        Assert.Matches("^(\\(.*?\\))?" + System.Text.RegularExpressions.Regex.Escape(last.role_name) + ":", Label("Root/UIMainMenu/Chat/BlockArea/lbl_Content02"));
         Tap("Root/UIMainMenu/Chat");
         Wait(() => Open(EUIPage.UI_ChatSystem), "the chat page");
         Assert.Contains("info  label \"Anyone selling wood?\"", Show("Root/UIChatSystem/Mid"));
