@@ -272,6 +272,16 @@ namespace GameServerStandIn
                 }
             }
             PushContribution(c);
+            MarchOver(c, r.castle_id, marchIds, (int)r.march_type, (int)Player.Num(player.Root, "march_seconds", 60));
+        }
+
+        /// <summary>A march to the alliance is over once it has delivered (2719, event 3): its march row is free again.</summary>
+        void MarchOver(Connection c, uint castle, uint march, int type, int secs)
+        {
+            var over = new s2c_marchinging_self_event_notify { castle_id = castle, march_event = 3,
+                marching_info = new MarchInfo { march_id = march, Mtype = type, userID = player.UserId, userName = player.Name } };
+            MessageMap.Complete(over, 1);
+            After(secs, () => Send(c, 2719, over));
         }
 
         /// <summary>The player's alliance castle on the kingdom map (a point of type 3), once it stands.</summary>
@@ -526,6 +536,7 @@ namespace GameServerStandIn
                     int secs = (int)Player.Num(d, "march_seconds", 60);
                     var m = new s2c_map_march_response { castle_id = r.castle_id, marching_id = ++marchIds, marching_left_time = secs, error_code = 0 };
                     m.Speedlist.Add(new MarchSpeedInfo { march_speed = 1, march_time = secs });
+                    MarchOver(c, r.castle_id, m.marching_id, (int)r.march_type, secs);
                     return m;
                 }
                 case 4203:
