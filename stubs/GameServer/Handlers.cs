@@ -65,6 +65,7 @@ namespace GameServerStandIn
             var heroes = new s2c_get_hero_response();
             heroes.heroList.AddRange(player.Heroes());
             Send(c, 3302, heroes);
+            LoginPushesHeroes(c);
             foreach (JsonData a in Player.List(player.Root, "announcements"))
                 Send(c, 4150, new s2c_system_announcement_ntf { content = Player.Str(a, "content"), speed = (int)Player.Num(a, "speed", 8000),
                     times = (int)Player.Num(a, "times", 1), interval = (int)Player.Num(a, "interval") });
@@ -156,6 +157,7 @@ namespace GameServerStandIn
                 {
                     // Castle attributes (J14): the scout cost (SCOUT_COST 1) is answered as ATTR_TYPE_CITY_SCOUT_SWITCH (110).
                     var r = req as c2s_attr_request;
+                    if (r.hero_id != 0) return HeroSkills(r);
                     var a = new s2c_attr_response_ntf { user_id = r.user_id, city_id = r.city_id };
                     if (r.Attr.Contains(1)) a.attr.Add(new attr_info { fieldType = 110, int32value = (int)Player.Num(player.Castle, "scout_consume") });
                     return a;
@@ -193,11 +195,6 @@ namespace GameServerStandIn
                     var ir = new s2c_getplayeritem_response { error_code = 0, type = gi != null ? gi.type : 1 };
                     ir.ItemGroup.AddRange(player.Items(ir.type));
                     return ir;
-                case 3223:
-                    var el = new s2c_Get_Equipment_list_response { error_code = 0 };
-                    foreach (JsonData e in Player.List(player.Root, "equipment"))
-                        el.equipment_list.Add(new EquipmentInfo { ins_id = (uint)Player.Num(e, "ins"), item_id = (uint)Player.Num(e, "item") });
-                    return el;
                 case 3301:
                     var hr = new s2c_get_hero_response();
                     hr.heroList.AddRange(player.Heroes());
@@ -389,7 +386,7 @@ namespace GameServerStandIn
                                                         csign_index = (int)Player.Num(g, "cindex", 1), csign_count = (int)Player.Num(g, "ccount") };
                 }
             }
-            return GameEvents(c, id, req);
+            return GameEvents(c, id, req) ?? GameHeroes(c, id, req);
         }
 
         s2c_Get_Magic_Box_Info_Response MagicBoxes(int type)
@@ -655,32 +652,7 @@ namespace GameServerStandIn
                     ((s2c_useitem_response)reply).leftnum = (uint)left;
                     Send(c, 3201, Bag());   // the bag as it is now
                     Rename(c, r.item_id, r.param);
-                    break;
-                }
-                case 3212:
-                {
-                    // Buy-and-use: the bought item is used at once (the gold is not counted here).
-                    var r = req as c2s_buyitem_use_request;
-                    Rename(c, r.item_id, r.param);
-                    break;
-                }
-                case 3221:
-                {
-                    // Crafting (operation 1) makes a new piece of the item id at once; upgrade and
-                    // quenching name a piece by its instance id and keep it as it is.
-                    var r = req as c2s_Operation_Equip_Request;
-                    var list = Player.List(player.Root, "equipment");
-                    JsonData e = null;
-                    foreach (JsonData x in list) if (Player.Num(x, "ins") == r.equip_id) e = x;
-                    if (r.operation_type == 1)
-                    {
-                        e = new JsonData();
-                        e["ins"] = list.Count + 1;
-                        e["item"] = (int)r.equip_id;
-                        list.Add(e);
-                    }
-                    if (e == null) { ((s2c_Operation_Equip_response)reply).error_code = 1; break; }   // no such piece
-                    ((s2c_Operation_Equip_response)reply).eqGroup = new EquipmentInfo { ins_id = (uint)Player.Num(e, "ins"), item_id = (uint)Player.Num(e, "item") };
+                    UseEffect(c, r.item_id, r.usenum, r.param);
                     break;
                 }
             }

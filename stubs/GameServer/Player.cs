@@ -196,9 +196,13 @@ namespace GameServerStandIn
         {
             var list = new List<HeroInfo>();
             foreach (JsonData h in List(Root, "heroes"))
-                list.Add(new HeroInfo { heroID = (uint)Num(h, "id"), heroName = Str(h, "name"), heroFace = (int)Num(h, "face", 1),
-                                        heroLevel = (int)Num(h, "level", 1), heroExp = (uint)Num(h, "exp"), heroState = (int)Num(h, "state"),
-                                        heroCity = CityId, heroPos = (uint)Num(h, "pos"), heroPower = (int)Num(h, "power") });
+            {
+                var hero = new HeroInfo { heroID = (uint)Num(h, "id"), heroName = Str(h, "name"), heroFace = (int)Num(h, "face", 1),
+                                          heroLevel = (int)Num(h, "level", 1), heroExp = (uint)Num(h, "exp"), heroState = (int)Num(h, "state"),
+                                          heroCity = CityId, heroPos = (uint)Num(h, "pos"), heroPower = (int)Num(h, "power") };
+                foreach (JsonData j in List(h, "jobs")) hero.heroJob.Add((uint)(int)j);   // the posts the hero holds
+                list.Add(hero);
+            }
             return list;
         }
 
