@@ -194,8 +194,9 @@ namespace UnityEngine
 
     /// <summary>
     /// Rays against the world bounds of the box colliders (a collider of another kind counts as a unit box) of
-    /// active objects: the nearest one crossed, or the one under the host's finger (EngineHost.touched) when the
-    /// ray crosses it. The layer mask and distance are kept; the "Ignore Raycast" layer is not hit by default.
+    /// active objects: the nearest one crossed, or the one under the host's finger (EngineHost.touched), whose
+    /// ray the host casts, even when what the finger did has moved it away. The layer mask and distance are kept;
+    /// the "Ignore Raycast" layer is not hit by default.
     /// </summary>
     public sealed class Physics
     {
@@ -214,8 +215,9 @@ namespace UnityEngine
                 {
                     Collider col = c as Collider;
                     float d;
-                    if (col == null || !col.enabled || !Crosses(ray, col, out d) || d > distance) continue;
+                    if (col == null || !col.enabled) continue;
                     if (go == touched) { hitInfo.collider = col; return true; }
+                    if (!Crosses(ray, col, out d) || d > distance) continue;
                     if (d < best) { best = d; hitInfo.collider = col; }
                 }
             }
