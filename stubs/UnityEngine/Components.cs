@@ -194,9 +194,10 @@ namespace UnityEngine
 
     /// <summary>
     /// Rays against the world bounds of the box colliders (a collider of another kind counts as a unit box) of
-    /// active objects: the nearest one crossed, or the one under the host's finger (EngineHost.touched), whose
-    /// ray the host casts, even when what the finger did has moved it away. The layer mask and distance are kept;
-    /// the "Ignore Raycast" layer is not hit by default.
+    /// active objects: the nearest one crossed; while the host's finger is on an object (EngineHost.touched), whose
+    /// ray the host casts, that one or nothing (the blank world puts many objects at one spot, and what the finger
+    /// did may have moved it away). The layer mask and distance are kept; the "Ignore Raycast" layer is not hit by
+    /// default.
     /// </summary>
     public sealed class Physics
     {
@@ -210,7 +211,7 @@ namespace UnityEngine
             GameObject touched = EngineHost.touched;
             foreach (GameObject go in EngineHost.SceneObjects())
             {
-                if (!go.activeInHierarchy || (layerMask & (1 << go.m_layer)) == 0) continue;
+                if (!go.activeInHierarchy || (layerMask & (1 << go.m_layer)) == 0 || (touched != null && go != touched)) continue;
                 foreach (Component c in go.m_components)
                 {
                     Collider col = c as Collider;
