@@ -463,6 +463,8 @@ public class HeroMgr : MonoBehaviour
             }
         }
         Se_getSkill();
+        // The city's posts and who holds them come with the heroes; the posts page reads them when it opens.
+        JobDataMgr.Instance.SyncJobRequest();
     }
 
     //获取英雄身上的装备数据
