@@ -47,10 +47,16 @@ public class UIMgr : MonoBehaviour
         Reg(EUIPage.UI_AllianceMain, typeof(UIAllianceMain), "AllianceMainUI");
         Reg(EUIPage.UI_Training, typeof(UITraining), "TrainingUI");
         Reg(EUIPage.UI_marchList, typeof(UImarchList), "marchListUI");
+        // UI_ItemMain is the bag and shop UIItemBackpackAndShop: its callers pass an OpenItemType, which it reads
+        // (UIItemMain, which loads ItemMainUI, unboxes a bool). UIItemMain, the same page under another name with less,
+        // stays without an id.
         Reg(EUIPage.UI_ItemMain, typeof(UIItemBackpackAndShop), "ItemUI");
         Reg(EUIPage.UI_HeroList, typeof(UIHeroList), "HeroListUI");
         Reg(EUIPage.UI_HeroParticularInfo, typeof(UIHeroParticularInfo), "HeroParticularInfoUI");
         Reg(EUIPage.UI_HeroImageSelect, typeof(UIHeroImageSelect), "HeroImageSelectUI");
+        // UI_UIHeroPostSet is the posts page UIHeroJob: the touch panel's hero_job opens it (BtnItemShowUIHeroJob), and it
+        // hears the post events JobDataMgr and HeroMgr send (419, 420, 428). UIHeroPostSet, the same page under another
+        // name with less, stays without an id.
         Reg(EUIPage.UI_UIHeroPostSet, typeof(UIHeroJob), "Hero_PositionSettingUI");
         Reg(EUIPage.UI_HeroChangeCommon, typeof(UIHeroChangeCommon), "Select_heroPOP");
         Reg(EUIPage.UI_ReserveService, typeof(UIReserveService), "ReserveServiceUI");
