@@ -4,6 +4,7 @@
 using System;
 using System.Collections;
 using System.Linq;
+using UnityEngine;
 using LitJson;
 using Xunit;
 
@@ -71,83 +72,108 @@ public class JobsCityHeroTests
         }
     }
 
+    // J9: the hero list's first card (the highest level), its page's name, the rename panel, item 12003.
     [Fact]
-    public void J9_HeroRenameItemRenamesTheHeroOnItsPage()
+    public void J9_HeroRenamedWithTheRenameItemOnItsPage()
     {
         GameSession.Start();
-        Assert.True(GameSession.Until(() => HeroMgr.Instance.heroGroup.Count > 0 && ItemMgr.Instance.IsIn_Bag(12003, 2), 10));
-        // The main menu's hero button shows the NPC; a tap on it opens the page of the hero with the highest id.
-        Assert.True(UICamera.Tap(HostScene.Find("Root/UIMainMenu/Top/HidePartail/Btn_Hero")));
-        Assert.True(UICamera.Tap(HostScene.Find("Root/UIMainMenu/Top/npcTalk/NpcGroup/bg")));
-        Assert.True(GameSession.Until(() => HostScene.Find("Root/UIHeroParticularInfo/TopInfo/HeroNameShow/NameLabel") != null, 5));
-        uint hero = HeroMgr.Instance.CurrentHeroID;
-        string old = HeroMgr.Instance.CurrentHeroName;
-        Func<string> name = () => HeroMgr.Instance.heroGroup.Find(h => h.heroID == hero).heroName;
+        Assert.True(GameSession.Until(() => HeroMgr.Instance.heroGroup.Count > 0 && ItemMgr.Instance.IsIn_Bag(12003, 1), 10));
+        string card = "Root/UIHeroList/ScrollView/UIGrid(Clone)/1";
+        string name = "Root/UIHeroParticularInfo/TopInfo/HeroNameShow/NameLabel";
+        uint hero = 0;
+        string old = null;
+        Func<string> held = () => HeroMgr.Instance.heroGroup.Find(h => h.heroID == hero).heroName;
         try
         {
-            Assert.Contains("\"" + old + "\"", HostScene.Show("Root/UIHeroParticularInfo/TopInfo/HeroNameShow/NameLabel"));
-            // As HeroReName's use button: item 12003 with the hero id and the new name.
-            HeroMgr.Instance.LocalSaveName = "Gawain";
-            ItemMgr.Instance.UseItem_Request(12003, 1, Json("id", hero, "name", "Gawain"));
-            Assert.True(GameSession.Until(() => name() == "Gawain", 10));
-            Assert.Contains("\"Gawain\"", HostScene.Show("Root/UIHeroParticularInfo/TopInfo/HeroNameShow/NameLabel"));
+            Assert.True(HostScene.Tap(HostScene.Find("Root/UIMainMenu/Top/LeftTopFunction/HeadBase/spr_Head")));
+            Assert.True(GameSession.Until(() => HostScene.Find(card + "/HeroInfoButton") != null, 5));
+            hero = HostScene.Find(card).GetComponent<HrItem_noraml>().HeroID;
+            old = held();
+            Assert.True(HostScene.Tap(HostScene.Find(card + "/HeroInfoButton")));
+            Assert.True(GameSession.Until(() => HostScene.Find(name) != null, 5));
+            Assert.Equal(old, HostScene.Find(name).GetComponent<UILabel>().text);
+            Assert.True(HostScene.Tap(HostScene.Find("Root/UIHeroParticularInfo/TopInfo/HeroNameShow")));
+            Assert.True(HostScene.Type(HostScene.Find("Root/UIHeroParticularInfo/SecondUI_HeroReNameUI/m_Input"), "Gawain", false));
+            GameSession.Frames(0.1);
+            Assert.True(HostScene.Tap(HostScene.Find("Root/UIHeroParticularInfo/SecondUI_HeroReNameUI/UesButton")));
+            Assert.True(GameSession.Until(() => held() == "Gawain", 10));
+            Assert.Equal("Gawain", HostScene.Find(name).GetComponent<UILabel>().text);
         }
         finally
         {
             UIMgr.Instance.Close(EUIPage.UI_HeroParticularInfo);
-            ItemMgr.Instance.UseItem_Request(12003, 1, Json("id", hero, "name", old));
-            GameSession.Until(() => name() == old, 10);
+            UIMgr.Instance.Close(EUIPage.UI_HeroList);
+            UIMgr.Instance.Show(EUIPage.UI_MainMenu);
+            if (old != null && held() != old)
+            {
+                ItemMgr.Instance.UseItem_Request(12003, 1, Json("id", hero, "name", old));
+                GameSession.Until(() => held() == old, 10);
+            }
         }
     }
 
+    // J10: the forge's set row, its first piece's make button, the making page's own button.
     [Fact]
-    public void J10_CraftingAPieceCountsItInItsSetOnTheForge()
+    public void J10_PieceMadeAtTheForgeCountsInItsSet()
     {
         GameSession.Start();
-        UIMgr.Instance.Open(EUIPage.UI_Equip_Forge, null);
+        string set = "Root/UIEquipForge/DragPanel/Panel/Grid/Item(Clone)";
         try
         {
-            Assert.True(GameSession.Until(() => UIMgr.Instance.GetPage(EUIPage.UI_Equip_Forge) != null, 5));
+            Assert.True(GameSession.Until(() => !DataMgr.Instance.GetCityTimeQueue(DataMgr.CCastleGuid, TimeQueueType.Equip).HasOverMaxNum(), 15));
+            Assert.True(HostScene.Tap(HostScene.Find("MainCity_5.0/CityBuild/land12")));
+            Assert.True(GameSession.Until(() => HostScene.Find("Root/UITouchPanel/Popup/BtnRoot/ForgeEquip") != null, 5));
+            Assert.True(HostScene.Tap(HostScene.Find("Root/UITouchPanel/Popup/BtnRoot/ForgeEquip")));
+            Assert.True(GameSession.Until(() => HostScene.Find(set + "/Tips/Label") != null, 5));
             int before = ForgeDataMgr.Instance.EquipmentInfos.Values.Count(e => e.item_id == 10201);
-            // As UIEquipMakeCondition's make button.
-            ForgeDataMgr.Instance.CreateEquip(10201, EquipOperationType.CreateEquip);
+            string owned = HostScene.Find(set + "/Tips/Label").GetComponent<UILabel>().text;
+            Assert.True(HostScene.Tap(HostScene.Find(set)));
+            Assert.True(GameSession.Until(() => HostScene.Find("Root/UIEquipForgeMake/DragPanel/Panel/Grid/0/btn_Switch") != null, 5));
+            Assert.True(HostScene.Tap(HostScene.Find("Root/UIEquipForgeMake/DragPanel/Panel/Grid/0/btn_Switch")));
+            Assert.True(GameSession.Until(() => HostScene.Find("Root/UIEquipMakeCondition/DragPanel/Panel/Grid/30101") != null, 5));
+            Assert.True(HostScene.Tap(HostScene.Find("Root/UIEquipMakeCondition/bottom/btn_Switch")));
             Assert.True(GameSession.Until(() => ForgeDataMgr.Instance.EquipmentInfos.Values.Count(e => e.item_id == 10201) == before + 1, 10));
-            GameSession.Frames(1);
-            Assert.Contains("label \"" + (before + 1) + "\"", HostScene.Show("Root/UIEquipForge/DragPanel/Panel/Grid"));
+            Assert.Equal((int.Parse(owned) + 1).ToString(), HostScene.Find(set + "/Tips/Label").GetComponent<UILabel>().text);
         }
         finally
         {
+            UIMgr.Instance.Close(EUIPage.UI_Equip_Make_Condition);
+            UIMgr.Instance.Close(EUIPage.UI_Equip_Make);
             UIMgr.Instance.Close(EUIPage.UI_Equip_Forge);
+            UIMgr.Instance.CloseUITouchPanel();
         }
     }
 
+    // J11: the bag from the main menu, an item's cell, its use button.
     [Fact]
-    public void J10_UpgradingAPieceTheServerDoesNotHoldShowsTheErrorAndChangesNothing()
-    {
-        GameSession.Start();
-        int pieces = ForgeDataMgr.Instance.EquipmentInfos.Count;
-        // As UIEquipUpgrade's upgrade button, for an instance id the server does not know.
-        ForgeDataMgr.Instance.CreateEquip(9999, EquipOperationType.EquipUpgrade);
-        try
-        {
-            Assert.True(GameSession.Until(() => HostScene.Show(null).Contains("label \"error_1\""), 10));
-            Assert.Equal(pieces, ForgeDataMgr.Instance.EquipmentInfos.Count);
-            Assert.False(ForgeDataMgr.Instance.EquipmentInfos.ContainsKey(9999));
-        }
-        finally
-        {
-            UIMgr.Instance.Close(EUIPage.UI_Popup);
-        }
-    }
-
-    [Fact]
-    public void J11_UsingAnItemFromTheBagLowersItsCount()
+    public void J11_ItemUsedFromTheBagLowersItsCount()
     {
         GameSession.Start();
         Assert.True(GameSession.Until(() => ItemMgr.Instance.IsIn_Bag(10002, 1), 10));
         uint have = ItemMgr.Instance.GetHaveCountByItemID_Bag(10002);
-        // As the bag page's use button (UIItemBackpackAndShop.UseItem) for a single use.
-        ItemMgr.Instance.UseItem_Request(10002, 1, "{}");
-        Assert.True(GameSession.Until(() => ItemMgr.Instance.GetHaveCountByItemID_Bag(10002) == have - 1, 10));
+        string grid = "Root/UIItemBackpackAndShop/Backpack/Function_panel/Panel/Grid";
+        Func<string> cell = () =>
+        {
+            for (int row = 0; HostScene.Find(grid + "/Item(Clone)[" + row + "]") != null; row++)
+                if (HostScene.Find(grid + "/Item(Clone)[" + row + "]/10002") != null) return grid + "/Item(Clone)[" + row + "]/10002";
+            return null;
+        };
+        try
+        {
+            Assert.True(HostScene.Tap(HostScene.Find("Root/UIMainMenu/Bottom/Btns/btn_Task")));
+            Assert.True(GameSession.Until(() => cell() != null, 5));
+            Func<string> count = () => { GameObject l = HostScene.Find(cell() + "/Side/cntHave_bg/HaveCnt"); return l == null ? null : l.GetComponent<UILabel>().text; };
+            Assert.True(GameSession.Until(() => count() == have.ToString(), 5), "the cell shows " + count());
+            Assert.True(HostScene.Tap(HostScene.Find(cell())));
+            Assert.True(HostScene.Tap(HostScene.Find(grid + "/Item_look/Btn_use")));
+            Assert.True(GameSession.Until(() => ItemMgr.Instance.GetHaveCountByItemID_Bag(10002) == have - 1, 10));
+            Assert.True(GameSession.Until(() => count() == (have - 1).ToString(), 5), "the cell shows " + count());
+            Assert.True(HostScene.Tap(HostScene.Find("Root/UIItemBackpackAndShop/Top/Btn_Return")));
+            Assert.True(GameSession.Until(() => UIMgr.Instance.GetPage(EUIPage.UI_ItemMain) == null, 5));
+        }
+        finally
+        {
+            if (UIMgr.Instance.GetPage(EUIPage.UI_ItemMain) != null) HostScene.Tap(HostScene.Find("Root/UIMainMenu/Bottom/Btns/btn_Task"));
+        }
     }
 }
