@@ -59,11 +59,12 @@ public class JobsHeroItemTests
 
     static void CloseHeroPages()
     {
+        // The looks page hides the scene's cameras; its return button shows them again.
+        if (UIMgr.Instance.GetPage(EUIPage.UI_Change_Hero_Model) != null) Utils.SetCameraVisible(true);
         foreach (EUIPage page in new[] { EUIPage.UI_Change_Hero_Model_Pop, EUIPage.UI_Change_Hero_Model, EUIPage.UI_HeroExpItem, EUIPage.UI_HeroSkill,
                                          EUIPage.UI_HeroProperty, EUIPage.UI_HeroChangeCommon, EUIPage.UI_HeroParticularInfo, EUIPage.UI_HeroList,
                                          EUIPage.UI_UIHeroPostSet })
             UIMgr.Instance.Close(page);
-        Utils.SetCameraVisible(true);
         UIMgr.Instance.Show(EUIPage.UI_MainMenu);
         UIMgr.Instance.CloseUITouchPanel();
         DataMgr.Instance.CloseSpacePage();
