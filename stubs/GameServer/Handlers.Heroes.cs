@@ -124,22 +124,23 @@ namespace GameServerStandIn
                     Send(c, 3201, Bag(1));   // the bag as it is now, before the reply that shows it
                     return reply;
                 }
-                case 3212:
-                {
-                    // Buying and using at once: paid like a buy, then used as a use is.
-                    var r = (c2s_buyitem_use_request)req;
-                    var reply = new s2c_buyitem_use_response { order_number = r.order_number, costs_type = r.costs_type, item_id = r.item_id,
-                                                               item_count = r.usenum, param = r.param ?? "{}" };
-                    reply.error_code = (uint)Pay(c, r.item_id, r.usenum);
-                    if (reply.error_code != 0) return reply;
-                    reply.costs = (uint)(Price(r.item_id) * r.usenum);
-                    Rename(c, r.item_id, r.param);
-                    UseEffect(c, r.item_id, r.usenum, r.param);
-                    return reply;
-                }
                 case 3221: return Forge(c, (c2s_Operation_Equip_Request)req);
             }
             return null;
+        }
+
+        /// <summary>Buying and using at once (3212, the generic reply): paid like a buy, then used as a use is.</summary>
+        void ChangeHeroes(Connection c, int id, object req, object reply)
+        {
+            if (id != 3212) return;
+            var r = (c2s_buyitem_use_request)req;
+            var b = (s2c_buyitem_use_response)reply;
+            b.error_code = (uint)Pay(c, r.item_id, r.usenum);
+            if (b.error_code != 0) return;
+            b.item_count = r.usenum;
+            b.costs = (uint)(Price(r.item_id) * r.usenum);
+            Rename(c, r.item_id, r.param);
+            UseEffect(c, r.item_id, r.usenum, r.param);
         }
 
         /// <summary>A hero's skill slots (2623 with a hero id): ATTR_TYPE_HERO_SKILL_ID_FIRST.. for the slots asked.</summary>
