@@ -194,10 +194,10 @@ namespace UnityEngine
 
     /// <summary>
     /// Rays against the world bounds of the box colliders (a collider of another kind counts as a unit box) of
-    /// active objects: the nearest one crossed; while the host's finger is on an object (EngineHost.touched), whose
-    /// ray the host casts, that one or nothing (the blank world puts many objects at one spot, and what the finger
-    /// did may have moved it away). The layer mask and distance are kept; the "Ignore Raycast" layer is not hit by
-    /// default.
+    /// active objects: the nearest one crossed, or the one under the host's finger (EngineHost.touched) when the
+    /// ray crosses it; a widget under the finger (EngineHost.touchedCovers) covers what lies behind it: that one or
+    /// nothing, wherever its tap moved it. The layer mask and distance are kept; the "Ignore Raycast" layer is not
+    /// hit by default.
     /// </summary>
     public sealed class Physics
     {
@@ -209,16 +209,17 @@ namespace UnityEngine
             hitInfo = new RaycastHit();
             float best = float.PositiveInfinity;
             GameObject touched = EngineHost.touched;
+            bool covers = touched != null && EngineHost.touchedCovers;
             foreach (GameObject go in EngineHost.SceneObjects())
             {
-                if (!go.activeInHierarchy || (layerMask & (1 << go.m_layer)) == 0 || (touched != null && go != touched)) continue;
+                if (!go.activeInHierarchy || (layerMask & (1 << go.m_layer)) == 0 || (covers && go != touched)) continue;
                 foreach (Component c in go.m_components)
                 {
                     Collider col = c as Collider;
                     float d;
-                    if (col == null || !col.enabled) continue;
+                    if (col != null && col.enabled && covers) { hitInfo.collider = col; return true; }
+                    if (col == null || !col.enabled || !Crosses(ray, col, out d) || d > distance) continue;
                     if (go == touched) { hitInfo.collider = col; return true; }
-                    if (!Crosses(ray, col, out d) || d > distance) continue;
                     if (d < best) { best = d; hitInfo.collider = col; }
                 }
             }

@@ -12,7 +12,8 @@
 //   Input:  mousePosition, SetMouseButton(button, pressed), touches, SetAxis(name, value); the
 //     GetMouseButtonDown/Up edges are computed at each Step from the state at the previous Step;
 //     Step(deltaTime, input) runs input right after they are (OnMouse* messages, UI events);
-//     touched: the object under the finger, which Physics.Raycast prefers when its ray crosses it.
+//     touched: the object under the finger, which Physics.Raycast prefers when its ray crosses it;
+//     touchedCovers: it is a UI widget, which covers what lies behind it (a raycast meets it or nothing).
 //   Hooks:  sceneLoader(name, additive) is called when Application.LoadLevel* completes (scenes are not
 //     built by the engine; LoadLevel first destroys the scene objects not marked DontDestroyOnLoad);
 //     placeholderType(bundleOrNull, assetName) picks the placeholder type for an untyped load of a missing
@@ -52,6 +53,9 @@ namespace UnityEngine
         /// <summary>What the player sees under the finger (the blank world draws nothing and puts many objects at one
         /// spot): a Physics.Raycast that crosses its collider hits it rather than the nearest one.</summary>
         public static GameObject touched { get; set; }
+        /// <summary>The object under the finger is a widget of the UI, which covers what lies behind it: a Physics.Raycast
+        /// meets it or nothing.</summary>
+        public static bool touchedCovers { get; set; }
 
         // ---------------- scene building ----------------
         /// <summary>What the serializer gives a scene's script before Awake (a null list or array is empty): for the
