@@ -195,7 +195,9 @@ namespace UnityEngine
     /// <summary>
     /// Rays against the world bounds of the box colliders (a collider of another kind counts as a unit box) of
     /// active objects: the nearest one crossed, or the one under the host's finger (EngineHost.touched) when the
-    /// ray crosses it. The layer mask and distance are kept; the "Ignore Raycast" layer is not hit by default.
+    /// ray crosses it; a widget under the finger (EngineHost.touchedCovers) covers what lies behind it: that one or
+    /// nothing, wherever its tap moved it. The layer mask and distance are kept; the "Ignore Raycast" layer is not
+    /// hit by default.
     /// </summary>
     public sealed class Physics
     {
@@ -207,13 +209,15 @@ namespace UnityEngine
             hitInfo = new RaycastHit();
             float best = float.PositiveInfinity;
             GameObject touched = EngineHost.touched;
+            bool covers = touched != null && EngineHost.touchedCovers;
             foreach (GameObject go in EngineHost.SceneObjects())
             {
-                if (!go.activeInHierarchy || (layerMask & (1 << go.m_layer)) == 0) continue;
+                if (!go.activeInHierarchy || (layerMask & (1 << go.m_layer)) == 0 || (covers && go != touched)) continue;
                 foreach (Component c in go.m_components)
                 {
                     Collider col = c as Collider;
                     float d;
+                    if (col != null && col.enabled && covers) { hitInfo.collider = col; return true; }
                     if (col == null || !col.enabled || !Crosses(ray, col, out d) || d > distance) continue;
                     if (go == touched) { hitInfo.collider = col; return true; }
                     if (d < best) { best = d; hitInfo.collider = col; }
