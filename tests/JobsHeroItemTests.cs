@@ -265,18 +265,18 @@ public class JobsHeroItemTests
         try
         {
             HeroInfo hero = OpenHero(1);
-            Assert.True(ItemMgr.Instance.IsIn_Bag(13001, 1));
-            Assert.False(ItemMgr.Instance.IsIn_Bag(13002, 1));
+            Assert.True(ItemMgr.Instance.IsIn_Bag(13201, 1));
+            Assert.False(ItemMgr.Instance.IsIn_Bag(13202, 1));
             Tap(Hero + "/TopInfo/ProgressGroup/AddButton");
-            Wait(grid + "/13002/BuyButton");
-            uint exp = HeroMgr.Instance.HeroLvGroup[hero.heroID].exp, owned = ItemMgr.Instance.GetHaveCountByItemID_Bag(13001);
+            Wait(grid + "/13202/BuyButton");
+            uint exp = HeroMgr.Instance.HeroLvGroup[hero.heroID].exp, owned = ItemMgr.Instance.GetHaveCountByItemID_Bag(13201);
             string need = "/" + ConfigMgr.Instance.getValue(hero.heroLevel, "exp", "hero_level");
             long gold = DataMgr.Instance.UserData.Gold;
             Assert.Equal(exp + need, Label(bar));
-            Tap(grid + "/13001/UseButton");
+            Tap(grid + "/13201/UseButton");
             WaitLabel(bar, (exp + 100) + need);
-            WaitLabel(grid + "/13001/Num", (owned - 1).ToString());
-            Tap(grid + "/13002/BuyButton");
+            WaitLabel(grid + "/13201/Num", (owned - 1).ToString());
+            Tap(grid + "/13202/BuyButton");
             WaitLabel(bar, (exp + 600) + need);
             Assert.Equal(gold - 200, DataMgr.Instance.UserData.Gold);
             Assert.Equal((gold - 200).ToString("N0"), Label("Root/UIHeroExpItem/Top/BtnRechargeGold/Label"));
@@ -541,7 +541,7 @@ public class JobsHeroItemTests
             Assert.Equal("10", Label(ShopRow(10001) + "/BuyButton/lbl_GoldNum"));
             Assert.Equal("daoju_new", HostScene.Find(ShopRow(10001) + "/Hot").GetComponent<UISprite>().spriteName);
             Assert.Equal("daoju_hot", HostScene.Find(ShopRow(10002) + "/Hot").GetComponent<UISprite>().spriteName);
-            Assert.Null(HostScene.Find(ShopRow(13001) + "/Hot"));
+            Assert.Null(HostScene.Find(ShopRow(13201) + "/Hot"));
             Assert.Null(ShopRow(21001));
             Tap(Bag + "/TabGroup/Bottom/Btn_resource");
             Assert.True(GameSession.Until(() => ShopRow(21001) != null, 5));
