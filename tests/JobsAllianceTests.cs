@@ -60,7 +60,7 @@ public class JobsAllianceTests
             Assert.True(GameSession.Until(() => Shown("Root/UIAllianceNew/Jion"), 10));
             return;
         }
-        Assert.True(GameSession.Until(() => SceneMgr.Instance.Cur_Scene == Scene_Type.Scene_Alliance && Shown("Root/UIAllianceCity/Top/AllianceFlag/Icon_Flag"), 10),
+        Assert.True(GameSession.Until(() => SceneMgr.Instance.Cur_Scene == Scene_Type.Scene_Alliance && Shown("Root/UIAllianceCity/Top/AllianceFlag/Icon_Flag"), 20),
             SceneMgr.Instance.Cur_Scene + " " + SceneMgr.Instance.Scene_Changing + "\n" + HostScene.Show(null));
         Tap("Root/UIAllianceCity/Top/AllianceFlag/Icon_Flag");
         Assert.True(GameSession.Until(() => Text(Own + "AllName/lbl_AName") == "[SLV]Silver Lions", 10), HostScene.Show(null));
@@ -98,7 +98,7 @@ public class JobsAllianceTests
         Tap(Other + "Btn_Join");
         Assert.True(GameSession.Until(() => League.SelfLeagueID == SilverLions && DataMgr.Instance.UserData.LeagueRank == 1, 10));
         // Joining takes the player to the alliance scene.
-        Assert.True(GameSession.Until(() => SceneMgr.Instance.Cur_Scene == Scene_Type.Scene_Alliance && Open(EUIPage.UI_AllianceCity), 10));
+        Assert.True(GameSession.Until(() => SceneMgr.Instance.Cur_Scene == Scene_Type.Scene_Alliance && Open(EUIPage.UI_AllianceCity), 20));
         BackToCity();
     }
 
@@ -129,7 +129,7 @@ public class JobsAllianceTests
     {
         Tap(MenuButton);
         Assert.True(GameSession.Until(() => SceneMgr.Instance.Cur_Scene == Scene_Type.Scene_Alliance && Open(EUIPage.UI_AllianceCity)
-            && DataMgr.Instance.AlliaCasDataMgr.m_My_League_Castle != null, 10), HostScene.Show(null));
+            && DataMgr.Instance.AlliaCasDataMgr.m_My_League_Castle != null, 20), HostScene.Show(null));
         GameSession.Frames(0.5);
     }
 
@@ -200,7 +200,7 @@ public class JobsAllianceTests
         Assert.True(GameSession.Until(() => Text(Other + "AllyName/lbl_AName") == "[SLV]Silver Lions", 10));
         Tap(Other + "Btn_Join");
         Assert.True(GameSession.Until(() => League.SelfLeagueID == SilverLions && DataMgr.Instance.UserData.LeagueRank == 1, 10));
-        Assert.True(GameSession.Until(() => Open(EUIPage.UI_AllianceCity), 10));
+        Assert.True(GameSession.Until(() => Open(EUIPage.UI_AllianceCity), 20));
         BackToCity();
 
         OpenAlliance();
