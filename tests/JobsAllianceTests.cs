@@ -167,6 +167,8 @@ public class JobsAllianceTests
     internal static void EnsureMember()
     {
         GameSession.Start();
+        // Each test starts from the city, whatever scene an earlier test (or its failure) left.
+        if (SceneMgr.Instance.Cur_Scene != Scene_Type.Scene_City || SceneMgr.Instance.Scene_Changing) BackToCity();
         if (League.SelfLeagueID == 0) JoinSilverLions();
     }
 
@@ -376,10 +378,11 @@ public class JobsAllianceTests
         int price = int.Parse(ConfigMgr.Instance.getValue(DataMgr.Instance.AlliaCasDataMgr.m_My_League_Castle.Build_Dic[6u], "donate_base", "union_build_academy"));
         Type("Root/UIAlliance_DonateTechnology/SliderPanel/Input_Num", (3 * price).ToString(), true);
         long silver = DataMgr.Instance.GetCurCastleInfo().Res_sliver.CurrentNum;
+        string page = HostScene.Show("Root/UIAlliance_DonateTechnology");
         Tap("Root/UIAlliance_DonateTechnology/Mid/Bottom/Btn_Donate");
         // The silver marches to the alliance (2737): the server takes it from the castle.
         Assert.True(GameSession.Until(() => DataMgr.Instance.GetCurCastleInfo().Res_sliver.CurrentNum <= silver - 3 * price + 100, 10),
-            silver + " silver, price " + price + "\n" + Marches() + HostScene.Show("FrontRoot"));
+            silver + " silver, price " + price + ", donation page still open: " + Open(EUIPage.UI_Alliance_DonateTechnology) + "\n" + Marches() + HostScene.Show("FrontRoot") + page);
         BackToCity();
         EnterAllianceScene();
         TapBuilding(6, "union_research");
