@@ -378,7 +378,9 @@ public class JobsAllianceTests
         int price = int.Parse(ConfigMgr.Instance.getValue(DataMgr.Instance.AlliaCasDataMgr.m_My_League_Castle.Build_Dic[6u], "donate_base", "union_build_academy"));
         Type("Root/UIAlliance_DonateTechnology/SliderPanel/Input_Num", (3 * price).ToString(), true);
         long silver = DataMgr.Instance.GetCurCastleInfo().Res_sliver.CurrentNum;
-        string page = HostScene.Show("Root/UIAlliance_DonateTechnology");
+        // The waiting popup of a request still under way (FrontRoot/UIPopUp) covers the page's buttons.
+        GameSession.Until(() => !Open(EUIPage.UI_Popup), 10);
+        string page = HostScene.Show("FrontRoot") + HostScene.Show("Root/UIAlliance_DonateTechnology");
         Tap("Root/UIAlliance_DonateTechnology/Mid/Bottom/Btn_Donate");
         // The silver marches to the alliance (2737): the server takes it from the castle.
         Assert.True(GameSession.Until(() => DataMgr.Instance.GetCurCastleInfo().Res_sliver.CurrentNum <= silver - 3 * price + 100, 10),
