@@ -1423,6 +1423,18 @@ public class NetMgr : MonoBehaviour
                 }
             }
         }
+        else if (!string.IsNullOrEmpty(rsp.config))
+        {
+            // Any other type is a config the server sends on its own, e.g. "changeRace" with its
+            // "need_gold": kept by type as the JSON object's values.
+            Dictionary<string, string> values = new Dictionary<string, string>();
+            JsonData json = JsonMapper.ToObject(rsp.config);
+            foreach (string key in json.Keys)
+            {
+                values[key] = json[key].ToString();
+            }
+            DataMgr.Instance.configbyServer[rsp.type] = values;
+        }
         
     }
 

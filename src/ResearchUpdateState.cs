@@ -1,5 +1,6 @@
-/// <summary>Research state of a city technology (CityTechInfo.ReseState); 1 is researching.</summary>
+/// <summary>Research state of a city technology (CityTechInfo.ReseState, the server's develop_state):
+/// 0 is researching, 1 is done.</summary>
 public enum ResearchUpdateState
 {
-    Researching = 1,
+    Researching = 0,
 }

@@ -68,6 +68,7 @@ namespace GameServerStandIn
             foreach (JsonData a in Player.List(player.Root, "announcements"))
                 Send(c, 4150, new s2c_system_announcement_ntf { content = Player.Str(a, "content"), speed = (int)Player.Num(a, "speed", 8000),
                     times = (int)Player.Num(a, "times", 1), interval = (int)Player.Num(a, "interval") });
+            ResearchPushes(c);
         }
 
         s2c_getplayeritem_response Bag()
@@ -158,6 +159,7 @@ namespace GameServerStandIn
                     var r = req as c2s_attr_request;
                     var a = new s2c_attr_response_ntf { user_id = r.user_id, city_id = r.city_id };
                     if (r.Attr.Contains(1)) a.attr.Add(new attr_info { fieldType = 110, int32value = (int)Player.Num(player.Castle, "scout_consume") });
+                    CityAttrs(r, a);
                     return a;
                 }
                 case 2739:
@@ -213,22 +215,6 @@ namespace GameServerStandIn
                             ad.army_list.Add(new army_num_info { config_id = (int)Player.Num(t, "id"), normal_count = (int)Player.Num(t, "normal"),
                                 hurt_count = (int)Player.Num(t, "hurt"), all_count = (int)(Player.Num(t, "normal") + Player.Num(t, "hurt")) });
                     return ad;
-                }
-                // City research (J5) and policies (J6): player.json "techs" and "policies".
-                case 2900:
-                    var at = new s2c_all_technologyinfo_response { error_code = 0 };
-                    foreach (JsonData t in Player.List(player.Root, "techs")) at.tech_list.Add(player.Tech(t));
-                    return at;
-                case 4307:
-                {
-                    var r = new s2c_system_info_response { open_type = ((c2s_system_info_request)req).open_type };
-                    foreach (JsonData k in Player.List(player.Root, "policies"))
-                    {
-                        var rs = new RuleSystem { sys_pos = (uint)Player.Num(k, "pos"), sys_id = (uint)Player.Num(k, "id"), sys_level = (int)Player.Num(k, "level", 1) };
-                        long kind = Player.Num(k, "type", 1);
-                        (kind == 1 ? r.freedom_list : kind == 2 ? r.resson_list : r.honour_list).Add(rs);
-                    }
-                    return r;
                 }
                 // Alliance (J18-J21): lists read from player.json "league_data".
                 case 2414:
@@ -389,7 +375,7 @@ namespace GameServerStandIn
                                                         csign_index = (int)Player.Num(g, "cindex", 1), csign_count = (int)Player.Num(g, "ccount") };
                 }
             }
-            return null;
+            return GameResearch(c, id, req);
         }
 
         s2c_Get_Magic_Box_Info_Response MagicBoxes(int type)
@@ -517,40 +503,6 @@ namespace GameServerStandIn
                         Send(c, 2616, new s2c_internal_operate_timeout_notify { building_operate_type = r.operate_type, city_id = player.CityId,
                             pos_index = r.pos_index });
                     });
-                    break;
-                }
-                case 2902:
-                {
-                    // The research runs build_seconds, then 2616 (operate type 5) ends it.
-                    var r = req as c2s_develop_technology_request;
-                    JsonData t = null;
-                    foreach (JsonData e in Player.List(player.Root, "techs"))
-                        if (Player.Num(e, "pos") == r.tech_position) t = e;
-                    if (t == null) Player.List(player.Root, "techs").Add(t = new JsonData());
-                    t["pos"] = (int)r.tech_position;
-                    t["id"] = (int)r.tech_id;
-                    t["level"] = (int)Player.Num(t, "level") + 1;
-                    t["state"] = 0;
-                    t["total"] = player.BuildSeconds;
-                    t["due"] = Player.Now + player.BuildSeconds;
-                    ((s2c_develop_technology_response)reply).tech_info = player.Tech(t);
-                    After(player.BuildSeconds, () =>
-                    {
-                        t["state"] = 1;
-                        t["due"] = 0;
-                        Send(c, 2616, new s2c_internal_operate_timeout_notify { building_operate_type = 5, city_id = player.CityId,
-                            pos_index = (int)Player.Num(t, "pos"), building_config_id = (int)Player.Num(t, "id") });
-                    });
-                    break;
-                }
-                case 4305:
-                {
-                    // The policy becomes the player's: the next info query lists it.
-                    var r = req as c2s_develop_system_request;
-                    var k = new JsonData();
-                    k["type"] = (int)r.type;
-                    k["id"] = (int)r.sys_id;
-                    Player.List(player.Root, "policies").Add(k);
                     break;
                 }
                 case 2609:
@@ -683,6 +635,7 @@ namespace GameServerStandIn
                     ((s2c_Operation_Equip_response)reply).eqGroup = new EquipmentInfo { ins_id = (uint)Player.Num(e, "ins"), item_id = (uint)Player.Num(e, "item") };
                     break;
                 }
+                default: ChangeResearch(c, id, req, reply); break;
             }
             return reply;
         }
