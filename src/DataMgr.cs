@@ -1189,6 +1189,11 @@ public class DataMgr
     /// </summary>
     public void FinishCityTimeQueue(uint cityId, TimeQueueType type, ulong barId, int landId)
     {
+        if (type == TimeQueueType.Change_Race)
+        {
+            // A race change that ended: its id (the bar's too) is the castle's new race.
+            UpdateCityRace(cityId, (RaceType)barId);
+        }
         BarInfo bar = GetCityTimeBarInfo(cityId, type, barId);
         if (bar == null)
         {

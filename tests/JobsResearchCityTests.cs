@@ -1,0 +1,179 @@
+// Jobs J5-J8 beyond their one job test each (JobsCityBuildTests, JobsCityHeroTests): the refusals
+// the pages check for themselves, and the city pages of J7 (race, buffs, additions), each from the
+// main menu through the pages' own buttons to what the page shows or the game now holds.
+using System;
+using UnityEngine;
+using Xunit;
+
+public class JobsResearchCityTests
+{
+    static bool Opened(EUIPage page)
+    {
+        return UIMgr.Instance.UIOpened.Exists(p => p.PageID == page) && UIMgr.Instance.GetPage(page).UI != null;
+    }
+
+    static bool Tap(string path)
+    {
+        return UICamera.Tap(HostScene.Find(path));
+    }
+
+    static string Label(string path)
+    {
+        GameObject go = HostScene.Find(path);
+        return go == null ? null : go.GetComponent<UILabel>().text;
+    }
+
+    /// <summary>The city overview from the main menu's city head; the row of the current castle.</summary>
+    static string OpenOverview()
+    {
+        // A page closed a moment ago stands under Root until its frame ends.
+        Assert.True(GameSession.Until(() => HostScene.Find("Root/UICityOverview") == null, 5));
+        Assert.True(Tap("Root/UIMainMenu/Top/LeftTopFunction/WildHead/spr_Head"));
+        string row = "Root/UICityOverview/CityInfoPanel/CityGrid/" + DataMgr.CCastleGuid + "/TopView/";
+        Assert.True(GameSession.Until(() => HostScene.Find(row + "lbl_Race") != null, 5), HostScene.Show("Root/UICityOverview"));
+        return row;
+    }
+
+    /// <summary>The race page from the overview's change button, opened again until it shows a
+    /// race for which the wanted answer holds (it starts on a random race).</summary>
+    static RaceType OpenRaceSelect(string row, Func<RaceType, bool> wanted)
+    {
+        string seen = "";
+        for (int i = 0; i < 30; i++)
+        {
+            Assert.True(Tap(row + "btn_ChangeRace"));
+            Assert.True(GameSession.Until(() => Label("Root/UIRaceSelect/Bottom/lbl_rName") != null, 5));
+            string shown = Label("Root/UIRaceSelect/Bottom/lbl_rName");
+            seen += shown + ";";
+            RaceType race = (RaceType)int.Parse(shown.Substring("race_name_".Length, 1));
+            if (wanted(race)) return race;
+            Assert.True(Tap("Root/UIRaceSelect/BlackBg"));
+            Assert.True(GameSession.Until(() => HostScene.Find("Root/UIRaceSelect") == null, 5));
+        }
+        throw new Exception("the race page never showed the race wanted: " + seen);
+    }
+
+    // J7: the castle's own race is refused by the race page itself: its select button is off.
+    [Fact]
+    public void J7_TheCastlesOwnRaceCannotBeChosenAgain()
+    {
+        GameSession.Start();
+        RaceType own = DataMgr.Instance.GetCurCastleInfo().Race;
+        string row = OpenOverview();
+        try
+        {
+            OpenRaceSelect(row, r => r == own);
+            Assert.Equal("race_name_" + (int)own + " race_info_15", Label("Root/UIRaceSelect/Bottom/lbl_rName"));
+            Assert.False(HostScene.Find("Root/UIRaceSelect/Bottom/Btn_RSelect").GetComponent<UIButton>().isEnabled);
+            Assert.False(Tap("Root/UIRaceSelect/Bottom/Btn_RSelect"));
+        }
+        finally
+        {
+            UIMgr.Instance.Close(EUIPage.UI_RaceSelect);
+            UIMgr.Instance.Close(EUIPage.UI_CityView);
+        }
+    }
+
+    // J7: changing race from the overview: the price comes from the server's config, the change
+    // runs on its queue (the overview says so) and the castle has the new race when it ends.
+    [Fact]
+    public void J7_ChangeRaceFromTheOverviewEndsWithTheNewRace()
+    {
+        GameSession.Start();
+        uint city = DataMgr.CCastleGuid;
+        RaceType own = DataMgr.Instance.GetCurCastleInfo().Race;
+        // The server sends its configs (2653) after the login.
+        Assert.True(GameSession.Until(() => DataMgr.Instance.configbyServer.ContainsKey("changeRace"), 10));
+        string row = OpenOverview();
+        RaceType chosen = RaceType.none;
+        try
+        {
+            chosen = OpenRaceSelect(row, r => r != own);
+            Assert.True(Tap("Root/UIRaceSelect/Bottom/Btn_RSelect"));
+            Assert.Equal(int.Parse(DataMgr.Instance.configbyServer["changeRace"]["need_gold"]).ToString("N0"),
+                Label("Root/UIRaceSelect/ConfirmPanel/Btn_Confrim/lbl_GoldNum"));
+            Assert.Equal("race_name_" + (int)chosen, Label("Root/UIRaceSelect/ConfirmPanel/Info/lbl_RNameNew"));
+            Assert.True(Tap("Root/UIRaceSelect/ConfirmPanel/Btn_Confrim"));
+            Assert.True(GameSession.Until(() => DataMgr.Instance.GetCityTimeBarInfo(city, TimeQueueType.Change_Race, (ulong)chosen) != null, 10));
+            Assert.False(Opened(EUIPage.UI_CityView));
+            row = OpenOverview();
+            Assert.Equal("race_info_19", Label(row + "lbl_Race"));
+            Assert.True(GameSession.Until(() => DataMgr.Instance.GetCurCastleInfo().Race == chosen, 15));
+            UIMgr.Instance.Close(EUIPage.UI_CityView);
+            row = OpenOverview();
+            Assert.Equal("city_info_3race_name_" + (int)chosen, Label(row + "lbl_Race"));
+        }
+        finally
+        {
+            UIMgr.Instance.Close(EUIPage.UI_RaceSelect);
+            UIMgr.Instance.Close(EUIPage.UI_CityView);
+            // Back to the race of player.json, for the other tests.
+            if (chosen != RaceType.none && DataMgr.Instance.GetCurCastleInfo().Race != own)
+            {
+                GameSession.Until(() => DataMgr.Instance.GetCityTimeBarInfo(city, TimeQueueType.Change_Race, (ulong)chosen) == null, 15);
+                NetMgr.Instance.UINetCastleMsg.Send_ChangeRace_Request(city, own);
+                GameSession.Until(() => DataMgr.Instance.GetCurCastleInfo().Race == own, 15);
+            }
+        }
+    }
+
+    // J7: the main menu's city buff button lists the buff_effect groups; the buff the server's
+    // 2851 reply carries runs a bar in its group and in its category.
+    [Fact]
+    public void J7_CityBuffFromTheServerRunsInItsGroup()
+    {
+        GameSession.Start();
+        Assert.True(Tap("Root/UIMainMenu/Top/buff_View/btn_CityBuff"));
+        try
+        {
+            string grid = "Root/UIBuffList/Mid/List/BuffPanel/Grid";
+            Assert.True(GameSession.Until(() => DataMgr.Instance.Cur_City_Buffinfo.ContainsKey(101) && HostScene.Find(grid + "/View_City(Clone)/ProgressBar") != null, 10),
+                HostScene.Show(grid));
+            Transform rows = HostScene.Find(grid).transform;
+            Assert.Equal(2, rows.childCount);
+            Assert.Equal("buff_group_1", rows.GetChild(0).Find("lbl_Name").GetComponent<UILabel>().text);
+            Assert.True(rows.GetChild(0).Find("ProgressBar").gameObject.activeSelf);
+            Assert.False(rows.GetChild(1).Find("ProgressBar").gameObject.activeSelf);
+            Assert.True(UICamera.Tap(rows.GetChild(0).Find("bg").gameObject));
+            string cate = "Root/UIBuffList/Mid/Second/BuffPanel/Grid/View_City(Clone)/";
+            Assert.True(GameSession.Until(() => HostScene.Find(cate + "ProgressBar") != null, 5), HostScene.Show("Root/UIBuffList/Mid/Second"));
+            Assert.Equal("buff_category_1", Label(cate + "lbl_Name"));
+            Assert.True(Tap("Root/UIBuffList/Top/Btn_Return"));
+            Assert.True(Tap("Root/UIBuffList/Top/Btn_Return"));
+            Assert.True(GameSession.Until(() => !Opened(EUIPage.UI_BuffList), 5));
+        }
+        finally
+        {
+            UIMgr.Instance.Close(EUIPage.UI_BuffList);
+        }
+    }
+
+    // J7: the profile's gain button opens the city additions: the page asks the server (2623) for
+    // the player_information rows of its position and shows what comes back, grouped by type.
+    [Fact]
+    public void J7_CityAdditionsShowTheServersValues()
+    {
+        GameSession.Start();
+        Assert.True(Tap("Root/UIMainMenu/Top/HidePartail/Strength"));
+        try
+        {
+            Assert.True(GameSession.Until(() => Opened(EUIPage.UI_PlayerInfo) && HostScene.Find("Root/UIPlayerInfo/Top/Btns/btn_Gain") != null, 10));
+            Assert.True(Tap("Root/UIPlayerInfo/Top/Btns/btn_Gain"));
+            string grid = "Root/UICityAddition/Info/ScrollView/Grid";
+            Assert.True(GameSession.Until(() => HostScene.Find(grid + "/ContItem(Clone)") != null, 10), HostScene.Show("Root/UICityAddition"));
+            string shown = HostScene.Show(grid);
+            Assert.Contains("lbl_title  label \"city_add_type_1\"", shown);
+            Assert.Contains("lbl_value  label \"15%\"", shown);
+            Assert.Contains("lbl_value  label \"5%\"", shown);
+            Assert.Contains("lbl_title  label \"city_add_type_2\"", shown);
+            Assert.Contains("lbl_value  label \"2,000\"", shown);
+            Assert.True(Tap("Root/UICityAddition/Title/btn_Close"));
+            Assert.True(GameSession.Until(() => !Opened(EUIPage.UI_CityAddition), 5));
+        }
+        finally
+        {
+            UIMgr.Instance.Close(EUIPage.UI_CityAddition);
+            UIMgr.Instance.Close(EUIPage.UI_PlayerInfo);
+        }
+    }
+}
