@@ -678,6 +678,12 @@ public class UIMgr : MonoBehaviour
         if (CitySceneMgr.Instance != null)
         {
             CitySceneMgr.Instance.Goto_City();
+            // The city's land and building art, which draws the buildings of the city data loaded by now
+            // (a new player's guide drama loads it at its end instead).
+            if (!GuideDramaMgr.IsGuideDramaing && !CitySceneMgr.Instance.AssetsIsReady)
+            {
+                CitySceneMgr.Instance.LoadAssets();
+            }
         }
         Open(EUIPage.UI_MainMenu);
     }

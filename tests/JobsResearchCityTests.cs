@@ -14,7 +14,7 @@ public class JobsResearchCityTests
 
     static bool Tap(string path)
     {
-        return UICamera.Tap(HostScene.Find(path));
+        return HostScene.Tap(HostScene.Find(path));
     }
 
     static string Label(string path)
@@ -23,12 +23,14 @@ public class JobsResearchCityTests
         return go == null ? null : go.GetComponent<UILabel>().text;
     }
 
-    /// <summary>The city overview from the main menu's city head; the row of the current castle.</summary>
+    /// <summary>The city overview from the More menu's city entry; the row of the current castle.</summary>
     static string OpenOverview()
     {
         // A page closed a moment ago stands under Root until its frame ends.
         Assert.True(GameSession.Until(() => HostScene.Find("Root/UICityOverview") == null, 5));
-        Assert.True(Tap("Root/UIMainMenu/Top/LeftTopFunction/WildHead/spr_Head"));
+        Assert.True(Tap("Root/UIMainMenu/Bottom/Btns/btn_More"));
+        Assert.True(GameSession.Until(() => HostScene.Find("Root/UIMoreMenu/ToolsPanel/ScrollView/ToolsGrid/1") != null, 5));
+        Assert.True(Tap("Root/UIMoreMenu/ToolsPanel/ScrollView/ToolsGrid/1"));
         string row = "Root/UICityOverview/CityInfoPanel/CityGrid/" + DataMgr.CCastleGuid + "/TopView/";
         Assert.True(GameSession.Until(() => HostScene.Find(row + "lbl_Race") != null, 5), HostScene.Show("Root/UICityOverview"));
         return row;
@@ -134,7 +136,7 @@ public class JobsResearchCityTests
             Assert.Equal("buff_group_1", rows.GetChild(0).Find("lbl_Name").GetComponent<UILabel>().text);
             Assert.True(rows.GetChild(0).Find("ProgressBar").gameObject.activeSelf);
             Assert.False(rows.GetChild(1).Find("ProgressBar").gameObject.activeSelf);
-            Assert.True(UICamera.Tap(rows.GetChild(0).Find("bg").gameObject));
+            Assert.True(HostScene.Tap(rows.GetChild(0).Find("bg").gameObject));
             string cate = "Root/UIBuffList/Mid/Second/BuffPanel/Grid/View_City(Clone)/";
             Assert.True(GameSession.Until(() => HostScene.Find(cate + "ProgressBar") != null, 5), HostScene.Show("Root/UIBuffList/Mid/Second"));
             Assert.Equal("buff_category_1", Label(cate + "lbl_Name"));
