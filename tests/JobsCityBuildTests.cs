@@ -43,24 +43,42 @@ public class JobsCityBuildTests
         Assert.Equal(1, DataMgr.Instance.TechMgr.GetCityTechInfo(73).Level);
     }
 
-    // J6: the policy pop-up's develop button (Develop_System_Request) after the school's info
-    // request adds the policy; the next info request lists it from the server.
+    // J6: the school's policy button opens the research page; the freedom tree's first slot opens
+    // its policy's pop-up, whose develop button (4305) makes it the player's: the tree shows its
+    // level, and the next info request (4307, as the school sends it) lists it from the server.
     [Fact]
     public void DevelopPolicyIsListedByTheNextInfoRequest()
     {
         GameSession.Start();
-        SystemDataMgr.Instance.Snyc_System_Info_Request(OpenSystemType.System);
+        // The school (plot 11) asks for the policies when the city draws it.
         Assert.True(GameSession.Until(() => SystemDataMgr.Instance.systemData != null, 10));
-        SystemInfoData before = SystemDataMgr.Instance.systemData;
-        SystemDataMgr.Instance.Develop_System_Request(new TargetSystemData
+        Assert.True(HostScene.Tap(HostScene.Find("MainCity_5.0/CityBuild/land11")));
+        Assert.True(GameSession.Until(() => HostScene.Find("Root/UITouchPanel/Popup/BtnRoot/policy") != null, 5));
+        Assert.True(HostScene.Tap(HostScene.Find("Root/UITouchPanel/Popup/BtnRoot/policy")));
+        try
         {
-            cityId = DataMgr.CCastleGuid, type = proto.new_message.SystemType.system_type_freedom, selectSystem = 1001
-        });
-        Assert.True(GameSession.Until(() => before.systemDatas.Contains(1001), 10));
-        Assert.Contains(before.freedomDatas, d => d.system_id == 1001 && d.system_level == 1 && d.system_pos == 11);
-        SystemDataMgr.Instance.Snyc_System_Info_Request(OpenSystemType.System);
-        Assert.True(GameSession.Until(() => SystemDataMgr.Instance.systemData != before, 10));
-        Assert.Contains(SystemDataMgr.Instance.systemData.freedomDatas, d => d.system_id == 1001);
+            Assert.True(GameSession.Until(() => HostScene.Find("Root/UISystemResearch/Bottom/Icon_left") != null, 5));
+            Assert.True(HostScene.Tap(HostScene.Find("Root/UISystemResearch/Bottom/Icon_left")));
+            string slot = "Root/UISystemTree/Tab_System/Darg_panel/Panel/table/101/Icon_box/";
+            Assert.True(GameSession.Until(() => HostScene.Find(slot + "Lbl_num") != null, 5));
+            Assert.Equal("0/2", HostScene.Find(slot + "Lbl_num").GetComponent<UILabel>().text);
+            Assert.True(HostScene.Tap(HostScene.Find(slot + "research")));
+            Assert.True(GameSession.Until(() => HostScene.Find("Root/UISystemPop/bg_pop/Bottom/Btn_right") != null, 5));
+            Assert.True(HostScene.Tap(HostScene.Find("Root/UISystemPop/bg_pop/Bottom/Btn_right")));
+            Assert.True(GameSession.Until(() => SystemDataMgr.Instance.systemData.systemDatas.Contains(1001), 10));
+            Assert.Equal("1/2", HostScene.Find(slot + "Lbl_num").GetComponent<UILabel>().text);
+            SystemInfoData before = SystemDataMgr.Instance.systemData;
+            SystemDataMgr.Instance.Snyc_System_Info_Request(OpenSystemType.System);
+            Assert.True(GameSession.Until(() => SystemDataMgr.Instance.systemData != before, 10));
+            Assert.Contains(SystemDataMgr.Instance.systemData.freedomDatas, d => d.system_id == 1001 && d.system_level == 1 && d.system_pos == 11);
+        }
+        finally
+        {
+            UIMgr.Instance.Close(EUIPage.UI_System_Pop);
+            UIMgr.Instance.Close(EUIPage.UI_System_Tree);
+            UIMgr.Instance.Close(EUIPage.UI_System_Research);
+            UIMgr.Instance.CloseUITouchPanel();
+        }
     }
 
     static UserTroopInfo Troop(int id, TimeQueueType type)

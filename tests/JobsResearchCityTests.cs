@@ -178,4 +178,89 @@ public class JobsResearchCityTests
             UIMgr.Instance.Close(EUIPage.UI_PlayerInfo);
         }
     }
+    /// <summary>The school's button (plot 11's touch panel) that opens the policy pages.</summary>
+    static void SchoolButton(string button)
+    {
+        // The school asks for the policies when the city draws it.
+        Assert.True(GameSession.Until(() => SystemDataMgr.Instance.systemData != null, 10));
+        Assert.True(HostScene.Tap(HostScene.Find("MainCity_5.0/CityBuild/land11")));
+        Assert.True(GameSession.Until(() => HostScene.Find("Root/UITouchPanel/Popup/BtnRoot/" + button) != null, 5));
+        Assert.True(Tap("Root/UITouchPanel/Popup/BtnRoot/" + button));
+    }
+
+    static void ClosePolicyPages()
+    {
+        foreach (EUIPage page in new[] { EUIPage.UI_System_Reform, EUIPage.UI_System_Pop, EUIPage.UI_System_Country, EUIPage.UI_System_Tree,
+                                         EUIPage.UI_System_Research, EUIPage.UI_System_School })
+            UIMgr.Instance.Close(page);
+        UIMgr.Instance.CloseUITouchPanel();
+    }
+
+    // J6: a policy whose prerequisite is not the player's is refused by its own pop-up: the slot
+    // is locked, the pop-up names what is missing and its develop button is off.
+    [Fact]
+    public void J6_PolicyWithoutItsPrerequisiteCannotBeDeveloped()
+    {
+        GameSession.Start();
+        SchoolButton("policy");
+        try
+        {
+            Assert.True(GameSession.Until(() => HostScene.Find("Root/UISystemResearch/Bottom/Icon_right") != null, 5));
+            Assert.True(Tap("Root/UISystemResearch/Bottom/Icon_right"));
+            // The honour tree: 3011 (slot 201) needs 3001 (slot 101), which no one has developed.
+            string slot = "Root/UISystemTree/Tab_System/Darg_panel/Panel/table/201/Icon_box/";
+            Assert.True(GameSession.Until(() => HostScene.Find(slot + "Lbl-name") != null, 5), HostScene.Show("Root/UISystemTree"));
+            Assert.Equal("policies_name_32", Label(slot + "Lbl-name"));
+            Assert.NotNull(HostScene.Find(slot + "lock"));
+            Assert.True(Tap(slot + "research"));
+            Assert.True(GameSession.Until(() => HostScene.Find("Root/UISystemPop/bg_pop/Bottom/Lbl_red") != null, 5));
+            Assert.Contains("policies_name_31", Label("Root/UISystemPop/bg_pop/Bottom/Lbl_red"));
+            Assert.False(HostScene.Find("Root/UISystemPop/bg_pop/Bottom/Btn_right").GetComponent<UIButton>().isEnabled);
+            Assert.False(Tap("Root/UISystemPop/bg_pop/Bottom/Btn_right"));
+            GameSession.Frames(0.5);
+            Assert.DoesNotContain(3011u, SystemDataMgr.Instance.systemData.systemDatas);
+        }
+        finally
+        {
+            ClosePolicyPages();
+        }
+    }
+
+    // J6: reform from the school's reform button: an interior policy is developed from the
+    // country list, then reformed (4303): it becomes the country's interior policy, the school
+    // page shows it and its reform waits out the server's time.
+    [Fact]
+    public void J6_ReformMakesTheDevelopedPolicyTheInteriorOne()
+    {
+        GameSession.Start();
+        SchoolButton("reform");
+        try
+        {
+            Assert.True(GameSession.Until(() => HostScene.Find("Root/UISystemSchool/Bottom/Left_info/Btn_l") != null, 5));
+            Assert.True(Tap("Root/UISystemSchool/Bottom/Left_info/Btn_l"));
+            string row = "Root/UISystemCountry/View/view/Mid/item(Clone)[0]/";
+            Assert.True(GameSession.Until(() => HostScene.Find(row + "Btn_Research") != null, 5), HostScene.Show("Root/UISystemCountry"));
+            Assert.Equal("policies_name_41", Label(row + "Label_Title"));
+            if (!SystemDataMgr.Instance.systemData.systemDatas.Contains(4001))
+            {
+                Assert.True(Tap(row + "Btn_Research"));
+                Assert.True(GameSession.Until(() => HostScene.Find("Root/UISystemPop/bg_pop/Bottom/Btn_right") != null, 5));
+                Assert.True(Tap("Root/UISystemPop/bg_pop/Bottom/Btn_right"));
+                Assert.True(GameSession.Until(() => SystemDataMgr.Instance.systemData.systemDatas.Contains(4001), 10));
+            }
+            Assert.True(GameSession.Until(() => Label(row + "Btn_Research/Lbl_NEW") == "system_btn_1", 5));
+            Assert.True(Tap(row + "Btn_Research"));
+            Assert.True(GameSession.Until(() => HostScene.Find("Root/UIReformSystemPop/Bg_pop/Btn_right") != null, 5), HostScene.Show(null));
+            Assert.True(Tap("Root/UIReformSystemPop/Bg_pop/Btn_right"));
+            Assert.True(GameSession.Until(() => SystemDataMgr.Instance.systemData.reformInterior > 0, 10));
+            Assert.Contains(SystemDataMgr.Instance.systemData.interiorDatas, d => d.system_id == 4001 && d.system_active == 2);
+            Assert.True(GameSession.Until(() => Label("Root/UISystemSchool/Bottom/Left_info/Top/Lbl") == "Interior policy: policies_name_41", 5),
+                HostScene.Show("Root/UISystemSchool/Bottom/Left_info"));
+            Assert.Null(HostScene.Find("Root/UISystemSchool/Bottom/Left_info/Btn_l"));
+        }
+        finally
+        {
+            ClosePolicyPages();
+        }
+    }
 }
