@@ -24,23 +24,51 @@ public class JobsCityBuildTests
         Assert.Null(UIMgr.Instance.GetPage(EUIPage.UI_BuildingPop));
     }
 
-    // J5: the research the pop-up's build button asks for (Send_Develop_Technology_Request) runs on
-    // the develop queue; the server's end push finishes it and the next query shows the level.
+    /// <summary>The research page from the institute's research button (plot 10's touch panel).</summary>
+    static void OpenResearch()
+    {
+        Assert.True(GameSession.Until(() => HostScene.Find("Root/UITechnology") == null, 5));
+        Assert.True(HostScene.Tap(HostScene.Find("MainCity_5.0/CityBuild/land10")));
+        Assert.True(GameSession.Until(() => HostScene.Find("Root/UITouchPanel/Popup/BtnRoot/research") != null, 5));
+        Assert.True(HostScene.Tap(HostScene.Find("Root/UITouchPanel/Popup/BtnRoot/research")));
+        Assert.True(GameSession.Until(() => HostScene.Find("Root/UITechnology/Mid/DragPanel/Panel/Grid/30101/main_bg/lbl_Lv") != null, 5));
+    }
+
+    // J5: a research card opens its details, whose develop button (2902) starts the research on
+    // the develop queue; the server's end push (2616) finishes it, and the page's next query
+    // (2900, when it opens again) shows the card one level up.
     [Fact]
     public void ResearchFinishesAndTheNextQueryShowsIt()
     {
         GameSession.Start();
         uint city = DataMgr.CCastleGuid;
-        NetMgr.Instance.UINetCastleMsg.Send_Develop_Technology_Request(city, 7301, 73);
-        Assert.True(GameSession.Until(() => DataMgr.Instance.TechMgr.GetCityTechInfoById(7301) != null, 10));
-        Assert.Equal(0, DataMgr.Instance.TechMgr.GetCityTechInfo(73).ReseState);
-        Assert.NotNull(DataMgr.Instance.GetCityTimeQueue(city, TimeQueueType.Develop).GetFirstBarInfo());
-        Assert.True(GameSession.Until(() => DataMgr.Instance.TechMgr.GetCityTechInfo(73).ReseState == 1, 15));
-        GameSession.Frames(1);   // the bar on the main menu may end a moment before the server's push
-        DataMgr.Instance.TechMgr.CityTechnology.Remove(73);
-        DataMgr.Instance.TechMgr.RefreshCurTechInfo();
-        Assert.True(GameSession.Until(() => DataMgr.Instance.TechMgr.GetCityTechInfo(73) != null, 10));
-        Assert.Equal(1, DataMgr.Instance.TechMgr.GetCityTechInfo(73).Level);
+        string card = "Root/UITechnology/Mid/DragPanel/Panel/Grid/30101/main_bg";
+        OpenResearch();
+        try
+        {
+            Assert.True(GameSession.Until(() => DataMgr.Instance.GetCityTimeQueue(city, TimeQueueType.Develop).GetFirstBarInfo() == null, 15));
+            CityTechInfo known = DataMgr.Instance.TechMgr.GetCityTechInfo(30101);
+            int level = known == null ? 0 : known.Level;
+            Assert.Equal(level + "/2", HostScene.Find(card + "/lbl_Lv").GetComponent<UILabel>().text);
+            Assert.True(HostScene.Tap(HostScene.Find(card)));
+            string develop = "Root/UITechnologyDetails/Upper_bg/Btn_Item1/btn_develop";
+            Assert.True(GameSession.Until(() => HostScene.Find(develop) != null, 5));
+            Assert.True(HostScene.Tap(HostScene.Find(develop)));
+            Assert.True(GameSession.Until(() => DataMgr.Instance.GetCityTimeQueue(city, TimeQueueType.Develop).GetFirstBarInfo() != null, 10));
+            Assert.Equal(0, DataMgr.Instance.TechMgr.GetCityTechInfo(30101).ReseState);
+            Assert.True(GameSession.Until(() => DataMgr.Instance.TechMgr.GetCityTechInfo(30101).ReseState == 1, 15));
+            Assert.Equal(level + 1, DataMgr.Instance.TechMgr.GetCityTechInfo(30101).Level);
+            GameSession.Frames(1);   // the bar on the main menu may end a moment before the server's push
+            DataMgr.Instance.TechMgr.CityTechnology.Remove(30101);
+            OpenResearch();
+            Assert.True(GameSession.Until(() => HostScene.Find(card + "/lbl_Lv").GetComponent<UILabel>().text == (level + 1) + "/2", 10));
+        }
+        finally
+        {
+            UIMgr.Instance.Close(EUIPage.UI_Technology_Details);
+            UIMgr.Instance.Close(EUIPage.UI_Technology);
+            UIMgr.Instance.CloseUITouchPanel();
+        }
     }
 
     // J6: the school's policy button opens the research page; the freedom tree's first slot opens

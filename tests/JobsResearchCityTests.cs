@@ -44,7 +44,9 @@ public class JobsResearchCityTests
         for (int i = 0; i < 30; i++)
         {
             Assert.True(Tap(row + "btn_ChangeRace"));
-            Assert.True(GameSession.Until(() => Label("Root/UIRaceSelect/Bottom/lbl_rName") != null, 5));
+            // The carousel turns its starting card to the middle; the page shows the race it stops at.
+            Assert.True(GameSession.Until(() => Label("Root/UIRaceSelect/Bottom/lbl_rName") != null &&
+                Array.TrueForAll(HostScene.Find("Root/UIRaceSelect/SelectPanel/CamContainer").GetComponentsInChildren<UITweener>(), t => !t.enabled), 5));
             string shown = Label("Root/UIRaceSelect/Bottom/lbl_rName");
             seen += shown + ";";
             RaceType race = (RaceType)int.Parse(shown.Substring("race_name_".Length, 1));
@@ -178,6 +180,39 @@ public class JobsResearchCityTests
             UIMgr.Instance.Close(EUIPage.UI_PlayerInfo);
         }
     }
+    // J5: a research the city cannot pay for is refused by its details page: the iron row says
+    // what is missing, the warning shows and the develop button is off, so nothing is asked for.
+    [Fact]
+    public void J5_ResearchWithoutEnoughIronCannotStart()
+    {
+        GameSession.Start();
+        Assert.True(HostScene.Tap(HostScene.Find("MainCity_5.0/CityBuild/land10")));
+        Assert.True(GameSession.Until(() => HostScene.Find("Root/UITouchPanel/Popup/BtnRoot/research") != null, 5));
+        Assert.True(Tap("Root/UITouchPanel/Popup/BtnRoot/research"));
+        try
+        {
+            string card = "Root/UITechnology/Mid/DragPanel/Panel/Grid/30103/main_bg";
+            Assert.True(GameSession.Until(() => HostScene.Find(card + "/lbl_Lv") != null, 5));
+            Assert.True(Tap(card));
+            Assert.True(GameSession.Until(() => HostScene.Find("Root/UITechnologyDetails/Upper_bg/Lbl_warning") != null, 5),
+                HostScene.Show("Root/UITechnologyDetails/Upper_bg"));
+            Assert.Equal("city_info_8", Label("Root/UITechnologyDetails/Upper_bg/Lbl_warning"));
+            Assert.Contains("lbl_Num  label \"" + UIUsefulTool.NumberFormat(DataMgr.Instance.GetCurCastleInfo().GetResNum("iron")) + "/50,000\"",
+                HostScene.Show("Root/UITechnologyDetails/Mid/DragPanel/Panel/Grid"));
+            GameObject develop = HostScene.Find("Root/UITechnologyDetails/Upper_bg/Btn_Item1/btn_develop");
+            Assert.False(develop.GetComponent<UIButton>().isEnabled);
+            Assert.False(HostScene.Tap(develop));
+            GameSession.Frames(0.5);
+            Assert.Null(DataMgr.Instance.TechMgr.GetCityTechInfo(30103));
+        }
+        finally
+        {
+            UIMgr.Instance.Close(EUIPage.UI_Technology_Details);
+            UIMgr.Instance.Close(EUIPage.UI_Technology);
+            UIMgr.Instance.CloseUITouchPanel();
+        }
+    }
+
     /// <summary>The school's button (plot 11's touch panel) that opens the policy pages.</summary>
     static void SchoolButton(string button)
     {

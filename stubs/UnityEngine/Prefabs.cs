@@ -116,7 +116,8 @@ namespace UnityEngine
         /// Applies a prefab's parts list (the TextAsset "&lt;prefab&gt;.parts" of its blank bundle): one line per child, in
         /// order: its path ("." for the prefab itself), then the components to add in order, each followed by the
         /// starting values of its members (name=value: a number, true/false, x,y,z, text, @path for an object of the
-        /// prefab, @a,@b for a list of them); values before any component are the object's own (layer=10). The word
+        /// prefab, @a,@b for a list of them); values before any component are the object's own (layer=10), and
+        /// Transform names its transform, which is there already (Transform localPosition=x,y,z). The word
         /// rows marks a container whose children are the rows the game puts there: a lookup makes none under it.
         /// Lines starting with # are comments.
         /// </summary>
@@ -138,7 +139,7 @@ namespace UnityEngine
                     {
                         Type ct = TypeNamed(w[i]);
                         if (ct == null) Debug.LogWarning("Parts of " + root.name + ": no component " + w[i]);
-                        else target = t.gameObject.AddComponent(ct);
+                        else target = ct == typeof(Transform) ? (object)t : t.gameObject.AddComponent(ct);
                     }
                     else if (target != null && !Set(target, w[i].Substring(0, eq), w[i].Substring(eq + 1), root))
                         Debug.LogWarning("Parts of " + root.name + ": can't set " + w[i] + " on " + target);
