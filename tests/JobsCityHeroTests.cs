@@ -16,6 +16,19 @@ public class JobsCityHeroTests
         return JsonMapper.ToJson(ht);
     }
 
+    /// <summary>The city overview from the More menu's city entry.</summary>
+    static void OpenCityOverview()
+    {
+        Assert.True(GameSession.Until(() => HostScene.Find("Root/UICityOverview") == null, 5));
+        Assert.True(HostScene.Tap(HostScene.Find("Root/UIMainMenu/Bottom/Btns/btn_More")));
+        Assert.True(GameSession.Until(() => HostScene.Find("Root/UIMoreMenu/ToolsPanel/ScrollView/ToolsGrid/1") != null, 5));
+        Assert.True(HostScene.Tap(HostScene.Find("Root/UIMoreMenu/ToolsPanel/ScrollView/ToolsGrid/1")));
+        Assert.True(GameSession.Until(() => HostScene.Find("Root/UICityOverview/CityInfoPanel/CityGrid/" + DataMgr.CCastleGuid + "/TopView/lbl_Name") != null, 5));
+    }
+
+    // J7: the overview row's rename button opens the rename panel (CityReNameUI); the name typed
+    // goes with item 12002 (3202), the server's rename push closes the panel and opens the
+    // overview again, which shows the new name.
     [Fact]
     public void J7_CityRenameItemRenamesTheCityInTheOverview()
     {
@@ -24,14 +37,19 @@ public class JobsCityHeroTests
         string old = DataMgr.Instance.GetCastleInfoByGuid(city).Name;
         // The bag comes with the pushes after the login.
         Assert.True(GameSession.Until(() => ItemMgr.Instance.IsIn_Bag(12002, 2), 10));
+        string row = "Root/UICityOverview/CityInfoPanel/CityGrid/" + city;
+        OpenCityOverview();
         try
         {
-            // As CityReNameUI's use button: item 12002 with the city id and the new name.
-            ItemMgr.Instance.UseItem_Request(12002, 1, Json("id", city, "name", "Iron Hold"));
+            Assert.True(HostScene.Tap(HostScene.Find(row + "/ReNameButton")));
+            Assert.True(GameSession.Until(() => HostScene.Find("Root/UICityOverview/CityReNameUI/ReNameInput") != null, 5));
+            Assert.Contains("\"" + old + "\"", HostScene.Show("Root/UICityOverview/CityReNameUI/CityName"));
+            Assert.True(HostScene.Type(HostScene.Find("Root/UICityOverview/CityReNameUI/ReNameInput"), "Iron Hold", false));
+            GameSession.Frames(0.1);
+            Assert.True(HostScene.Tap(HostScene.Find("Root/UICityOverview/CityReNameUI/UseButton")));
             Assert.True(GameSession.Until(() => DataMgr.Instance.GetCastleInfoByGuid(city).Name == "Iron Hold", 10));
-            UIMgr.Instance.Open(EUIPage.UI_CityView);
-            GameSession.Frames(1);
-            Assert.Contains("Iron Hold", HostScene.Show("Root/UICityOverview/CityInfoPanel/CityGrid"));
+            Assert.True(GameSession.Until(() => HostScene.Show(row + "/TopView/lbl_Name").Contains("Iron Hold\""), 5));
+            Assert.Null(HostScene.Find("Root/UICityOverview/CityReNameUI"));
         }
         finally
         {
@@ -41,18 +59,25 @@ public class JobsCityHeroTests
         }
     }
 
+    // J8: the rename page of item 12001 (UIUseItemReName, which the bag's use button opens for it):
+    // the name typed goes with the item (3202); the server's rename push closes the page and the
+    // profile shows the new name.
     [Fact]
     public void J8_PlayerRenameItemRenamesThePlayerOnTheProfile()
     {
         GameSession.Start();
         string old = DataMgr.Instance.UserData.UserName;
         Assert.True(GameSession.Until(() => ItemMgr.Instance.IsIn_Bag(12001, 2), 10));
+        UIMgr.Instance.Open(EUIPage.UI_Use_Item_ReName, null);
         try
         {
-            // As PalyerReNameUI's use button: item 12001 with the new name.
-            ItemMgr.Instance.UseItem_Request(12001, 1, Json("name", "Bertrand"));
+            string input = "Root/UIUseItemReName/TopInfo/ReNameInfo/Input";
+            Assert.True(GameSession.Until(() => HostScene.Find(input) != null, 5));
+            Assert.True(HostScene.Type(HostScene.Find(input), "Bertrand", false));
+            Assert.True(HostScene.Tap(HostScene.Find("Root/UIUseItemReName/UseButton")));
             Assert.True(GameSession.Until(() => DataMgr.Instance.UserData.UserName == "Bertrand", 10));
-            Assert.True(UICamera.Tap(HostScene.Find("Root/UIMainMenu/Top/HidePartail/Strength")));
+            Assert.True(GameSession.Until(() => UIMgr.Instance.GetPage(EUIPage.UI_Use_Item_ReName) == null, 5));
+            Assert.True(HostScene.Tap(HostScene.Find("Root/UIMainMenu/Top/HidePartail/Strength")));
             // The open profile page (a closed one may still stand under Root until the frame ends).
             System.Func<string> shown = () =>
             {
@@ -65,6 +90,7 @@ public class JobsCityHeroTests
         }
         finally
         {
+            UIMgr.Instance.Close(EUIPage.UI_Use_Item_ReName);
             UIMgr.Instance.Close(EUIPage.UI_PlayerInfo);
             ItemMgr.Instance.UseItem_Request(12001, 1, Json("name", old));
             GameSession.Until(() => DataMgr.Instance.UserData.UserName == old, 10);

@@ -213,6 +213,90 @@ public class JobsResearchCityTests
         }
     }
 
+    // J7: a city name longer than the rename panel allows (20 bytes) is refused by the panel
+    // itself (change_name_11); no item is used and the city keeps its name.
+    [Fact]
+    public void J7_TooLongCityNameIsRefused()
+    {
+        GameSession.Start();
+        uint city = DataMgr.CCastleGuid;
+        string old = DataMgr.Instance.GetCastleInfoByGuid(city).Name;
+        Assert.True(GameSession.Until(() => ItemMgr.Instance.IsIn_Bag(12002, 1), 10));
+        uint items = ItemMgr.Instance.GetHaveCountByItemID_Bag(12002);
+        string row = OpenOverview();
+        try
+        {
+            Assert.True(Tap(row.Replace("/TopView/", "/ReNameButton")));
+            string panel = "Root/UICityOverview/CityReNameUI/";
+            Assert.True(GameSession.Until(() => HostScene.Find(panel + "ReNameInput") != null, 5));
+            Assert.True(HostScene.Type(HostScene.Find(panel + "ReNameInput"), "The Keep Of The Northern Hills", false));
+            GameSession.Frames(0.1);
+            Assert.True(Tap(panel + "UseButton"));
+            Assert.True(GameSession.Until(() => HostScene.Show(null).Contains("\"change_name_11\""), 5));
+            GameSession.Frames(0.5);
+            Assert.Equal(old, DataMgr.Instance.GetCastleInfoByGuid(city).Name);
+            Assert.Equal(items, ItemMgr.Instance.GetHaveCountByItemID_Bag(12002));
+        }
+        finally
+        {
+            UIMgr.Instance.Close(EUIPage.UI_CityView);
+        }
+    }
+
+    // J8: the player rename page refuses a name shorter than 3 bytes (change_name_11): the use
+    // button sends nothing without a name.
+    [Fact]
+    public void J8_PlayerRenameWithoutANameIsRefused()
+    {
+        GameSession.Start();
+        string old = DataMgr.Instance.UserData.UserName;
+        Assert.True(GameSession.Until(() => ItemMgr.Instance.IsIn_Bag(12001, 1), 10));
+        uint items = ItemMgr.Instance.GetHaveCountByItemID_Bag(12001);
+        // As the bag's use button opens it for item 12001.
+        UIMgr.Instance.Open(EUIPage.UI_Use_Item_ReName, null);
+        try
+        {
+            Assert.True(GameSession.Until(() => HostScene.Find("Root/UIUseItemReName/UseButton") != null, 5));
+            Assert.True(Tap("Root/UIUseItemReName/UseButton"));
+            Assert.True(GameSession.Until(() => HostScene.Show(null).Contains("\"change_name_11\""), 5));
+            GameSession.Frames(0.5);
+            Assert.Equal(old, DataMgr.Instance.UserData.UserName);
+            Assert.Equal(items, ItemMgr.Instance.GetHaveCountByItemID_Bag(12001));
+            Assert.NotNull(UIMgr.Instance.GetPage(EUIPage.UI_Use_Item_ReName));
+        }
+        finally
+        {
+            UIMgr.Instance.Close(EUIPage.UI_Use_Item_ReName);
+        }
+    }
+
+    // J8: the signature typed on the profile is sent (2437) when submitted; the profile opened
+    // again shows it from the server's player info (2601).
+    [Fact]
+    public void J8_SignatureTypedOnTheProfileComesBackFromTheServer()
+    {
+        GameSession.Start();
+        string old = DataMgr.Instance.UserData.Sign;
+        Assert.True(Tap("Root/UIMainMenu/Top/HidePartail/Strength"));
+        try
+        {
+            // The input takes a submit once the player info (2601) has filled the page.
+            Assert.True(GameSession.Until(() => !string.IsNullOrEmpty(Label("Root/UIPlayerInfo/Top/SignView/lbl_Sign")), 10));
+            Assert.True(HostScene.Type(HostScene.Find("Root/UIPlayerInfo/Top/SignView/SignInput"), "Ever onward", true));
+            GameSession.Frames(0.5);
+            UIMgr.Instance.Close(EUIPage.UI_PlayerInfo);
+            Assert.True(GameSession.Until(() => HostScene.Find("Root/UIPlayerInfo") == null, 5));
+            Assert.True(Tap("Root/UIMainMenu/Top/HidePartail/Strength"));
+            Assert.True(GameSession.Until(() => Label("Root/UIPlayerInfo/Top/SignView/lbl_Sign") == "Ever onward", 10),
+                HostScene.Show("Root/UIPlayerInfo/Top/SignView"));
+        }
+        finally
+        {
+            UIMgr.Instance.Close(EUIPage.UI_PlayerInfo);
+            NetMgr.Instance.UINetCastleMsg.Send_Change_Name_Request(proto.new_message.Change_Name_Type.Change_Name_Player_Sign, DataMgr.Instance.UserData.UserID, DataMgr.CCastleGuid, old);
+        }
+    }
+
     /// <summary>The school's button (plot 11's touch panel) that opens the policy pages.</summary>
     static void SchoolButton(string button)
     {
