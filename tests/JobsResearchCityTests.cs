@@ -57,6 +57,31 @@ public class JobsResearchCityTests
         throw new Exception("the race page never showed the race wanted: " + seen);
     }
 
+    // J7: the overview wires its buttons for a live castle (state 0, CastleState.State1): the
+    // current castle's row opens its town hall; with one castle below player level 15 the row of a
+    // second city only says what it needs.
+    [Fact]
+    public void J7_LiveCastleOpensItsTownHallAndASecondCityNeedsLevel15()
+    {
+        GameSession.Start();
+        Assert.Equal(CastleState.Normal, DataMgr.Instance.GetCurCastleInfo().State);
+        string row = OpenOverview();
+        try
+        {
+            Assert.Equal(1, DataMgr.Instance.CastlesInfo.Count);
+            Assert.True(DataMgr.Instance.UserData.Level < 15);
+            Assert.Equal("City_Manage_Require_15", Label("Root/UICityOverview/CityInfoPanel/CityGrid/CityViewItem(Clone)/lbl_Warning"));
+            Assert.Equal("btn_world_13", Label(row + "Btn_Detail/Label"));
+            Assert.True(Tap(row + "Btn_Detail"));
+            Assert.True(GameSession.Until(() => Opened(EUIPage.UI_TownHall), 5));
+        }
+        finally
+        {
+            UIMgr.Instance.Close(EUIPage.UI_TownHall);
+            UIMgr.Instance.Close(EUIPage.UI_CityView);
+        }
+    }
+
     // J7: the castle's own race is refused by the race page itself: its select button is off.
     [Fact]
     public void J7_TheCastlesOwnRaceCannotBeChosenAgain()
