@@ -62,6 +62,14 @@ public class JobsCityBuildTests
             DataMgr.Instance.TechMgr.CityTechnology.Remove(30101);
             OpenResearch();
             Assert.True(GameSession.Until(() => HostScene.Find(card + "/lbl_Lv").GetComponent<UILabel>().text == (level + 1) + "/2", 10));
+            if (level + 1 < 2)
+            {
+                // The finished level is no research running: its details offer the next level (row 3002, 2,000 food).
+                Assert.True(HostScene.Tap(HostScene.Find(card)));
+                Assert.True(GameSession.Until(() => HostScene.Find(develop) != null, 5));
+                Assert.Contains("/2,000[-]\"", HostScene.Show("Root/UITechnologyDetails/Mid/DragPanel/Panel/Grid"));
+                Assert.True(HostScene.Find(develop).GetComponent<UIButton>().isEnabled);
+            }
         }
         finally
         {
