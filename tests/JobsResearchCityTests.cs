@@ -177,6 +177,36 @@ public class JobsResearchCityTests
         }
     }
 
+    // J7: the main menu's food count opens the resource list; its resource buttons ask for that
+    // resource's bonuses (2661) and the details show them by source, for food and then for wood.
+    [Fact]
+    public void J7_ResourceListShowsEachResourcesBonusesFromTheServer()
+    {
+        GameSession.Start();
+        Assert.True(Tap("Root/UIMainMenu/Top/Resource/btn_Food"));
+        try
+        {
+            string detail = "Root/UIResourceList/Mid/DetailView/btn_ResDetail";
+            string grid = "Root/UIResourceList/Detail/Info/ScrollView/ContTop/Info/Grid/";
+            Assert.True(GameSession.Until(() => HostScene.Find(detail) != null, 5));
+            Assert.True(Tap(detail));
+            Assert.True(GameSession.Until(() => Label(grid + "Info_Totial/lbl_Num") == "17%", 5), HostScene.Show("Root/UIResourceList/Detail"));
+            Assert.Equal("5%", Label(grid + "Info_Technology/lbl_Num"));
+            Assert.Equal("10%", Label(grid + "Info_Race/lbl_Num"));
+            Assert.Equal("2%", Label(grid + "Info_VIP/lbl_Num"));
+            Assert.True(Tap("Root/UIResourceList/Detail/Title/btn_Return"));
+            Assert.True(Tap("Root/UIResourceList/Mid/ResBtns/wood"));
+            Assert.True(Tap(detail));
+            Assert.True(GameSession.Until(() => Label(grid + "Info_Totial/lbl_Num") == "3%", 5), HostScene.Show("Root/UIResourceList/Detail"));
+            Assert.Equal("3%", Label(grid + "Info_Technology/lbl_Num"));
+            Assert.Equal("0%", Label(grid + "Info_Race/lbl_Num"));
+        }
+        finally
+        {
+            UIMgr.Instance.Close(EUIPage.UI_ResourseList);
+        }
+    }
+
     // J7: the profile's gain button opens the city additions: the page asks the server (2623) for
     // the player_information rows of its position and shows what comes back, grouped by type.
     [Fact]

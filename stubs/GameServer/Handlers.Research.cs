@@ -1,5 +1,5 @@
 // Stands in for the game server's part of city research, policies, cities and the profile (J5-J8):
-// player.json "techs", "policies", "policy_target", "buffs", "city_attrs", "culture",
+// player.json "techs", "policies", "policy_target", "buffs", "city_attrs", "res_additions", "culture",
 // "server_configs" and the signature, with the game's config tables (config.ab, copied beside the
 // stand-in) for what a config id stands for (a research's position and level, a policy's group).
 using System;
@@ -207,6 +207,20 @@ namespace GameServerStandIn
                         Send(c, 2616, new s2c_internal_operate_timeout_notify { building_operate_type = 9, city_id = player.CityId,
                             building_config_id = r.race_config_id });
                     });
+                    break;
+                }
+                case 2661:
+                {
+                    // A resource's bonuses by source, player.json castle "res_additions" (by Res_Type).
+                    var r = (c2s_attribute_addition_request)req;
+                    var s = (s2c_attribute_addition_response)reply;
+                    JsonData a = Player.Obj(Player.Obj(player.Castle, "res_additions"), r.attr_type.ToString());
+                    s.tech_add = (int)Player.Num(a, "tech");
+                    s.hero_add = (int)Player.Num(a, "hero");
+                    s.system_add = (int)Player.Num(a, "system");
+                    s.race_add = (int)Player.Num(a, "race");
+                    s.itembuff_add = (int)Player.Num(a, "buff");
+                    s.vip_add = (int)Player.Num(a, "vip");
                     break;
                 }
                 case 2437:
