@@ -60,18 +60,28 @@ public class JobsCityHeroTests
         }
     }
 
-    // J8: the rename page of item 12001 (UIUseItemReName, which the bag's use button opens for it):
-    // the name typed goes with the item (3202); the server's rename push closes the page and the
-    // profile shows the new name.
+    // J8: the bag from the main menu, the rename item's cell (12001) and its use button open the
+    // rename page (UIUseItemReName); the name typed goes with the item (3202); the server's rename
+    // push closes the page and the profile shows the new name.
     [Fact]
     public void J8_PlayerRenameItemRenamesThePlayerOnTheProfile()
     {
         GameSession.Start();
         string old = DataMgr.Instance.UserData.UserName;
         Assert.True(GameSession.Until(() => ItemMgr.Instance.IsIn_Bag(12001, 2), 10));
-        UIMgr.Instance.Open(EUIPage.UI_Use_Item_ReName, null);
+        string grid = "Root/UIItemBackpackAndShop/Backpack/Function_panel/Panel/Grid";
+        Func<string> cell = () =>
+        {
+            for (int row = 0; HostScene.Find(grid + "/Item(Clone)[" + row + "]") != null; row++)
+                if (HostScene.Find(grid + "/Item(Clone)[" + row + "]/12001") != null) return grid + "/Item(Clone)[" + row + "]/12001";
+            return null;
+        };
+        Assert.True(HostScene.Tap(HostScene.Find("Root/UIMainMenu/Bottom/Btns/btn_Task")));
         try
         {
+            Assert.True(GameSession.Until(() => cell() != null, 5));
+            Assert.True(HostScene.Tap(HostScene.Find(cell())));
+            Assert.True(HostScene.Tap(HostScene.Find(grid + "/Item_look/Btn_use")));
             string input = "Root/UIUseItemReName/TopInfo/ReNameInfo/Input";
             Assert.True(GameSession.Until(() => HostScene.Find(input) != null, 5));
             Assert.True(HostScene.Type(HostScene.Find(input), "Bertrand", false));
@@ -93,6 +103,7 @@ public class JobsCityHeroTests
         {
             UIMgr.Instance.Close(EUIPage.UI_Use_Item_ReName);
             UIMgr.Instance.Close(EUIPage.UI_PlayerInfo);
+            if (UIMgr.Instance.GetPage(EUIPage.UI_ItemMain) != null) HostScene.Tap(HostScene.Find("Root/UIMainMenu/Bottom/Btns/btn_Task"));
             ItemMgr.Instance.UseItem_Request(12001, 1, Json("name", old));
             GameSession.Until(() => DataMgr.Instance.UserData.UserName == old, 10);
         }

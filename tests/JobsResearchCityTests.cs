@@ -17,6 +17,15 @@ public class JobsResearchCityTests
         return HostScene.Tap(HostScene.Find(path));
     }
 
+    /// <summary>How many notices on the screen say the text of a key.</summary>
+    static int Notices(string key)
+    {
+        string shown = HostScene.Show("FrontRoot"), said = "label \"" + I18N.T(key) + "\"";
+        int n = 0;
+        for (int i = shown.IndexOf(said); i >= 0; i = shown.IndexOf(said, i + 1)) n++;
+        return n;
+    }
+
     static string Label(string path)
     {
         GameObject go = HostScene.Find(path);
@@ -286,8 +295,9 @@ public class JobsResearchCityTests
             Assert.True(GameSession.Until(() => HostScene.Find(panel + "ReNameInput") != null, 5));
             Assert.True(HostScene.Type(HostScene.Find(panel + "ReNameInput"), "The Keep Of The Northern Hills", false));
             GameSession.Frames(0.1);
+            int notices = Notices("change_name_11");
             Assert.True(Tap(panel + "UseButton"));
-            Assert.True(GameSession.Until(() => HostScene.Show(null).Contains("\"change_name_11\""), 5));
+            Assert.True(GameSession.Until(() => Notices("change_name_11") > notices, 5));
             GameSession.Frames(0.5);
             Assert.Equal(old, DataMgr.Instance.GetCastleInfoByGuid(city).Name);
             Assert.Equal(items, ItemMgr.Instance.GetHaveCountByItemID_Bag(12002));
@@ -307,13 +317,24 @@ public class JobsResearchCityTests
         string old = DataMgr.Instance.UserData.UserName;
         Assert.True(GameSession.Until(() => ItemMgr.Instance.IsIn_Bag(12001, 1), 10));
         uint items = ItemMgr.Instance.GetHaveCountByItemID_Bag(12001);
-        // As the bag's use button opens it for item 12001.
-        UIMgr.Instance.Open(EUIPage.UI_Use_Item_ReName, null);
+        // The bag's cell of item 12001 and its use button open the rename page.
+        string grid = "Root/UIItemBackpackAndShop/Backpack/Function_panel/Panel/Grid";
+        Func<string> cell = () =>
+        {
+            for (int row = 0; HostScene.Find(grid + "/Item(Clone)[" + row + "]") != null; row++)
+                if (HostScene.Find(grid + "/Item(Clone)[" + row + "]/12001") != null) return grid + "/Item(Clone)[" + row + "]/12001";
+            return null;
+        };
+        Assert.True(Tap("Root/UIMainMenu/Bottom/Btns/btn_Task"));
         try
         {
+            Assert.True(GameSession.Until(() => cell() != null, 5));
+            Assert.True(Tap(cell()));
+            Assert.True(Tap(grid + "/Item_look/Btn_use"));
             Assert.True(GameSession.Until(() => HostScene.Find("Root/UIUseItemReName/UseButton") != null, 5));
+            int notices = Notices("change_name_11");
             Assert.True(Tap("Root/UIUseItemReName/UseButton"));
-            Assert.True(GameSession.Until(() => HostScene.Show(null).Contains("\"change_name_11\""), 5));
+            Assert.True(GameSession.Until(() => Notices("change_name_11") > notices, 5));
             GameSession.Frames(0.5);
             Assert.Equal(old, DataMgr.Instance.UserData.UserName);
             Assert.Equal(items, ItemMgr.Instance.GetHaveCountByItemID_Bag(12001));
@@ -322,6 +343,7 @@ public class JobsResearchCityTests
         finally
         {
             UIMgr.Instance.Close(EUIPage.UI_Use_Item_ReName);
+            if (Opened(EUIPage.UI_ItemMain)) Tap("Root/UIMainMenu/Bottom/Btns/btn_Task");
         }
     }
 
