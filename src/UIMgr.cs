@@ -459,7 +459,9 @@ public class UIMgr : MonoBehaviour
         }
         Forget(uidata);
         uidata.IsClose = true;
-        if (uidata.UI != null)
+        // A page whose prefab is still loading is disposed when it comes (OnLoadSuccess), after
+        // its Init: disposed now, the late Init would fill a disposed page and keep its listeners.
+        if (uidata.UI != null && uidata.IsInit)
         {
             uidata.UI.Dispose();
         }
