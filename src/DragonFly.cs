@@ -2,7 +2,8 @@ using UnityEngine;
 
 /// <summary>
 /// The dragon circling over the city. Reset starts a new flight from where it is; only one exists
-/// (Instance), the city scene destroys the old one first.
+/// (Instance), the city scene destroys the old one first. A tap on it (as on a plot, SelectLand)
+/// opens its gifts, the dragon's gold and card boxes (UIDragonGift), once TickMgr holds them.
 /// </summary>
 public class DragonFly : MonoBehaviour
 {
@@ -26,6 +27,29 @@ public class DragonFly : MonoBehaviour
         Vector3 p = m_Center + new Vector3(Mathf.Cos(m_Angle) * Radius, 0f, Mathf.Sin(m_Angle) * Radius);
         transform.LookAt(p);
         transform.position = p;
+    }
+
+    Vector3 m_MouseDownPos;
+
+    void OnMouseDown()
+    {
+        m_MouseDownPos = Input.mousePosition;
+    }
+
+    void OnMouseUp()
+    {
+        if (Vector3.Distance(Input.mousePosition, m_MouseDownPos) > UIMgr.Instance.TouchOffset)
+            return;
+        if (UICamera.hoveredObject != UICamera.mainCamera.gameObject || UIMgr.Instance.UICamera_is_changing)
+            return;
+        if (TickMgr.Instance != null && TickMgr.Instance.dragonGoldBox != null && TickMgr.Instance.dragonMagicBox != null)
+        {
+            UIMgr.Instance.Open(EUIPage.UI_Dragon_Gift);
+        }
+        else
+        {
+            Log.W("DragonFly: no dragon boxes yet, the gift page stays closed");
+        }
     }
 
     void OnDestroy()

@@ -43,7 +43,8 @@ public static class FGetTableValue
 
     /// <summary>
     /// Fills a magic card from its level row of magic_exp
-    /// (row id*1000+level): cost, effect, tower level, wait and keep times, the cards to level up.
+    /// (row id*1000+level; a locked card's level 0 row holds what unlocking takes): cost, effect,
+    /// tower level (and whether the magic tower has it), wait and keep times, the cards to level up.
     /// </summary>
     public static void Add_Table_info(this MagicCard card)
     {
@@ -51,8 +52,7 @@ public static class FGetTableValue
         {
             return;
         }
-        int lv = card.level > 0 ? card.level : 1;
-        Dictionary<string, string> exp = ConfigMgr.Instance.getLine((int)card.id * 1000 + lv, "magic_exp");
+        Dictionary<string, string> exp = ConfigMgr.Instance.getLine((int)card.id * 1000 + card.level, "magic_exp");
         if (exp != null)
         {
             card.consumption = Int(exp, "consumption");
@@ -68,6 +68,7 @@ public static class FGetTableValue
             }
         }
         card.Level_itemCount = card.item;
+        card.isTowerLevel_R = card.tower_level <= DataMgr.Instance.GetHighestLvByBuildType(BuildingType.btype_mage_tower);
     }
 
     private static int Int(Dictionary<string, string> line, string col)

@@ -69,6 +69,7 @@ namespace GameServerStandIn
                 Send(c, 4150, new s2c_system_announcement_ntf { content = Player.Str(a, "content"), speed = (int)Player.Num(a, "speed", 8000),
                     times = (int)Player.Num(a, "times", 1), interval = (int)Player.Num(a, "interval") });
             MailTaskLoginPushes(c);
+            MagicLoginPushes(c);
         }
 
         s2c_getplayeritem_response Bag()
@@ -335,7 +336,7 @@ namespace GameServerStandIn
                         var magicCard = new magic_card_info { magic_id = (uint)Player.Num(k, "id"), magic_level = (int)Player.Num(k, "level", 1) };
                         r.release_magic_list.card_list.Add(magicCard);
                         foreach (JsonData q in Player.List(m, "prepared"))
-                            if ((int)q == magicCard.magic_id) r.prepare_magic_list.Add(magicCard);
+                            if ((int)q == magicCard.magic_id) { magicCard.is_ready = Player.Num(m, "prepare_due") <= Player.Now; r.prepare_magic_list.Add(magicCard); }
                     }
                     r.prepare_total_time = (int)Player.Num(m, "prepare_seconds", 600);
                     r.prepare_left_time = (int)Math.Max(0L, Player.Num(m, "prepare_due") - Player.Now);
@@ -358,14 +359,16 @@ namespace GameServerStandIn
                                                         csign_index = (int)Player.Num(g, "cindex", 1), csign_count = (int)Player.Num(g, "ccount") };
                 }
             }
-            return GameEvents(c, id, req) ?? GameMailTask(c, id, req);
+            return GameEvents(c, id, req) ?? GameMailTask(c, id, req) ?? GameMagic(c, id, req);
         }
 
         s2c_Get_Magic_Box_Info_Response MagicBoxes(int type)
         {
             var b = Player.Obj(Player.Obj(player.Root, "magic"), "free_box");
-            return new s2c_Get_Magic_Box_Info_Response { type = type, info = new FreeMagicBoxInfo {
+            var r = new s2c_Get_Magic_Box_Info_Response { type = type, info = new FreeMagicBoxInfo {
                 itemid = (uint)Player.Num(b, "itemid"), count = (int)Player.Num(b, "count"), total_time = (int)Player.Num(b, "total_time") } };
+            MoreBoxes(r);   // the other boxes the type names (Handlers.Magic.cs)
+            return r;
         }
 
         /// <summary>The requests that change the player: the held player changes, so the next query
@@ -401,7 +404,7 @@ namespace GameServerStandIn
                     // The free box (type 1) is one fewer; the box holds what player.json "magic.box_item" lists.
                     var m = Player.Obj(player.Root, "magic");
                     var b = Player.Obj(m, "free_box");
-                    if (((c2s_Open_Magic_Box_Request)req).type == 1)
+                    if (((c2s_Open_Magic_Box_Request)req).type == 1 && ((c2s_Open_Magic_Box_Request)req).box_Id == 0)
                     {
                         b["count"] = Math.Max(0L, Player.Num(b, "count") - 1);
                         Send(c, 2863, MagicBoxes(1));   // the push that tells the boxes changed
@@ -656,6 +659,7 @@ namespace GameServerStandIn
                 }
             }
             ChangeMailTask(c, id, req, reply);
+            ChangeMagic(c, id, req, reply);
             return reply;
         }
 

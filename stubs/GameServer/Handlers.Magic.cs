@@ -1,0 +1,209 @@
+// Stands in for the game server's magic tower, magic box, relic and activity requests (J27-J30);
+// part of the server stand-in. What the client changes is kept in player.json's "magic" (cards,
+// prepared cards, casts, boxes) for the rest of the run.
+using System;
+using LitJson;
+
+namespace GameServerStandIn
+{
+    using proto.new_message;
+
+    public partial class Server
+    {
+        JsonData Magic { get { return Player.Obj(player.Root, "magic"); } }
+
+        /// <summary>The card of this id in "magic.cards", null when it is not unlocked.</summary>
+        JsonData MagicCard(long id)
+        {
+            foreach (JsonData k in Player.List(Magic, "cards"))
+                if (Player.Num(k, "id") == id) return k;
+            return null;
+        }
+
+        /// <summary>What the server sends at login besides the chain: the card pieces (bag type 6), and the boxes'
+        /// times (2863, all of them: the online box, the dragon's gold and card boxes), which the client never asks for
+        /// at the start.</summary>
+        void MagicLoginPushes(Connection c)
+        {
+            var cards = new s2c_getplayeritem_response { error_code = 0, type = 6 };
+            cards.ItemGroup.AddRange(player.Items(6));
+            Send(c, 3201, cards);
+            Send(c, 2863, MagicBoxes(0));
+        }
+
+        /// <summary>A timed box (player.json "online_box", "dragon_gold", "dragon_magic": itemid, itemcount, seconds) as
+        /// 2863 tells it; its time runs from login, and again from each opening.</summary>
+        DragonBoxInfo TimedBox(string key)
+        {
+            var b = Player.Obj(player.Root, key);
+            if (!b.ContainsKey("due")) b["due"] = Player.Now + Player.Num(b, "seconds");
+            return new DragonBoxInfo { itemid = (uint)Player.Num(b, "itemid"), itemcount = (int)Player.Num(b, "itemcount", 1), times = (int)Player.Num(b, "times"),
+                                       total_time = (int)Player.Num(b, "seconds"), left_time = (int)Math.Max(0, Player.Num(b, "due") - Player.Now) };
+        }
+
+        /// <summary>2863 answers both readers of a type: the treasury's (0 all, 1 free box, 2 legendary box, 3 the boxes
+        /// held, "magic.legend_box" and "magic.boxes") and TickMgr's (0 all, 1 online box, 2 dragon's gold, 3 dragon's card).</summary>
+        void MoreBoxes(s2c_Get_Magic_Box_Info_Response r)
+        {
+            var l = Player.Obj(Magic, "legend_box");
+            if (r.type == 0 || r.type == 2)
+                r.legend = new LegendMagicBoxInfo { itemid = (uint)Player.Num(l, "itemid"), state = (int)Player.Num(l, "state"),
+                                                    total_time = (int)Player.Num(l, "total"), cur_time = (int)Player.Num(l, "cur") };
+            if (r.type == 0 || r.type == 3)
+                foreach (JsonData b in Player.List(Magic, "boxes"))
+                    if (Player.Num(b, "count") > 0) r.boxList.Add(new MagicBoxInfo { Item_Id = (uint)Player.Num(b, "id"), Item_count = (uint)Player.Num(b, "count") });
+            if (r.type == 0 || r.type == 1) r.onlineBox = TimedBox("online_box");
+            if (r.type == 0 || r.type == 2) r.dragonGold = TimedBox("dragon_gold");
+            if (r.type == 0 || r.type == 3) r.dragonMagic = TimedBox("dragon_magic");
+        }
+
+        /// <summary>A box opened (2864) that is not the treasury's free box (Handlers.cs): the legendary box once full
+        /// (state 1), a held box, or a timed box whose time is up; what it holds goes to the player. Else error 1.</summary>
+        void OpenBox(Connection c, c2s_Open_Magic_Box_Request r, s2c_Open_Magic_Box_Response reply)
+        {
+            string timed = r.box_Id == 0 ? null : r.type == 1 ? "online_box" : r.type == 2 ? "dragon_gold" : r.type == 3 ? "dragon_magic" : null;
+            JsonData t = timed == null ? null : Player.Obj(player.Root, timed), held = null;
+            if (t != null && Player.Num(t, "itemid") != r.box_Id) t = null;
+            foreach (JsonData b in Player.List(Magic, "boxes")) if (r.type == 3 && Player.Num(b, "id") == r.box_Id && Player.Num(b, "count") > 0) held = b;
+            var l = Player.Obj(Magic, "legend_box");
+            JsonData gift = null;
+            if (r.type == 1 && r.box_Id == 0) gift = Player.List(Magic, "box_item");
+            else if (r.type == 2 && r.box_Id == 0 && Player.Num(l, "state") == 1) { l["state"] = 2; gift = Player.List(Magic, "box_item"); }
+            else if (t != null && Player.Num(t, "due") <= Player.Now)
+            {
+                // The box's own item, then the next one's time runs.
+                gift = new JsonData();
+                var g = new JsonData();
+                g["ItemType"] = r.type == 3 ? "glyph" : "item"; g["Item"] = Player.Num(t, "itemid"); g["Count"] = Player.Num(t, "itemcount", 1);
+                gift.Add(g);
+                t["times"] = Player.Num(t, "times") + 1;
+                t["due"] = Player.Now + Player.Num(t, "seconds");
+            }
+            else if (held != null && t == null) { held["count"] = Player.Num(held, "count") - 1; gift = Player.List(Magic, "box_item"); Send(c, 2863, MagicBoxes(3)); }
+            if (gift == null) { reply.error_code = 1; reply.item = "[]"; return; }
+            reply.item = gift.ToJson();
+            GiveItems(c, gift);
+            bool cards = false;
+            foreach (JsonData g in gift)
+            {
+                if (Player.Str(g, "ItemType") != "glyph") continue;
+                JsonData piece = null;
+                foreach (JsonData i in Player.List(player.Root, "items")) if (Player.Num(i, "id") == Player.Num(g, "Item") && Player.Num(i, "type") == 6) piece = i;
+                if (piece == null)
+                {
+                    piece = new JsonData();
+                    piece["id"] = Player.Num(g, "Item"); piece["type"] = 6;
+                    Player.List(player.Root, "items").Add(piece);
+                }
+                piece["count"] = Player.Num(piece, "count") + Player.Num(g, "Count");
+                cards = true;
+            }
+            if (!cards) return;
+            var bag = new s2c_getplayeritem_response { error_code = 0, type = 6 };
+            bag.ItemGroup.AddRange(player.Items(6));
+            After(0, () => Send(c, 3201, bag));
+        }
+
+        /// <summary>The magic requests the generic reply cannot answer; null when not one of them.</summary>
+        object GameMagic(Connection c, int id, object req)
+        {
+            switch (id)
+            {
+                case 2812:
+                {
+                    // A castle's magic as the cast page shows it: its owner, magic level, cards and the spells on it.
+                    var r = (c2s_castle_magic_detail_info_request)req;
+                    var d = new s2c_castle_magic_detail_info_response { castle_id = r.castle_id, skill_list = new magic_card_list() };
+                    if (r.castle_id == player.CityId)
+                    {
+                        d.user_name = player.Name;
+                        d.league_id = (uint)Player.Num(player.Root, "league_id");
+                        d.magic_strength = (int)Player.Num(Magic, "level", 1);
+                        foreach (JsonData k in Player.List(Magic, "cards"))
+                            d.skill_list.card_list.Add(new magic_card_info { magic_id = (uint)Player.Num(k, "id"), magic_level = (int)Player.Num(k, "level", 1) });
+                    }
+                    foreach (JsonData b in Player.List(Magic, "buffs"))
+                    {
+                        long left = Player.Num(b, "due") - Player.Now;
+                        if (Player.Num(b, "castle") != r.castle_id || left <= 0) continue;
+                        d.buff_list.Add(new buff_info { buff_id = (uint)Player.Num(b, "id"), buff_from_id = player.CityId, player_name = player.Name,
+                                                        total_time = (int)Player.Num(b, "total"), left_time = (int)left });
+                    }
+                    return d;
+                }
+                case 2869:
+                {
+                    // The spells cast, latest first.
+                    var r = (c2s_Get_Magic_Record_Request)req;
+                    var rec = new s2c_Get_Magic_Record_Response { castle_id = r.castle_id };
+                    foreach (JsonData k in Player.List(Magic, "records"))
+                        rec.record_list.Insert(0, new MagicRecordInfo { role_name = Player.Str(k, "name"), league_tag = Player.Str(k, "tag"),
+                                                                        magic_id = (uint)Player.Num(k, "magic"), magic_time = (int)Player.Num(k, "time") });
+                    return rec;
+                }
+            }
+            return null;
+        }
+
+        /// <summary>Fills the generic replies of the magic requests, keeping what they change.</summary>
+        void ChangeMagic(Connection c, int id, object req, object reply)
+        {
+            switch (id)
+            {
+                case 2864:
+                    OpenBox(c, (c2s_Open_Magic_Box_Request)req, (s2c_Open_Magic_Box_Response)reply);
+                    break;
+                case 2802:
+                {
+                    // One level up for an unlocked card.
+                    var r = (c2s_magic_skill_upgrade_request)req;
+                    var k = MagicCard(r.skill_id);
+                    if (k == null) { ((s2c_magic_skill_upgrade_response)reply).error_code = 1; break; }
+                    k["level"] = (int)Player.Num(k, "level", 1) + 1;
+                    ((s2c_magic_skill_upgrade_response)reply).skill_level = (int)Player.Num(k, "level");
+                    break;
+                }
+                case 2856:
+                    Magic["level"] = (int)Player.Num(Magic, "level", 1) + 1;
+                    ((s2c_magic_level_upgarde_response)reply).magic_level = (uint)Player.Num(Magic, "level");
+                    break;
+                case 2804:
+                {
+                    // When the preparation time is up the cards are ready (2815); a later preparation replaces this one.
+                    long due = Player.Num(Magic, "prepare_due");
+                    var ready = new s2c_castle_magic_finish_prepare_notify { castle_id = player.CityId };
+                    ready.skill_list.AddRange(((c2s_magic_tower_skill_prepare_request)req).skill_list);
+                    After((int)Math.Max(0, due - Player.Now), () => { if (Player.Num(Magic, "prepare_due") == due) Send(c, 2815, ready); });
+                    break;
+                }
+                case 2854:
+                {
+                    // A card taken out of the ready row is no longer prepared.
+                    JsonData prepared = Player.List(Magic, "prepared"), gone = null;
+                    foreach (JsonData k in prepared) if ((int)k == ((c2s_delete_card_from_ready_request)req).card_id) gone = k;
+                    if (gone != null) prepared.Remove(gone);
+                    break;
+                }
+                case 2810:
+                {
+                    // A ready card cast: it leaves the ready row, lasts buff_seconds on the target and goes into the record.
+                    var r = (c2s_magic_tower_skill_release_request)req;
+                    JsonData prepared = Player.List(Magic, "prepared"), cast = null, card = MagicCard(r.skill_id);
+                    foreach (JsonData k in prepared) if ((int)k == r.skill_id) cast = k;
+                    var rr = (s2c_magic_tower_skill_release_response)reply;
+                    if (cast == null || card == null || Player.Num(Magic, "prepare_due") > Player.Now) { rr.error_code = 1; break; }
+                    prepared.Remove(cast);
+                    rr.left_time = (int)Player.Num(Magic, "buff_seconds", 3600);
+                    var b = new JsonData();
+                    b["id"] = (int)r.skill_id; b["castle"] = (int)r.targert_castle_id; b["total"] = rr.left_time; b["due"] = Player.Now + rr.left_time;
+                    Player.List(Magic, "buffs").Add(b);
+                    var e = new JsonData();
+                    e["name"] = player.Name; e["tag"] = Player.Str(player.LeagueData, "tag"); e["time"] = Player.Now;
+                    e["magic"] = (int)(r.skill_id * 1000 + Player.Num(card, "level", 1));
+                    Player.List(Magic, "records").Add(e);
+                    break;
+                }
+            }
+        }
+    }
+}
