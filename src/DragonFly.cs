@@ -21,6 +21,12 @@ public class DragonFly : MonoBehaviour
         m_Angle = 0f;
     }
 
+    void Start()
+    {
+        // The city scene's own dragon flies from the start; a reload (CitySceneMgr) replaces it.
+        if (Instance == null) Reset();
+    }
+
     void Update()
     {
         m_Angle += Speed * Time.deltaTime;

@@ -68,7 +68,7 @@ namespace GameServerStandIn
             var l = Player.Obj(Magic, "legend_box");
             JsonData gift = null;
             if (r.type == 1 && r.box_Id == 0) gift = Player.List(Magic, "box_item");
-            else if (r.type == 2 && r.box_Id == 0 && Player.Num(l, "state") == 1) { l["state"] = 2; gift = Player.List(Magic, "box_item"); }
+            else if (r.type == 2 && r.box_Id == 0 && Player.Num(l, "state") == 1) { l["state"] = 2; gift = Player.List(Magic, "box_item"); Send(c, 2863, MagicBoxes(2)); }
             else if (t != null && Player.Num(t, "due") <= Player.Now)
             {
                 // The box's own item, then the next one's time runs.
