@@ -17,6 +17,7 @@ public class RelicsDataMgr
         // are not picked up until the instance is recreated.
         SetTreasureMapData();
         UnlockData = new Dictionary<int, int>();
+        SetUnlockData();
         RelicPosInfo = new List<RelicPosInfo>();
         RelicDisappearInfo = new List<RelicPosInfo>();
         TemporaryRelicPosInfo = new List<RelicPosInfo>();
@@ -36,6 +37,19 @@ public class RelicsDataMgr
     }
 
     public Dictionary<int, int> UnlockData;
+
+    /// <summary>
+    /// The shrine's slots (relic_pos) and the cloister level that opens each, as the shrine pages
+    /// read them.
+    /// </summary>
+    void SetUnlockData()
+    {
+        List<int> ids = ConfigMgr.Instance.get_All_key("relic_pos");
+        for (int i = 0, count = ids.Count; i < count; ++i)
+        {
+            UnlockData[ids[i]] = int.Parse(ConfigMgr.Instance.getValue(ids[i], "level", "relic_pos"));
+        }
+    }
 
     /// <summary>
     /// 遗物按照属性增加 

@@ -29,6 +29,20 @@ namespace GameServerStandIn
             cards.ItemGroup.AddRange(player.Items(6));
             Send(c, 3201, cards);
             Send(c, 2863, MagicBoxes(0));
+            Send(c, 4602, CityRelics());
+        }
+
+        /// <summary>The relics the city holds (4602, player.json "city_relics": this_id, relic_id, seconds they last from
+        /// login), which the client only hears pushed.</summary>
+        s2c_get_city_relic_info_response CityRelics()
+        {
+            var r = new s2c_get_city_relic_info_response { city_id = player.CityId };
+            foreach (JsonData k in Player.List(player.Root, "city_relics"))
+            {
+                if (!k.ContainsKey("end")) k["end"] = Player.Now + Player.Num(k, "seconds", 86400);
+                r.relic_list.Add(new CityRelicInfo { this_id = (uint)Player.Num(k, "this_id"), relic_id = (uint)Player.Num(k, "relic_id"), end_time = (int)Player.Num(k, "end") });
+            }
+            return r;
         }
 
         /// <summary>A timed box (player.json "online_box", "dragon_gold", "dragon_magic": itemid, itemcount, seconds) as
@@ -131,6 +145,26 @@ namespace GameServerStandIn
                     }
                     return d;
                 }
+                case 4607:
+                {
+                    // The rumours of legendary relics: player.json "relic_legends" (this_id, relic_id, state 1 found and
+                    // unheld; or a holder {name, tag, kingdom, seconds}; or refresh seconds till it shows again).
+                    var r = new s2c_relic_legend_info_response();
+                    foreach (JsonData k in Player.List(player.Root, "relic_legends"))
+                    {
+                        var l = new LegendInfo { this_id = (uint)Player.Num(k, "this_id"), relic_id = (uint)Player.Num(k, "relic_id"), state = (int)Player.Num(k, "state"),
+                                                 refresh_time = (int)Player.Num(k, "refresh") };
+                        if (k.ContainsKey("holder"))
+                        {
+                            var h = k["holder"];
+                            if (!h.ContainsKey("end")) h["end"] = Player.Now + Player.Num(h, "seconds");
+                            l.hold_info = new HoldInfo { player_name = Player.Str(h, "name"), league_tag = Player.Str(h, "tag"), hold_kingdom = (int)Player.Num(h, "kingdom", player.Kingdom),
+                                                         end_time = (int)Player.Num(h, "end") };
+                        }
+                        r.leaged_list.Add(l);
+                    }
+                    return r;
+                }
                 case 2869:
                 {
                     // The spells cast, latest first.
@@ -150,6 +184,36 @@ namespace GameServerStandIn
         {
             switch (id)
             {
+                case 3202:
+                {
+                    // A treasure map (player.json item with "relic": {x, y, relic, seconds}) tells where its relic lies.
+                    var r = (c2s_useitem_request)req;
+                    var i = player.Item(r.item_id);
+                    if (i == null || !i.ContainsKey("relic")) break;
+                    var m = i["relic"];
+                    if (!m.ContainsKey("end")) m["end"] = Player.Now + Player.Num(m, "seconds", 86400);
+                    var p = new JsonData();
+                    p["posX"] = Player.Num(m, "x"); p["posY"] = Player.Num(m, "y"); p["posK"] = Player.Num(m, "k", player.Kingdom);
+                    p["template_id"] = Player.Num(m, "relic"); p["end_time"] = Player.Num(m, "end");
+                    ((s2c_useitem_response)reply).param = p.ToJson();
+                    break;
+                }
+                case 4605:
+                {
+                    // A slot that held another relic is changed with the change item (item_bag 15101), when the player has one.
+                    JsonData before = Player.List(player.Root, "relics_before");
+                    bool swapped = false;
+                    foreach (var k in ((c2s_change_relic_request)req).pos_list)
+                        foreach (JsonData b in before)
+                            if (Player.Num(b, "pos") == k.relic_pos && Player.Num(b, "id") != 0 && Player.Num(b, "id") != k.this_id) swapped = true;
+                    var item = player.Item(15101);
+                    if (swapped && item != null && Player.Num(item, "count") > 0)
+                    {
+                        item["count"] = Player.Num(item, "count") - 1;
+                        After(0, () => Send(c, 3201, Bag()));
+                    }
+                    break;
+                }
                 case 2864:
                     OpenBox(c, (c2s_Open_Magic_Box_Request)req, (s2c_Open_Magic_Box_Response)reply);
                     break;

@@ -415,6 +415,7 @@ namespace GameServerStandIn
                 case 4605:
                 {
                     // The slots sent become the player's: the next worship query lists them.
+                    player.Root["relics_before"] = player.Root["relics"];   // (a swap takes an item: Handlers.Magic.cs)
                     player.Root["relics"] = null;
                     var l = Player.List(player.Root, "relics");
                     foreach (var k in ((c2s_change_relic_request)req).pos_list)
