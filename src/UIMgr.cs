@@ -693,6 +693,13 @@ public class UIMgr : MonoBehaviour
         GameMgr.Instance.m_isEnterGame = true;
         Log.W("UIMgr: entered the game");
         EventMgr.Instance.DispatchEvent(new CoreEvent<bool>((int)ECoreEventType.EID_Enter_Game_Show, true));
+        // The city's art loads once the main menu is up, as the guide drama starts it at its end
+        // (GuideDramaMgr): its end (EID_CityLoadDone) runs the main menu's city check
+        // (UIMainMenu.City_Change_Check: idle buildings, troops to recover, the sign-in state).
+        if (!GuideDramaMgr.IsGuideDramaing && CitySceneMgr.Instance != null && !CitySceneMgr.Instance.AssetsIsReady)
+        {
+            CitySceneMgr.Instance.LoadAssets();
+        }
     }
 
     #endregion

@@ -165,7 +165,12 @@ namespace UnityEngine
             }
             return o;
         }
-        public Object[] LoadAll() { return m_assets.Values.ToArray(); }
+        /// <summary>Every asset, and the blank prefab of each parts list (a bundle of prefabs asked for all of them).</summary>
+        public Object[] LoadAll()
+        {
+            return m_assets.Values.Concat(m_assets.Keys.Where(k => k.EndsWith(".parts")).ToList()
+                .Select(k => Load(k.Substring(0, k.Length - 6), typeof(GameObject)))).ToArray();
+        }
         public Object[] LoadAll(Type type) { return m_assets.Values.Where(type.IsInstanceOfType).ToArray(); }
         public void Unload(bool unloadAllLoadedObjects)
         {
