@@ -22,6 +22,8 @@ public class SevenDayData
     {
         // The activity unlocks once the player level reaches 3; see UpdataActivityState.
         OpenActivity = 3;
+        // It runs for the days its goals cover, one sevenday_target row a day.
+        GetDays = ConfigMgr.Instance.get_All_key("sevenday_target").Count;
         AwardDatas = new Dictionary<int, List<SevenDayAwardData>>();
         GetSevenDayAward = new List<List<item.ItemStrByItemUse>>();
     }
@@ -60,8 +62,8 @@ public class SevenDayData
         s2c_seven_days_goal_info_response value = Serialize.Gamelogic_Deserialize<s2c_seven_days_goal_info_response>(msg);
         SetLoginDay((int)value.loginDays);
         IsCanGetAward = false;
-        // GetDays is never set here, so it keeps its default until other code assigns it. When
-        // loginDays is larger, the goal data is left as it was and nothing can be claimed.
+        // When loginDays is past the activity's days (GetDays), the goal data is left as it was
+        // and nothing can be claimed.
         if (value.loginDays > GetDays)
         {
             return;

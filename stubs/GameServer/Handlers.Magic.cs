@@ -165,6 +165,33 @@ namespace GameServerStandIn
                     }
                     return r;
                 }
+                case 4711:
+                {
+                    // The seven-day goals: player.json "seven_days" (login: the login day; goals: per day, each goal's
+                    // state, 0 not reached, 1 to claim, 2 claimed).
+                    var sd = Player.Obj(player.Root, "seven_days");
+                    var r = new s2c_seven_days_goal_info_response { loginDays = (uint)Player.Num(sd, "login", 1) };
+                    foreach (JsonData day in Player.List(sd, "goals"))
+                    {
+                        var d = new SevenDayInfo();
+                        foreach (JsonData g in day) d.finish.Add((uint)(int)g);
+                        r.goal_list.Add(d);
+                    }
+                    return r;
+                }
+                case 4713:
+                {
+                    // A goal reached is claimed once.
+                    var q = (c2s_seven_days_goal_get_request)req;
+                    var r = new s2c_seven_days_goal_get_response { day = q.day, goal = q.goal, error_code = 1 };
+                    JsonData goals = Player.List(Player.Obj(player.Root, "seven_days"), "goals");
+                    if (q.day >= 1 && q.day <= goals.Count && q.goal >= 1 && q.goal <= goals[(int)q.day - 1].Count && (int)goals[(int)q.day - 1][(int)q.goal - 1] == 1)
+                    {
+                        goals[(int)q.day - 1][(int)q.goal - 1] = 2;
+                        r.error_code = 0;
+                    }
+                    return r;
+                }
                 case 2869:
                 {
                     // The spells cast, latest first.
@@ -184,6 +211,16 @@ namespace GameServerStandIn
         {
             switch (id)
             {
+                case 4703:
+                {
+                    // A claimed cumulative reward (sign_opt 2) opens the next tier; today's sign-in ends at the day's end.
+                    var g = Player.Obj(player.Root, "sign");
+                    var r = (s2c_get_sign_reward_response)reply;
+                    if (((c2s_get_sign_reward_request)req).sign_opt == 2) g["cindex"] = (int)Player.Num(g, "cindex", 1) + 1;
+                    r.csign_index = (int)Player.Num(g, "cindex", 1);
+                    r.next_sign_time = (int)(86400 - Player.Now % 86400);
+                    break;
+                }
                 case 3202:
                 {
                     // A treasure map (player.json item with "relic": {x, y, relic, seconds}) tells where its relic lies.

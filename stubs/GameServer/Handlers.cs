@@ -356,7 +356,8 @@ namespace GameServerStandIn
                 {
                     var g = Player.Obj(player.Root, "sign");
                     return new s2c_sign_info_response { sign_index = (int)Player.Num(g, "index", 1), sign_today = (int)Player.Num(g, "today"),
-                                                        csign_index = (int)Player.Num(g, "cindex", 1), csign_count = (int)Player.Num(g, "ccount") };
+                                                        csign_index = (int)Player.Num(g, "cindex", 1), csign_count = (int)Player.Num(g, "ccount"),
+                                                        next_sign_time = (int)(86400 - Player.Now % 86400) };
                 }
             }
             return GameEvents(c, id, req) ?? GameMailTask(c, id, req) ?? GameMagic(c, id, req);
