@@ -1,7 +1,9 @@
-/// <summary>Payload of the limited-activity event: none running, one ended, scores changed.</summary>
+/// <summary>Payload of the limited-activity event, under the numbers its listeners read
+/// (UActivityCatch): none running closes the button, new events show it with the red dot, scores
+/// changed refresh the open event.</summary>
 public enum Activity_Msg
 {
-    No_Activity = 0,
-    Activity_Over = 1,
-    Update_Score = 2,
+    No_Activity = (int)UActivityCatch.CloseActivit,
+    Activity_Over = (int)UActivityCatch.AddNewActivit,
+    Update_Score = (int)UActivityCatch.UpActivitScore,
 }

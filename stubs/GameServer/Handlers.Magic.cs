@@ -30,6 +30,20 @@ namespace GameServerStandIn
             Send(c, 3201, cards);
             Send(c, 2863, MagicBoxes(0));
             Send(c, 4602, CityRelics());
+            foreach (var e in LimitEvents()) Send(c, 4717, new s2c_new_limit_activities_info_response { activities_data = e });
+        }
+
+        /// <summary>The limited-time events running (player.json "limit_events": id, seconds they run from login, score).</summary>
+        System.Collections.Generic.List<LimitActivitiesInfo> LimitEvents()
+        {
+            var l = new System.Collections.Generic.List<LimitActivitiesInfo>();
+            foreach (JsonData e in Player.List(player.Root, "limit_events"))
+            {
+                if (!e.ContainsKey("end")) e["end"] = Player.Now + Player.Num(e, "seconds");
+                long left = Player.Num(e, "end") - Player.Now;
+                if (left > 0) l.Add(new LimitActivitiesInfo { activities_id = (uint)Player.Num(e, "id"), activities_life_time = (uint)left, activities_score = (uint)Player.Num(e, "score") });
+            }
+            return l;
         }
 
         /// <summary>The relics the city holds (4602, player.json "city_relics": this_id, relic_id, seconds they last from
@@ -163,6 +177,12 @@ namespace GameServerStandIn
                         }
                         r.leaged_list.Add(l);
                     }
+                    return r;
+                }
+                case 4715:
+                {
+                    var r = new s2c_limit_activities_info_response();
+                    r.activities_list.AddRange(LimitEvents());
                     return r;
                 }
                 case 4711:
