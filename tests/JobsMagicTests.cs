@@ -1,8 +1,10 @@
-// Jobs J27-J30 (shared/notes/jobs.md section B) from the program's start: the magic tower and its
-// cards, the magic boxes, the relic shrine, the daily sign-in; each through its page, its request
-// and the reply handler, against the server stand-in of the one GameSession.
+// Jobs J27-J30 (shared/notes/jobs.md section B) from the city through the pages' own buttons: the
+// magic tower and its spell cards, the magic boxes, the relic shrine, the activities; against the
+// server stand-in's player.json in the one GameSession.
+using System;
 using System.Collections.Generic;
-using proto.new_message;
+using System.Reflection;
+using UnityEngine;
 using Xunit;
 
 public class JobsMagicTests
@@ -12,113 +14,495 @@ public class JobsMagicTests
         return UIMgr.Instance.GetPage(page) != null;
     }
 
+    static bool Loaded(EUIPage page)
+    {
+        UIData p = UIMgr.Instance.GetPage(page);
+        return p != null && p.IsInit;
+    }
+
+    static void Tap(string path)
+    {
+        Assert.True(HostScene.Tap(HostScene.Find(path)), "no tap on " + path + "\n" + HostScene.Show(null));
+    }
+
+    /// <summary>A tap once the object takes it (a button that comes after the page's animation).</summary>
+    static void TapWhen(string path)
+    {
+        Wait(() => HostScene.Tap(HostScene.Find(path)), "a tap on " + path);
+    }
+
+    static void Wait(Func<bool> condition, string what)
+    {
+        Assert.True(GameSession.Until(condition, 15), what + "\n" + HostScene.Show(null));
+    }
+
+    static string Show(string path)
+    {
+        return HostScene.Show(path);
+    }
+
+    static bool Shows(string path, string text)
+    {
+        return Show(path).Contains(text);
+    }
+
+    /// <summary>A notice (UIMgr.AddMainUINotify) with this text is up.</summary>
+    static bool Notified(string key)
+    {
+        return Show("FrontRoot").Contains("label \"" + key + "\"");
+    }
+
+    /// <summary>A plot's tap, then its touch panel's button.</summary>
+    static void PlotButton(int land, string button)
+    {
+        Tap("MainCity_5.0/CityBuild/land" + land);
+        Wait(() => HostScene.Find("Root/UITouchPanel/Popup/BtnRoot/" + button) != null, "the buttons of plot " + land);
+        Tap("Root/UITouchPanel/Popup/BtnRoot/" + button);
+    }
+
+    /// <summary>Back to the bare city: the pages left open closed, the touch panel too.</summary>
+    static void Leave(params EUIPage[] pages)
+    {
+        foreach (EUIPage p in pages) UIMgr.Instance.Close(p);
+        UIMgr.Instance.CloseUITouchPanel();
+        GameSession.Frames(0.3);
+    }
+
+    const string Cards = "Root/UIMagicCards/CardGrid/CardPanel/Grid_All/SearchItem0/";
+    const string Ready = "Root/UIMagicCards/ReadyGrid/";
+
+    static MagicCard Card(uint id)
+    {
+        MagicCard c;
+        return DataMgr.Instance.Dic_City_MagicInfo[DataMgr.CCastleGuid].Dic_UnLock_cards.TryGetValue(id, out c) ? c : null;
+    }
+
+    // J27: the magic tower's spells (plot 14, view_spell): the locked card 10002 unlocked from its
+    // page (two of its three pieces), then both cards put in the ready row and sent; when the
+    // preparation time is up the server's push (2815) shows them ready in the row.
     [Fact]
-    public void J27_MagicCardsUnlockAndPrepareAreKept()
+    public void J27_UnlockACardAndPrepareTwoCardsTillReady()
     {
         GameSession.Start();
-        UIMsgMagic magic = NetMgr.Instance.UINetMagicMsg;
-        // UITouchPanel.BtnItemShowUIMagicCards: the stars time first, then the tower info opens the page.
-        magic.Send_Card_stars_Time_Request((int)EUIPage.UI_MagicCards);
-        Assert.True(GameSession.Until(() => Open(EUIPage.UI_MagicCards), 20), HostScene.Show(null));
-        Assert.Equal(2, DataMgr.Instance.Dic_City_MagicInfo[DataMgr.CCastleGuid].magic_level);
-        magic.SendMagic_Skill_UnlockRequest(10002);
-        Assert.True(GameSession.Until(() => DataMgr.Instance.Dic_City_MagicInfo[DataMgr.CCastleGuid].Dic_UnLock_cards.ContainsKey(10002), 10));
-        Assert.Equal(1, DataMgr.Instance.Dic_MagicSkill_Info[10002]);
-        // The card dragged into the ready row is being prepared.
-        magic.SendMagic_Skill_prepareRequest(new List<uint> { 10002 });
-        Assert.True(GameSession.Until(() => DataMgr.Instance.Dic_City_MagicInfo[DataMgr.CCastleGuid].Dic_UnLock_cards[10002].card_State == (int)MagicCardState.Preparing, 10));
-        Assert.Equal(new List<uint> { 10002 }, DataMgr.Instance.Dic_City_MagicInfo[DataMgr.CCastleGuid].m_Card_sortLsit);
+        PlotButton(14, "view_spell");
+        try
+        {
+            Wait(() => HostScene.Find(Cards + "item1/10002/spr_Lock") != null, "the locked card 10002");
+            Tap(Cards + "item1/10002");
+            Wait(() => Loaded(EUIPage.UI_CardsUpGrade), "the card's page");
+            Assert.Contains("label \"[00F600]3/2[-]\"", Show("Root/UICardsUpGrade/MagicLevel/ResCount"));
+            Tap("Root/UICardsUpGrade/btn_Upgrade0");
+            // The unlock plays, then the card's page closes by itself.
+            Wait(() => Card(10002) != null && !Open(EUIPage.UI_CardsUpGrade), "the unlocked card");
+            Assert.Equal(1, ItemMgr.Instance.GetHaveCountByItemID_CardItem(10002));
+            Assert.Null(HostScene.Find(Cards + "item1/10002/spr_Lock"));
+            Assert.Contains("label \"1/4\"", Show(Cards + "item1/ProgressBarItem"));
+
+            Tap(Ready + "Btn_Ready1");
+            Tap(Cards + "item0/10001");
+            Tap(Cards + "item1/10002");
+            Wait(() => HostScene.Find(Ready + "ReadtPanel/Grid_All/10002") != null, "the two cards in the ready row");
+            GameSession.Frames(0.6);   // the send button is enabled again after the wait is counted
+            Tap(Ready + "Btn_Ready0/Panel/Btn_Collider");
+            Wait(() => Card(10001).card_State == (int)MagicCardState.Preparing && Card(10002).card_State == (int)MagicCardState.Preparing, "the preparation");
+            Wait(() => Card(10001).card_State == (int)MagicCardState.Ready && Card(10002).card_State == (int)MagicCardState.Ready, "the cards ready (2815)");
+            Assert.Contains("FX_UI038(Clone)", Show(Ready + "ReadtPanel/Grid_All/10001"));
+            Assert.Contains("FX_UI038(Clone)", Show(Ready + "ReadtPanel/Grid_All/10002"));
+        }
+        finally
+        {
+            Leave(EUIPage.UI_CardsUpGrade, EUIPage.UI_MagicCards);
+        }
+    }
+
+    // J27: card 10001 upgraded from its page (level 2 shows the next level's needs, which the
+    // tower's level 1 does not meet); the tower's magic level raised with stardust (magic_power),
+    // after which the 250 stardust no longer reach the next level's 400 and the button stays off.
+    [Fact]
+    public void J27_UpgradeACardAndTheTowersMagicLevel()
+    {
+        GameSession.Start();
+        PlotButton(14, "view_spell");
+        try
+        {
+            Wait(() => HostScene.Find(Cards + "item0/10001") != null, "the card 10001");
+            int level = DataMgr.Instance.Dic_MagicSkill_Info[10001];
+            Tap(Cards + "item0/10001");
+            Wait(() => Loaded(EUIPage.UI_CardsUpGrade), "the card's page");
+            Tap("Root/UICardsUpGrade/btn_Upgrade0");   // the next level's preview
+            Wait(() => Shows("Root/UICardsUpGrade/UpdateInfo/CardLevel", "(+1)"), "the preview");
+            Tap("Root/UICardsUpGrade/btn_Upgrade1");
+            Wait(() => DataMgr.Instance.Dic_MagicSkill_Info[10001] == level + 1, "the card's new level (2803)");
+            Wait(() => Shows("Root/UICardsUpGrade/MagicLevel/MagicLevel", "Needs magic tower level 2"), "the next level's needs");
+            Assert.Contains("pro_cha", Show("Root/UICardsUpGrade/MagicLevel/MagicLevel"));
+            Tap("Root/UICardsUpGrade/btn_Close");
+            Wait(() => !Open(EUIPage.UI_CardsUpGrade), "the card's page closed");
+            Tap("Root/UIMagicCards/BlackBg/Btn_Back");
+            Wait(() => !Open(EUIPage.UI_MagicCards), "the spells page closed");
+
+            PlotButton(14, "magic_power");
+            Wait(() => Loaded(EUIPage.UI_MagicExp), "the magic power page");
+            int magic = DataMgr.Instance.Dic_City_MagicInfo[DataMgr.CCastleGuid].magic_level;
+            Assert.Contains("label \"250/" + (magic == 2 ? 200 : 400) + "\"", Show("Root/UIMagicExp/StarsCount/lbl_Num"));
+            Tap("Root/UIMagicExp/Btn_Add");
+            Wait(() => DataMgr.Instance.Dic_City_MagicInfo[DataMgr.CCastleGuid].magic_level == magic + 1, "the new magic level (2857)");
+            Wait(() => Shows("Root/UIMagicExp/StarsCount/lbl_Num", "250/400"), "the next level's cost");
+            Assert.Contains("label \"" + (magic + 1) + "\"", Show("Root/UIMagicExp/Lv_Grid/lbl_Num"));
+            Assert.False(HostScene.Find("Root/UIMagicExp/Btn_Add").GetComponent<UIButton>().isEnabled);
+            Tap("Root/UIMagicExp/BlackBg/Btn_Back");
+            Wait(() => !Open(EUIPage.UI_MagicExp), "the magic power page closed");
+        }
+        finally
+        {
+            Leave(EUIPage.UI_CardsUpGrade, EUIPage.UI_MagicCards, EUIPage.UI_MagicExp);
+        }
+    }
+
+    // J27's refusals: card 10003 wants a tower of level 2, so its page's unlock stays off; in the
+    // ready row a locked card is refused (magic_name_49) and nothing is sent.
+    [Fact]
+    public void J27_ALockedCardIsNeitherUnlockedBelowItsTowerLevelNorPrepared()
+    {
+        GameSession.Start();
+        PlotButton(14, "view_spell");
+        try
+        {
+            Wait(() => HostScene.Find(Cards + "item2/10003") != null, "the card 10003");
+            Assert.Contains("Unlocks at magic tower level 2", Show(Cards + "item2/lbl_UnlockLV"));
+            Tap(Cards + "item2/10003");
+            Wait(() => Loaded(EUIPage.UI_CardsUpGrade), "the card's page");
+            Assert.Contains("Needs magic tower level 2", Show("Root/UICardsUpGrade/MagicLevel/MagicLevel"));
+            Assert.False(HostScene.Find("Root/UICardsUpGrade/btn_Upgrade0").GetComponent<UIButton>().isEnabled);
+            Tap("Root/UICardsUpGrade/btn_Close");
+            Wait(() => !Open(EUIPage.UI_CardsUpGrade), "the card's page closed");
+
+            Tap(Ready + "Btn_Ready1");
+            Tap(Cards + "item2/10003");
+            Wait(() => Notified("magic_name_49"), "the locked card's refusal");
+            Assert.Null(HostScene.Find(Ready + "ReadtPanel/Grid_All/10003"));
+            Assert.Null(Card(10003));
+        }
+        finally
+        {
+            Leave(EUIPage.UI_CardsUpGrade, EUIPage.UI_MagicCards);
+        }
+    }
+
+    // The spells page closed before its prefab came (a quick back, a map change) is disposed when
+    // the prefab comes, after its late fill: it keeps no listener, so a later ready push (2815)
+    // reaches no disposed page (whose lists are gone).
+    [Fact]
+    public void J27_ASpellsPageClosedWhileLoadingHearsNoLaterPush()
+    {
+        GameSession.Start();
+        Dictionary<int, List<Delegate>> listeners = (Dictionary<int, List<Delegate>>)typeof(EventMgr)
+            .GetField("m_Listeners", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(EventMgr.Instance);
+        Func<int> ready = () => listeners.ContainsKey(ECoreEventType.EID_Show_Effect_Ready) ? listeners[ECoreEventType.EID_Show_Effect_Ready].Count : 0;
+        int before = ready();
+        Wait(() => DataMgr.Instance.Dic_City_MagicInfo.ContainsKey(DataMgr.CCastleGuid), "the tower's info");
+        UIMgr.Instance.Open(EUIPage.UI_MagicCards, false);   // as the tower's info reply opens it
         UIMgr.Instance.Close(EUIPage.UI_MagicCards);
-        // The server keeps both: the next tower info lists the card, still being prepared.
-        DataMgr.Instance.Dic_City_MagicInfo.Remove(DataMgr.CCastleGuid);
-        magic.Self_magic_tower_info_request(DataMgr.CCastleGuid, false);
-        Assert.True(GameSession.Until(() => DataMgr.Instance.Dic_City_MagicInfo.ContainsKey(DataMgr.CCastleGuid), 10));
-        Assert.Equal((int)MagicCardState.Preparing, DataMgr.Instance.Dic_City_MagicInfo[DataMgr.CCastleGuid].Dic_UnLock_cards[10002].card_State);
-        Assert.Equal((int)MagicCardState.Select, DataMgr.Instance.Dic_City_MagicInfo[DataMgr.CCastleGuid].Dic_UnLock_cards[10001].card_State);
+        GameSession.Frames(1);
+        Assert.Equal(before, ready());
+        Assert.False(Open(EUIPage.UI_MagicCards));
     }
 
+    const string Treasure = "Root/UIMagicCards_Treasure/Upper/";
+
+    // J28: the tower's treasury (magic_box): the free box opens (one of its boxes fewer) and shows
+    // its card; the legendary box, full, opens once; tapped again it is refused (magic_name_54).
     [Fact]
-    public void J27_FinishedPreparationShowsTheCardsReady()
+    public void J28_TheTreasurysFreeAndLegendaryBoxes()
     {
         GameSession.Start();
-        UIMsgMagic magic = NetMgr.Instance.UINetMagicMsg;
-        Assert.True(GameSession.Until(() => DataMgr.Instance.Dic_City_MagicInfo.ContainsKey(DataMgr.CCastleGuid), 10));
-        magic.SendMagic_Skill_prepareRequest(new List<uint> { 10001 });
-        Assert.True(GameSession.Until(() => DataMgr.Instance.Dic_City_MagicInfo[DataMgr.CCastleGuid].m_Card_sortLsit.Contains(10001), 10));
-        magic.Send_Card_stars_Time_Request((int)EUIPage.UI_MagicCards);
-        Assert.True(GameSession.Until(() => Open(EUIPage.UI_MagicCards), 20));
-        GameSession.Frames(1);   // the ready row is laid out 0.5 s after the page
-        Assert.DoesNotContain("FX_UI038(Clone)", HostScene.Show("Root/UIMagicCards"));
-        // Push 2814 as MessagePacket hands it on (the frame's trailer byte included): the card is ready,
-        // the ready row shows its effect.
-        s2c_castle_magic_finish_prepare_notify push = new s2c_castle_magic_finish_prepare_notify { castle_id = DataMgr.CCastleGuid };
-        push.skill_list.Add(10001);
-        List<byte> body = new List<byte>(Serialize.GetProtocolBuffer(push)) { 0 };
-        magic.Castle_magic_finish_prepare_notify(body.ToArray());
-        GameSession.Frames(0.5);
-        Assert.Equal((int)MagicCardState.Ready, DataMgr.Instance.Dic_City_MagicInfo[DataMgr.CCastleGuid].Dic_UnLock_cards[10001].card_State);
-        Assert.Contains("FX_UI038(Clone)", HostScene.Show("Root/UIMagicCards"));
-        UIMgr.Instance.Close(EUIPage.UI_MagicCards);
+        PlotButton(14, "magic_box");
+        try
+        {
+            Wait(() => Loaded(EUIPage.UI_MagicCards_Treasure) && HostScene.Find(Treasure + "Box_L/54001") != null, "the treasury");
+            string free = Show(Treasure + "Box_L/Lbl_Count");
+            int left = int.Parse(free.Substring(free.IndexOf("label \"") + 7, 1));
+            Tap(Treasure + "Box_L/54001");
+            Wait(() => Loaded(EUIPage.UI_MagicBox), "the free box's card");
+            Wait(() => Shows(Treasure + "Box_L/Lbl_Count", "label \"" + (left - 1) + "/3\""), "one free box fewer (2863)");
+            TapWhen("Root/UIMagicBox/show_card/button");
+            Wait(() => !Open(EUIPage.UI_MagicBox), "the box page closed");
+
+            Tap(Treasure + "Box_R/54002");
+            Wait(() => Loaded(EUIPage.UI_MagicBox), "the legendary box's card");
+            Wait(() => Shows(Treasure + "Box_R/Sprite/Label", "magic_name_53"), "the legendary box opened (2863)");
+            TapWhen("Root/UIMagicBox/show_card/button");
+            Wait(() => !Open(EUIPage.UI_MagicBox), "the box page closed");
+            Tap(Treasure + "Box_R/54002");
+            Wait(() => Notified("magic_name_54"), "the opened legendary box's refusal");
+            Assert.False(Open(EUIPage.UI_MagicBox));
+            Tap("Root/UIMagicCards_Treasure/Title/Btn_Back");
+            Wait(() => !Open(EUIPage.UI_MagicCards_Treasure), "the treasury closed");
+        }
+        finally
+        {
+            Leave(EUIPage.UI_MagicBox, EUIPage.UI_MagicCards_Treasure);
+        }
     }
 
+    // J28: the online box (TickMgr.onLineBox from the login's 2863): once its time is up (the
+    // server's 2863) the main menu's ready button opens it, and a tap takes its items into the bag;
+    // the next box counts down.
     [Fact]
-    public void J28_TheFreeMagicBoxOpensAndCountsDown()
+    public void J28_TheOnlineBoxGivesItsItemsWhenItsTimeIsUp()
     {
         GameSession.Start();
-        UIMsgMagic magic = NetMgr.Instance.UINetMagicMsg;
-        const string count = "Root/UIMagicCards_Treasure/Upper/Box_L/Lbl_Count";
-        // UITouchPanel's treasure button asks for every box; the page shows the free boxes left of 3.
-        magic.Get_Magic_Box_Info_Request(0, true);
-        Assert.True(GameSession.Until(() => HostScene.Find(count) != null, 20));
-        string before = HostScene.Show(count);
-        Assert.Contains("label \"2/3\"", before);
-        // The free box (the tumbler's tap): the box page opens with its card, the server's push counts one fewer.
-        magic.Open_Magic_Box_Request(1, 0);
-        Assert.True(GameSession.Until(() => Open(EUIPage.UI_MagicBox), 20));
-        Assert.True(GameSession.Until(() => HostScene.Show(count).Contains("label \"1/3\""), 10), HostScene.Show(count));
-        UIMgr.Instance.Close(EUIPage.UI_MagicBox);
-        UIMgr.Instance.Close(EUIPage.UI_MagicCards_Treasure);
+        Wait(() => TickMgr.Instance.onLineBox != null, "the online box (2863 at login)");
+        Assert.True(GameSession.Until(() => HostScene.Find("Root/UIMainMenu/Top/Treasure_Line") != null, 20), "the ready online box\n" + Show("Root/UIMainMenu/Top"));
+        uint have = ItemMgr.Instance.GetHaveCountByItemID_Bag(10001);
+        Tap("Root/UIMainMenu/Top/Treasure_Line");
+        try
+        {
+            Wait(() => Loaded(EUIPage.UI_System_OnLine), "the online box");
+            Assert.Contains("label \"x2\"", Show("Root/UISystemOnLine/Icon_item/Lbl2"));
+            GameSession.Frames(2);   // the box opens before it can be taken
+            Tap("Root/UISystemOnLine/bg");
+            Wait(() => ItemMgr.Instance.GetHaveCountByItemID_Bag(10001) == have + 2, "the box's items in the bag");
+            Wait(() => !Open(EUIPage.UI_System_OnLine), "the box page closed");
+            Wait(() => HostScene.Find("Root/UIMainMenu/Top/Treasure_Line2") != null, "the next box counting down");
+        }
+        finally
+        {
+            Leave(EUIPage.UI_System_OnLine);
+        }
     }
 
+    // J28: the dragon over the city opens its gifts: the gold box (ready at login) gives its gold,
+    // the card box still counting down refuses (dragon_gift_10).
     [Fact]
-    public void J29_RelicShrineKeepsTheChangedSlot()
+    public void J28_TheDragonsGifts()
     {
         GameSession.Start();
-        RelicsDataMgr relics = RelicsDataMgr.Instance;
-        // The shrine's "holy" button (UITouchPanel); a slot changed is the player's from then on.
-        relics.GetCityRelicWorshipRequest(DataMgr.CCastleGuid);
-        Assert.True(GameSession.Until(() => Open(EUIPage.UI_Relics_Worship), 20), HostScene.Show(null));
-        relics.SendChangeRelic(DataMgr.CCastleGuid, new List<RelicPosInfo> { new RelicPosInfo { relic_pos = 1, this_id = 7 } });
-        Assert.True(GameSession.Until(() => relics.RelicPosInfo.Exists(p => p.relic_pos == 1 && p.this_id == 7), 10));
-        relics.RelicPosInfo = new List<RelicPosInfo>();
-        relics.GetCityRelicWorshipRequest(DataMgr.CCastleGuid);
-        Assert.True(GameSession.Until(() => relics.RelicPosInfo.Exists(p => p.relic_pos == 1 && p.this_id == 7), 10));
-        UIMgr.Instance.Close(EUIPage.UI_Relics_Worship);
+        Wait(() => TickMgr.Instance.dragonGoldBox != null && TickMgr.Instance.dragonMagicBox != null, "the dragon's boxes (2863 at login)");
+        Tap("MainCity_5.0/Dragon_fire_city");
+        try
+        {
+            Wait(() => Loaded(EUIPage.UI_Dragon_Gift), "the dragon's gifts");
+            Assert.Contains("label \"item_name_1 x500\"", Show("Root/UIDragonGift/Mid/DragPanel/Panel/Grid/Item/HeroPic/lbl_Type"));
+            Tap("Root/UIDragonGift/Mid/DragPanel/Panel/Grid/Item2/CardsItem(Clone)");
+            Wait(() => Notified("dragon_gift_10"), "the counting card box's refusal");
+            Tap("Root/UIDragonGift/Mid/DragPanel/Panel/Grid/Item");
+            Wait(() => Shows("Root/UIDragonGiftPop/show_item", "label \"item_name_1 x500\""), "the gold");
+            Wait(() => TickMgr.Instance.dragonGoldBox.left_time > 0, "the next gold box counting down");
+            Tap("Root/UIDragonGift/Top/btn_Return");
+            Wait(() => !Open(EUIPage.UI_Dragon_Gift), "the gifts closed");
+        }
+        finally
+        {
+            Leave(EUIPage.UI_Dragon_Gift_Pop, EUIPage.UI_Dragon_Gift);
+        }
     }
 
+    const string Shrine = "Root/UIRelicsWorship/Mid/relicsWorship/";
+
+    static string RelicRow(uint relic)
+    {
+        List<proto.new_message.CityRelicInfo> relics = DataMgr.Instance.GetCurCastleInfo().RelicInfos;
+        return "Root/UIChangeRelics/DragPanel/Panel/Grid/Info_Holy(Clone)[" + relics.FindIndex(r => r.relic_id == relic) + "]/Icon_bg";
+    }
+
+    // J29: the cloister's shrine (plot 15, holy): slot 3 wants a cloister of level 2 (relic_35);
+    // slot 1 takes relic 1003 and slot 2 relic 2002, each through the change page's preview and
+    // its confirm; in slot 2 relic 1001 is refused first, as slot 1 holds one of its kind
+    // (relic_36). Slot 1 then swapped to 1001 takes the change item; the server keeps the slots.
     [Fact]
-    public void J30_SignInCountsTodayAndTheServerKeepsIt()
+    public void J29_TheShrinesSlotsTakeAndSwapRelics()
     {
         GameSession.Start();
-        UIMsgActivity activity = NetMgr.Instance.UIMsgActivity;
-        // UITouchPanel's sign button: mode 2 opens the page with the server's sign-in info.
-        activity.Activity_Sign_Info_request(2);
-        Assert.True(GameSession.Until(() => Open(EUIPage.UI_Activity_Sign) && HostScene.Find("Root/UIActivitySign/bottom/bg_black/bg_Flag/lbl_number") != null, 20));
-        Assert.Contains("label \"0/3\"", HostScene.Show("Root/UIActivitySign/bottom/bg_black/bg_Flag/lbl_number"));
-        // Today's slot (day 1, not signed yet) asks for the reward; the reply counts the day.
-        List<Materialitem> reward = new List<Materialitem>();
-        EmailInfoMgr.Add_Res(ConfigMgr.Instance.getValue(1, "sign_reward", "signin_day").GetJsonDataFroStr(), reward);
-        activity.Get_Sign_Info_Reward_request(1, 1, reward);
-        Assert.True(GameSession.Until(() => activity.CurInfo != null && activity.CurInfo.sign_today == 1, 10));
-        Assert.Contains("label \"1/3\"", HostScene.Show("Root/UIActivitySign/bottom/bg_black/bg_Flag/lbl_number"));
-        Assert.True(Open(EUIPage.UI_CommonReWard));
-        UIMgr.Instance.Close(EUIPage.UI_CommonReWard);
-        UIMgr.Instance.Close(EUIPage.UI_Activity_Sign);
-        // The server keeps it: the next query (the building's refresh) says signed today, one count.
-        activity.CurInfo = null;
-        activity.Activity_Sign_Info_request(1);
-        Assert.True(GameSession.Until(() => activity.CurInfo != null, 10));
-        Assert.Equal(1, activity.CurInfo.sign_today);
-        Assert.Equal(1, activity.CurInfo.csign_count);
+        Wait(() => DataMgr.Instance.GetCurCastleInfo().RelicInfos.Count == 3, "the city's relics (4602 at login)");
+        PlotButton(15, "holy");
+        try
+        {
+            Wait(() => Loaded(EUIPage.UI_Relics_Worship), "the shrine");
+            Tap(Shrine + "relics3/circle");
+            Wait(() => Notified("relic_35"), "the locked slot's refusal");
+            Place(1, 1003, false);
+            Tap(Shrine + "relics2/circle");
+            Wait(() => Loaded(EUIPage.UI_Change_Relics), "the change page");
+            Tap(RelicRow(1001));
+            Wait(() => Notified("relic_36"), "the same kind's refusal");
+            Tap("Root/UIChangeRelics/Top/Btn_return");
+            Wait(() => Loaded(EUIPage.UI_Relics_Worship), "back to the shrine");
+            Place(2, 2002, false);
+            Place(1, 1001, true);
+            Wait(() => ItemMgr.Instance.GetHaveCountByItemID_Bag(15101) == 0, "the change item used (3201)");
+
+            Tap("Root/UIRelicsWorship/Bottom/Btn");
+            Wait(() => Loaded(EUIPage.UI_Relics_Details), "the relics' details");
+            string details = Show("Root/UIRelicsDetails/DragPanel/Panel/Grid");
+            Assert.Contains("relic_icon_1", details);
+            Assert.Contains("relic_icon_2", details);
+            Tap("Root/UIRelicsDetails/Top/Btn_return");
+            Wait(() => Loaded(EUIPage.UI_Relics_Worship), "back to the shrine");
+        }
+        finally
+        {
+            Leave(EUIPage.UI_Change_Relics_Use_Item, EUIPage.UI_Change_Relics_Preview, EUIPage.UI_Change_Relics, EUIPage.UI_Relics_Details, EUIPage.UI_Relics_Worship);
+        }
+        // The server keeps the slots: the next worship query lists them.
+        RelicsDataMgr.Instance.RelicPosInfo = new List<proto.new_message.RelicPosInfo>();
+        RelicsDataMgr.Instance.GetCityRelicWorshipRequest(DataMgr.CCastleGuid);
+        Wait(() => RelicsDataMgr.Instance.RelicPosInfo.Exists(p => p.relic_pos == 1 && p.this_id == 1)
+                   && RelicsDataMgr.Instance.RelicPosInfo.Exists(p => p.relic_pos == 2 && p.this_id == 2), "the kept slots (4604)");
+        Leave(EUIPage.UI_Relics_Worship);
+    }
+
+    /// <summary>From the shrine: the slot's change page, the relic, its preview, the confirm (through
+    /// the change item's prompt when the slot held another relic), back to the shrine showing it.</summary>
+    static void Place(int slot, uint relic, bool swap)
+    {
+        Tap(Shrine + "relics" + slot + "/circle");
+        Wait(() => Loaded(EUIPage.UI_Change_Relics), "the change page");
+        Tap(RelicRow(relic));
+        Wait(() => Shows("Root/UIChangeRelics/upper/attri/grid", "quality " + (relic % 1000)), "the chosen relic " + relic);
+        Tap("Root/UIChangeRelics/upper/Btn");
+        Wait(() => Loaded(EUIPage.UI_Change_Relics_Preview), "the preview");
+        Tap("Root/UIChangeRelicsPreview/Bottom/Btn");
+        if (swap)
+        {
+            Wait(() => Loaded(EUIPage.UI_Change_Relics_Use_Item), "the change item's prompt");
+            Tap("Root/UIUseChangeRelicsItem/Btn_use");
+        }
+        Wait(() => Loaded(EUIPage.UI_Relics_Worship) && RelicsDataMgr.Instance.RelicPosInfo.Exists(p => p.relic_pos == slot && RelicsDataMgr.Instance.GetRelicsItemr(p.this_id) == relic),
+             "relic " + relic + " in slot " + slot + " (4606)");
+        Wait(() => !Open(EUIPage.UI_Change_Relics_Use_Item), "the prompt closed");
+        Assert.Contains("relic_icon_" + relic / 1000, Show(Shrine + "relics" + slot));
+    }
+
+    // J29: the cloister's rumours (hearsay): the legendary relics found and unheld, held by a
+    // player (with the hold's countdown), and not yet shown again (its refresh countdown).
+    [Fact]
+    public void J29_TheCloistersRumoursOfLegendaryRelics()
+    {
+        GameSession.Start();
+        PlotButton(15, "hearsay");
+        try
+        {
+            Wait(() => Loaded(EUIPage.UI_Relics_Rumor), "the rumours");
+            string rows = Show("Root/UIRelicsRumor/DragPanel/Panel/Grid");
+            Assert.Contains("label \"Owner: map_3\"", rows);
+            Assert.Contains("label \"Owner: (RVG)Bob#1\"", rows);
+            Assert.Contains("label \"relic_37\"", rows);
+            Tap("Root/UIRelicsRumor/Top/Btn_Return");
+            Wait(() => !Open(EUIPage.UI_Relics_Rumor), "the rumours closed");
+        }
+        finally
+        {
+            Leave(EUIPage.UI_Relics_Rumor);
+        }
+    }
+
+    const string Sign = "Root/UIActivitySign/";
+
+    // J30: the altar's sign-in (plot 31, sign_in). The start asked for the sign-in state
+    // (UIMainMenu.City_Change_Check) and marked the altar; today's slot signs (the third of the
+    // fund's three days), a second tap is refused (signin_info_5), and the fund's reward is then
+    // claimed, which opens its next tier. The server keeps the count.
+    [Fact]
+    public void J30_SignInTodayAndClaimTheFund()
+    {
+        GameSession.Start();
+        Wait(() => NetMgr.Instance.UIMsgActivity.CurInfo != null, "the sign-in state asked for at the start (4701)");
+        Assert.NotNull(HostScene.Find("SceneTagRoot/31_FX_IconRotation_Sign"));
+        PlotButton(31, "sign_in");
+        try
+        {
+            Wait(() => Loaded(EUIPage.UI_Activity_Sign), "the sign-in page");
+            Assert.Contains("label \"2/3\"", Show(Sign + "bottom/bg_black/bg_Flag/lbl_number"));
+            Assert.False(HostScene.Find(Sign + "bottom/Btn_Gift").GetComponent<UIButton>().isEnabled);
+            Tap(Sign + "Mid/DragPanel_Grid/Panel/Grid/Item(Clone)[0]/item0");
+            Wait(() => Shows(Sign + "bottom/bg_black/bg_Flag/lbl_number", "label \"3/3\""), "today signed (4704)");
+            Assert.True(Open(EUIPage.UI_CommonReWard));
+            UIMgr.Instance.Close(EUIPage.UI_CommonReWard);
+            Tap(Sign + "Mid/DragPanel_Grid/Panel/Grid/Item(Clone)[0]/item0");
+            Wait(() => Notified("signin_info_5"), "the second sign-in's refusal");
+            Tap(Sign + "bottom/Btn_Gift");
+            Wait(() => Shows(Sign + "bottom/bg_black/bg_Flag/lbl_number", "label \"3/7\""), "the fund's next tier (4704)");
+            Assert.Null(HostScene.Find("SceneTagRoot/31_FX_IconRotation_Sign"));   // nothing left to sign or claim
+            Tap(Sign + "Title/Btn_Back");
+            Wait(() => !Open(EUIPage.UI_Activity_Sign), "the sign-in page closed");
+        }
+        finally
+        {
+            Leave(EUIPage.UI_CommonReWard, EUIPage.UI_Activity_Sign);
+        }
+        NetMgr.Instance.UIMsgActivity.CurInfo = null;
+        NetMgr.Instance.UIMsgActivity.Activity_Sign_Info_request(1);
+        Wait(() => NetMgr.Instance.UIMsgActivity.CurInfo != null, "the kept sign-in (4702)");
+        Assert.Equal(1, NetMgr.Instance.UIMsgActivity.CurInfo.sign_today);
+        Assert.Equal(3, NetMgr.Instance.UIMsgActivity.CurInfo.csign_count);
+        Assert.Equal(2, NetMgr.Instance.UIMsgActivity.CurInfo.csign_index);
+    }
+
+    const string Seven = "Root/UISevenDay/mid/";
+
+    // J30: the altar's seven-day goals (target): the activity stays open on the second login day
+    // (SevenDayData.GetDays, the goals' seven days); the page shows today's goals, a goal reached is
+    // claimed once, and a day not reached yet is refused (sevenday_target_9).
+    [Fact]
+    public void J30_SevenDayGoalsClaimedOnTheirDays()
+    {
+        GameSession.Start();
+        Assert.True(SevenDayData.Instance.IsOpenActivity);
+        PlotButton(31, "target");
+        try
+        {
+            Wait(() => Loaded(EUIPage.UI_Open_SevenDay), "the seven-day goals");
+            Assert.Equal(2, DataMgr.Instance.UserData.LoginDay);
+            Assert.True(SevenDayData.Instance.IsOpenActivity);
+            Assert.Contains("label \"Day 2\"", Show(Seven + "top_Bg/title"));
+            Tap(Seven + "grid/5");
+            Wait(() => Notified("Day 5"), "the later day's refusal");
+            Assert.Contains("label \"Day 2\"", Show(Seven + "top_Bg/title"));
+            Tap(Seven + "grid/1");
+            Wait(() => Shows(Seven + "top_Bg/title", "label \"Day 1\""), "day 1's goals");
+            Tap(Seven + "sevenView/bg/view/grid/item(Clone)[1]/award");
+            Wait(() => SevenDayData.Instance.AwardDatas[1][1].state == (uint)SevenType.HasTake, "the goal claimed (4714)");
+            Wait(() => Shows(Seven + "sevenView/bg/view/grid/item(Clone)[1]/award", "sevenday_target_10"), "the claimed goal's button");
+            Assert.False(HostScene.Find(Seven + "sevenView/bg/view/grid/item(Clone)[1]/award").GetComponent<UIButton>().isEnabled);
+            Assert.True(HostScene.Find(Seven + "sevenView/bg/view/grid/item(Clone)[0]/award").GetComponent<UIButton>().isEnabled);
+            Tap("Root/UISevenDay/Top/Btn_return");
+            Wait(() => !Open(EUIPage.UI_Open_SevenDay), "the goals closed");
+        }
+        finally
+        {
+            Leave(EUIPage.UI_Show_Obtain_Award, EUIPage.UI_Open_SevenDay);
+        }
+    }
+
+    // J30: the limited-time events, pushed at login (4717, Activity_Msg under UActivityCatch's
+    // numbers): the main menu's button with its red dot lists them; each event's page shows its
+    // score and how it scores; once both are seen the red dot goes.
+    [Fact]
+    public void J30_LimitedTimeEventsFromTheMainMenu()
+    {
+        GameSession.Start();
+        const string button = "Root/UIMainMenu/Top/HidePartail/btn_limitActivit";
+        Wait(() => HostScene.Find(button) != null, "the events' button");
+        Tap(button);
+        try
+        {
+            const string list = "Root/UILimitActivites/activitList/";
+            Wait(() => Loaded(EUIPage.UI_Open_Limit_Activites) && HostScene.Find(list + "Darg_panel/panel/Grid/Item(Clone)[1]") != null, "the events");
+            Tap(list + "Darg_panel/panel/Grid/Item(Clone)[0]");
+            Wait(() => Shows("Root/UILimitActivites/details/currentScore", "label \"Score: 150\""), "the first event");
+            Assert.Contains("label \"+20\"", Show("Root/UILimitActivites/details/getScore"));
+            Assert.Contains("label \"600\"", Show("Root/UILimitActivites/details/showScore"));
+            Tap("Root/UILimitActivites/details/Top/Btn_Return");
+            Tap(list + "Darg_panel/panel/Grid/Item(Clone)[1]");
+            Wait(() => Shows("Root/UILimitActivites/details/currentScore", "label \"Score: 20\""), "the second event");
+            Assert.Null(HostScene.Find(button + "/redTips"));
+            Tap("Root/UILimitActivites/details/Top/Btn_Return");
+            Tap(list + "Top/Btn_Return");
+            Wait(() => !Open(EUIPage.UI_Open_Limit_Activites), "the events closed");
+        }
+        finally
+        {
+            Leave(EUIPage.UI_Open_Limit_Activites);
+        }
     }
 }

@@ -29,8 +29,21 @@ namespace GameServerStandIn
             cards.ItemGroup.AddRange(player.Items(6));
             Send(c, 3201, cards);
             Send(c, 2863, MagicBoxes(0));
+            OnlineBoxDue(c);
             Send(c, 4602, CityRelics());
             foreach (var e in LimitEvents()) Send(c, 4717, new s2c_new_limit_activities_info_response { activities_data = e });
+            if (player.Root.ContainsKey("world_boss")) Send(c, 4731, WorldBoss());
+        }
+
+        /// <summary>The world boss (player.json "world_boss": state 1 before the fight, 2 during it, 0 over; seconds the
+        /// state lasts from login; boss, its map_boss row; x, y where it stands; the player's rank and score).</summary>
+        s2c_WorldBoss_State_response WorldBoss()
+        {
+            var b = Player.Obj(player.Root, "world_boss");
+            if (!b.ContainsKey("end")) b["end"] = Player.Now + Player.Num(b, "seconds");
+            return new s2c_WorldBoss_State_response { state = (int)Player.Num(b, "state"), left_time = (uint)Math.Max(0, Player.Num(b, "end") - Player.Now),
+                bossID = (int)Player.Num(b, "boss"), gridX = (int)Player.Num(b, "x"), gridY = (int)Player.Num(b, "y"),
+                rank = (int)Player.Num(b, "rank"), score = (int)Player.Num(b, "score") };
         }
 
         /// <summary>The limited-time events running (player.json "limit_events": id, seconds they run from login, score).</summary>
@@ -67,6 +80,14 @@ namespace GameServerStandIn
             if (!b.ContainsKey("due")) b["due"] = Player.Now + Player.Num(b, "seconds");
             return new DragonBoxInfo { itemid = (uint)Player.Num(b, "itemid"), itemcount = (int)Player.Num(b, "itemcount", 1), times = (int)Player.Num(b, "times"),
                                        total_time = (int)Player.Num(b, "seconds"), left_time = (int)Math.Max(0, Player.Num(b, "due") - Player.Now) };
+        }
+
+        /// <summary>When the online box's time is up the server tells it (2863, type 1), so the main menu shows it ready.</summary>
+        void OnlineBoxDue(Connection c)
+        {
+            var b = Player.Obj(player.Root, "online_box");
+            long due = Player.Num(b, "due");
+            After((int)Math.Max(0, due - Player.Now), () => { if (Player.Num(b, "due") == due) Send(c, 2863, MagicBoxes(1)); });
         }
 
         /// <summary>2863 answers both readers of a type: the treasury's (0 all, 1 free box, 2 legendary box, 3 the boxes
@@ -106,6 +127,7 @@ namespace GameServerStandIn
                 gift.Add(g);
                 t["times"] = Player.Num(t, "times") + 1;
                 t["due"] = Player.Now + Player.Num(t, "seconds");
+                if (timed == "online_box") OnlineBoxDue(c);
             }
             else if (held != null && t == null) { held["count"] = Player.Num(held, "count") - 1; gift = Player.List(Magic, "box_item"); Send(c, 2863, MagicBoxes(3)); }
             if (gift == null) { reply.error_code = 1; reply.item = "[]"; return; }
@@ -179,6 +201,7 @@ namespace GameServerStandIn
                     }
                     return r;
                 }
+                case 4730: return WorldBoss();
                 case 4715:
                 {
                     var r = new s2c_limit_activities_info_response();
