@@ -440,7 +440,7 @@ public class JobsMagicTests
 
     const string Seven = "Root/UISevenDay/mid/";
 
-    // J30: the altar's seven-day goals (target): the activity stays open on the second login day
+    // J30: the altar's seven-day goals (target): the activity stays open on the third login day
     // (SevenDayData.GetDays, the goals' seven days); the page shows today's goals, a goal reached is
     // claimed once, and a day not reached yet is refused (sevenday_target_9).
     [Fact]
@@ -452,12 +452,14 @@ public class JobsMagicTests
         try
         {
             Wait(() => Loaded(EUIPage.UI_Open_SevenDay), "the seven-day goals");
-            Assert.Equal(2, DataMgr.Instance.UserData.LoginDay);
+            Assert.Equal(3, DataMgr.Instance.UserData.LoginDay);
             Assert.True(SevenDayData.Instance.IsOpenActivity);
-            Assert.Contains("label \"Day 2\"", Show(Seven + "top_Bg/title"));
+            Assert.Contains("label \"Day 3\"", Show(Seven + "top_Bg/title"));
             Tap(Seven + "grid/5");
             Wait(() => Notified("Day 5"), "the later day's refusal");
-            Assert.Contains("label \"Day 2\"", Show(Seven + "top_Bg/title"));
+            Assert.Contains("label \"Day 3\"", Show(Seven + "top_Bg/title"));
+            Tap(Seven + "sevenView/bg/view/grid/item(Clone)[0]/award");
+            Wait(() => SevenDayData.Instance.AwardDatas[3][0].state == (uint)SevenType.HasTake, "today's goal claimed (4714)");
             Tap(Seven + "grid/1");
             Wait(() => Shows(Seven + "top_Bg/title", "label \"Day 1\""), "day 1's goals");
             Tap(Seven + "sevenView/bg/view/grid/item(Clone)[1]/award");

@@ -210,10 +210,10 @@ namespace GameServerStandIn
                 }
                 case 4711:
                 {
-                    // The seven-day goals: player.json "seven_days" (login: the login day; goals: per day, each goal's
-                    // state, 0 not reached, 1 to claim, 2 claimed).
+                    // The seven-day goals on the role's login day (player.json "login_days"): "seven_days.goals", per day
+                    // each goal's state, 0 not reached, 1 to claim, 2 claimed.
                     var sd = Player.Obj(player.Root, "seven_days");
-                    var r = new s2c_seven_days_goal_info_response { loginDays = (uint)Player.Num(sd, "login", 1) };
+                    var r = new s2c_seven_days_goal_info_response { loginDays = (uint)Player.Num(player.Root, "login_days", 1) };
                     foreach (JsonData day in Player.List(sd, "goals"))
                     {
                         var d = new SevenDayInfo();
