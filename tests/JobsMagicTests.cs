@@ -99,12 +99,12 @@ public class JobsMagicTests
             Assert.Contains("label \"1/4\"", Show(Cards + "item1/ProgressBarItem"));
 
             Tap(Ready + "Btn_Ready1");
-            Tap(Cards + "item0/10001");
+            if (HostScene.Find(Ready + "ReadtPanel/Grid_All/10001") == null) Tap(Cards + "item0/10001");   // (ready already from the cast's test)
             Tap(Cards + "item1/10002");
-            Wait(() => HostScene.Find(Ready + "ReadtPanel/Grid_All/10002") != null, "the two cards in the ready row");
+            Wait(() => HostScene.Find(Ready + "ReadtPanel/Grid_All/10002") != null && HostScene.Find(Ready + "ReadtPanel/Grid_All/10001") != null, "the two cards in the ready row");
             GameSession.Frames(0.6);   // the send button is enabled again after the wait is counted
             Tap(Ready + "Btn_Ready0/Panel/Btn_Collider");
-            Wait(() => Card(10001).card_State == (int)MagicCardState.Preparing && Card(10002).card_State == (int)MagicCardState.Preparing, "the preparation");
+            Wait(() => Card(10002).card_State == (int)MagicCardState.Preparing, "the preparation");
             Wait(() => Card(10001).card_State == (int)MagicCardState.Ready && Card(10002).card_State == (int)MagicCardState.Ready, "the cards ready (2815)");
             Assert.Contains("FX_UI038(Clone)", Show(Ready + "ReadtPanel/Grid_All/10001"));
             Assert.Contains("FX_UI038(Clone)", Show(Ready + "ReadtPanel/Grid_All/10002"));
@@ -155,6 +155,67 @@ public class JobsMagicTests
         finally
         {
             Leave(EUIPage.UI_CardsUpGrade, EUIPage.UI_MagicCards, EUIPage.UI_MagicExp);
+        }
+    }
+
+    // J27: a ready card cast on the player's own castle: the kingdom's castle tile, its magic
+    // button, the cast page deals the ready cards; dragged past the cast line the spell is cast
+    // (2811), and the spell record lists it.
+    [Fact]
+    public void J27_CastAReadyCardOnTheOwnCastle()
+    {
+        GameSession.Start();
+        if (Card(10001) == null || Card(10001).card_State != (int)MagicCardState.Ready)
+        {
+            PlotButton(14, "view_spell");
+            Wait(() => HostScene.Find(Cards + "item0/10001") != null, "the card 10001");
+            GameSession.Frames(0.6);   // the ready row is laid out after the page
+            Tap(Ready + "Btn_Ready1");
+            if (HostScene.Find(Ready + "ReadtPanel/Grid_All/10001") == null) Tap(Cards + "item0/10001");
+            GameSession.Frames(0.6);
+            Tap(Ready + "Btn_Ready0/Panel/Btn_Collider");
+            Wait(() => Card(10001).card_State == (int)MagicCardState.Ready, "card 10001 ready (2815)");
+            Leave(EUIPage.UI_MagicCards);
+        }
+        UserCastleInfo castle = DataMgr.Instance.GetCurCastleInfo();
+        Vctor2 at = new Vctor2(castle.PosX, castle.PosY);
+        Tap("Root/UIMainMenu/Bottom/Btns/btn_Map");
+        try
+        {
+            // The map change clears the open pages a moment after the scene changes (UIMainMenu.OnChangeMap).
+            Wait(() => DataMgr.Instance.LandBuildingInfo.ContainsKey(at) && KindomSceneMgr.Instance.LandMgr_Dic_ContainKey(at) && !SceneMgr.Instance.Scene_Changing
+                       && !UIMgr.Instance.GetPage(EUIPage.UI_MainMenu).UI.IsInvoking("OnChangeMap"), "the castle's tile");
+            Assert.True(HostScene.Tap(KindomSceneMgr.Instance.m_Kland_Dic[at].gameObject));
+            Wait(() => HostScene.Find("Root/UITouchPanel/Popup/BtnRoot/magic") != null, "the tile's magic button");
+            Tap("Root/UITouchPanel/Popup/BtnRoot/magic");
+            Wait(() => Loaded(EUIPage.UI_MagicPlay) && HostScene.Find("Root/UIMagicPlay/myCard/10001") != null, "the cast page's cards (2813)");
+            Assert.Contains("label \"Ada\"", Show("Root/UIMagicPlay/Title/lbl_userName"));
+            GameSession.Frames(1.5);   // the cards are dealt
+            Assert.True(HostScene.Drag(HostScene.Find("Root/UIMagicPlay/myCard/10001"), 0, 260));
+            Wait(() => Card(10001).card_State == (int)MagicCardState.Select && !Open(EUIPage.UI_MagicPlay), "the spell cast (2811)");
+            Assert.DoesNotContain(10001u, DataMgr.Instance.Dic_City_MagicInfo[DataMgr.CCastleGuid].m_Card_sortLsit);
+        }
+        finally
+        {
+            Leave(EUIPage.UI_MagicPlay);
+            GameSession.Until(() => !SceneMgr.Instance.Scene_Changing, 10);
+            UICamera.Tap(HostScene.Find("Root/UIMainMenu/Bottom/Btns/btn_Map"));
+            GameSession.Until(() => SceneMgr.Instance.Cur_Scene == Scene_Type.Scene_City && DataMgr.Instance.LandBuildingInfo.Count == 0, 10);
+            GameSession.Frames(2);
+        }
+        Tap("Root/UIMainMenu/Top/buff_View/btn_MagicBuff");
+        try
+        {
+            Wait(() => Loaded(EUIPage.UI_BuffList), "the buffs page");
+            Tap("Root/UIBuffList/Record/Btn");
+            Wait(() => Shows("Root/UISpell_record/Drag_panel/Panel/grid", "magic_name_10001"), "the spell record (2870)");
+            Assert.Contains("label \"Ada\"", Show("Root/UISpell_record/Drag_panel/Panel/grid"));
+            Tap("Root/UISpell_record/Title/btn_Close");
+            Wait(() => !Open(EUIPage.UI_Spell_record), "the record closed");
+        }
+        finally
+        {
+            Leave(EUIPage.UI_Spell_record, EUIPage.UI_BuffList, EUIPage.UI_Empty);
         }
     }
 
