@@ -209,7 +209,7 @@ public class JobsMagicTests
             Wait(() => Loaded(EUIPage.UI_BuffList), "the buffs page");
             Tap("Root/UIBuffList/Record/Btn");
             Wait(() => Shows("Root/UISpell_record/Drag_panel/Panel/grid", "magic_name_10001"), "the spell record (2870)");
-            Assert.Contains("label \"Ada\"", Show("Root/UISpell_record/Drag_panel/Panel/grid"));
+            Assert.Contains("Ada\"", Show("Root/UISpell_record/Drag_panel/Panel/grid"));   // (its alliance's tag before it, in one)
             Tap("Root/UISpell_record/Title/btn_Close");
             Wait(() => !Open(EUIPage.UI_Spell_record), "the record closed");
         }
