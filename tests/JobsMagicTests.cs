@@ -568,4 +568,38 @@ public class JobsMagicTests
             Leave(EUIPage.UI_Open_Limit_Activites);
         }
     }
+
+    // J30: the world boss (player.json's, running: 4731 state 2 at login): its button shows on the
+    // kingdom map only, not in the city; its page shows the boss (map_boss: name, model, drops),
+    // the time left, where it stands, the player's rank and score.
+    [Fact]
+    public void J30_TheWorldBossFromTheKingdomMap()
+    {
+        GameSession.Start();
+        const string button = "Root/UIMainMenu/Top/btn_WorldBoss";
+        Assert.Null(HostScene.Find(button));
+        Tap("Root/UIMainMenu/Bottom/Btns/btn_Map");
+        try
+        {
+            Wait(() => SceneMgr.Instance.Cur_Scene == Scene_Type.Scene_KingDom && !SceneMgr.Instance.Scene_Changing && HostScene.Find(button) != null
+                       && !UIMgr.Instance.GetPage(EUIPage.UI_MainMenu).UI.IsInvoking("OnChangeMap"), "the boss's button on the map");
+            Tap(button);
+            Wait(() => Loaded(EUIPage.UI_World_Boss) && Shows("Root/UIWorldBoss/TopInfo/BossName", "Ash Wyrm"), "the world boss's page");
+            Assert.NotNull(HostScene.Find("Root/UIWorldBoss/modelParent/WorldBoss_101(Clone)"));
+            Assert.Contains("sprite item_13202", Show("Root/UIWorldBoss/Below/Grid/SkillGroup_a/Icon"));
+            Assert.Contains("X:126 Y:79", Show("Root/UIWorldBoss/TopInfo/black2/Pos_2"));
+            Assert.Contains("label \"Rank: 3\"", Show("Root/UIWorldBoss/Below/black1/TipRank"));
+            Tap("Root/UIWorldBoss/Top_bg/Btn_Return");
+            Wait(() => !Open(EUIPage.UI_World_Boss), "the page closed");
+        }
+        finally
+        {
+            Leave(EUIPage.UI_World_Boss);
+            GameSession.Until(() => !SceneMgr.Instance.Scene_Changing, 10);
+            UICamera.Tap(HostScene.Find("Root/UIMainMenu/Bottom/Btns/btn_Map"));
+            GameSession.Until(() => SceneMgr.Instance.Cur_Scene == Scene_Type.Scene_City && DataMgr.Instance.LandBuildingInfo.Count == 0, 10);
+            GameSession.Frames(2);
+        }
+        Assert.Null(HostScene.Find(button));
+    }
 }
