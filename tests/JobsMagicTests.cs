@@ -3,6 +3,7 @@
 // server stand-in's player.json in the one GameSession.
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Reflection;
 using UnityEngine;
 using Xunit;
@@ -458,6 +459,38 @@ public class JobsMagicTests
     }
 
     const string Sign = "Root/UIActivitySign/";
+
+    // J29: a treasure map (item_bag effect 6) used from the bag: the use-item reply's param tells
+    // where its relic lies, and the map's page shows the place, the relic and its attributes.
+    [Fact]
+    public void J29_ATreasureMapUsedFromTheBagShowsItsRelic()
+    {
+        GameSession.Start();
+        const string grid = "Root/UIItemBackpackAndShop/Backpack/Function_panel/Panel/Grid";
+        Tap("Root/UIMainMenu/Bottom/Btns/btn_Task");
+        try
+        {
+            string cell = null;
+            Wait(() => (cell = Enumerable.Range(0, 8).Select(r => grid + "/Item(Clone)[" + r + "]/16001")
+                                         .FirstOrDefault(c => HostScene.Find(c) != null)) != null, "the treasure map in the bag");
+            Tap(cell);
+            Tap(grid + "/Item_look/Btn_use");
+            Wait(() => Loaded(EUIPage.UI_Use_Treasure_Map), "the treasure map's page (3203 param)");
+            Assert.Contains("K:1 X:121 Y:75", Show("Root/UIHolyPop/bg/coordinates_XYK"));
+            Assert.Contains("relic_name_1", Show("Root/UIHolyPop/Mid_info"));
+            Assert.Contains("Attack +5", Show("Root/UIHolyPop/bg/view/grid"));
+            Tap("Root/UIHolyPop/Btn_left");
+            Wait(() => !Open(EUIPage.UI_Use_Treasure_Map), "the map's page closed");
+            Assert.Equal(0u, ItemMgr.Instance.GetHaveCountByItemID_Bag(16001));
+            Tap("Root/UIItemBackpackAndShop/Top/Btn_Return");
+            Wait(() => !Open(EUIPage.UI_ItemMain), "the bag closed");
+        }
+        finally
+        {
+            Leave(EUIPage.UI_Use_Treasure_Map, EUIPage.UI_ItemMain);
+            DataMgr.Instance.CloseSpacePage();
+        }
+    }
 
     // J30: the altar's sign-in (plot 31, sign_in). The start asked for the sign-in state
     // (UIMainMenu.City_Change_Check) and marked the altar; today's slot signs (the third of the
