@@ -53,6 +53,7 @@ public class JobsCityBuildTests
     public void DevelopPolicyIsListedByTheNextInfoRequest()
     {
         GameSession.Start();
+        SystemDataMgr.Instance.systemData = null;   // the school's view may have asked at login: this test's own reply
         SystemDataMgr.Instance.Snyc_System_Info_Request(OpenSystemType.System);
         Assert.True(GameSession.Until(() => SystemDataMgr.Instance.systemData != null, 10));
         SystemInfoData before = SystemDataMgr.Instance.systemData;
