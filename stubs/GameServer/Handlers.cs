@@ -73,6 +73,7 @@ namespace GameServerStandIn
                     times = (int)Player.Num(a, "times", 1), interval = (int)Player.Num(a, "interval") });
             MailTaskLoginPushes(c);
             ResearchPushes(c);
+            MagicLoginPushes(c);
         }
 
         s2c_getplayeritem_response Bag()
@@ -320,7 +321,7 @@ namespace GameServerStandIn
                         var magicCard = new magic_card_info { magic_id = (uint)Player.Num(k, "id"), magic_level = (int)Player.Num(k, "level", 1) };
                         r.release_magic_list.card_list.Add(magicCard);
                         foreach (JsonData q in Player.List(m, "prepared"))
-                            if ((int)q == magicCard.magic_id) r.prepare_magic_list.Add(magicCard);
+                            if ((int)q == magicCard.magic_id) { magicCard.is_ready = Player.Num(m, "prepare_due") <= Player.Now; r.prepare_magic_list.Add(magicCard); }
                     }
                     r.prepare_total_time = (int)Player.Num(m, "prepare_seconds", 600);
                     r.prepare_left_time = (int)Math.Max(0L, Player.Num(m, "prepare_due") - Player.Now);
@@ -340,18 +341,21 @@ namespace GameServerStandIn
                 {
                     var g = Player.Obj(player.Root, "sign");
                     return new s2c_sign_info_response { sign_index = (int)Player.Num(g, "index", 1), sign_today = (int)Player.Num(g, "today"),
-                                                        csign_index = (int)Player.Num(g, "cindex", 1), csign_count = (int)Player.Num(g, "ccount") };
+                                                        csign_index = (int)Player.Num(g, "cindex", 1), csign_count = (int)Player.Num(g, "ccount"),
+                                                        next_sign_time = (int)(86400 - Player.Now % 86400) };
                 }
             }
-            return GameEvents(c, id, req) ?? GameMailTask(c, id, req) ?? GameCity(c, id, req) ?? GameAccount(c, id, req) ?? GameHeroes(c, id, req)
+            return GameEvents(c, id, req) ?? GameMailTask(c, id, req) ?? GameCity(c, id, req) ?? GameAccount(c, id, req) ?? GameHeroes(c, id, req) ?? GameMagic(c, id, req)
                 ?? GameResearch(c, id, req);
         }
 
         s2c_Get_Magic_Box_Info_Response MagicBoxes(int type)
         {
             var b = Player.Obj(Player.Obj(player.Root, "magic"), "free_box");
-            return new s2c_Get_Magic_Box_Info_Response { type = type, info = new FreeMagicBoxInfo {
+            var r = new s2c_Get_Magic_Box_Info_Response { type = type, info = new FreeMagicBoxInfo {
                 itemid = (uint)Player.Num(b, "itemid"), count = (int)Player.Num(b, "count"), total_time = (int)Player.Num(b, "total_time") } };
+            MoreBoxes(r);   // the other boxes the type names (Handlers.Magic.cs)
+            return r;
         }
 
         /// <summary>The requests that change the player: the held player changes, so the next query
@@ -388,7 +392,7 @@ namespace GameServerStandIn
                     // The free box (type 1) is one fewer; the box holds what player.json "magic.box_item" lists.
                     var m = Player.Obj(player.Root, "magic");
                     var b = Player.Obj(m, "free_box");
-                    if (((c2s_Open_Magic_Box_Request)req).type == 1)
+                    if (((c2s_Open_Magic_Box_Request)req).type == 1 && ((c2s_Open_Magic_Box_Request)req).box_Id == 0)
                     {
                         b["count"] = Math.Max(0L, Player.Num(b, "count") - 1);
                         Send(c, 2863, MagicBoxes(1));   // the push that tells the boxes changed
@@ -399,6 +403,7 @@ namespace GameServerStandIn
                 case 4605:
                 {
                     // The slots sent become the player's: the next worship query lists them.
+                    player.Root["relics_before"] = player.Root["relics"];   // (a swap takes an item: Handlers.Magic.cs)
                     player.Root["relics"] = null;
                     var l = Player.List(player.Root, "relics");
                     foreach (var k in ((c2s_change_relic_request)req).pos_list)
@@ -588,6 +593,7 @@ namespace GameServerStandIn
             ChangeEvents(c, id, req, reply);
             ChangeAccount(c, id, req, reply);
             ChangeHeroes(c, id, req, reply);
+            ChangeMagic(c, id, req, reply);
             return reply;
         }
 
