@@ -28,6 +28,7 @@ public class UIMgrTests : IDisposable
     {
         foreach (GameObject go in made) UnityEngine.Object.DestroyImmediate(go);
         for (int i = 0; i < Singletons.Length; i++) Singletons[i].GetField("m_Instance", Any).SetValue(null, saved[i]);
+        if (saved[2] != null) GuideMgr.Instance.InstGuide();   // UIMgr.Awake pointed the guide at this test's roots
     }
 
     UIMgr MakeUIMgr()
