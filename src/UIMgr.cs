@@ -475,7 +475,9 @@ public class UIMgr : MonoBehaviour
         }
         Forget(uidata);
         uidata.IsClose = true;
-        if (uidata.UI != null)
+        // A page whose prefab is still loading is disposed when it comes (OnLoadSuccess), after
+        // its Init: disposed now, the late Init would fill a disposed page and keep its listeners.
+        if (uidata.UI != null && uidata.IsInit)
         {
             uidata.UI.Dispose();
         }
@@ -709,6 +711,13 @@ public class UIMgr : MonoBehaviour
         GameMgr.Instance.m_isEnterGame = true;
         Log.W("UIMgr: entered the game");
         EventMgr.Instance.DispatchEvent(new CoreEvent<bool>((int)ECoreEventType.EID_Enter_Game_Show, true));
+        // The city's art loads once the main menu is up, as the guide drama starts it at its end
+        // (GuideDramaMgr): its end (EID_CityLoadDone) runs the main menu's city check
+        // (UIMainMenu.City_Change_Check: idle buildings, troops to recover, the sign-in state).
+        if (!GuideDramaMgr.IsGuideDramaing && CitySceneMgr.Instance != null && !CitySceneMgr.Instance.AssetsIsReady)
+        {
+            CitySceneMgr.Instance.LoadAssets();
+        }
     }
 
     #endregion

@@ -72,6 +72,8 @@ namespace GameServerStandIn
                 Send(c, 4150, new s2c_system_announcement_ntf { content = Player.Str(a, "content"), speed = (int)Player.Num(a, "speed", 8000),
                     times = (int)Player.Num(a, "times", 1), interval = (int)Player.Num(a, "interval") });
             MailTaskLoginPushes(c);
+            ResearchPushes(c);
+            MagicLoginPushes(c);
         }
 
         s2c_getplayeritem_response Bag()
@@ -164,6 +166,7 @@ namespace GameServerStandIn
                     if (r.hero_id != 0) return HeroSkills(r);
                     var a = new s2c_attr_response_ntf { user_id = r.user_id, city_id = r.city_id };
                     if (r.Attr.Contains(1)) a.attr.Add(new attr_info { fieldType = 110, int32value = (int)Player.Num(player.Castle, "scout_consume") });
+                    CityAttrs(r, a);
                     return a;
                 }
                 case 2739:
@@ -215,22 +218,6 @@ namespace GameServerStandIn
                             ad.army_list.Add(new army_num_info { config_id = (int)Player.Num(t, "id"), normal_count = (int)Player.Num(t, "normal"),
                                 hurt_count = (int)Player.Num(t, "hurt"), all_count = (int)(Player.Num(t, "normal") + Player.Num(t, "hurt")) });
                     return ad;
-                }
-                // City research (J5) and policies (J6): player.json "techs" and "policies".
-                case 2900:
-                    var at = new s2c_all_technologyinfo_response { error_code = 0 };
-                    foreach (JsonData t in Player.List(player.Root, "techs")) at.tech_list.Add(player.Tech(t));
-                    return at;
-                case 4307:
-                {
-                    var r = new s2c_system_info_response { open_type = ((c2s_system_info_request)req).open_type };
-                    foreach (JsonData k in Player.List(player.Root, "policies"))
-                    {
-                        var rs = new RuleSystem { sys_pos = (uint)Player.Num(k, "pos"), sys_id = (uint)Player.Num(k, "id"), sys_level = (int)Player.Num(k, "level", 1) };
-                        long kind = Player.Num(k, "type", 1);
-                        (kind == 1 ? r.freedom_list : kind == 2 ? r.resson_list : r.honour_list).Add(rs);
-                    }
-                    return r;
                 }
                 case 3001:
                 case 3011:
@@ -296,7 +283,7 @@ namespace GameServerStandIn
                         var magicCard = new magic_card_info { magic_id = (uint)Player.Num(k, "id"), magic_level = (int)Player.Num(k, "level", 1) };
                         r.release_magic_list.card_list.Add(magicCard);
                         foreach (JsonData q in Player.List(m, "prepared"))
-                            if ((int)q == magicCard.magic_id) r.prepare_magic_list.Add(magicCard);
+                            if ((int)q == magicCard.magic_id) { magicCard.is_ready = Player.Num(m, "prepare_due") <= Player.Now; r.prepare_magic_list.Add(magicCard); }
                     }
                     r.prepare_total_time = (int)Player.Num(m, "prepare_seconds", 600);
                     r.prepare_left_time = (int)Math.Max(0L, Player.Num(m, "prepare_due") - Player.Now);
@@ -316,17 +303,21 @@ namespace GameServerStandIn
                 {
                     var g = Player.Obj(player.Root, "sign");
                     return new s2c_sign_info_response { sign_index = (int)Player.Num(g, "index", 1), sign_today = (int)Player.Num(g, "today"),
-                                                        csign_index = (int)Player.Num(g, "cindex", 1), csign_count = (int)Player.Num(g, "ccount") };
+                                                        csign_index = (int)Player.Num(g, "cindex", 1), csign_count = (int)Player.Num(g, "ccount"),
+                                                        next_sign_time = (int)(86400 - Player.Now % 86400) };
                 }
             }
-            return GameEvents(c, id, req) ?? GameMailTask(c, id, req) ?? GameCity(c, id, req) ?? GameAccount(c, id, req) ?? GameHeroes(c, id, req) ?? GameAlliance(c, id, req);
+            return GameEvents(c, id, req) ?? GameMailTask(c, id, req) ?? GameCity(c, id, req) ?? GameAccount(c, id, req) ?? GameHeroes(c, id, req) ?? GameMagic(c, id, req)
+                ?? GameResearch(c, id, req) ?? GameAlliance(c, id, req);
         }
 
         s2c_Get_Magic_Box_Info_Response MagicBoxes(int type)
         {
             var b = Player.Obj(Player.Obj(player.Root, "magic"), "free_box");
-            return new s2c_Get_Magic_Box_Info_Response { type = type, info = new FreeMagicBoxInfo {
+            var r = new s2c_Get_Magic_Box_Info_Response { type = type, info = new FreeMagicBoxInfo {
                 itemid = (uint)Player.Num(b, "itemid"), count = (int)Player.Num(b, "count"), total_time = (int)Player.Num(b, "total_time") } };
+            MoreBoxes(r);   // the other boxes the type names (Handlers.Magic.cs)
+            return r;
         }
 
         /// <summary>The requests that change the player: the held player changes, so the next query
@@ -363,7 +354,7 @@ namespace GameServerStandIn
                     // The free box (type 1) is one fewer; the box holds what player.json "magic.box_item" lists.
                     var m = Player.Obj(player.Root, "magic");
                     var b = Player.Obj(m, "free_box");
-                    if (((c2s_Open_Magic_Box_Request)req).type == 1)
+                    if (((c2s_Open_Magic_Box_Request)req).type == 1 && ((c2s_Open_Magic_Box_Request)req).box_Id == 0)
                     {
                         b["count"] = Math.Max(0L, Player.Num(b, "count") - 1);
                         Send(c, 2863, MagicBoxes(1));   // the push that tells the boxes changed
@@ -374,6 +365,7 @@ namespace GameServerStandIn
                 case 4605:
                 {
                     // The slots sent become the player's: the next worship query lists them.
+                    player.Root["relics_before"] = player.Root["relics"];   // (a swap takes an item: Handlers.Magic.cs)
                     player.Root["relics"] = null;
                     var l = Player.List(player.Root, "relics");
                     foreach (var k in ((c2s_change_relic_request)req).pos_list)
@@ -433,40 +425,6 @@ namespace GameServerStandIn
                         Send(c, 2616, new s2c_internal_operate_timeout_notify { building_operate_type = r.operate_type, city_id = player.CityId,
                             pos_index = r.pos_index });
                     });
-                    break;
-                }
-                case 2902:
-                {
-                    // The research runs build_seconds, then 2616 (operate type 5) ends it.
-                    var r = req as c2s_develop_technology_request;
-                    JsonData t = null;
-                    foreach (JsonData e in Player.List(player.Root, "techs"))
-                        if (Player.Num(e, "pos") == r.tech_position) t = e;
-                    if (t == null) Player.List(player.Root, "techs").Add(t = new JsonData());
-                    t["pos"] = (int)r.tech_position;
-                    t["id"] = (int)r.tech_id;
-                    t["level"] = (int)Player.Num(t, "level") + 1;
-                    t["state"] = 0;
-                    t["total"] = player.BuildSeconds;
-                    t["due"] = Player.Now + player.BuildSeconds;
-                    ((s2c_develop_technology_response)reply).tech_info = player.Tech(t);
-                    After(player.BuildSeconds, () =>
-                    {
-                        t["state"] = 1;
-                        t["due"] = 0;
-                        Send(c, 2616, new s2c_internal_operate_timeout_notify { building_operate_type = 5, city_id = player.CityId,
-                            pos_index = (int)Player.Num(t, "pos"), building_config_id = (int)Player.Num(t, "id") });
-                    });
-                    break;
-                }
-                case 4305:
-                {
-                    // The policy becomes the player's: the next info query lists it.
-                    var r = req as c2s_develop_system_request;
-                    var k = new JsonData();
-                    k["type"] = (int)r.type;
-                    k["id"] = (int)r.sys_id;
-                    Player.List(player.Root, "policies").Add(k);
                     break;
                 }
                 case 2609:
@@ -576,12 +534,13 @@ namespace GameServerStandIn
                     UseEffect(c, r.item_id, r.usenum, r.param);
                     break;
                 }
-                default: ChangeAlliance(c, id, req, reply); break;
+                default: ChangeResearch(c, id, req, reply); ChangeAlliance(c, id, req, reply); break;
             }
             ChangeMailTask(c, id, req, reply);
             ChangeEvents(c, id, req, reply);
             ChangeAccount(c, id, req, reply);
             ChangeHeroes(c, id, req, reply);
+            ChangeMagic(c, id, req, reply);
             return reply;
         }
 
