@@ -92,6 +92,7 @@ namespace GameServerStandIn
                     var lg = req as c2s_login_game_request;
                     if (lg == null || lg.session_key != sessionKey) ServerLog.Line("[" + c.Tag + "]    (session key differs; accepted anyway)");
                     After(1, () => LoginPushes(c));
+                    After(1, () => KingdomLoginPushes(c));
                     return new s2c_login_game_response { error_code = 0 };
                 case 1016: return Heartbeat(req);
                 case 4401: return GiftList();
@@ -130,60 +131,6 @@ namespace GameServerStandIn
                     var tq = new s2c_time_queue_response { city_id = player.CityId };
                     tq.time_data_list.AddRange(player.Queues());
                     return tq;
-                case 2717:
-                    var mi = req as c2s_March_Info_Request;
-                    // No marches: the stand-in moves no armies.
-                    return new s2c_March_Info_Response { castle_id = mi != null ? mi.castle_id : player.CityId, type = mi != null ? mi.type : 0 };
-                case 2701:
-                    // The kingdom map around the view (J12): the player's own castle.
-                    var em = new s2c_enter_map_response { server_id = player.Kingdom, ErrCode = 0, map_info = new ManyPointInfo() };
-                    em.map_info.map_info.Add(new PointInfo { Ptype = 2, castle_info = player.MapCastle() });
-                    return em;
-                case 2488:
-                    // The embassy (J16): allies' armies stationed in the castle, player.json "aid_armies".
-                    var aa = new s2c_get_aid_army_response();
-                    foreach (JsonData a in Player.List(player.Root, "aid_armies"))
-                    {
-                        var pa = new PlayerAidArmy { player_name = Player.Str(a, "name"), player_rank = (int)Player.Num(a, "rank", 1), arrived_time = (int)Player.Num(a, "arrived") };
-                        pa.aid_list.Add(new AidArmyInfo { aid_id = (int)Player.Num(a, "army_id", 1001), aid_count = (int)Player.Num(a, "count") });
-                        aa.player_aid_list.Add(pa);
-                    }
-                    return aa;
-                case 2492:
-                    Player.List(player.Root, "aid_armies").Clear();   // all sent home
-                    return new s2c_aid_army_all_repatriate_response { error_code = 0 };
-                case 2623:
-                {
-                    // Castle attributes (J14): the scout cost (SCOUT_COST 1) is answered as ATTR_TYPE_CITY_SCOUT_SWITCH (110).
-                    var r = req as c2s_attr_request;
-                    var a = new s2c_attr_response_ntf { user_id = r.user_id, city_id = r.city_id };
-                    if (r.Attr.Contains(1)) a.attr.Add(new attr_info { fieldType = 110, int32value = (int)Player.Num(player.Castle, "scout_consume") });
-                    return a;
-                }
-                case 2739:
-                {
-                    // A rally (J15) led by the player's castle against a castle at the target; the leader's march leads its marches.
-                    var r = req as c2s_Create_Mass_Request;
-                    var t = player.MapCastle();
-                    t.userID = 0; t.userName = "Rival"; t.castle_Name = "Rival's Hold"; t.gridX = r.target_grid_x; t.gridY = r.target_grid_y;
-                    var b = new Mass_Base_Info { mass_id = ++marchIds, mass_state = 1, castle = player.MapCastle(), target = new PointInfo { Ptype = 2, castle_info = t },
-                                                 total_time = (int)r.waitingSecond, left_time = (int)r.waitingSecond, allow_army = 1000, total_march = 5, cur_march = 1 };
-                    var lead = new MarchInfo { userID = player.UserId, userName = player.Name, march_id = b.mass_id, mass_id = b.mass_id, Mtype = 7, kingdom = (int)player.Kingdom,
-                                               sourceX = b.castle.gridX, sourceY = b.castle.gridY, TargetX = t.gridX, TargetY = t.gridY, total_time = b.total_time, left_time = b.left_time };
-                    if (r.army_list != null) lead.Alist.AddRange(r.army_list.army_list);
-                    var mass = new Mass_Info { mass_info = b };
-                    mass.march_info.Add(lead);
-                    return new c2s_Create_Mass_response { error_code = 0, mass_info = mass };
-                }
-                case 2709:
-                {
-                    // A march (J13-J16): a new march id and one speed segment of march_seconds.
-                    var r = req as c2s_march_request;
-                    int secs = (int)Player.Num(player.Root, "march_seconds", 60);
-                    var m = new c2s_march_response { castle_id = r.castle_id, marching_id = ++marchIds, marching_left_time = secs, error_code = 0 };
-                    m.Speedlist.Add(new MarchSpeedInfo { march_speed = 1, march_time = secs });
-                    return m;
-                }
                 case 3501:
                     var tr = new s2c_task_response();
                     foreach (var t in player.Tasks()) (t.taskState == 0 ? tr.doing : tr.finish).Add(t);
@@ -389,7 +336,7 @@ namespace GameServerStandIn
                                                         csign_index = (int)Player.Num(g, "cindex", 1), csign_count = (int)Player.Num(g, "ccount") };
                 }
             }
-            return null;
+            return GameKingdom(c, id, req);
         }
 
         s2c_Get_Magic_Box_Info_Response MagicBoxes(int type)
@@ -655,6 +602,7 @@ namespace GameServerStandIn
                     ((s2c_useitem_response)reply).leftnum = (uint)left;
                     Send(c, 3201, Bag());   // the bag as it is now
                     Rename(c, r.item_id, r.param);
+                    MoveCastle(c, r.item_id, r.param);
                     break;
                 }
                 case 3212:
@@ -662,6 +610,7 @@ namespace GameServerStandIn
                     // Buy-and-use: the bought item is used at once (the gold is not counted here).
                     var r = req as c2s_buyitem_use_request;
                     Rename(c, r.item_id, r.param);
+                    MoveCastle(c, r.item_id, r.param);
                     break;
                 }
                 case 3221:
