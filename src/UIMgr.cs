@@ -31,8 +31,7 @@ public class UIMgr : MonoBehaviour
         m_Registry[page] = new PageInfo { PageType = type, Prefab = prefab, Container = container };
     }
 
-    // Ids with no page class in src (UI_Login, UI_Loading, UI_NetLoading, UI_marchPrepare,
-    // UI_Recon_Request, UI_Recon_Pasiva_Info, UI_Recon_Pasiva_ArmyInfo, UI_Nulls, UI_Email_League,
+    // Ids with no page class in src (UI_Login, UI_Loading, UI_NetLoading, UI_Nulls, UI_Email_League,
     // UI_AllianceWarInfo, UI_Email_BattleResearch, UI_MainButton, UI_AllianceEnter, UI_Word_Pop,
     // UI_Population_Pop, UI_Privilege_Details, UI_Updata_City_Race, UI_Push_Message) stay out:
     // opening them only logs.
@@ -222,6 +221,10 @@ public class UIMgr : MonoBehaviour
         Reg(EUIPage.UI_World_Boss, typeof(UIWorldBoss), "World_Boss_UI");
         Reg(EUIPage.UI_Guider_Mask, typeof(UIGuiderMask), "GuideMask", EUIContainer.UI_Front);
         Reg(EUIPage.UI_Open_Alliance_Buff, typeof(UIAllianceBuff), "Alliance_buffUI");
+        Reg(EUIPage.UI_marchPrepare, typeof(UIMarchPrepare), "marchPrepareUI");
+        Reg(EUIPage.UI_Recon_Request, typeof(UIReconRequest), "Recon_RequestUI");
+        Reg(EUIPage.UI_Recon_Pasiva_Info, typeof(UIReconPasivaInfo), "Recon_Pasiva_InfoUI");
+        Reg(EUIPage.UI_Recon_Pasiva_ArmyInfo, typeof(UIReconPasivaArmyInfo), "Recon_Pasiva_ArmyInfoUI");
     }
 
     #endregion

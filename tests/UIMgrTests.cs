@@ -136,7 +136,7 @@ public class UIMgrTests : IDisposable
     public void AnIdWithoutAPageClassOnlyLogs()
     {
         UIMgr mgr = MakeUIMgr();
-        mgr.Open(EUIPage.UI_marchPrepare, null);
-        Assert.Null(mgr.GetPage(EUIPage.UI_marchPrepare));
+        mgr.Open(EUIPage.UI_Nulls, null);
+        Assert.Null(mgr.GetPage(EUIPage.UI_Nulls));
     }
 }
