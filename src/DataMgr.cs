@@ -997,7 +997,8 @@ public class DataMgr
 
     /// <summary>
     /// Stores the bar in its city's queue of its type. A bar of the current city is shown by the
-    /// main menu (ECoreEventType.EID_AddTimeBar); a bar that is already there takes the new times instead.
+    /// main menu (ECoreEventType.EID_AddTimeBar); a bar that is already there takes the new times
+    /// instead, and a march's bar the march's new phase (a recalled march coming home).
     /// </summary>
     public void AddCityTimeQueue(BarInfo bar)
     {
@@ -1019,6 +1020,11 @@ public class DataMgr
             old.CreatTime = bar.CreatTime;
             old.isHelpApplyed = bar.isHelpApplyed;
             old.BarCount = bar.BarCount;
+            if (bar.MarchBarInfo != null)
+            {
+                old.MarchBarInfo = bar.MarchBarInfo;
+                marchingInfoDictionary[bar.MarchBarInfo.marchID] = bar.MarchBarInfo;
+            }
             if (old.BarObj != null)
             {
                 old.BarObj.RefreshMove(true);

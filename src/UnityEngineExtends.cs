@@ -96,12 +96,14 @@ namespace UnityEngine
 
         /// <summary>
         /// Shows kingdom kid at tile (x, y): from another scene it switches to the kingdom there, in
-        /// the kingdom it moves the view and asks for that area. clearUI first closes the open pages.
+        /// the kingdom it moves the view and asks for that area; once the area is drawn the tile's
+        /// panel opens (KindomSceneMgr.m_GoToTar_Vec). clearUI first closes the open pages.
         /// </summary>
         public static void Click_Btn_GotoTar(this uint kid, int x, int y, bool clearUI = true)
         {
             if (clearUI && UIMgr.Instance != null) UIMgr.Instance.ClearUIPanel();
             if (SceneMgr.Instance == null) return;
+            if (KindomSceneMgr.Instance != null) KindomSceneMgr.Instance.m_GoToTar_Vec = new Vctor2(x, y);
             if (SceneMgr.Instance.Cur_Scene != Scene_Type.Scene_KingDom)
                 SceneMgr.Instance.Change_Scene(Scene_Type.Scene_KingDom, new Vctor2(x, y));
             else if (KindomSceneMgr.Instance != null)

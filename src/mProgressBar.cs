@@ -195,7 +195,8 @@ public class mProgressBar : MonoBehaviour
         if (Bar_Value != null)
         {
             Bar_Value.BarDone = true;
-            if (mIsMain)
+            // Only this bar leaves: a march's next phase (same id) may already stand in its place.
+            if (mIsMain && DataMgr.Instance.GetCityTimeBarInfo(Bar_Value.CGuID, Bar_Value.Type, Bar_Value.BarID) == Bar_Value)
             {
                 DataMgr.Instance.RemoveTimeQueue(Bar_Value.CGuID, Bar_Value.Type, Bar_Value.BarID);
             }
