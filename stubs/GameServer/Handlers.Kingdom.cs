@@ -68,15 +68,16 @@ namespace GameServerStandIn
                     var list = Player.List(World, "bookmarks");
                     JsonData m = null;
                     foreach (JsonData e in list) if (Player.Num(e, "id") == r.info.ID) m = e;
+                    // op 1 adds (the new bookmark gets the next id; the client sends 0), 2 deletes, 3 edits.
                     if (r.op == 1)
                     {
-                        // A new bookmark gets the next id; the client sends 0.
                         m = new JsonData();
                         m["id"] = list.Count == 0 ? 1 : list.Cast<JsonData>().Max(e => (int)Player.Num(e, "id")) + 1;
-                        m["k"] = (int)r.info.kingid; m["x"] = r.info.xID; m["y"] = r.info.yID; m["name"] = r.info.cName ?? ""; m["type"] = r.info.cType;
+                        m["k"] = (int)r.info.kingid; m["x"] = r.info.xID; m["y"] = r.info.yID;
                         list.Add(m);
                     }
-                    else if (m != null) list.Remove(m);
+                    else if (r.op == 2 && m != null) list.Remove(m);
+                    if (m != null && r.op != 2) { m["name"] = r.info.cName ?? ""; m["type"] = r.info.cType; }
                     return new s2c_Op_CollectType_Response { error_id = r.op != 1 && m == null ? 1 : 0, op = r.op, info = m != null ? Bookmark(m) : r.info };
                 }
                 case 2421:
