@@ -558,6 +558,7 @@ namespace GameServerStandIn
 
         Mass_Info MassInfo(JsonData m)
         {
+            if (!m.ContainsKey("due")) m["due"] = Player.Now + Player.Num(m, "seconds");   // a rally of player.json waits from the first look
             long leader = Player.Num(m, "user_id", (long)player.UserId);
             CastleInfo lc = leader == (long)player.UserId ? player.MapCastle() : (CastleInfo)null;
             if (lc == null)
@@ -568,7 +569,7 @@ namespace GameServerStandIn
             JsonData t = PointAt((int)Player.Num(m, "target_x"), (int)Player.Num(m, "target_y"));
             PointInfo target = t != null ? MapPoint(t) : new PointInfo { Ptype = 1 };
             int left = (int)Math.Max(0, Player.Num(m, "due") - Player.Now);
-            var b = new Mass_Base_Info { mass_id = (uint)Player.Num(m, "id"), mass_state = (uint)Player.Num(m, "state", 1), castle = lc, target = target,
+            var b = new Mass_Base_Info { mass_id = (uint)Player.Num(m, "id"), mass_state = (uint)Player.Num(m, "state"), castle = lc, target = target,
                 total_time = (int)Player.Num(m, "seconds"), left_time = left, allow_army = (uint)Player.Num(m, "allow", 1000), total_march = (uint)Player.Num(m, "total_march", 5) };
             var info = new Mass_Info { mass_info = b };
             foreach (JsonData j in Player.List(m, "marches"))
@@ -597,13 +598,13 @@ namespace GameServerStandIn
         }
 
         /// <summary>A rally led by the player's castle against the point at the target: the leader's
-        /// march waits in the castle for the time chosen, then the rally sets out (2742, state 2).</summary>
+        /// march waits (state 0) in the castle for the time chosen, then the rally sets out.</summary>
         c2s_Create_Mass_response CreateMass(Connection c, c2s_Create_Mass_Request r)
         {
             var m = new JsonData();
             uint id = ++marchIds;
             m["id"] = (long)id; m["user_id"] = (long)player.UserId; m["target_x"] = r.target_grid_x; m["target_y"] = r.target_grid_y;
-            m["seconds"] = (long)r.waitingSecond; m["due"] = Player.Now + r.waitingSecond; m["state"] = 1;
+            m["seconds"] = (long)r.waitingSecond; m["due"] = Player.Now + r.waitingSecond; m["state"] = 0;
             m["allow"] = Player.Num(World, "mass_allow", 1000);
             var army = r.army_list != null ? r.army_list.army_list : new List<ArmyInfo>();
             Player.List(m, "marches").Add(MassMarch((long)player.UserId, player.Name, id, 11, Player.Num(player.Castle, "x"), Player.Num(player.Castle, "y"), army));
@@ -615,12 +616,12 @@ namespace GameServerStandIn
             return new c2s_Create_Mass_response { error_code = 0, mass_info = info };
         }
 
-        /// <summary>The wait is over: the rally (still there) marches on its target as the leader's march.</summary>
+        /// <summary>The wait is over: the rally (still there) marches on its target as the leader's march (2742, state 1).</summary>
         void MassSetsOut(Connection c, uint id)
         {
             JsonData m = Mass(id);
             if (m == null) return;
-            m["state"] = 2;
+            m["state"] = 1;
             var info = MassInfo(m);
             Player.List(World, "masses").Remove(m);
             var lead = info.march_info.FirstOrDefault(x => x.userID == player.UserId);
@@ -676,6 +677,36 @@ namespace GameServerStandIn
                 Send(c, 3201, Bag());
             }
             return reply;
+        }
+
+        /// <summary>What another handler's reply lacks of the kingdom: the alliance's fight list (2521)
+        /// holds the waiting rallies of its members (fight type 4 against a player, 8 against a camp).</summary>
+        void KingdomReply(int id, object reply)
+        {
+            var f = reply as s2c_get_league_fight_list_response;
+            if (f == null || Player.Num(player.Root, "league_id") == 0) return;
+            foreach (JsonData m in Player.List(World, "masses"))
+            {
+                if (Player.Num(m, "state") != 0) continue;
+                long leader = Player.Num(m, "user_id", (long)player.UserId);
+                if (leader != (long)player.UserId && !Ally(CastleOf(leader))) continue;
+                var b = MassInfo(m).mass_info;
+                var fight = new LeagueFightInfo { mass_attacker = b, left_time = b.left_time, init_time = b.total_time };
+                if (b.target.castle_info != null)
+                {
+                    fight.fight_type = 4;
+                    fight.player_defender = new PlayerFightInfo { player_name = b.target.castle_info.userName, league_tag = b.target.castle_info.league_flag,
+                        posx = b.target.castle_info.gridX, posy = b.target.castle_info.gridY, kingdom_id = (int)player.Kingdom, icon_id = 1 };
+                }
+                else if (b.target.tribe_castle_info != null)
+                {
+                    fight.fight_type = 8;
+                    fight.tribe_defender = new TribeGroundInfo { cfg_id = (int)b.target.tribe_castle_info.AID, posx = b.target.tribe_castle_info.gridX,
+                        posy = b.target.tribe_castle_info.gridY, kingdom_id = (int)player.Kingdom };
+                }
+                else continue;
+                f.fight_list.Add(fight);
+            }
         }
 
         #endregion

@@ -18,6 +18,7 @@ namespace GameServerStandIn
         {
             object reply = login ? Login(id, req) : Game(c, id, req);
             if (reply == null && map.HasReply(id)) reply = Change(c, id, req, map.Generic(id, req));
+            if (!login) KingdomReply(id, reply);
             if (reply != null) Send(c, id + 1, reply);
             else if (map.HasReply(id)) Send(c, id + 1, null);   // no class known: an empty body still runs the handler
             else ServerLog.Line("[" + c.Tag + "]    (no reply for " + id + ")");
