@@ -247,10 +247,20 @@ namespace GameServerStandIn
             return Player.List(World, "points").Cast<JsonData>().FirstOrDefault(p => Player.Str(p, "type") == "castle" && Player.Num(p, "user_id") == userId);
         }
 
-        /// <summary>A castle of "world.points" with "ally": true stands in the player's alliance.</summary>
+        /// <summary>The alliance (player.json "alliances") a player of the world is a member of; null for none.</summary>
+        JsonData AllianceOf(long userId)
+        {
+            foreach (JsonData a in Player.List(player.Root, "alliances"))
+                foreach (JsonData m in Player.List(a, "members"))
+                    if (Player.Num(m, "user_id") == userId) return a;
+            return null;
+        }
+
+        /// <summary>A castle of "world.points" stands in the player's alliance.</summary>
         bool Ally(JsonData p)
         {
-            return Player.Num(p, "ally") != 0 && Player.Num(player.Root, "league_id") != 0;
+            JsonData a = p == null ? null : AllianceOf(Player.Num(p, "user_id"));
+            return a != null && Player.Num(player.Root, "league_id") != 0 && Player.Num(a, "id") == Player.Num(player.Root, "league_id");
         }
 
         PointInfo MapPoint(JsonData p)
@@ -259,14 +269,12 @@ namespace GameServerStandIn
             switch (Player.Str(p, "type"))
             {
                 case "castle":
-                    bool ally = Ally(p);
+                    JsonData league = AllianceOf(Player.Num(p, "user_id"));
                     return new PointInfo { Ptype = 2, castle_info = new CastleInfo {
                         userID = (ulong)Player.Num(p, "user_id"), userName = Player.Str(p, "name"), castle_id = (uint)Player.Num(p, "castle_id"),
                         castle_Name = Player.Str(p, "castle"), castle_Lv = (int)Player.Num(p, "level", 1), kingID = player.Kingdom,
                         kingName = Player.Str(player.Root, "kingdom_name", "Kingdom"), gridX = x, gridY = y,
-                        league_id = ally ? (uint)Player.Num(player.Root, "league_id") : (uint)Player.Num(p, "league_id"),
-                        leagueName = ally ? Player.Str(player.LeagueData, "name") : Player.Str(p, "league"),
-                        league_flag = ally ? Player.Str(player.LeagueData, "tag") : Player.Str(p, "tag"),
+                        league_id = (uint)Player.Num(league, "id"), leagueName = Player.Str(league, "name"), league_flag = Player.Str(league, "tag"),
                         extend = "{\"last_defence\":0,\"loseinfo\":{\"isLosing\":0,\"endTime\":0,\"tag\":\"\"},\"power\":" + Player.Num(p, "power") +
                                  ",\"has_6relic\":0,\"relic_count\":0,\"result\":2}" } };
                 case "resource":
@@ -357,7 +365,7 @@ namespace GameServerStandIn
             if (target != null && Player.Str(target, "type") == "castle")
             {
                 info.targert_userID = (ulong)Player.Num(target, "user_id");
-                info.targert_league_id = Ally(target) ? (uint)Player.Num(player.Root, "league_id") : (uint)Player.Num(target, "league_id");
+                info.targert_league_id = (uint)Player.Num(AllianceOf(Player.Num(target, "user_id")), "id");
             }
             info.Alist.AddRange(r.army_list);
             info.Rlist.AddRange(r.rlist);
