@@ -153,10 +153,14 @@ namespace GameServerStandIn
                 case 2745: return MassOperation(c, req as c2s_Mass_Operation_request);
                 case 2623:
                 {
-                    // Castle attributes (J14): the scout cost (SCOUT_COST 1) is answered as ATTR_TYPE_CITY_SCOUT_SWITCH (110).
+                    // Castle attributes: the scout cost (J14, SCOUT_COST 1) as ATTR_TYPE_CITY_SCOUT_SWITCH (110); the room
+                    // for hired barbarians (J16, the castle reserve's left_tribe and max_tribe) as 82 and 83.
                     var r = req as c2s_attr_request;
                     var a = new s2c_attr_response_ntf { user_id = r.user_id, city_id = r.city_id };
                     if (r.Attr.Contains(1)) a.attr.Add(new attr_info { fieldType = 110, int32value = (int)Player.Num(player.Castle, "scout_consume") });
+                    JsonData reserve = Player.Obj(player.Castle, "reserve");
+                    a.attr.Add(new attr_info { fieldType = 82, int64value = Player.Num(reserve, "left_tribe") });
+                    a.attr.Add(new attr_info { fieldType = 83, int64value = Player.Num(reserve, "max_tribe") });
                     return a;
                 }
                 case 2488:
@@ -284,8 +288,8 @@ namespace GameServerStandIn
                         gridX = x, gridY = y, cur_life = (int)Player.Num(p, "life"), total_life = (int)Player.Num(p, "total_life"), left_time = (int)Player.Num(p, "seconds") } };
                 case "tribe":
                     return new PointInfo { Ptype = 4, tribe_castle_info = new TribecastleInfo { tribeLevel = (int)Player.Num(p, "level", 1), AID = (uint)Player.Num(p, "army_id"),
-                        Acount = (int)Player.Num(p, "count"), gridX = x, gridY = y, left_time = (int)Player.Num(p, "seconds"), left_hire = (int)Player.Num(p, "hire"),
-                        hire_count = (int)Player.Num(p, "hired") } };
+                        Acount = (int)Player.Num(p, "count"), gridX = x, gridY = y, left_time = (int)Player.Num(p, "seconds"), left_hire = (int)(Player.Num(p, "hire") - Player.Num(p, "hired")),
+                        hire_count = (int)Player.Num(p, "hire") } };
                 case "relic":
                     return new PointInfo { Ptype = 9, relic_info = new RelicInfo { relic_id = (uint)Player.Num(p, "id"), relic_level = (int)Player.Num(p, "level", 1),
                         gridX = x, gridY = y, total_carry = (int)Player.Num(p, "carry"), cur_carry = (int)Player.Num(p, "carry") } };
@@ -375,7 +379,13 @@ namespace GameServerStandIn
             {
                 var t = player.Troop(a.AID);
                 if (!hire) t["normal"] = Math.Max(0, Player.Num(t, "normal") - a.ACount);
-                else if (target != null) target["hired"] = Player.Num(target, "hired") + a.ACount;
+                else if (target != null)
+                {
+                    // The camp has that many fewer for hire, the castle that much less room for them.
+                    target["hired"] = Player.Num(target, "hired") + a.ACount;
+                    JsonData reserve = Player.Obj(player.Castle, "reserve");
+                    reserve["left_tribe"] = Math.Max(0, Player.Num(reserve, "left_tribe") - a.ACount);
+                }
             }
             var m = new Marching { Info = info, Castle = r.castle_id != 0 ? r.castle_id : player.CityId };
             marching[info.march_id] = m;
