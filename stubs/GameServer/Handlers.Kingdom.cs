@@ -668,8 +668,8 @@ namespace GameServerStandIn
             return new c2s_Join_Mass_response { response = reply, march_info = info };
         }
 
-        /// <summary>A rally operation: dissolve (2) ends the player's rally, its marches go home; a speed-up
-        /// item (1) is taken from the bag.</summary>
+        /// <summary>A rally operation: dissolve (2) ends the player's rally, its marches go home; the
+        /// advance item (1) sets it out now.</summary>
         s2c_Mass_Operation_response MassOperation(Connection c, c2s_Mass_Operation_request r)
         {
             JsonData m = Mass(r.mass_id);
@@ -689,10 +689,13 @@ namespace GameServerStandIn
             }
             else if (r.operationType == 1)
             {
+                // The item (reserve) sets the waiting rally out now: one for every five minutes left (as the page counts).
                 var i = player.Item(r.reserve);
-                if (i == null || Player.Num(i, "count") <= 0) { reply.error_code = 1; return reply; }
-                i["count"] = Player.Num(i, "count") - 1;
+                long need = (Math.Max(0, Player.Num(m, "due") - Player.Now) + 299) / 300;
+                if (i == null || Player.Num(i, "count") < need) { reply.error_code = 1; return reply; }
+                i["count"] = Player.Num(i, "count") - need;
                 Send(c, 3201, Bag());
+                After(0, () => MassSetsOut(c, r.mass_id));
             }
             return reply;
         }
