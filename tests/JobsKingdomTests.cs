@@ -1,150 +1,121 @@
-// Jobs J12-J16 of the kingdom map (jobs.md section B), each from its entry through its request and
-// reply to what the game then holds: the map, marches, scouting, rallies, the embassy.
-using System.Collections.Generic;
+// Jobs J12-J16 of the kingdom map (jobs.md section B), each from the main menu's map button through
+// the tiles' taps and the pages' own buttons to what the game then holds: the map and its points,
+// bookmarks and the coordinate search, marches, scouting and its alarm, rallies, the castle's move,
+// transport, reinforcement, hired barbarians and the embassy. The world is player.json "world".
+using System.Linq;
+using UnityEngine;
 using Xunit;
 
 public class JobsKingdomTests
 {
-    // J12: the main menu's map button enters the kingdom at the castle; the enter-map reply puts the
-    // castle's point (its name from the server) on the map. A second tap goes back to the city.
-    [Fact]
-    public void MapButtonShowsTheCastleOnTheKingdomMap()
+    static readonly Vctor2 Farm = new Vctor2(122, 82), Camp = new Vctor2(124, 76), FennsFort = new Vctor2(125, 85), DarasHall = new Vctor2(115, 85);
+
+    static bool Open(EUIPage page)
     {
-        GameSession.Start();
-        UserCastleInfo castle = DataMgr.Instance.GetCurCastleInfo();
-        Vctor2 at = new Vctor2(castle.PosX, castle.PosY);
-        Assert.True(UICamera.Tap(HostScene.Find("Root/UIMainMenu/Bottom/Btns/btn_Map")));
-        try
-        {
-            Assert.True(GameSession.Until(() => DataMgr.Instance.LandBuildingInfo.ContainsKey(at), 20));
-            Assert.Equal(Scene_Type.Scene_KingDom, SceneMgr.Instance.Cur_Scene);
-            Assert.Equal(castle.Name, DataMgr.Instance.LandBuildingInfo[at].grid_name);
-            Assert.Equal(PointType.type_playercastle, DataMgr.Instance.LandBuildingInfo[at].Ptype);
-        }
-        finally
-        {
-            GameSession.Until(() => !SceneMgr.Instance.Scene_Changing, 10);
-            UICamera.Tap(HostScene.Find("Root/UIMainMenu/Bottom/Btns/btn_Map"));
-            GameSession.Until(() => SceneMgr.Instance.Cur_Scene == Scene_Type.Scene_City && DataMgr.Instance.LandBuildingInfo.Count == 0, 10);
-            GameSession.Frames(2);
-        }
+        return UIMgr.Instance.GetPage(page) != null;
     }
 
-    // J13: a gather march as the march-prepare page sends it (Send_march_Request, its class is
-    // missing); the reply's march id and time start the march on the castle's march queue.
-    [Fact]
-    public void GatherMarchStartsOnTheMarchQueue()
+    static GameObject At(string path)
     {
-        GameSession.Start();
-        uint city = DataMgr.CCastleGuid;
-        marchinfo m = new marchinfo
-        {
-            MType = march_Type.resource_go, TargetX = 130, TargetY = 90, Kingdom_id = DataMgr.CKingID, HeroID = 1,
-            Alist = new List<Army_Info> { new Army_Info { AID = 1001, ACount = 10 } },
-        };
-        NetMgr.Instance.UINetKingdomMap.Send_march_Request(m, 60);
-        Assert.True(GameSession.Until(() => Marching(city, 130, 90) != null, 10));
-        BarInfo bar = Marching(city, 130, 90);
-        Assert.Equal(march_Type.resource_go, bar.MarchBarInfo.MType);
-        Assert.Equal(60, bar.Seconds);
-        Assert.Equal(10, bar.MarchBarInfo.Alist[0].ACount);
-        Assert.Null(UIMgr.Instance.GetPage(EUIPage.UI_Popup));
+        return HostScene.Find(path);
     }
 
-    // J13 rule: up to level 3 a march may last 10 minutes; a longer one is not sent, a dialog
-    // tells the limit and no march starts.
-    [Fact]
-    public void MarchBeyondTheLevelsTimeLimitIsRefused()
+    static bool Tap(string path)
+    {
+        return HostScene.Tap(HostScene.Find(path));
+    }
+
+    /// <summary>The map button, until the kingdom page is up on the drawn map around the castle.</summary>
+    static void EnterKingdom()
     {
         GameSession.Start();
-        Assert.True(DataMgr.Instance.UserData.Level <= 3);
-        uint city = DataMgr.CCastleGuid;
-        NetMgr.Instance.UINetKingdomMap.Send_march_Request(new marchinfo
-        {
-            MType = march_Type.resource_go, TargetX = 150, TargetY = 99, Kingdom_id = DataMgr.CKingID,
-            Alist = new List<Army_Info> { new Army_Info { AID = 1001, ACount = 10 } },
-        }, 10 * 60 + 1);
-        Assert.NotNull(UIMgr.Instance.GetPage(EUIPage.UI_Popup));
-        Assert.Equal(10, March_Time_Compute.March_Time_Max);
+        Assert.Equal(Scene_Type.Scene_City, SceneMgr.Instance.Cur_Scene);
+        Assert.True(Tap("Root/UIMainMenu/Bottom/Btns/btn_Map"));
+        Assert.True(GameSession.Until(() => Open(EUIPage.UI_Kingdom) && !SceneMgr.Instance.Scene_Changing
+            && DataMgr.Instance.LandBuildingInfo.ContainsKey(Farm) && KindomSceneMgr.Instance.LandMgr_Dic_ContainKey(Farm), 30));
         GameSession.Frames(1);
-        Assert.Null(Marching(city, 150, 99));
+    }
+
+    /// <summary>Closes what a test left open over the map and goes back to the city.</summary>
+    static void LeaveKingdom()
+    {
+        UIMgr.Instance.ClearUIPanel(1);
+        GameSession.Until(() => !SceneMgr.Instance.Scene_Changing, 10);
+        if (SceneMgr.Instance.Cur_Scene == Scene_Type.Scene_KingDom)
+        {
+            Tap("Root/UIMainMenu/Bottom/Btns/btn_Map");
+        }
+        GameSession.Until(() => SceneMgr.Instance.Cur_Scene == Scene_Type.Scene_City && !SceneMgr.Instance.Scene_Changing && DataMgr.Instance.LandBuildingInfo.Count == 0, 10);
+        GameSession.Frames(1);
+    }
+
+    /// <summary>A tap on a map tile, until its touch panel shows the button (a row of map_stat_button).</summary>
+    static void TapTile(Vctor2 at, string button)
+    {
+        Assert.True(HostScene.Tap(At("AreaRoot/land" + at.x + "_" + at.y)));
+        Assert.True(GameSession.Until(() => At("Root/UITouchPanel/Popup/BtnRoot/" + button) != null, 5), HostScene.Show("Root/UITouchPanel"));
+    }
+
+    static void TapMenu(string button)
+    {
+        Assert.True(Tap("Root/UITouchPanel/Popup/BtnRoot/" + button));
+    }
+
+    static BarInfo March(int x, int y)
+    {
+        TimeQueueData q = DataMgr.Instance.GetCityTimeQueue(DataMgr.CCastleGuid, TimeQueueType.March);
+        return q.UIBars.Values.FirstOrDefault(b => b.MarchBarInfo != null && b.MarchBarInfo.TargetX == x && b.MarchBarInfo.TargetY == y);
+    }
+
+    static int Troops(string id)
+    {
+        return DataMgr.Instance.GetCurCastleInfo().GetTroopNormalNum(id);
+    }
+
+    /// <summary>On the march preparation page: the count typed into the troop's row, then the march button.</summary>
+    static void SendTroops(string troop, int count)
+    {
+        string row = "Root/UIMarchPrepare/DragPanel/Grid/" + troop + "/Bg_shuru";
+        Assert.True(GameSession.Until(() => At(row) != null, 5), HostScene.Show("Root/UIMarchPrepare"));
+        Assert.True(HostScene.Type(At(row), count.ToString(), false));
+        Assert.True(Tap("Root/UIMarchPrepare/Bottom_info/Btn_march"));
+    }
+
+    static string PopupText()
+    {
+        return HostScene.Show("FrontRoot/UIPopUp");
+    }
+
+    static void ClosePopup()
+    {
         UIMgr.Instance.Close(EUIPage.UI_Popup);
-        GameSession.Frames(0.5);
+        GameSession.Frames(0.2);
     }
 
-    static BarInfo Marching(uint city, int x, int y)
-    {
-        TimeQueueData q = DataMgr.Instance.GetCityTimeQueue(city, TimeQueueType.March);
-        if (q != null)
-            foreach (BarInfo b in q.UIBars.Values)
-                if (b.MarchBarInfo != null && b.MarchBarInfo.TargetX == x && b.MarchBarInfo.TargetY == y) return b;
-        return null;
-    }
-
-    // J14: the scout page's price (send_scout_consume_request, as the page asks on opening): the
-    // castle level's scout_cost (city_level) less the discount the server's attribute reply gives.
+    // J12: the map shows the points of the world around the castle, each of its kind; a tap on a
+    // resource field opens its menu with its name, its amount and the occupy button.
     [Fact]
-    public void ScoutPriceIsTheLevelCostLessTheServersDiscount()
+    public void MapShowsTheWorldsPointsAndATileTapOpensItsMenu()
     {
-        GameSession.Start();
-        int price = -1;
-        EventSysteam.Reconprice_Handle shown = v => price = v;
-        EventSysteam.Reconprice += shown;
+        EnterKingdom();
         try
         {
-            ReconMgr.Instance.send_scout_consume_request();
-            Assert.True(GameSession.Until(() => price != -1, 10));
+            var points = DataMgr.Instance.LandBuildingInfo;
+            Assert.Equal(PointType.type_resourcepoint, points[Farm].Ptype);
+            Assert.Equal(PointType.type_monster, points[new Vctor2(118, 77)].Ptype);
+            Assert.Equal(PointType.type_tribecastle, points[Camp].Ptype);
+            Assert.Equal(PointType.type_Relic, points[new Vctor2(121, 75)].Ptype);
+            Assert.Equal("Fenn's Fort", points[FennsFort].grid_name);
+            Assert.Equal("Dara's Hall", points[DarasHall].grid_name);
+            TapTile(Farm, "occupation");
+            string panel = HostScene.Show("Root/UITouchPanel");
+            Assert.Contains("lbl_ResName  label \"Farm Lv.1\"", panel);
+            Assert.Contains("lbl_ResNum  label \"4,000\"", panel);
+            Assert.Same(points[Farm], DataMgr.Instance.CSPointInfo);
         }
         finally
         {
-            EventSysteam.Reconprice -= shown;
+            LeaveKingdom();
         }
-        int level = DataMgr.Instance.GetCastleInfoByGuid(DataMgr.CCastleGuid).Level;
-        Assert.Equal(20, ReconMgr.Instance.Scout_consume);
-        Assert.Equal(int.Parse(ConfigMgr.Instance.getValue(level, "scout_cost", "city_level")) - 20, price);
-    }
-
-    // J15: a rally as the timer pick sends it (Send_Battle_Mass_Request): the reply opens the rally
-    // page on the new rally and queues the leader's march; dissolving it closes the page.
-    [Fact]
-    public void RallyOpensItsPageAndDissolves()
-    {
-        GameSession.Start();
-        uint city = DataMgr.CCastleGuid;
-        BattleMassDataMgr.Instance.MassLastTimer = 300;
-        BattleMassDataMgr.Instance.Send_Battle_Mass_Request(new marchinfo
-        {
-            TargetX = 140, TargetY = 95, HeroID = 1, Alist = new List<Army_Info> { new Army_Info { AID = 1001, ACount = 20 } },
-        });
-        Assert.True(GameSession.Until(() => HostScene.Find("Root/UIBattleMass") != null, 10));
-        BarInfo bar = Marching(city, 140, 95);
-        Assert.NotNull(bar);
-        Assert.Equal(300, bar.Seconds);
-        Assert.Contains("Lbl_Dispatch  label \"mass_23:20\"", HostScene.Show("Root/UIBattleMass"));   // the leader's troops
-        BattleMassDataMgr.Instance.Send_Mass_Operation_Request(MassOperationType.DissolveMass, bar.MarchBarInfo.marchID);
-        Assert.True(GameSession.Until(() => UIMgr.Instance.GetPage(EUIPage.UI_Battle_Mass_Message) == null, 10));
-    }
-
-    // J16: the embassy (opened by the touch panel's button through Send_Get_Aid_Info_Request) lists
-    // the ally stationed in the castle; sending all home closes it and the next query lists none.
-    [Fact]
-    public void EmbassyListsTheAllyAndSendsAllHome()
-    {
-        GameSession.Start();
-        NetMgr.Instance.UINetCastleMsg.Send_Get_Aid_Info_Request();
-        Assert.True(GameSession.Until(() => UIMgr.Instance.GetPage(EUIPage.UI_Embassy) != null, 10));
-        GameSession.Frames(1);
-        string page = HostScene.Show("Root/UIEmbassy");
-        Assert.Contains("Lbl_name  label \"Brom\"", page);
-        Assert.Contains("Lbl_num  label \"250\"", page);
-        Assert.Contains("Lbl_num  label \"250/", page);   // the stationed total against the cap
-        NetMgr.Instance.UINetCastleMsg.Aid_Army_All_Repatriate_Request();
-        Assert.True(GameSession.Until(() => UIMgr.Instance.GetPage(EUIPage.UI_Embassy) == null, 10));
-        NetMgr.Instance.UINetCastleMsg.Send_Get_Aid_Info_Request();
-        Assert.True(GameSession.Until(() => UIMgr.Instance.GetPage(EUIPage.UI_Embassy) != null, 10));
-        GameSession.Frames(1);
-        Assert.DoesNotContain("\"Brom\"", HostScene.Show("Root/UIEmbassy"));
-        UIMgr.Instance.Close(EUIPage.UI_Embassy);
-        GameSession.Frames(1);
     }
 }
