@@ -61,15 +61,12 @@ public class JobsKingdomTests
         Assert.True(Tap("Root/UITouchPanel/Popup/BtnRoot/" + button));
     }
 
+    /// <summary>The castle's march bar going to the tile (a march coming home has its source there).</summary>
     static BarInfo March(int x, int y)
     {
         TimeQueueData q = DataMgr.Instance.GetCityTimeQueue(DataMgr.CCastleGuid, TimeQueueType.March);
-        return q.UIBars.Values.FirstOrDefault(b => b.MarchBarInfo != null && b.MarchBarInfo.TargetX == x && b.MarchBarInfo.TargetY == y);
-    }
-
-    static int Troops(string id)
-    {
-        return DataMgr.Instance.GetCurCastleInfo().GetTroopNormalNum(id);
+        return q.UIBars.Values.FirstOrDefault(b => b.MarchBarInfo != null && (b.MarchBarInfo.TargetX == x && b.MarchBarInfo.TargetY == y
+            || DataMgr.Instance.Judge_March_Back(b.MarchBarInfo.MType) && b.MarchBarInfo.SourceX == x && b.MarchBarInfo.SourceY == y));
     }
 
     /// <summary>On the march preparation page: the count typed into the troop's row, then the march button.</summary>
@@ -112,6 +109,93 @@ public class JobsKingdomTests
             Assert.Contains("lbl_ResName  label \"Farm Lv.1\"", panel);
             Assert.Contains("lbl_ResNum  label \"4,000\"", panel);
             Assert.Same(points[Farm], DataMgr.Instance.CSPointInfo);
+        }
+        finally
+        {
+            LeaveKingdom();
+        }
+    }
+
+    // J13: occupy a resource field: the preparation page lists the castle's troops, the typed count
+    // marches, stays on the field gathering (its tile then offers the recall), and once recalled
+    // comes home with all its troops. While it is out the single march queue is busy: another
+    // field's occupy button only shows the code's refusal.
+    [Fact]
+    public void GatherMarchStaysOnTheFieldUntilRecalled()
+    {
+        EnterKingdom();
+        try
+        {
+            TapTile(Farm, "occupation");
+            TapMenu("occupation");
+            string have = "Root/UIMarchPrepare/DragPanel/Grid/1001/Lbl_have";
+            Assert.True(GameSession.Until(() => At(have) != null, 5));
+            string troops = At(have).GetComponent<UILabel>().text;
+            SendTroops("1001", 30);
+            Assert.True(GameSession.Until(() => March(Farm.x, Farm.y) != null, 10));
+            Assert.Equal(march_Type.resource_go, March(Farm.x, Farm.y).MarchBarInfo.MType);
+            Assert.Equal(30, March(Farm.x, Farm.y).MarchBarInfo.Alist[0].ACount);
+            Assert.False(Open(EUIPage.UI_marchPrepare));
+
+            TapTile(new Vctor2(117, 83), "occupation");
+            TapMenu("occupation");
+            Assert.True(GameSession.Until(() => PopupText().Contains("prompt_info_60") || PopupText().Contains("All your march queues are busy."), 5));
+            Assert.False(Open(EUIPage.UI_marchPrepare));
+            ClosePopup();
+
+            BarInfo stay = null;
+            Assert.True(GameSession.Until(() => (stay = March(Farm.x, Farm.y)) != null && stay.MarchBarInfo.MType == march_Type.resource_stay, 15));
+            TapTile(Farm, "retreat");
+            TapMenu("retreat");
+            BarInfo home = null;
+            Assert.True(GameSession.Until(() => (home = March(Farm.x, Farm.y)) != null && home.MarchBarInfo.MType == march_Type.resource_back, 10));
+            Assert.True(GameSession.Until(() => March(Farm.x, Farm.y) == null, 15));
+            // Home (the server's end follows the bar's own end within its timer's tick): the next
+            // march's page has all the troops again.
+            GameSession.Frames(1);
+            TapTile(Farm, "occupation");
+            TapMenu("occupation");
+            Assert.True(GameSession.Until(() => At(have) != null && At(have).GetComponent<UILabel>().text == troops, 5), HostScene.Show("Root/UIMarchPrepare"));
+        }
+        finally
+        {
+            LeaveKingdom();
+        }
+    }
+
+    // J13 rules: a march must carry troops (the page refuses an empty one), and up to level 3 a
+    // march may last 10 minutes: the far field's march is not sent, a dialog tells the limit.
+    [Fact]
+    public void MarchPrepareRefusesAnEmptyMarchAndOneBeyondTheLevelsTimeLimit()
+    {
+        EnterKingdom();
+        try
+        {
+            Assert.True(DataMgr.Instance.UserData.Level <= 3);
+            TapTile(Farm, "occupation");
+            TapMenu("occupation");
+            SendTroops("1001", 0);
+            Assert.True(GameSession.Until(() => PopupText().Contains("Choose the troops to send first."), 5));
+            ClosePopup();
+            Assert.True(Open(EUIPage.UI_marchPrepare));
+            UIMgr.Instance.Close(EUIPage.UI_marchPrepare);
+
+            // A far field, reached by the coordinate search: 80 tiles away the march takes longer than 10 minutes.
+            Assert.True(Tap("Root/UIKingdom/Wild/Coord/Click"));
+            Assert.True(GameSession.Until(() => Open(EUIPage.UI_KingdomSearchPop), 5));
+            HostScene.Type(At("Root/UIKingdomSearchPop/TopPanle/XInput"), "200", false);
+            HostScene.Type(At("Root/UIKingdomSearchPop/TopPanle/YInput"), "80", false);
+            Assert.True(Tap("Root/UIKingdomSearchPop/TopPanle/btnSearch"));
+            Vctor2 far = new Vctor2(200, 80);
+            Assert.True(GameSession.Until(() => DataMgr.Instance.LandBuildingInfo.ContainsKey(far) && KindomSceneMgr.Instance.LandMgr_Dic_ContainKey(far), 15));
+            TapTile(far, "occupation");
+            TapMenu("occupation");
+            SendTroops("1001", 10);
+            Assert.True(GameSession.Until(() => PopupText().Contains("10"), 5), HostScene.Show("Root/UIMarchPrepare/Bottom_info"));
+            Assert.Equal(10, March_Time_Compute.March_Time_Max);
+            GameSession.Frames(1);
+            Assert.Null(March(far.x, far.y));
+            ClosePopup();
         }
         finally
         {
