@@ -202,4 +202,69 @@ public class JobsKingdomTests
             LeaveKingdom();
         }
     }
+
+    // J14: scouting another player's castle: the scout page shows the price (the castle level's
+    // scout_cost less the server's discount), its button sends the scout, and when it reaches the
+    // castle the report mail arrives (the main menu's mail count goes up).
+    [Fact]
+    public void ScoutShowsThePriceAndTheReportMailArrives()
+    {
+        EnterKingdom();
+        try
+        {
+            int unread = EmailDataMgr.Unread_Email_num;
+            TapTile(FennsFort, "scout");
+            TapMenu("scout");
+            string price = "Root/UIReconRequest/Bg/Price/Lbl_num";
+            Assert.True(GameSession.Until(() => At(price) != null && At(price).GetComponent<UILabel>().text != "", 5), HostScene.Show("Root/UIReconRequest"));
+            int level = DataMgr.Instance.GetCastleInfoByGuid(DataMgr.CCastleGuid).Level;
+            Assert.Equal(20, ReconMgr.Instance.Scout_consume);
+            Assert.Equal((int.Parse(ConfigMgr.Instance.getValue(level, "scout_cost", "city_level")) - 20).ToString("N0"), At(price).GetComponent<UILabel>().text);
+            Assert.Contains("Lbl_name  label \"Fenn\"", HostScene.Show("Root/UIReconRequest"));
+            Assert.True(Tap("Root/UIReconRequest/Bg/Btn_recon"));
+            Assert.False(Open(EUIPage.UI_Recon_Request));
+            Assert.True(GameSession.Until(() => EmailDataMgr.Unread_Email_num == unread + 1, 15));
+            Assert.Contains("lbl_Num  label \"" + (unread + 1) + "\"", HostScene.Show("Root/UIMainMenu/Bottom/Btns/btn_Email"));
+            // The scout comes home.
+            Assert.True(GameSession.Until(() => March(FennsFort.x, FennsFort.y) != null, 5));
+            Assert.Equal(march_Type.spy_back, March(FennsFort.x, FennsFort.y).MarchBarInfo.MType);
+            Assert.True(GameSession.Until(() => March(FennsFort.x, FennsFort.y) == null, 10));
+            GameSession.Frames(1);
+        }
+        finally
+        {
+            LeaveKingdom();
+        }
+    }
+
+    // J14: scouted: the main menu's alarm button (a scout of Fenn's is on its way) lists the coming
+    // march with its sender and time; its intel button shows the troops the sender's castle holds.
+    [Fact]
+    public void ScoutingAlarmListsTheComingScoutAndItsIntel()
+    {
+        GameSession.Start();
+        Assert.True(GameSession.Until(() => At("Root/UIMainMenu/Top/btn_Alert") != null, 5));
+        Assert.Contains("btn_Alert  sprite Btn_laixijingbao", HostScene.Show("Root/UIMainMenu/Top"));
+        Assert.True(Tap("Root/UIMainMenu/Top/btn_Alert"));
+        try
+        {
+            string row = "Root/UIReconPasivaInfo/DragPanel/Grid/7001";
+            Assert.True(GameSession.Until(() => At(row) != null, 5), HostScene.Show("Root/UIReconPasivaInfo"));
+            string list = HostScene.Show(row);
+            Assert.Contains("label \"(GWF)Fenn\"", list);
+            Assert.Contains("label \"Scouting\"", list);
+            Assert.True(Tap(row + "/InfoButton"));
+            Assert.True(GameSession.Until(() => Open(EUIPage.UI_Recon_Pasiva_ArmyInfo) && At("Root/UIReconPasivaArmyInfo/Mid") != null, 5));
+            string intel = HostScene.Show("Root/UIReconPasivaArmyInfo");
+            Assert.Contains("Lbl_name  label \"Fenn\"", intel);
+            Assert.Contains("Lbl_total  label \"300\"", intel);
+            Assert.Equal("300", ReconMgr.Instance.DC_Recon_Pasiva_info[(int)ReconMgr.InfoTypt.army].Values.Single());
+        }
+        finally
+        {
+            UIMgr.Instance.Close(EUIPage.UI_Recon_Pasiva_ArmyInfo);
+            UIMgr.Instance.Close(EUIPage.UI_Recon_Pasiva_Info);
+            GameSession.Frames(0.2);
+        }
+    }
 }
