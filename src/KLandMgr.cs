@@ -67,9 +67,15 @@ public class KLandMgr : MonoBehaviour
 
     /// <summary>
     /// Opens the touch panel for the point of this tile (an empty point when nothing stands on it).
+    /// While a castle is being placed (KindomSceneMgr.Move_Castle_Model, UITouchPanel_Moved) no tile
+    /// opens its panel: the panel would move the view, and the view's centre is where the castle goes.
     /// </summary>
     public void OnGetLandInfo()
     {
+        if (KindomSceneMgr.Instance.Move_Castle_Model > 0)
+        {
+            return;
+        }
         Vctor2 vec = GetVec();
         PointInfo info;
         if (!DataMgr.Instance.LandBuildingInfo.TryGetValue(vec, out info) || info == null)

@@ -312,6 +312,7 @@ public class KindomSceneMgr : MonoBehaviour
 		m_Relic_Build.SetSafeActive_Parent(false, m_EffectRoot);
 
 		InitKingDomView ();
+		Load_Scene_Effect ();
     }
 
 	private void onLoadLightMapRes(List<Texture2D> gos)

@@ -142,6 +142,15 @@ namespace GameServerStandIn
                     return new s2c_check_aid_army_response { error_id = 0, castle_id = r.castle_id, left_cap = (int)Player.Num(t, "aid_room"),
                         local = new LocalInfo { kingdom = (int)player.Kingdom, gird_x = (int)Player.Num(t, "x"), gird_y = (int)Player.Num(t, "y") } };
                 }
+                case 2871:
+                {
+                    // Before a castle move (UITouchPanel.move_castle): the move and siege cards asked for, none of
+                    // them in effect on the castle (state 0).
+                    var r = req as c2s_Check_Card_Release_Request;
+                    var cr = new s2c_Check_Card_Release_Response();
+                    foreach (var k in r.card_list) cr.card_list.Add(new CardReleaseData { card_id = k.card_id, state = 0 });
+                    return cr;
+                }
                 case 2739: return CreateMass(c, req as c2s_Create_Mass_Request);
                 case 2741:
                 {
