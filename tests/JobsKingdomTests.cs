@@ -267,4 +267,48 @@ public class JobsKingdomTests
             GameSession.Frames(0.2);
         }
     }
+
+    /// <summary>From an empty tile's menu, the castle moves there: teleport, the move overlay's move
+    /// and item buttons, then the move page's button (the item's use, or its purchase and use).</summary>
+    static void MoveCastleTo(Vctor2 at)
+    {
+        TapTile(at, "teleport");
+        TapMenu("teleport");
+        string overlay = "Root/UITouchPanel_Moved/PlayerBuild/Btn_Panel/Tweenpos/";
+        Assert.True(GameSession.Until(() => At(overlay + "bottom/Btn_Prop") != null && !SceneMgr.Instance.Scene_Changing, 10), HostScene.Show("Root"));
+        GameSession.Until(() => KindomSceneMgr.Instance.m_CameraDrag.lx == at.x && KindomSceneMgr.Instance.m_CameraDrag.ly == at.y, 5);
+        Assert.True(Tap(overlay + "Top/Btn_Move"));
+        Assert.True(Tap(overlay + "bottom/Btn_Prop"));
+        Assert.True(GameSession.Until(() => At("Root/UIMoveCastel/PropPanel/Info/Btn_move") != null, 5));
+        Assert.Contains(string.Format("lbl_Pos  label \"K:{0}  X:{1}  Y:{2}\"", DataMgr.CKingID, at.x, at.y), HostScene.Show("Root/UIMoveCastel"));
+        Assert.True(Tap("Root/UIMoveCastel/PropPanel/Info/Btn_move"));
+        UserCastleInfo castle = DataMgr.Instance.GetCurCastleInfo();
+        Assert.True(GameSession.Until(() => castle.PosX == at.x && castle.PosY == at.y && DataMgr.Instance.LandBuildingInfo.ContainsKey(at)
+            && DataMgr.Instance.LandBuildingInfo[at].userID == DataMgr.Instance.UserData.UserID, 10));
+        Assert.Equal(0, KindomSceneMgr.Instance.Move_Castle_Model);
+    }
+
+    // J16: moving the castle to an empty tile with the teleport item the player has, then back with
+    // the item bought and used at once.
+    [Fact]
+    public void CastleMovesWithTheItemAndBackWithTheBoughtItem()
+    {
+        EnterKingdom();
+        UserCastleInfo castle = DataMgr.Instance.GetCurCastleInfo();
+        Vctor2 home = new Vctor2(castle.PosX, castle.PosY);
+        try
+        {
+            Assert.Equal(1u, ItemMgr.Instance.GetHaveCountByItemID_Bag(13002));
+            MoveCastleTo(new Vctor2(119, 83));
+            Assert.True(GameSession.Until(() => ItemMgr.Instance.GetHaveCountByItemID_Bag(13002) == 0, 5));
+
+            // No item left: the move page's button buys one and uses it.
+            MoveCastleTo(home);
+            Assert.Equal(0u, ItemMgr.Instance.GetHaveCountByItemID_Bag(13002));
+        }
+        finally
+        {
+            LeaveKingdom();
+        }
+    }
 }
