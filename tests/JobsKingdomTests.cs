@@ -311,4 +311,42 @@ public class JobsKingdomTests
             LeaveKingdom();
         }
     }
+
+    // J16: the embassy (building 13's embassy button) lists the ally's troops stationed in the castle
+    // against its room; its send-home button, once confirmed, sends them all home: the page closes
+    // and the next look lists no one.
+    [Fact]
+    public void EmbassyListsTheAllyAndSendsAllHome()
+    {
+        GameSession.Start();
+        try
+        {
+            OpenEmbassy();
+            string page = HostScene.Show("Root/UIEmbassy");
+            Assert.Contains("Lbl_name  label \"Brom\"", page);
+            Assert.Contains("Lbl_num  label \"250\"", page);
+            Assert.Contains("Lbl_num  label \"250/", page);   // the stationed total against the room
+            Assert.True(Tap("Root/UIEmbassy/Bottom_Btn/Btn_dissolution"));
+            Assert.True(GameSession.Until(() => At("FrontRoot/UIPopUp/Confirm/Speed/Btn_Speed") != null, 5));
+            Assert.True(Tap("FrontRoot/UIPopUp/Confirm/Speed/Btn_Speed"));
+            Assert.True(GameSession.Until(() => !Open(EUIPage.UI_Embassy), 10));
+            OpenEmbassy();
+            Assert.DoesNotContain("\"Brom\"", HostScene.Show("Root/UIEmbassy"));
+        }
+        finally
+        {
+            UIMgr.Instance.Close(EUIPage.UI_Embassy);
+            UIMgr.Instance.CloseUITouchPanel();
+            GameSession.Frames(0.5);
+        }
+    }
+
+    static void OpenEmbassy()
+    {
+        Assert.True(HostScene.Tap(At("MainCity_5.0/CityBuild/land9")));
+        Assert.True(GameSession.Until(() => At("Root/UITouchPanel/Popup/BtnRoot/embassy") != null, 5), HostScene.Show("Root/UITouchPanel"));
+        Assert.True(Tap("Root/UITouchPanel/Popup/BtnRoot/embassy"));
+        Assert.True(GameSession.Until(() => Open(EUIPage.UI_Embassy) && At("Root/UIEmbassy/Bottom_Btn") != null, 10));
+        GameSession.Frames(1);
+    }
 }
