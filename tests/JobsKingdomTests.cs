@@ -349,4 +349,61 @@ public class JobsKingdomTests
         Assert.True(GameSession.Until(() => Open(EUIPage.UI_Embassy) && At("Root/UIEmbassy/Bottom_Btn") != null, 10));
         GameSession.Frames(1);
     }
+
+    /// <summary>From the tile's menu (its name plate), the kingdom page's bookmark pop-up, the name typed.</summary>
+    static void Bookmark(Vctor2 at, string button, string plate, string name, string kind)
+    {
+        if (Open(EUIPage.UI_TouchPanel))
+        {
+            UIMgr.Instance.CloseUITouchPanel();
+        }
+        TapTile(at, button);
+        Assert.True(Tap("Root/UITouchPanel/Popup/" + plate + "/NameBg"));
+        Assert.True(GameSession.Until(() => At("Root/UIKingdom/AddPop/Info/btn_Add") != null, 5));
+        Assert.True(HostScene.Type(At("Root/UIKingdom/AddPop/Info/InputName"), name, false));
+        Assert.True(Tap("Root/UIKingdom/AddPop/Info/" + kind));
+        Assert.True(Tap("Root/UIKingdom/AddPop/Info/btn_Add"));
+        Assert.True(GameSession.Until(() => HostScene.Show("Root/UIKingdom/CollectPop/InfoView/ScrollView/Grid_All").Contains("label \"" + name + "\""), 5));
+        Assert.True(Tap("Root/UIKingdom/CollectPop/Title/btn_Close"));
+    }
+
+    // J12: bookmarks: a castle and a field, each added from its tile's name plate with the name
+    // typed and its kind, are listed (the enemy's also under enemies); a bookmark's row goes back to
+    // its tile, whose menu opens there; bookmarking it again is refused. Deleted at the end.
+    [Fact]
+    public void BookmarksAreListedAndGoBackToTheirTile()
+    {
+        EnterKingdom();
+        try
+        {
+            Bookmark(FennsFort, "data", "bm_City", "Fenn target", "btn_Eneny");
+            Bookmark(Farm, "occupation", "bm_Res", "Farm near home", "btn_Favorit");
+            Assert.True(Tap("Root/UIKingdom/Wild/Btns/Btn_Favorites"));
+            string grid = "Root/UIKingdom/CollectPop/InfoView/ScrollView/";
+            Assert.True(GameSession.Until(() => At(grid + "Grid_All/SearchItem(Clone)[1]") != null, 5), HostScene.Show("Root/UIKingdom/CollectPop"));
+            Assert.Contains("lbl_Name  label \"Fenn target\"", HostScene.Show(grid + "Grid_Emy"));
+            Assert.Contains("lbl_Name  label \"Farm near home\"", HostScene.Show(grid + "Grid_Fav"));
+            Assert.True(Tap(grid + "Grid_Emy/SearchItem(Clone)"));
+            Assert.True(GameSession.Until(() => HostScene.Show("Root/UITouchPanel").Contains("lbl_CityName  label \"Fenn's Fort\""), 15));
+            Assert.Same(DataMgr.Instance.LandBuildingInfo[FennsFort], DataMgr.Instance.CSPointInfo);
+            Assert.True(Tap("Root/UITouchPanel/Popup/bm_City/NameBg"));
+            Assert.True(GameSession.Until(() => HostScene.Show("FrontRoot/UINotify").Contains("prompt_1info_5"), 5));
+        }
+        finally
+        {
+            // The bookmarks go: each row's delete button, confirmed.
+            UIMgr.Instance.CloseUITouchPanel();
+            Tap("Root/UIKingdom/Wild/Btns/Btn_Favorites");
+            string row = "Root/UIKingdom/CollectPop/InfoView/ScrollView/Grid_All/SearchItem(Clone)";
+            for (int i = 0; i < 2 && GameSession.Until(() => At(row) != null, 5); i++)
+            {
+                Tap(row + "/btn_Delt");
+                Tap("Root/UIKingdom/DelPop/Bg/Info/btn_Can");
+                GameSession.Frames(1);
+            }
+            Assert.Empty(DataMgr.Instance.CollListInfo);
+            Tap("Root/UIKingdom/CollectPop/Title/btn_Close");
+            LeaveKingdom();
+        }
+    }
 }
