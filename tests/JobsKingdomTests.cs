@@ -406,4 +406,43 @@ public class JobsKingdomTests
             LeaveKingdom();
         }
     }
+
+    // J13: an attack on another player's castle marches there and comes back with its troops; a
+    // station on an empty tile stays there until the march list's recall brings it home.
+    [Fact]
+    public void AttackComesBackAndAStationIsRecalledFromTheMarchList()
+    {
+        EnterKingdom();
+        try
+        {
+            TapTile(FennsFort, "attack");
+            TapMenu("attack");
+            SendTroops("1001", 20);
+            Assert.True(GameSession.Until(() => March(FennsFort.x, FennsFort.y) != null, 10));
+            Assert.Equal(march_Type.attack_go, March(FennsFort.x, FennsFort.y).MarchBarInfo.MType);
+            BarInfo back = null;
+            Assert.True(GameSession.Until(() => (back = March(FennsFort.x, FennsFort.y)) != null && back.MarchBarInfo.MType == march_Type.attack_back, 15));
+            Assert.True(GameSession.Until(() => March(FennsFort.x, FennsFort.y) == null, 15));
+            GameSession.Frames(1);
+
+            Vctor2 empty = new Vctor2(119, 83);
+            TapTile(empty, "occupation");
+            TapMenu("occupation");
+            SendTroops("1001", 15);
+            BarInfo stay = null;
+            Assert.True(GameSession.Until(() => (stay = March(empty.x, empty.y)) != null && stay.MarchBarInfo.MType == march_Type.station_stay, 15));
+            Assert.True(Tap("Root/UIKingdom/Wild/Btns/Btn_Troop"));
+            string row = "Root/UImarchList/ListBg/ItemPanel/Grid/" + DataMgr.CCastleGuid + "/ItemGrid/" + stay.MarchBarInfo.marchID;
+            Assert.True(GameSession.Until(() => At(row + "/Btns/Btn_1") != null, 5), HostScene.Show("Root/UImarchList"));
+            Assert.True(Tap(row + "/Btns/Btn_1"));
+            Assert.True(GameSession.Until(() => (back = March(empty.x, empty.y)) != null && back.MarchBarInfo.MType == march_Type.station_back, 10));
+            Assert.False(Open(EUIPage.UI_marchList));
+            Assert.True(GameSession.Until(() => March(empty.x, empty.y) == null, 15));
+            GameSession.Frames(1);
+        }
+        finally
+        {
+            LeaveKingdom();
+        }
+    }
 }
