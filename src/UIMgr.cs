@@ -327,6 +327,7 @@ public class UIMgr : MonoBehaviour
         KindomMapLabel_Root = FindOrMake(uiRoot, "KindomMapLabel_Root");
         AllianceLabel_Root = FindOrMake(uiRoot, "AllianceLabel_Root");
         SceneTagRoot = FindOrMake(uiRoot, "SceneTagRoot");
+        FindOrMake(SceneTagRoot, "lvInfotags");   // the minimap (UIThumbnail) looks its level tags up there
         Transform mask = FindOrMake(uiRoot, "Mask");
         FindOrMake(mask, "bg1");
         FindOrMake(mask, "bg2");
