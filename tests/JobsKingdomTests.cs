@@ -99,9 +99,9 @@ public class JobsKingdomTests
         {
             var points = DataMgr.Instance.LandBuildingInfo;
             Assert.Equal(PointType.type_resourcepoint, points[Farm].Ptype);
-            Assert.Equal(PointType.type_monster, points[new Vctor2(118, 77)].Ptype);
+            Assert.Equal(PointType.type_monster, points[new Vctor2(117, 80)].Ptype);
             Assert.Equal(PointType.type_tribecastle, points[Camp].Ptype);
-            Assert.Equal(PointType.type_Relic, points[new Vctor2(121, 75)].Ptype);
+            Assert.Equal(PointType.type_Relic, points[new Vctor2(123, 79)].Ptype);
             Assert.Equal("Fenn's Fort", points[FennsFort].grid_name);
             Assert.Equal("Dara's Hall", points[DarasHall].grid_name);
             TapTile(Farm, "occupation");
