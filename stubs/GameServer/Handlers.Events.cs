@@ -23,6 +23,7 @@ namespace GameServerStandIn
                     {
                         reply.reward = Player.Str(m, "reward");
                         m["get"] = 1;
+                        GiveItems(c, Player.List(m, "reward"));   // its items go into the bag (Handlers.MailTask.cs)
                     }
                     return reply;
                 }
