@@ -205,7 +205,7 @@ public class JobsKingdomTests
 
     // J14: scouting another player's castle: the scout page shows the price (the castle level's
     // scout_cost less the server's discount), its button sends the scout, and when it reaches the
-    // castle the report mail arrives (the main menu's mail count goes up).
+    // castle the report mail arrives (the main menu's mail count goes up) telling what it holds.
     [Fact]
     public void ScoutShowsThePriceAndTheReportMailArrives()
     {
@@ -230,9 +230,27 @@ public class JobsKingdomTests
             Assert.Equal(march_Type.spy_back, March(FennsFort.x, FennsFort.y).MarchBarInfo.MType);
             Assert.True(GameSession.Until(() => March(FennsFort.x, FennsFort.y) == null, 10));
             GameSession.Frames(1);
+
+            // The report, among the mail's reports: Fenn's castle, its resources and troops.
+            Assert.True(Tap("Root/UIMainMenu/Bottom/Btns/btn_Email"));
+            Assert.True(GameSession.Until(() => At("Root/UIEmail_Total/DragPanel/Grid/EmailItem(Clone)[2]") != null, 5));
+            Assert.True(Tap("Root/UIEmail_Total/DragPanel/Grid/EmailItem(Clone)[2]"));
+            const string reports = "Root/UIEmail_ReadEnter/EmailPanel/Grid_All/EmailItem(Clone)";
+            string report = null;
+            Assert.True(GameSession.Until(() => (report = Enumerable.Range(0, 20).Select(i => reports + "[" + i + "]")
+                .FirstOrDefault(r => HostScene.Show(r).Contains("lbl_body  label \"Fenn\""))) != null, 5), HostScene.Show("Root/UIEmail_ReadEnter"));
+            Assert.True(Tap(report));
+            Assert.True(GameSession.Until(() => Open(EUIPage.UI_Recon_Response_Email) && At("Root/UIRecon_Response_Email/Mid_Grid") != null, 5));
+            string mail = HostScene.Show("Root/UIRecon_Response_Email");
+            Assert.Contains("lbl_name  label \"Fenn\"", mail);
+            Assert.Contains("Value  label \"12,000\"", mail);   // food
+            Assert.Contains("Value  label \"300\"", mail);      // troops
         }
         finally
         {
+            UIMgr.Instance.Close(EUIPage.UI_Recon_Response_Email);
+            UIMgr.Instance.Close(EUIPage.UI_Email_ReadEnter);
+            UIMgr.Instance.Close(EUIPage.UI_Email_Total);
             LeaveKingdom();
         }
     }
