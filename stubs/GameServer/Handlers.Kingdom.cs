@@ -369,6 +369,10 @@ namespace GameServerStandIn
         c2s_march_response StartMarch(Connection c, c2s_march_request r, uint massId)
         {
             int secs = MarchSeconds;
+            JsonData to = PointAt(r.target_grid_x, r.target_grid_y);
+            // A castle whose scout switch (the castle attribute ATTR_TYPE_CITY_SCOUT_SWITCH) is on turns scouts away (2735).
+            if (r.march_type == (MarchType)25 && Player.Num(to, "scout_switch") != 0)
+                return new c2s_march_response { castle_id = r.castle_id, error_code = 2735 };
             var castle = player.Castle;
             var info = new MarchInfo { userID = player.UserId, userName = player.Name, league_id = (uint)Player.Num(player.Root, "league_id"), march_id = ++marchIds,
                 Mtype = (int)r.march_type, kingdom = (int)player.Kingdom, sourceX = (int)Player.Num(castle, "x"), sourceY = (int)Player.Num(castle, "y"),
