@@ -206,12 +206,27 @@ public class JobsKingdomTests
     // J14: scouting another player's castle: the scout page shows the price (the castle level's
     // scout_cost less the server's discount), its button sends the scout, and when it reaches the
     // castle the report mail arrives (the main menu's mail count goes up) telling what it holds.
+    // A castle that turns scouts away answers with the server's refusal instead.
     [Fact]
     public void ScoutShowsThePriceAndTheReportMailArrives()
     {
         EnterKingdom();
         try
         {
+            // Dara's castle has its scout switch on: the server turns the scout away (2735), the
+            // popup tells so and no scout sets out.
+            TapTile(DarasHall, "scout");
+            TapMenu("scout");
+            Assert.True(GameSession.Until(() => At("Root/UIReconRequest/Bg/Btn_recon") != null, 5));
+            Assert.Contains("Lbl_name  label \"Dara\"", HostScene.Show("Root/UIReconRequest"));
+            Assert.True(Tap("Root/UIReconRequest/Bg/Btn_recon"));
+            Assert.True(GameSession.Until(() => PopupText().Contains("This castle turns scouts away."), 5), PopupText());
+            Assert.Contains("lbl_Title  label \"Notice\"", PopupText());
+            Assert.Null(March(DarasHall.x, DarasHall.y));
+            ClosePopup();
+            UIMgr.Instance.Close(EUIPage.UI_Recon_Request);
+            GameSession.Frames(0.2);
+
             int unread = EmailDataMgr.Unread_Email_num;
             TapTile(FennsFort, "scout");
             TapMenu("scout");
