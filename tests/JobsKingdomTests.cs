@@ -301,6 +301,68 @@ public class JobsKingdomTests
         }
     }
 
+    /// <summary>The camp's hire page: what is left for hire there, and the room left in the castle.</summary>
+    static int[] HireBars()
+    {
+        string upper = "Root/UIEmploybarbarian/Upper/";
+        Assert.True(GameSession.Until(() => At(upper + "CanNumProBar/lbl_InfoNum") != null && At(upper + "CanNumProBar/lbl_InfoNum").GetComponent<UILabel>().text != "", 5),
+            HostScene.Show("Root/UIEmploybarbarian"));
+        string[] camp = At(upper + "CanNumProBar/lbl_InfoNum").GetComponent<UILabel>().text.Split('/');
+        string[] room = At(upper + "MaxNumProBar/lbl_InfoNum").GetComponent<UILabel>().text.Split('/');
+        return new[] { int.Parse(camp[0]), int.Parse(camp[1]), int.Parse(room[0]), int.Parse(room[1]) };
+    }
+
+    // J16: hiring barbarians at their camp: the camp's hire page tells how many are left there and
+    // the room for them in the castle; 30 typed and hired march home to the castle (hire_tribe_back),
+    // then the castle has them (the next march's page lists the Barbarian Axemen), the camp has 30
+    // fewer and the castle 30 less room.
+    [Fact]
+    public void BarbariansHiredAtTheCampMarchHomeToTheCastle()
+    {
+        EnterKingdom();
+        try
+        {
+            TapTile(Camp, "hire");
+            TapMenu("hire");
+            int[] before = HireBars();
+            Assert.Equal(50, before[1]);
+            Assert.Equal(500, before[3]);
+            Assert.Contains("lbl_GName  label \"Barbarian Axeman\"", HostScene.Show("Root/UIEmploybarbarian/Upper"));
+            Assert.True(HostScene.Type(At("Root/UIEmploybarbarian/Mid/NumSlider/Input"), "30", false));
+            Assert.True(Tap("Root/UIEmploybarbarian/Mid/btn_Employ"));
+            Assert.True(GameSession.Until(() => !Open(EUIPage.UI_Employbarbarian), 5));
+            // The hired come home (the castle's march bar from the camp).
+            Assert.True(GameSession.Until(() => March(Camp.x, Camp.y) != null, 5));
+            Assert.Equal(march_Type.hire_tribe_back, March(Camp.x, Camp.y).MarchBarInfo.MType);
+            Assert.True(GameSession.Until(() => March(Camp.x, Camp.y) == null, 15));
+
+            // The camp's menu stays up under the hire page: a tap on the tile closes it, the next opens it.
+            Assert.True(HostScene.Tap(At("AreaRoot/land" + Camp.x + "_" + Camp.y)));
+            GameSession.Frames(0.3);
+            TapTile(Camp, "hire");
+            TapMenu("hire");
+            int[] after = HireBars();
+            Assert.Equal(before[0] - 30, after[0]);
+            Assert.Equal(before[2] - 30, after[2]);
+            Assert.True(Tap("Root/UIEmploybarbarian/Btn_Return"));
+            Assert.True(HostScene.Tap(At("AreaRoot/land" + Camp.x + "_" + Camp.y)));
+            GameSession.Frames(0.3);
+
+            TapTile(FennsFort, "attack");
+            TapMenu("attack");
+            string hired = "Root/UIMarchPrepare/DragPanel/Grid/50001";
+            Assert.True(GameSession.Until(() => At(hired) != null, 5), HostScene.Show("Root/UIMarchPrepare"));
+            Assert.Contains("Lbl_name  label \"Barbarian Axeman\"", HostScene.Show(hired));
+            // All hired so far (the camp's hire less what it has left) serve in the castle.
+            Assert.Equal((after[1] - after[0]).ToString(), At(hired + "/Lbl_have").GetComponent<UILabel>().text);
+        }
+        finally
+        {
+            UIMgr.Instance.Close(EUIPage.UI_Employbarbarian);
+            LeaveKingdom();
+        }
+    }
+
     /// <summary>From an empty tile's menu, the castle moves there: teleport, the move overlay's move
     /// and item buttons, then the move page's button (the item's use, or its purchase and use).</summary>
     static void MoveCastleTo(Vctor2 at)

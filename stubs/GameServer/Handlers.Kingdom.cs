@@ -400,6 +400,20 @@ namespace GameServerStandIn
                     reserve["left_tribe"] = Math.Max(0, Player.Num(reserve, "left_tribe") - a.ACount);
                 }
             }
+            if (hire && target != null)
+            {
+                // The hired walk from the camp to the castle; the march shows on the map (2707),
+                // which gives the castle its march bar, and the camp's tile tells the fewer left
+                // for hire (2708).
+                info.sourceX = r.target_grid_x; info.sourceY = r.target_grid_y;
+                info.TargetX = (int)Player.Num(castle, "x"); info.TargetY = (int)Player.Num(castle, "y");
+                var march = new s2c_new_mapobj_notify { map_info = new ManyPointInfo() };
+                march.map_info.map_info.Add(new PointInfo { Ptype = 7, march_info = info });
+                Send(c, 2707, march);
+                var changed = new s2c_change_mapobj_notify { map_info = new ManyPointInfo() };
+                changed.map_info.map_info.Add(MapPoint(target));
+                Send(c, 2708, changed);
+            }
             var m = new Marching { Info = info, Castle = r.castle_id != 0 ? r.castle_id : player.CityId };
             marching[info.march_id] = m;
             Phase(m, secs, () => { if (hire) Home(c, m); else Arrive(c, m); });
