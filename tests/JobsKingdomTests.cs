@@ -502,6 +502,74 @@ public class JobsKingdomTests
         }
     }
 
+    static readonly Vctor2 Troll = new Vctor2(117, 80);
+
+    /// <summary>The monster's attack page from its tile's menu: its life left and the energy label (cost/held).</summary>
+    static string MonsterPage()
+    {
+        TapTile(Troll, "attack");
+        TapMenu("attack");
+        string panel = "Root/UIMarch_Attack_Monster/MonsterPanel";
+        Assert.True(GameSession.Until(() => At(panel + "/HeroItem/Hero/lbl_name") != null && At(panel + "/ProgressBarItem/lbl_count").GetComponent<UILabel>().text != "", 5),
+            HostScene.Show("Root/UIMarch_Attack_Monster"));
+        return HostScene.Show(panel);
+    }
+
+    // J13: a hero attacks the monster: the attack page tells the monster's life and the energy the
+    // blow costs; its button sends the free hero, whose blow takes 40% of the monster's life and the
+    // energy. A second free hero may go while the first is out; with no hero free the page offers
+    // none and its attack button does not take a tap.
+    [Fact]
+    public void HeroesAttackTheMonsterUntilNoneIsFree()
+    {
+        EnterKingdom();
+        try
+        {
+            string page = MonsterPage();
+            Assert.Contains("lbl_count  label \"100.00%\"", page);
+            Assert.Contains("lbl_count  label \"10/100\"", page);
+            Assert.True(HeroMgr.Instance.heroGroup.Count(h => h.heroState == 1) >= 1);
+            proto.new_message.HeroInfo first = HeroMgr.Instance.heroGroup.First(h => page.Contains("lbl_name  label \"" + h.heroName + "\""));
+            Assert.True(Tap("Root/UIMarch_Attack_Monster/MonsterPanel/Attack"));
+            Assert.True(GameSession.Until(() => !Open(EUIPage.UI_March_Attack_Monster) && March(Troll.x, Troll.y) != null, 5));
+            Assert.Equal(march_Type.hero_go, March(Troll.x, Troll.y).MarchBarInfo.MType);
+            Assert.Equal(first.heroID, March(Troll.x, Troll.y).MarchBarInfo.HeroID);
+            Assert.True(GameSession.Until(() => HeroMgr.Instance.heroGroup.First(h => h.heroID == first.heroID).heroState == 2, 5));
+            // The blow: the hero turns back, the monster has 60% left, the energy is 90.
+            Assert.True(GameSession.Until(() => March(Troll.x, Troll.y) != null && March(Troll.x, Troll.y).MarchBarInfo.MType == march_Type.hero_back, 10));
+            Assert.Equal(90, DataMgr.Instance.UserData.HeroPoint.CurrentNum);
+            // The touch panel left up under the attack page closes with a tap on the tile.
+            UIMgr.Instance.Close(EUIPage.UI_TouchPanel);
+            GameSession.Frames(0.3);
+
+            page = MonsterPage();
+            Assert.Contains("lbl_count  label \"60.00%\"", page);
+            Assert.Contains("lbl_count  label \"10/90\"", page);
+            foreach (proto.new_message.HeroInfo other in HeroMgr.Instance.heroGroup.Where(h => h.heroState == 1).ToList())
+            {
+                Assert.Contains("lbl_name  label \"" + other.heroName + "\"", page);
+                Assert.True(Tap("Root/UIMarch_Attack_Monster/MonsterPanel/Attack"));
+                Assert.True(GameSession.Until(() => HeroMgr.Instance.heroGroup.First(h => h.heroID == other.heroID).heroState == 2, 5));
+                UIMgr.Instance.Close(EUIPage.UI_TouchPanel);
+                GameSession.Frames(0.3);
+                page = MonsterPage();
+            }
+            // No hero is free: the page names none and the attack button is off.
+            Assert.Contains("lbl_name  label \"Choose a hero\"", page);
+            Assert.False(At("Root/UIMarch_Attack_Monster/MonsterPanel/Attack").GetComponent<UIButton>().isEnabled);
+            Assert.False(Tap("Root/UIMarch_Attack_Monster/MonsterPanel/Attack"));
+            UIMgr.Instance.Close(EUIPage.UI_March_Attack_Monster);
+            // Home again, the first hero is free.
+            Assert.True(GameSession.Until(() => HeroMgr.Instance.heroGroup.First(h => h.heroID == first.heroID).heroState == 1, 15));
+        }
+        finally
+        {
+            UIMgr.Instance.Close(EUIPage.UI_March_Attack_Monster);
+            UIMgr.Instance.Close(EUIPage.UI_TouchPanel);
+            LeaveKingdom();
+        }
+    }
+
     // J13: an attack on another player's castle marches there and comes back with its troops; a
     // station on an empty tile stays there until the march list's recall brings it home.
     [Fact]

@@ -205,6 +205,42 @@ namespace GameServerStandIn
                 After((int)Player.Num(w, "seconds"), () => Arrived(c, march));
             }
             Alarm(c);
+            Send(c, 2624, HeroEnergy());
+        }
+
+        /// <summary>The heroes' energy (player.json "hero_energy": now, per_hour, max), which a hero's
+        /// monster attack spends (attribute ATTR_TYPE_HERO_POINT, a resource's JSON).</summary>
+        s2c_attr_response_ntf HeroEnergy()
+        {
+            JsonData e = Player.Obj(player.Root, "hero_energy");
+            var n = new s2c_attr_response_ntf { user_id = player.UserId, city_id = player.CityId };
+            n.attr.Add(new attr_info { fieldType = (int)ATTR_MSG_TYPE.ATTR_TYPE_HERO_POINT, stringvalue = string.Format(
+                "{{\"res_current_value\":{0},\"res_hour_output\":{1},\"res_store_max\":{2},\"res_store_protect\":0}}",
+                Player.Num(e, "now"), Player.Num(e, "per_hour"), Player.Num(e, "max")) });
+            return n;
+        }
+
+        /// <summary>A hero reaching a monster (hero_go): the hero's blow (player.json "world.hero_damage",
+        /// in hundredths of the monster's life) takes the monster's life down, as its tile tells (2708);
+        /// the blow costs the monster's energy (its "tili"); a monster with no life left leaves the map (2715).</summary>
+        void HeroFight(Connection c, MarchInfo m)
+        {
+            JsonData monster = PointAt(m.TargetX, m.TargetY);
+            if (monster == null || Player.Str(monster, "type") != "monster") return;
+            long life = Math.Max(0, Player.Num(monster, "life") - Player.Num(World, "hero_damage", 40) * Player.Num(monster, "total_life") / 100);
+            monster["life"] = life;
+            JsonData e = Player.Obj(player.Root, "hero_energy");
+            e["now"] = Math.Max(0, Player.Num(e, "now") - Player.Num(monster, "tili", 10));
+            Send(c, 2624, HeroEnergy());
+            var map = new ManyPointInfo();
+            map.map_info.Add(MapPoint(monster));
+            if (life > 0)
+                Send(c, 2708, new s2c_change_mapobj_notify { map_info = map });
+            else
+            {
+                Player.List(World, "points").Remove(monster);
+                Send(c, 2715, new s2c_marching_disappear_notify { map_info = map });
+            }
         }
 
         void Alarm(Connection c)
@@ -414,6 +450,7 @@ namespace GameServerStandIn
                 changed.map_info.map_info.Add(MapPoint(target));
                 Send(c, 2708, changed);
             }
+            if (r.hero_id != 0) HeroOut(c, r.hero_id, true);
             var m = new Marching { Info = info, Castle = r.castle_id != 0 ? r.castle_id : player.CityId };
             marching[info.march_id] = m;
             Phase(m, secs, () => { if (hire) Home(c, m); else Arrive(c, m); });
@@ -441,6 +478,7 @@ namespace GameServerStandIn
             int stay;
             if (m.Info.Mtype == 25) ScoutMail(c, m.Info);
             if (m.Info.Mtype == 20) Transported(m.Info);
+            if (m.Info.Mtype == 16) HeroFight(c, m.Info);
             if (!StayOf.TryGetValue(m.Info.Mtype, out stay))
             {
                 TurnBack(c, m, m.Info.total_time, true);
@@ -485,9 +523,21 @@ namespace GameServerStandIn
         }
 
         /// <summary>Home: the troops are back in the castle, the march ends (2719 event 3) and leaves the map (2715).</summary>
+        /// <summary>A hero leading a march is on the warpath (state 2) until it is home again (1, free);
+        /// the hero list (3302) tells the client, whose pages offer only free heroes.</summary>
+        void HeroOut(Connection c, uint heroId, bool away)
+        {
+            foreach (JsonData h in Player.List(player.Root, "heroes"))
+                if (Player.Num(h, "id") == heroId) h["state"] = away ? 2 : 1;
+            var heroes = new s2c_get_hero_response();
+            heroes.heroList.AddRange(player.Heroes());
+            Send(c, 3302, heroes);
+        }
+
         void Home(Connection c, Marching m)
         {
             marching.Remove(m.Info.march_id);
+            if (m.Info.hero_id != 0) HeroOut(c, m.Info.hero_id, false);
             foreach (var a in m.Info.Alist)
             {
                 var t = player.Troop(a.AID);
