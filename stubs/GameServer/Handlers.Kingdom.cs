@@ -165,6 +165,7 @@ namespace GameServerStandIn
                     // Castle attributes: the scout cost (J14, SCOUT_COST 1) as ATTR_TYPE_CITY_SCOUT_SWITCH (110); the room
                     // for hired barbarians (J16, the castle reserve's left_tribe and max_tribe) as 82 and 83.
                     var r = req as c2s_attr_request;
+                    if (r.hero_id != 0) return HeroSkills(r);
                     var a = new s2c_attr_response_ntf { user_id = r.user_id, city_id = r.city_id };
                     if (r.Attr.Contains(1)) a.attr.Add(new attr_info { fieldType = 110, int32value = (int)Player.Num(player.Castle, "scout_consume") });
                     JsonData reserve = Player.Obj(player.Castle, "reserve");
@@ -809,12 +810,29 @@ namespace GameServerStandIn
 
         #endregion
 
-        /// <summary>The move-castle item (13002, {"k","x","y","id"}): the castle moves to the tile when
-        /// nothing stands there; the map is told it left (2724) and where it is now (2726).</summary>
+        /// <summary>What a used item does on the map (3202 use, 3212 buy-and-use once paid): the castle's move.</summary>
+        void ChangeKingdom(Connection c, int id, object req, object reply)
+        {
+            if (id == 3202)
+            {
+                var r = (c2s_useitem_request)req;
+                MoveCastle(c, r.item_id, r.param);
+            }
+            else if (id == 3212 && ((s2c_buyitem_use_response)reply).error_code == 0)
+            {
+                var r = (c2s_buyitem_use_request)req;
+                MoveCastle(c, r.item_id, r.param);
+            }
+        }
+
+        /// <summary>The move-castle item (13002, as UIMoveCastel names it; param {"k","x","y","id"}): the
+        /// castle moves to the tile when nothing stands there; the map is told it left (2724) and where it
+        /// is now (2726).</summary>
         void MoveCastle(Connection c, uint item, string param)
         {
             if (item != 13002 || string.IsNullOrEmpty(param)) return;
             var p = JsonMapper.ToObject(param);
+            if (!p.ContainsKey("x") || !p.ContainsKey("y")) return;   // a use of the same id on a hero (its param names the hero)
             int x = (int)Player.Num(p, "x"), y = (int)Player.Num(p, "y");
             if (PointAt(x, y) != null) return;
             int ox = (int)Player.Num(player.Castle, "x"), oy = (int)Player.Num(player.Castle, "y");
