@@ -383,22 +383,26 @@ public class JobsKingdomTests
         Assert.Equal(0, KindomSceneMgr.Instance.Move_Castle_Model);
     }
 
-    // J16: moving the castle to an empty tile with the teleport item the player has, then back with
-    // the item bought and used at once.
+    // J16: moving the castle to an empty tile and back to where it stood, each time with the move
+    // item (13002, the id the move page uses) bought and used at once from the move page: each move
+    // takes the item's price in gold and leaves none in the bag.
     [Fact]
-    public void CastleMovesWithTheItemAndBackWithTheBoughtItem()
+    public void CastleMovesThereAndBackWithTheItemBoughtEachTime()
     {
         EnterKingdom();
         UserCastleInfo castle = DataMgr.Instance.GetCurCastleInfo();
         Vctor2 home = new Vctor2(castle.PosX, castle.PosY);
+        long price = long.Parse(FGetTableValue.Get_item_shop_Str(13002, "pricegold"));
         try
         {
-            Assert.Equal(1u, ItemMgr.Instance.GetHaveCountByItemID_Bag(13002));
+            Assert.Equal(0u, ItemMgr.Instance.GetHaveCountByItemID_Bag(13002));
+            long gold = DataMgr.Instance.UserData.Gold;
             MoveCastleTo(new Vctor2(119, 83));
-            Assert.True(GameSession.Until(() => ItemMgr.Instance.GetHaveCountByItemID_Bag(13002) == 0, 5));
+            Assert.True(GameSession.Until(() => DataMgr.Instance.UserData.Gold == gold - price, 5));
+            Assert.Equal(0u, ItemMgr.Instance.GetHaveCountByItemID_Bag(13002));
 
-            // No item left: the move page's button buys one and uses it.
             MoveCastleTo(home);
+            Assert.True(GameSession.Until(() => DataMgr.Instance.UserData.Gold == gold - 2 * price, 5));
             Assert.Equal(0u, ItemMgr.Instance.GetHaveCountByItemID_Bag(13002));
         }
         finally
@@ -516,11 +520,11 @@ public class JobsKingdomTests
     }
 
     // J13: a hero attacks the monster: the attack page tells the monster's life and the energy the
-    // blow costs; its button sends the free hero, whose blow takes 40% of the monster's life and the
-    // energy. A second free hero may go while the first is out; with no hero free the page offers
-    // none and its attack button does not take a tap.
+    // blow costs; its button sends the free hero (on the warpath until home), whose blow takes 40% of
+    // the monster's life and the energy. While the march is out, a second attack (another free hero)
+    // is refused: the castle's one march queue is busy.
     [Fact]
-    public void HeroesAttackTheMonsterUntilNoneIsFree()
+    public void HeroAttacksTheMonsterAndASecondAttackWaitsForTheQueue()
     {
         EnterKingdom();
         try
@@ -528,42 +532,37 @@ public class JobsKingdomTests
             string page = MonsterPage();
             Assert.Contains("lbl_count  label \"100.00%\"", page);
             Assert.Contains("lbl_count  label \"10/100\"", page);
-            Assert.True(HeroMgr.Instance.heroGroup.Count(h => h.heroState == 1) >= 1);
-            proto.new_message.HeroInfo first = HeroMgr.Instance.heroGroup.First(h => page.Contains("lbl_name  label \"" + h.heroName + "\""));
+            proto.new_message.HeroInfo first = HeroMgr.Instance.heroGroup.First(h => h.heroState == 1 && page.Contains("lbl_name  label \"" + h.heroName + "\""));
             Assert.True(Tap("Root/UIMarch_Attack_Monster/MonsterPanel/Attack"));
             Assert.True(GameSession.Until(() => !Open(EUIPage.UI_March_Attack_Monster) && March(Troll.x, Troll.y) != null, 5));
             Assert.Equal(march_Type.hero_go, March(Troll.x, Troll.y).MarchBarInfo.MType);
             Assert.Equal(first.heroID, March(Troll.x, Troll.y).MarchBarInfo.HeroID);
             Assert.True(GameSession.Until(() => HeroMgr.Instance.heroGroup.First(h => h.heroID == first.heroID).heroState == 2, 5));
-            // The blow: the hero turns back, the monster has 60% left, the energy is 90.
-            Assert.True(GameSession.Until(() => March(Troll.x, Troll.y) != null && March(Troll.x, Troll.y).MarchBarInfo.MType == march_Type.hero_back, 10));
-            Assert.Equal(90, DataMgr.Instance.UserData.HeroPoint.CurrentNum);
-            // The touch panel left up under the attack page closes with a tap on the tile.
+            // The touch panel left up under the attack page closes.
             UIMgr.Instance.Close(EUIPage.UI_TouchPanel);
             GameSession.Frames(0.3);
 
+            // The second attack: the page offers another free hero, its button is refused.
+            page = MonsterPage();
+            Assert.DoesNotContain("lbl_name  label \"" + first.heroName + "\"", page);
+            Assert.True(Tap("Root/UIMarch_Attack_Monster/MonsterPanel/Attack"));
+            Assert.True(GameSession.Until(() => PopupText().Contains("All your march queues are busy."), 5), PopupText());
+            ClosePopup();
+            UIMgr.Instance.Close(EUIPage.UI_March_Attack_Monster);
+            UIMgr.Instance.Close(EUIPage.UI_TouchPanel);
+
+            // The blow: the hero turns back, the monster has 60% left, the energy is 90; home, the hero is free.
+            Assert.True(GameSession.Until(() => March(Troll.x, Troll.y) != null && March(Troll.x, Troll.y).MarchBarInfo.MType == march_Type.hero_back, 10));
+            Assert.Equal(90, DataMgr.Instance.UserData.HeroPoint.CurrentNum);
+            Assert.True(GameSession.Until(() => March(Troll.x, Troll.y) == null && HeroMgr.Instance.heroGroup.First(h => h.heroID == first.heroID).heroState == 1, 15));
+            GameSession.Frames(0.3);
             page = MonsterPage();
             Assert.Contains("lbl_count  label \"60.00%\"", page);
             Assert.Contains("lbl_count  label \"10/90\"", page);
-            foreach (proto.new_message.HeroInfo other in HeroMgr.Instance.heroGroup.Where(h => h.heroState == 1).ToList())
-            {
-                Assert.Contains("lbl_name  label \"" + other.heroName + "\"", page);
-                Assert.True(Tap("Root/UIMarch_Attack_Monster/MonsterPanel/Attack"));
-                Assert.True(GameSession.Until(() => HeroMgr.Instance.heroGroup.First(h => h.heroID == other.heroID).heroState == 2, 5));
-                UIMgr.Instance.Close(EUIPage.UI_TouchPanel);
-                GameSession.Frames(0.3);
-                page = MonsterPage();
-            }
-            // No hero is free: the page names none and the attack button is off.
-            Assert.Contains("lbl_name  label \"Choose a hero\"", page);
-            Assert.False(At("Root/UIMarch_Attack_Monster/MonsterPanel/Attack").GetComponent<UIButton>().isEnabled);
-            Assert.False(Tap("Root/UIMarch_Attack_Monster/MonsterPanel/Attack"));
-            UIMgr.Instance.Close(EUIPage.UI_March_Attack_Monster);
-            // Home again, the first hero is free.
-            Assert.True(GameSession.Until(() => HeroMgr.Instance.heroGroup.First(h => h.heroID == first.heroID).heroState == 1, 15));
         }
         finally
         {
+            UIMgr.Instance.Close(EUIPage.UI_Popup);
             UIMgr.Instance.Close(EUIPage.UI_March_Attack_Monster);
             UIMgr.Instance.Close(EUIPage.UI_TouchPanel);
             LeaveKingdom();
