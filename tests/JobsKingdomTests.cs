@@ -383,11 +383,11 @@ public class JobsKingdomTests
         Assert.Equal(0, KindomSceneMgr.Instance.Move_Castle_Model);
     }
 
-    // J16: moving the castle to an empty tile and back to where it stood, each time with the move
-    // item (13002, the id the move page uses) bought and used at once from the move page: each move
-    // takes the item's price in gold and leaves none in the bag.
+    // J16: moving the castle to an empty tile with the move item the player has (13002, the id the move
+    // page uses), then back to where it stood with none left: the move page's button buys one for its
+    // price in gold and uses it at once.
     [Fact]
-    public void CastleMovesThereAndBackWithTheItemBoughtEachTime()
+    public void CastleMovesWithTheItemAndBackWithTheBoughtItem()
     {
         EnterKingdom();
         UserCastleInfo castle = DataMgr.Instance.GetCurCastleInfo();
@@ -395,14 +395,15 @@ public class JobsKingdomTests
         long price = long.Parse(FGetTableValue.Get_item_shop_Str(13002, "pricegold"));
         try
         {
-            Assert.Equal(0u, ItemMgr.Instance.GetHaveCountByItemID_Bag(13002));
+            Assert.Equal(1u, ItemMgr.Instance.GetHaveCountByItemID_Bag(13002));
             long gold = DataMgr.Instance.UserData.Gold;
             MoveCastleTo(new Vctor2(119, 83));
-            Assert.True(GameSession.Until(() => DataMgr.Instance.UserData.Gold == gold - price, 5));
-            Assert.Equal(0u, ItemMgr.Instance.GetHaveCountByItemID_Bag(13002));
+            Assert.True(GameSession.Until(() => ItemMgr.Instance.GetHaveCountByItemID_Bag(13002) == 0, 5));
+            Assert.Equal(gold, DataMgr.Instance.UserData.Gold);
 
+            // No item left: the move page's button buys one and uses it.
             MoveCastleTo(home);
-            Assert.True(GameSession.Until(() => DataMgr.Instance.UserData.Gold == gold - 2 * price, 5));
+            Assert.True(GameSession.Until(() => DataMgr.Instance.UserData.Gold == gold - price, 5));
             Assert.Equal(0u, ItemMgr.Instance.GetHaveCountByItemID_Bag(13002));
         }
         finally

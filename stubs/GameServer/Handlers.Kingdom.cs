@@ -832,7 +832,6 @@ namespace GameServerStandIn
         {
             if (item != 13002 || string.IsNullOrEmpty(param)) return;
             var p = JsonMapper.ToObject(param);
-            if (!p.ContainsKey("x") || !p.ContainsKey("y")) return;   // a use of the same id on a hero (its param names the hero)
             int x = (int)Player.Num(p, "x"), y = (int)Player.Num(p, "y");
             if (PointAt(x, y) != null) return;
             int ox = (int)Player.Num(player.Castle, "x"), oy = (int)Player.Num(player.Castle, "y");
