@@ -485,7 +485,8 @@ public class JobsKingdomTests
             Assert.Contains("lbl_Name  label \"Farm near home\"", HostScene.Show(grid + "Grid_Fav"));
             Assert.True(Tap(grid + "Grid_Emy/SearchItem(Clone)"));
             Assert.True(GameSession.Until(() => HostScene.Show("Root/UITouchPanel").Contains("lbl_CityName  label \"Fenn's Fort\""), 15));
-            Assert.Same(DataMgr.Instance.LandBuildingInfo[FennsFort], DataMgr.Instance.CSPointInfo);
+            // The tile the panel is for (the block's points may have been drawn anew since, so not the same instance).
+            Assert.Equal(FennsFort.x + "_" + FennsFort.y, DataMgr.Instance.CSPointInfo.GridX + "_" + DataMgr.Instance.CSPointInfo.GridY);
             Assert.True(Tap("Root/UITouchPanel/Popup/bm_City/NameBg"));
             Assert.True(GameSession.Until(() => HostScene.Show("FrontRoot/UINotify").Contains("prompt_1info_5"), 5));
         }
