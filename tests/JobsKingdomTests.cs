@@ -39,11 +39,14 @@ public class JobsKingdomTests
     /// <summary>Closes what a test left open over the map and goes back to the city.</summary>
     static void LeaveKingdom()
     {
+        UIMgr.Instance.Close(EUIPage.UI_Popup);
+        UIMgr.Instance.CloseUITouchPanel();
         UIMgr.Instance.ClearUIPanel(1);
         GameSession.Until(() => !SceneMgr.Instance.Scene_Changing, 10);
         if (SceneMgr.Instance.Cur_Scene == Scene_Type.Scene_KingDom)
         {
-            Tap("Root/UIMainMenu/Bottom/Btns/btn_Map");
+            // Once: the button takes the tap when nothing closing still covers it.
+            GameSession.Until(() => Tap("Root/UIMainMenu/Bottom/Btns/btn_Map"), 5);
         }
         GameSession.Until(() => SceneMgr.Instance.Cur_Scene == Scene_Type.Scene_City && !SceneMgr.Instance.Scene_Changing && DataMgr.Instance.LandBuildingInfo.Count == 0, 10);
         GameSession.Frames(1);
@@ -107,7 +110,9 @@ public class JobsKingdomTests
             TapTile(Farm, "occupation");
             string panel = HostScene.Show("Root/UITouchPanel");
             Assert.Contains("lbl_ResName  label \"Farm Lv.1\"", panel);
-            Assert.Contains("lbl_ResNum  label \"4,000\"", panel);
+            // Its amount as the map holds it (4,000 at the start; a gather left earlier takes from it).
+            Assert.Contains("lbl_ResNum  label \"" + points[Farm].res_army_count.ToString("N0") + "\"", panel);
+            Assert.True(points[Farm].res_army_count > 0 && points[Farm].res_army_count <= 4000);
             Assert.Same(points[Farm], DataMgr.Instance.CSPointInfo);
         }
         finally
@@ -129,7 +134,7 @@ public class JobsKingdomTests
             TapTile(Farm, "occupation");
             TapMenu("occupation");
             string have = "Root/UIMarchPrepare/DragPanel/Grid/1001/Lbl_have";
-            Assert.True(GameSession.Until(() => At(have) != null, 5));
+            Assert.True(GameSession.Until(() => At(have) != null, 5), HostScene.Show("FrontRoot") + HostScene.Show("Root/UIMainMenu/Top/BarPanel"));
             string troops = At(have).GetComponent<UILabel>().text;
             SendTroops("1001", 30);
             Assert.True(GameSession.Until(() => March(Farm.x, Farm.y) != null, 10));
@@ -179,9 +184,10 @@ public class JobsKingdomTests
             ClosePopup();
             Assert.True(Open(EUIPage.UI_marchPrepare));
             UIMgr.Instance.Close(EUIPage.UI_marchPrepare);
+            UIMgr.Instance.CloseUITouchPanel();
 
             // A far field, reached by the coordinate search: 80 tiles away the march takes longer than 10 minutes.
-            Assert.True(Tap("Root/UIKingdom/Wild/Coord/Click"));
+            Assert.True(GameSession.Until(() => Tap("Root/UIKingdom/Wild/Coord/Click"), 5));
             Assert.True(GameSession.Until(() => Open(EUIPage.UI_KingdomSearchPop), 5));
             HostScene.Type(At("Root/UIKingdomSearchPop/TopPanle/XInput"), "200", false);
             HostScene.Type(At("Root/UIKingdomSearchPop/TopPanle/YInput"), "80", false);
