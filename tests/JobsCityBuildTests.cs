@@ -28,44 +28,97 @@ public class JobsCityBuildTests
         }
     }
 
-    // J5: the research the pop-up's build button asks for (Send_Develop_Technology_Request) runs on
-    // the develop queue; the server's end push finishes it and the next query shows the level.
+    /// <summary>The research page from the institute's research button (plot 10's touch panel).</summary>
+    static void OpenResearch()
+    {
+        Assert.True(GameSession.Until(() => HostScene.Find("Root/UITechnology") == null, 5));
+        Assert.True(HostScene.Tap(HostScene.Find("MainCity_5.0/CityBuild/land10")));
+        Assert.True(GameSession.Until(() => HostScene.Find("Root/UITouchPanel/Popup/BtnRoot/research") != null, 5));
+        Assert.True(HostScene.Tap(HostScene.Find("Root/UITouchPanel/Popup/BtnRoot/research")));
+        Assert.True(GameSession.Until(() => HostScene.Find("Root/UITechnology/Mid/DragPanel/Panel/Grid/30101/main_bg/lbl_Lv") != null, 5));
+    }
+
+    // J5: a research card opens its details, whose develop button (2902) starts the research on
+    // the develop queue; the server's end push (2616) finishes it, and the page's next query
+    // (2900, when it opens again) shows the card one level up.
     [Fact]
     public void ResearchFinishesAndTheNextQueryShowsIt()
     {
         GameSession.Start();
         uint city = DataMgr.CCastleGuid;
-        NetMgr.Instance.UINetCastleMsg.Send_Develop_Technology_Request(city, 7301, 73);
-        Assert.True(GameSession.Until(() => DataMgr.Instance.TechMgr.GetCityTechInfoById(7301) != null, 10));
-        Assert.Equal(0, DataMgr.Instance.TechMgr.GetCityTechInfo(73).ReseState);
-        Assert.NotNull(DataMgr.Instance.GetCityTimeQueue(city, TimeQueueType.Develop).GetFirstBarInfo());
-        Assert.True(GameSession.Until(() => DataMgr.Instance.TechMgr.GetCityTechInfo(73).ReseState == 1, 15));
-        GameSession.Frames(1);   // the bar on the main menu may end a moment before the server's push
-        DataMgr.Instance.TechMgr.CityTechnology.Remove(73);
-        DataMgr.Instance.TechMgr.RefreshCurTechInfo();
-        Assert.True(GameSession.Until(() => DataMgr.Instance.TechMgr.GetCityTechInfo(73) != null, 10));
-        Assert.Equal(1, DataMgr.Instance.TechMgr.GetCityTechInfo(73).Level);
+        string card = "Root/UITechnology/Mid/DragPanel/Panel/Grid/30101/main_bg";
+        OpenResearch();
+        try
+        {
+            Assert.True(GameSession.Until(() => DataMgr.Instance.GetCityTimeQueue(city, TimeQueueType.Develop).GetFirstBarInfo() == null, 15));
+            CityTechInfo known = DataMgr.Instance.TechMgr.GetCityTechInfo(30101);
+            int level = known == null ? 0 : known.Level;
+            Assert.Equal(level + "/2", HostScene.Find(card + "/lbl_Lv").GetComponent<UILabel>().text);
+            Assert.True(HostScene.Tap(HostScene.Find(card)));
+            string develop = "Root/UITechnologyDetails/Upper_bg/Btn_Item1/btn_develop";
+            Assert.True(GameSession.Until(() => HostScene.Find(develop) != null, 5));
+            Assert.True(HostScene.Tap(HostScene.Find(develop)));
+            Assert.True(GameSession.Until(() => DataMgr.Instance.GetCityTimeQueue(city, TimeQueueType.Develop).GetFirstBarInfo() != null, 10));
+            Assert.Equal(0, DataMgr.Instance.TechMgr.GetCityTechInfo(30101).ReseState);
+            Assert.True(GameSession.Until(() => DataMgr.Instance.TechMgr.GetCityTechInfo(30101).ReseState == 1, 15));
+            Assert.Equal(level + 1, DataMgr.Instance.TechMgr.GetCityTechInfo(30101).Level);
+            GameSession.Frames(1);   // the bar on the main menu may end a moment before the server's push
+            DataMgr.Instance.TechMgr.CityTechnology.Remove(30101);
+            OpenResearch();
+            Assert.True(GameSession.Until(() => HostScene.Find(card + "/lbl_Lv").GetComponent<UILabel>().text == (level + 1) + "/2", 10));
+            if (level + 1 < 2)
+            {
+                // The finished level is no research running: its details offer the next level (row 3002, 2,000 food).
+                Assert.True(HostScene.Tap(HostScene.Find(card)));
+                Assert.True(GameSession.Until(() => HostScene.Find(develop) != null, 5));
+                Assert.Contains("/2,000[-]\"", HostScene.Show("Root/UITechnologyDetails/Mid/DragPanel/Panel/Grid"));
+                Assert.True(HostScene.Find(develop).GetComponent<UIButton>().isEnabled);
+            }
+        }
+        finally
+        {
+            UIMgr.Instance.Close(EUIPage.UI_Technology_Details);
+            UIMgr.Instance.Close(EUIPage.UI_Technology);
+            UIMgr.Instance.CloseUITouchPanel();
+        }
     }
 
-    // J6: the policy pop-up's develop button (Develop_System_Request) after the school's info
-    // request adds the policy; the next info request lists it from the server.
+    // J6: the school's policy button opens the research page; the freedom tree's first slot opens
+    // its policy's pop-up, whose develop button (4305) makes it the player's: the tree shows its
+    // level, and the next info request (4307, as the school sends it) lists it from the server.
     [Fact]
     public void DevelopPolicyIsListedByTheNextInfoRequest()
     {
         GameSession.Start();
-        SystemDataMgr.Instance.systemData = null;   // the school's view may have asked at login: this test's own reply
-        SystemDataMgr.Instance.Snyc_System_Info_Request(OpenSystemType.System);
+        // The school (plot 11) asks for the policies when the city draws it.
         Assert.True(GameSession.Until(() => SystemDataMgr.Instance.systemData != null, 10));
-        SystemInfoData before = SystemDataMgr.Instance.systemData;
-        SystemDataMgr.Instance.Develop_System_Request(new TargetSystemData
+        Assert.True(HostScene.Tap(HostScene.Find("MainCity_5.0/CityBuild/land11")));
+        Assert.True(GameSession.Until(() => HostScene.Find("Root/UITouchPanel/Popup/BtnRoot/policy") != null, 5));
+        Assert.True(HostScene.Tap(HostScene.Find("Root/UITouchPanel/Popup/BtnRoot/policy")));
+        try
         {
-            cityId = DataMgr.CCastleGuid, type = proto.new_message.SystemType.system_type_freedom, selectSystem = 1001
-        });
-        Assert.True(GameSession.Until(() => before.systemDatas.Contains(1001), 10));
-        Assert.Contains(before.freedomDatas, d => d.system_id == 1001 && d.system_level == 1 && d.system_pos == 11);
-        SystemDataMgr.Instance.Snyc_System_Info_Request(OpenSystemType.System);
-        Assert.True(GameSession.Until(() => SystemDataMgr.Instance.systemData != before, 10));
-        Assert.Contains(SystemDataMgr.Instance.systemData.freedomDatas, d => d.system_id == 1001);
+            Assert.True(GameSession.Until(() => HostScene.Find("Root/UISystemResearch/Bottom/Icon_left") != null, 5));
+            Assert.True(HostScene.Tap(HostScene.Find("Root/UISystemResearch/Bottom/Icon_left")));
+            string slot = "Root/UISystemTree/Tab_System/Darg_panel/Panel/table/101/Icon_box/";
+            Assert.True(GameSession.Until(() => HostScene.Find(slot + "Lbl_num") != null, 5));
+            Assert.Equal("0/2", HostScene.Find(slot + "Lbl_num").GetComponent<UILabel>().text);
+            Assert.True(HostScene.Tap(HostScene.Find(slot + "research")));
+            Assert.True(GameSession.Until(() => HostScene.Find("Root/UISystemPop/bg_pop/Bottom/Btn_right") != null, 5));
+            Assert.True(HostScene.Tap(HostScene.Find("Root/UISystemPop/bg_pop/Bottom/Btn_right")));
+            Assert.True(GameSession.Until(() => SystemDataMgr.Instance.systemData.systemDatas.Contains(1001), 10));
+            Assert.Equal("1/2", HostScene.Find(slot + "Lbl_num").GetComponent<UILabel>().text);
+            SystemInfoData before = SystemDataMgr.Instance.systemData;
+            SystemDataMgr.Instance.Snyc_System_Info_Request(OpenSystemType.System);
+            Assert.True(GameSession.Until(() => SystemDataMgr.Instance.systemData != before, 10));
+            Assert.Contains(SystemDataMgr.Instance.systemData.freedomDatas, d => d.system_id == 1001 && d.system_level == 1 && d.system_pos == 11);
+        }
+        finally
+        {
+            UIMgr.Instance.Close(EUIPage.UI_System_Pop);
+            UIMgr.Instance.Close(EUIPage.UI_System_Tree);
+            UIMgr.Instance.Close(EUIPage.UI_System_Research);
+            UIMgr.Instance.CloseUITouchPanel();
+        }
     }
 
     // J3: the barracks' train button opens the training page; the troop's row and the train button

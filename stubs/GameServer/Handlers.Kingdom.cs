@@ -171,6 +171,7 @@ namespace GameServerStandIn
                     JsonData reserve = Player.Obj(player.Castle, "reserve");
                     a.attr.Add(new attr_info { fieldType = 82, int64value = Player.Num(reserve, "left_tribe") });
                     a.attr.Add(new attr_info { fieldType = 83, int64value = Player.Num(reserve, "max_tribe") });
+                    CityAttrs(r, a);
                     return a;
                 }
                 case 2488:

@@ -73,6 +73,7 @@ namespace GameServerStandIn
                 Send(c, 4150, new s2c_system_announcement_ntf { content = Player.Str(a, "content"), speed = (int)Player.Num(a, "speed", 8000),
                     times = (int)Player.Num(a, "times", 1), interval = (int)Player.Num(a, "interval") });
             MailTaskLoginPushes(c);
+            ResearchPushes(c);
             MagicLoginPushes(c);
         }
 
@@ -161,22 +162,6 @@ namespace GameServerStandIn
                             ad.army_list.Add(new army_num_info { config_id = (int)Player.Num(t, "id"), normal_count = (int)Player.Num(t, "normal"),
                                 hurt_count = (int)Player.Num(t, "hurt"), all_count = (int)(Player.Num(t, "normal") + Player.Num(t, "hurt")) });
                     return ad;
-                }
-                // City research (J5) and policies (J6): player.json "techs" and "policies".
-                case 2900:
-                    var at = new s2c_all_technologyinfo_response { error_code = 0 };
-                    foreach (JsonData t in Player.List(player.Root, "techs")) at.tech_list.Add(player.Tech(t));
-                    return at;
-                case 4307:
-                {
-                    var r = new s2c_system_info_response { open_type = ((c2s_system_info_request)req).open_type };
-                    foreach (JsonData k in Player.List(player.Root, "policies"))
-                    {
-                        var rs = new RuleSystem { sys_pos = (uint)Player.Num(k, "pos"), sys_id = (uint)Player.Num(k, "id"), sys_level = (int)Player.Num(k, "level", 1) };
-                        long kind = Player.Num(k, "type", 1);
-                        (kind == 1 ? r.freedom_list : kind == 2 ? r.resson_list : r.honour_list).Add(rs);
-                    }
-                    return r;
                 }
                 // Alliance (J18-J21): lists read from player.json "league_data".
                 case 2414:
@@ -306,7 +291,8 @@ namespace GameServerStandIn
                                                         next_sign_time = (int)(86400 - Player.Now % 86400) };
                 }
             }
-            return GameEvents(c, id, req) ?? GameMailTask(c, id, req) ?? GameCity(c, id, req) ?? GameAccount(c, id, req) ?? GameHeroes(c, id, req) ?? GameMagic(c, id, req) ?? GameKingdom(c, id, req);
+            return GameEvents(c, id, req) ?? GameMailTask(c, id, req) ?? GameCity(c, id, req) ?? GameAccount(c, id, req) ?? GameHeroes(c, id, req) ?? GameMagic(c, id, req)
+                ?? GameResearch(c, id, req) ?? GameKingdom(c, id, req);
         }
 
         s2c_Get_Magic_Box_Info_Response MagicBoxes(int type)
@@ -440,40 +426,6 @@ namespace GameServerStandIn
                     });
                     break;
                 }
-                case 2902:
-                {
-                    // The research runs build_seconds, then 2616 (operate type 5) ends it.
-                    var r = req as c2s_develop_technology_request;
-                    JsonData t = null;
-                    foreach (JsonData e in Player.List(player.Root, "techs"))
-                        if (Player.Num(e, "pos") == r.tech_position) t = e;
-                    if (t == null) Player.List(player.Root, "techs").Add(t = new JsonData());
-                    t["pos"] = (int)r.tech_position;
-                    t["id"] = (int)r.tech_id;
-                    t["level"] = (int)Player.Num(t, "level") + 1;
-                    t["state"] = 0;
-                    t["total"] = player.BuildSeconds;
-                    t["due"] = Player.Now + player.BuildSeconds;
-                    ((s2c_develop_technology_response)reply).tech_info = player.Tech(t);
-                    After(player.BuildSeconds, () =>
-                    {
-                        t["state"] = 1;
-                        t["due"] = 0;
-                        Send(c, 2616, new s2c_internal_operate_timeout_notify { building_operate_type = 5, city_id = player.CityId,
-                            pos_index = (int)Player.Num(t, "pos"), building_config_id = (int)Player.Num(t, "id") });
-                    });
-                    break;
-                }
-                case 4305:
-                {
-                    // The policy becomes the player's: the next info query lists it.
-                    var r = req as c2s_develop_system_request;
-                    var k = new JsonData();
-                    k["type"] = (int)r.type;
-                    k["id"] = (int)r.sys_id;
-                    Player.List(player.Root, "policies").Add(k);
-                    break;
-                }
                 case 2609:
                 {
                     var r = req as c2s_create_levelup_building_request;
@@ -581,6 +533,7 @@ namespace GameServerStandIn
                     UseEffect(c, r.item_id, r.usenum, r.param);
                     break;
                 }
+                default: ChangeResearch(c, id, req, reply); break;
             }
             ChangeMailTask(c, id, req, reply);
             ChangeEvents(c, id, req, reply);
