@@ -997,7 +997,8 @@ public class DataMgr
 
     /// <summary>
     /// Stores the bar in its city's queue of its type. A bar of the current city is shown by the
-    /// main menu (ECoreEventType.EID_AddTimeBar); a bar that is already there takes the new times instead.
+    /// main menu (ECoreEventType.EID_AddTimeBar); a bar that is already there takes the new times
+    /// instead, and a march's bar the march's new phase (a recalled march coming home).
     /// A march (new or with new times) goes to the march list (ECoreEventType.EID_MarchListAdd); a new
     /// one changes the kingdom's march count (ECoreEventType.EID_UpdateTroopListBtn).
     /// </summary>
@@ -1021,6 +1022,11 @@ public class DataMgr
             old.CreatTime = bar.CreatTime;
             old.isHelpApplyed = bar.isHelpApplyed;
             old.BarCount = bar.BarCount;
+            if (bar.MarchBarInfo != null)
+            {
+                old.MarchBarInfo = bar.MarchBarInfo;
+                marchingInfoDictionary[bar.MarchBarInfo.marchID] = bar.MarchBarInfo;
+            }
             if (old.BarObj != null)
             {
                 old.BarObj.RefreshMove(true);

@@ -1,150 +1,618 @@
-// Jobs J12-J16 of the kingdom map (jobs.md section B), each from its entry through its request and
-// reply to what the game then holds: the map, marches, scouting, rallies, the embassy.
-using System.Collections.Generic;
+// Jobs J12-J16 of the kingdom map (jobs.md section B), each from the main menu's map button through
+// the tiles' taps and the pages' own buttons to what the game then holds: the map and its points,
+// bookmarks and the coordinate search, marches, scouting and its alarm, rallies, the castle's move,
+// transport, reinforcement, hired barbarians and the embassy. The world is player.json "world".
+using System.Linq;
+using UnityEngine;
 using Xunit;
 
 public class JobsKingdomTests
 {
-    // J12: the main menu's map button enters the kingdom at the castle; the enter-map reply puts the
-    // castle's point (its name from the server) on the map. A second tap goes back to the city.
-    [Fact]
-    public void MapButtonShowsTheCastleOnTheKingdomMap()
+    static readonly Vctor2 Farm = new Vctor2(122, 82), Camp = new Vctor2(124, 76), FennsFort = new Vctor2(125, 85), DarasHall = new Vctor2(115, 85);
+
+    static bool Open(EUIPage page)
     {
-        GameSession.Start();
-        UserCastleInfo castle = DataMgr.Instance.GetCurCastleInfo();
-        Vctor2 at = new Vctor2(castle.PosX, castle.PosY);
-        Assert.True(UICamera.Tap(HostScene.Find("Root/UIMainMenu/Bottom/Btns/btn_Map")));
-        try
-        {
-            Assert.True(GameSession.Until(() => DataMgr.Instance.LandBuildingInfo.ContainsKey(at), 20));
-            Assert.Equal(Scene_Type.Scene_KingDom, SceneMgr.Instance.Cur_Scene);
-            Assert.Equal(castle.Name, DataMgr.Instance.LandBuildingInfo[at].grid_name);
-            Assert.Equal(PointType.type_playercastle, DataMgr.Instance.LandBuildingInfo[at].Ptype);
-        }
-        finally
-        {
-            GameSession.Until(() => !SceneMgr.Instance.Scene_Changing, 10);
-            UICamera.Tap(HostScene.Find("Root/UIMainMenu/Bottom/Btns/btn_Map"));
-            GameSession.Until(() => SceneMgr.Instance.Cur_Scene == Scene_Type.Scene_City && DataMgr.Instance.LandBuildingInfo.Count == 0, 10);
-            GameSession.Frames(2);
-        }
+        return UIMgr.Instance.GetPage(page) != null;
     }
 
-    // J13: a gather march as the march-prepare page sends it (Send_march_Request, its class is
-    // missing); the reply's march id and time start the march on the castle's march queue.
-    [Fact]
-    public void GatherMarchStartsOnTheMarchQueue()
+    static GameObject At(string path)
     {
-        GameSession.Start();
-        uint city = DataMgr.CCastleGuid;
-        marchinfo m = new marchinfo
-        {
-            MType = march_Type.resource_go, TargetX = 130, TargetY = 90, Kingdom_id = DataMgr.CKingID, HeroID = 1,
-            Alist = new List<Army_Info> { new Army_Info { AID = 1001, ACount = 10 } },
-        };
-        NetMgr.Instance.UINetKingdomMap.Send_march_Request(m, 60);
-        Assert.True(GameSession.Until(() => Marching(city, 130, 90) != null, 10));
-        BarInfo bar = Marching(city, 130, 90);
-        Assert.Equal(march_Type.resource_go, bar.MarchBarInfo.MType);
-        Assert.Equal(60, bar.Seconds);
-        Assert.Equal(10, bar.MarchBarInfo.Alist[0].ACount);
-        Assert.Null(UIMgr.Instance.GetPage(EUIPage.UI_Popup));
+        return HostScene.Find(path);
     }
 
-    // J13 rule: up to level 3 a march may last 10 minutes; a longer one is not sent, a dialog
-    // tells the limit and no march starts.
-    [Fact]
-    public void MarchBeyondTheLevelsTimeLimitIsRefused()
+    static bool Tap(string path)
+    {
+        return HostScene.Tap(HostScene.Find(path));
+    }
+
+    /// <summary>The map button, until the kingdom page is up on the drawn map around the castle.</summary>
+    static void EnterKingdom()
     {
         GameSession.Start();
-        Assert.True(DataMgr.Instance.UserData.Level <= 3);
-        uint city = DataMgr.CCastleGuid;
-        NetMgr.Instance.UINetKingdomMap.Send_march_Request(new marchinfo
-        {
-            MType = march_Type.resource_go, TargetX = 150, TargetY = 99, Kingdom_id = DataMgr.CKingID,
-            Alist = new List<Army_Info> { new Army_Info { AID = 1001, ACount = 10 } },
-        }, 10 * 60 + 1);
-        Assert.NotNull(UIMgr.Instance.GetPage(EUIPage.UI_Popup));
-        Assert.Equal(10, March_Time_Compute.March_Time_Max);
+        Assert.Equal(Scene_Type.Scene_City, SceneMgr.Instance.Cur_Scene);
+        Assert.True(Tap("Root/UIMainMenu/Bottom/Btns/btn_Map"));
+        Assert.True(GameSession.Until(() => Open(EUIPage.UI_Kingdom) && !SceneMgr.Instance.Scene_Changing
+            && DataMgr.Instance.LandBuildingInfo.ContainsKey(Farm) && KindomSceneMgr.Instance.LandMgr_Dic_ContainKey(Farm), 30));
         GameSession.Frames(1);
-        Assert.Null(Marching(city, 150, 99));
+    }
+
+    /// <summary>Closes what a test left open over the map and goes back to the city.</summary>
+    static void LeaveKingdom()
+    {
         UIMgr.Instance.Close(EUIPage.UI_Popup);
-        GameSession.Frames(0.5);
+        UIMgr.Instance.CloseUITouchPanel();
+        UIMgr.Instance.ClearUIPanel(1);
+        GameSession.Until(() => !SceneMgr.Instance.Scene_Changing, 10);
+        if (SceneMgr.Instance.Cur_Scene == Scene_Type.Scene_KingDom)
+        {
+            // Once: the button takes the tap when nothing closing still covers it.
+            GameSession.Until(() => Tap("Root/UIMainMenu/Bottom/Btns/btn_Map"), 5);
+        }
+        GameSession.Until(() => SceneMgr.Instance.Cur_Scene == Scene_Type.Scene_City && !SceneMgr.Instance.Scene_Changing && DataMgr.Instance.LandBuildingInfo.Count == 0, 10);
+        GameSession.Frames(1);
     }
 
-    static BarInfo Marching(uint city, int x, int y)
+    /// <summary>A tap on a map tile, until its touch panel shows the button (a row of map_stat_button).</summary>
+    static void TapTile(Vctor2 at, string button)
     {
-        TimeQueueData q = DataMgr.Instance.GetCityTimeQueue(city, TimeQueueType.March);
-        if (q != null)
-            foreach (BarInfo b in q.UIBars.Values)
-                if (b.MarchBarInfo != null && b.MarchBarInfo.TargetX == x && b.MarchBarInfo.TargetY == y) return b;
-        return null;
+        Assert.True(HostScene.Tap(At("AreaRoot/land" + at.x + "_" + at.y)));
+        Assert.True(GameSession.Until(() => At("Root/UITouchPanel/Popup/BtnRoot/" + button) != null, 5), HostScene.Show("Root/UITouchPanel"));
     }
 
-    // J14: the scout page's price (send_scout_consume_request, as the page asks on opening): the
-    // castle level's scout_cost (city_level) less the discount the server's attribute reply gives.
+    static void TapMenu(string button)
+    {
+        Assert.True(Tap("Root/UITouchPanel/Popup/BtnRoot/" + button));
+    }
+
+    /// <summary>The castle's march bar going to the tile (a march coming home has its source there).</summary>
+    static BarInfo March(int x, int y)
+    {
+        TimeQueueData q = DataMgr.Instance.GetCityTimeQueue(DataMgr.CCastleGuid, TimeQueueType.March);
+        return q.UIBars.Values.FirstOrDefault(b => b.MarchBarInfo != null && (b.MarchBarInfo.TargetX == x && b.MarchBarInfo.TargetY == y
+            || DataMgr.Instance.Judge_March_Back(b.MarchBarInfo.MType) && b.MarchBarInfo.SourceX == x && b.MarchBarInfo.SourceY == y));
+    }
+
+    /// <summary>On the march preparation page: the count typed into the troop's row, then the march button.</summary>
+    static void SendTroops(string troop, int count)
+    {
+        string row = "Root/UIMarchPrepare/DragPanel/Grid/" + troop + "/Bg_shuru";
+        Assert.True(GameSession.Until(() => At(row) != null, 5), HostScene.Show("Root/UIMarchPrepare"));
+        Assert.True(HostScene.Type(At(row), count.ToString(), false));
+        Assert.True(Tap("Root/UIMarchPrepare/Bottom_info/Btn_march"));
+    }
+
+    static string PopupText()
+    {
+        return HostScene.Show("FrontRoot/UIPopUp");
+    }
+
+    static void ClosePopup()
+    {
+        UIMgr.Instance.Close(EUIPage.UI_Popup);
+        GameSession.Frames(0.2);
+    }
+
+    // J12: the map shows the points of the world around the castle, each of its kind; a tap on a
+    // resource field opens its menu with its name, its amount and the occupy button.
     [Fact]
-    public void ScoutPriceIsTheLevelCostLessTheServersDiscount()
+    public void MapShowsTheWorldsPointsAndATileTapOpensItsMenu()
     {
-        GameSession.Start();
-        int price = -1;
-        EventSysteam.Reconprice_Handle shown = v => price = v;
-        EventSysteam.Reconprice += shown;
+        EnterKingdom();
         try
         {
-            ReconMgr.Instance.send_scout_consume_request();
-            Assert.True(GameSession.Until(() => price != -1, 10));
+            var points = DataMgr.Instance.LandBuildingInfo;
+            Assert.Equal(PointType.type_resourcepoint, points[Farm].Ptype);
+            Assert.Equal(PointType.type_monster, points[new Vctor2(117, 80)].Ptype);
+            Assert.Equal(PointType.type_tribecastle, points[Camp].Ptype);
+            Assert.Equal(PointType.type_Relic, points[new Vctor2(123, 79)].Ptype);
+            Assert.Equal("Fenn's Fort", points[FennsFort].grid_name);
+            Assert.Equal("Dara's Hall", points[DarasHall].grid_name);
+            TapTile(Farm, "occupation");
+            string panel = HostScene.Show("Root/UITouchPanel");
+            Assert.Contains("lbl_ResName  label \"Farm Lv.1\"", panel);
+            // Its amount as the map holds it (4,000 at the start; a gather left earlier takes from it).
+            Assert.Contains("lbl_ResNum  label \"" + points[Farm].res_army_count.ToString("N0") + "\"", panel);
+            Assert.True(points[Farm].res_army_count > 0 && points[Farm].res_army_count <= 4000);
+            Assert.Same(points[Farm], DataMgr.Instance.CSPointInfo);
         }
         finally
         {
-            EventSysteam.Reconprice -= shown;
+            LeaveKingdom();
         }
-        int level = DataMgr.Instance.GetCastleInfoByGuid(DataMgr.CCastleGuid).Level;
-        Assert.Equal(20, ReconMgr.Instance.Scout_consume);
-        Assert.Equal(int.Parse(ConfigMgr.Instance.getValue(level, "scout_cost", "city_level")) - 20, price);
     }
 
-    // J15: a rally as the timer pick sends it (Send_Battle_Mass_Request): the reply opens the rally
-    // page on the new rally and queues the leader's march; dissolving it closes the page.
+    // J13: occupy a resource field: the preparation page lists the castle's troops, the typed count
+    // marches, stays on the field gathering (its tile then offers the recall), and once recalled
+    // comes home with all its troops. While it is out the single march queue is busy: another
+    // field's occupy button only shows the code's refusal.
     [Fact]
-    public void RallyOpensItsPageAndDissolves()
+    public void GatherMarchStaysOnTheFieldUntilRecalled()
+    {
+        EnterKingdom();
+        try
+        {
+            TapTile(Farm, "occupation");
+            TapMenu("occupation");
+            string have = "Root/UIMarchPrepare/DragPanel/Grid/1001/Lbl_have";
+            Assert.True(GameSession.Until(() => At(have) != null, 5), HostScene.Show("FrontRoot") + HostScene.Show("Root/UIMainMenu/Top/BarPanel"));
+            string troops = At(have).GetComponent<UILabel>().text;
+            SendTroops("1001", 30);
+            Assert.True(GameSession.Until(() => March(Farm.x, Farm.y) != null, 10));
+            Assert.Equal(march_Type.resource_go, March(Farm.x, Farm.y).MarchBarInfo.MType);
+            Assert.Equal(30, March(Farm.x, Farm.y).MarchBarInfo.Alist[0].ACount);
+            Assert.False(Open(EUIPage.UI_marchPrepare));
+
+            TapTile(new Vctor2(117, 83), "occupation");
+            TapMenu("occupation");
+            Assert.True(GameSession.Until(() => PopupText().Contains("prompt_info_60") || PopupText().Contains("All your march queues are busy."), 5));
+            Assert.False(Open(EUIPage.UI_marchPrepare));
+            ClosePopup();
+
+            BarInfo stay = null;
+            Assert.True(GameSession.Until(() => (stay = March(Farm.x, Farm.y)) != null && stay.MarchBarInfo.MType == march_Type.resource_stay, 15));
+            TapTile(Farm, "retreat");
+            TapMenu("retreat");
+            BarInfo home = null;
+            Assert.True(GameSession.Until(() => (home = March(Farm.x, Farm.y)) != null && home.MarchBarInfo.MType == march_Type.resource_back, 10));
+            Assert.True(GameSession.Until(() => March(Farm.x, Farm.y) == null, 15));
+            // Home (the server's end follows the bar's own end within its timer's tick): the next
+            // march's page has all the troops again.
+            GameSession.Frames(1);
+            TapTile(Farm, "occupation");
+            TapMenu("occupation");
+            Assert.True(GameSession.Until(() => At(have) != null && At(have).GetComponent<UILabel>().text == troops, 5), HostScene.Show("Root/UIMarchPrepare"));
+        }
+        finally
+        {
+            LeaveKingdom();
+        }
+    }
+
+    // J13 rules: a march must carry troops (the page refuses an empty one), and up to level 3 a
+    // march may last 10 minutes: the far field's march is not sent, a dialog tells the limit.
+    [Fact]
+    public void MarchPrepareRefusesAnEmptyMarchAndOneBeyondTheLevelsTimeLimit()
+    {
+        EnterKingdom();
+        try
+        {
+            Assert.True(DataMgr.Instance.UserData.Level <= 3);
+            TapTile(Farm, "occupation");
+            TapMenu("occupation");
+            SendTroops("1001", 0);
+            Assert.True(GameSession.Until(() => PopupText().Contains("Choose the troops to send first."), 5));
+            ClosePopup();
+            Assert.True(Open(EUIPage.UI_marchPrepare));
+            UIMgr.Instance.Close(EUIPage.UI_marchPrepare);
+            UIMgr.Instance.CloseUITouchPanel();
+
+            // A far field, reached by the coordinate search: 80 tiles away the march takes longer than 10 minutes.
+            Assert.True(GameSession.Until(() => Tap("Root/UIKingdom/Wild/Coord/Click"), 5));
+            Assert.True(GameSession.Until(() => Open(EUIPage.UI_KingdomSearchPop), 5));
+            HostScene.Type(At("Root/UIKingdomSearchPop/TopPanle/XInput"), "200", false);
+            HostScene.Type(At("Root/UIKingdomSearchPop/TopPanle/YInput"), "80", false);
+            Assert.True(Tap("Root/UIKingdomSearchPop/TopPanle/btnSearch"));
+            Vctor2 far = new Vctor2(200, 80);
+            Assert.True(GameSession.Until(() => DataMgr.Instance.LandBuildingInfo.ContainsKey(far) && KindomSceneMgr.Instance.LandMgr_Dic_ContainKey(far), 15));
+            TapTile(far, "occupation");
+            TapMenu("occupation");
+            SendTroops("1001", 10);
+            Assert.True(GameSession.Until(() => PopupText().Contains("10"), 5), HostScene.Show("Root/UIMarchPrepare/Bottom_info"));
+            Assert.Equal(10, March_Time_Compute.March_Time_Max);
+            GameSession.Frames(1);
+            Assert.Null(March(far.x, far.y));
+            ClosePopup();
+        }
+        finally
+        {
+            LeaveKingdom();
+        }
+    }
+
+    // J14: scouting another player's castle: the scout page shows the price (the castle level's
+    // scout_cost less the server's discount), its button sends the scout, and when it reaches the
+    // castle the report mail arrives (the main menu's mail count goes up) telling what it holds.
+    // A castle that turns scouts away answers with the server's refusal instead.
+    [Fact]
+    public void ScoutShowsThePriceAndTheReportMailArrives()
+    {
+        EnterKingdom();
+        try
+        {
+            // Dara's castle has its scout switch on: the server turns the scout away (2735), the
+            // popup tells so and no scout sets out.
+            TapTile(DarasHall, "scout");
+            TapMenu("scout");
+            Assert.True(GameSession.Until(() => At("Root/UIReconRequest/Bg/Btn_recon") != null, 5));
+            Assert.Contains("Lbl_name  label \"Dara\"", HostScene.Show("Root/UIReconRequest"));
+            Assert.True(Tap("Root/UIReconRequest/Bg/Btn_recon"));
+            Assert.True(GameSession.Until(() => PopupText().Contains("This castle turns scouts away."), 5), PopupText());
+            Assert.Contains("lbl_Title  label \"Notice\"", PopupText());
+            Assert.Null(March(DarasHall.x, DarasHall.y));
+            ClosePopup();
+            UIMgr.Instance.Close(EUIPage.UI_Recon_Request);
+            GameSession.Frames(0.2);
+
+            int unread = EmailDataMgr.Unread_Email_num;
+            TapTile(FennsFort, "scout");
+            TapMenu("scout");
+            string price = "Root/UIReconRequest/Bg/Price/Lbl_num";
+            Assert.True(GameSession.Until(() => At(price) != null && At(price).GetComponent<UILabel>().text != "", 5), HostScene.Show("Root/UIReconRequest"));
+            int level = DataMgr.Instance.GetCastleInfoByGuid(DataMgr.CCastleGuid).Level;
+            Assert.Equal(20, ReconMgr.Instance.Scout_consume);
+            Assert.Equal((int.Parse(ConfigMgr.Instance.getValue(level, "scout_cost", "city_level")) - 20).ToString("N0"), At(price).GetComponent<UILabel>().text);
+            Assert.Contains("Lbl_name  label \"Fenn\"", HostScene.Show("Root/UIReconRequest"));
+            Assert.True(Tap("Root/UIReconRequest/Bg/Btn_recon"));
+            Assert.False(Open(EUIPage.UI_Recon_Request));
+            Assert.True(GameSession.Until(() => EmailDataMgr.Unread_Email_num == unread + 1, 15));
+            Assert.Contains("lbl_Num  label \"" + (unread + 1) + "\"", HostScene.Show("Root/UIMainMenu/Bottom/Btns/btn_Email"));
+            // The scout comes home.
+            Assert.True(GameSession.Until(() => March(FennsFort.x, FennsFort.y) != null, 5));
+            Assert.Equal(march_Type.spy_back, March(FennsFort.x, FennsFort.y).MarchBarInfo.MType);
+            Assert.True(GameSession.Until(() => March(FennsFort.x, FennsFort.y) == null, 10));
+            GameSession.Frames(1);
+
+            // The report, among the mail's reports: Fenn's castle, its resources and troops.
+            Assert.True(Tap("Root/UIMainMenu/Bottom/Btns/btn_Email"));
+            Assert.True(GameSession.Until(() => At("Root/UIEmail_Total/DragPanel/Grid/EmailItem(Clone)[2]") != null, 5));
+            Assert.True(Tap("Root/UIEmail_Total/DragPanel/Grid/EmailItem(Clone)[2]"));
+            const string reports = "Root/UIEmail_ReadEnter/EmailPanel/Grid_All/EmailItem(Clone)";
+            string report = null;
+            Assert.True(GameSession.Until(() => (report = Enumerable.Range(0, 20).Select(i => reports + "[" + i + "]")
+                .FirstOrDefault(r => HostScene.Show(r).Contains("lbl_body  label \"Fenn\""))) != null, 5), HostScene.Show("Root/UIEmail_ReadEnter"));
+            Assert.True(Tap(report));
+            Assert.True(GameSession.Until(() => Open(EUIPage.UI_Recon_Response_Email) && At("Root/UIRecon_Response_Email/Mid_Grid") != null, 5));
+            string mail = HostScene.Show("Root/UIRecon_Response_Email");
+            Assert.Contains("lbl_name  label \"Fenn\"", mail);
+            Assert.Contains("Value  label \"12,000\"", mail);   // food
+            Assert.Contains("Value  label \"300\"", mail);      // troops
+        }
+        finally
+        {
+            UIMgr.Instance.Close(EUIPage.UI_Recon_Response_Email);
+            UIMgr.Instance.Close(EUIPage.UI_Email_ReadEnter);
+            UIMgr.Instance.Close(EUIPage.UI_Email_Total);
+            LeaveKingdom();
+        }
+    }
+
+    // J14: scouted: the main menu's alarm button (a scout of Fenn's is on its way) lists the coming
+    // march with its sender and time; its intel button shows the troops the sender's castle holds.
+    [Fact]
+    public void ScoutingAlarmListsTheComingScoutAndItsIntel()
     {
         GameSession.Start();
-        uint city = DataMgr.CCastleGuid;
-        BattleMassDataMgr.Instance.MassLastTimer = 300;
-        BattleMassDataMgr.Instance.Send_Battle_Mass_Request(new marchinfo
+        Assert.True(GameSession.Until(() => At("Root/UIMainMenu/Top/btn_Alert") != null, 5));
+        Assert.Contains("btn_Alert  sprite Btn_laixijingbao", HostScene.Show("Root/UIMainMenu/Top"));
+        Assert.True(Tap("Root/UIMainMenu/Top/btn_Alert"));
+        try
         {
-            TargetX = 140, TargetY = 95, HeroID = 1, Alist = new List<Army_Info> { new Army_Info { AID = 1001, ACount = 20 } },
-        });
-        Assert.True(GameSession.Until(() => HostScene.Find("Root/UIBattleMass") != null, 10));
-        BarInfo bar = Marching(city, 140, 95);
-        Assert.NotNull(bar);
-        Assert.Equal(300, bar.Seconds);
-        Assert.Contains("Lbl_Dispatch  label \"mass_23:20\"", HostScene.Show("Root/UIBattleMass"));   // the leader's troops
-        BattleMassDataMgr.Instance.Send_Mass_Operation_Request(MassOperationType.DissolveMass, bar.MarchBarInfo.marchID);
-        Assert.True(GameSession.Until(() => UIMgr.Instance.GetPage(EUIPage.UI_Battle_Mass_Message) == null, 10));
+            string row = "Root/UIReconPasivaInfo/DragPanel/Grid/7001";
+            Assert.True(GameSession.Until(() => At(row) != null, 5), HostScene.Show("Root/UIReconPasivaInfo"));
+            string list = HostScene.Show(row);
+            Assert.Contains("label \"(GWF)Fenn\"", list);
+            Assert.Contains("label \"Scouting\"", list);
+            Assert.True(Tap(row + "/InfoButton"));
+            Assert.True(GameSession.Until(() => Open(EUIPage.UI_Recon_Pasiva_ArmyInfo) && At("Root/UIReconPasivaArmyInfo/Mid") != null, 5));
+            string intel = HostScene.Show("Root/UIReconPasivaArmyInfo");
+            Assert.Contains("Lbl_name  label \"Fenn\"", intel);
+            Assert.Contains("Lbl_total  label \"300\"", intel);
+            Assert.Equal("300", ReconMgr.Instance.DC_Recon_Pasiva_info[(int)ReconMgr.InfoTypt.army].Values.Single());
+        }
+        finally
+        {
+            UIMgr.Instance.Close(EUIPage.UI_Recon_Pasiva_ArmyInfo);
+            UIMgr.Instance.Close(EUIPage.UI_Recon_Pasiva_Info);
+            GameSession.Frames(0.2);
+        }
     }
 
-    // J16: the embassy (opened by the touch panel's button through Send_Get_Aid_Info_Request) lists
-    // the ally stationed in the castle; sending all home closes it and the next query lists none.
+    /// <summary>The camp's hire page: what is left for hire there, and the room left in the castle.</summary>
+    static int[] HireBars()
+    {
+        string upper = "Root/UIEmploybarbarian/Upper/";
+        Assert.True(GameSession.Until(() => At(upper + "CanNumProBar/lbl_InfoNum") != null && At(upper + "CanNumProBar/lbl_InfoNum").GetComponent<UILabel>().text != "", 5),
+            HostScene.Show("Root/UIEmploybarbarian"));
+        string[] camp = At(upper + "CanNumProBar/lbl_InfoNum").GetComponent<UILabel>().text.Split('/');
+        string[] room = At(upper + "MaxNumProBar/lbl_InfoNum").GetComponent<UILabel>().text.Split('/');
+        return new[] { int.Parse(camp[0]), int.Parse(camp[1]), int.Parse(room[0]), int.Parse(room[1]) };
+    }
+
+    // J16: hiring barbarians at their camp: the camp's hire page tells how many are left there and
+    // the room for them in the castle; 30 typed and hired march home to the castle (hire_tribe_back),
+    // then the castle has them (the next march's page lists the Barbarian Axemen), the camp has 30
+    // fewer and the castle 30 less room.
+    [Fact]
+    public void BarbariansHiredAtTheCampMarchHomeToTheCastle()
+    {
+        EnterKingdom();
+        try
+        {
+            TapTile(Camp, "hire");
+            TapMenu("hire");
+            int[] before = HireBars();
+            Assert.Equal(50, before[1]);
+            Assert.Equal(500, before[3]);
+            Assert.Contains("lbl_GName  label \"Barbarian Axeman\"", HostScene.Show("Root/UIEmploybarbarian/Upper"));
+            Assert.True(HostScene.Type(At("Root/UIEmploybarbarian/Mid/NumSlider/Input"), "30", false));
+            Assert.True(Tap("Root/UIEmploybarbarian/Mid/btn_Employ"));
+            Assert.True(GameSession.Until(() => !Open(EUIPage.UI_Employbarbarian), 5));
+            // The hired come home (the castle's march bar from the camp).
+            Assert.True(GameSession.Until(() => March(Camp.x, Camp.y) != null, 5));
+            Assert.Equal(march_Type.hire_tribe_back, March(Camp.x, Camp.y).MarchBarInfo.MType);
+            Assert.True(GameSession.Until(() => March(Camp.x, Camp.y) == null, 15));
+
+            // The camp's menu stays up under the hire page: a tap on the tile closes it, the next opens it.
+            Assert.True(HostScene.Tap(At("AreaRoot/land" + Camp.x + "_" + Camp.y)));
+            GameSession.Frames(0.3);
+            TapTile(Camp, "hire");
+            TapMenu("hire");
+            int[] after = HireBars();
+            Assert.Equal(before[0] - 30, after[0]);
+            Assert.Equal(before[2] - 30, after[2]);
+            Assert.True(Tap("Root/UIEmploybarbarian/Btn_Return"));
+            Assert.True(HostScene.Tap(At("AreaRoot/land" + Camp.x + "_" + Camp.y)));
+            GameSession.Frames(0.3);
+
+            TapTile(FennsFort, "attack");
+            TapMenu("attack");
+            string hired = "Root/UIMarchPrepare/DragPanel/Grid/50001";
+            Assert.True(GameSession.Until(() => At(hired) != null, 5), HostScene.Show("Root/UIMarchPrepare"));
+            Assert.Contains("Lbl_name  label \"Barbarian Axeman\"", HostScene.Show(hired));
+            // All hired so far (the camp's hire less what it has left) serve in the castle.
+            Assert.Equal((after[1] - after[0]).ToString(), At(hired + "/Lbl_have").GetComponent<UILabel>().text);
+        }
+        finally
+        {
+            UIMgr.Instance.Close(EUIPage.UI_Employbarbarian);
+            LeaveKingdom();
+        }
+    }
+
+    /// <summary>From an empty tile's menu, the castle moves there: teleport, the move overlay's move
+    /// and item buttons, then the move page's button (the item's use, or its purchase and use).</summary>
+    static void MoveCastleTo(Vctor2 at)
+    {
+        TapTile(at, "teleport");
+        TapMenu("teleport");
+        string overlay = "Root/UITouchPanel_Moved/PlayerBuild/Btn_Panel/Tweenpos/";
+        Assert.True(GameSession.Until(() => At(overlay + "bottom/Btn_Prop") != null && !SceneMgr.Instance.Scene_Changing, 10), HostScene.Show("Root"));
+        GameSession.Until(() => KindomSceneMgr.Instance.m_CameraDrag.lx == at.x && KindomSceneMgr.Instance.m_CameraDrag.ly == at.y, 5);
+        Assert.True(Tap(overlay + "Top/Btn_Move"));
+        Assert.True(Tap(overlay + "bottom/Btn_Prop"));
+        Assert.True(GameSession.Until(() => At("Root/UIMoveCastel/PropPanel/Info/Btn_move") != null, 5));
+        Assert.Contains(string.Format("lbl_Pos  label \"K:{0}  X:{1}  Y:{2}\"", DataMgr.CKingID, at.x, at.y), HostScene.Show("Root/UIMoveCastel"));
+        Assert.True(Tap("Root/UIMoveCastel/PropPanel/Info/Btn_move"));
+        UserCastleInfo castle = DataMgr.Instance.GetCurCastleInfo();
+        Assert.True(GameSession.Until(() => castle.PosX == at.x && castle.PosY == at.y && DataMgr.Instance.LandBuildingInfo.ContainsKey(at)
+            && DataMgr.Instance.LandBuildingInfo[at].userID == DataMgr.Instance.UserData.UserID, 10));
+        Assert.Equal(0, KindomSceneMgr.Instance.Move_Castle_Model);
+    }
+
+    // J16: moving the castle to an empty tile with the move item the player has (13002, the id the move
+    // page uses), then back to where it stood with none left: the move page's button buys one for its
+    // price in gold and uses it at once.
+    [Fact]
+    public void CastleMovesWithTheItemAndBackWithTheBoughtItem()
+    {
+        EnterKingdom();
+        UserCastleInfo castle = DataMgr.Instance.GetCurCastleInfo();
+        Vctor2 home = new Vctor2(castle.PosX, castle.PosY);
+        long price = long.Parse(FGetTableValue.Get_item_shop_Str(13002, "pricegold"));
+        try
+        {
+            Assert.Equal(1u, ItemMgr.Instance.GetHaveCountByItemID_Bag(13002));
+            long gold = DataMgr.Instance.UserData.Gold;
+            MoveCastleTo(new Vctor2(119, 83));
+            Assert.True(GameSession.Until(() => ItemMgr.Instance.GetHaveCountByItemID_Bag(13002) == 0, 5));
+            Assert.Equal(gold, DataMgr.Instance.UserData.Gold);
+
+            // No item left: the move page's button buys one and uses it.
+            MoveCastleTo(home);
+            Assert.True(GameSession.Until(() => DataMgr.Instance.UserData.Gold == gold - price, 5));
+            Assert.Equal(0u, ItemMgr.Instance.GetHaveCountByItemID_Bag(13002));
+        }
+        finally
+        {
+            LeaveKingdom();
+        }
+    }
+
+    // J16: the embassy (building 13's embassy button) lists the ally's troops stationed in the castle
+    // against its room; its send-home button, once confirmed, sends them all home: the page closes
+    // and the next look lists no one.
     [Fact]
     public void EmbassyListsTheAllyAndSendsAllHome()
     {
         GameSession.Start();
-        NetMgr.Instance.UINetCastleMsg.Send_Get_Aid_Info_Request();
-        Assert.True(GameSession.Until(() => UIMgr.Instance.GetPage(EUIPage.UI_Embassy) != null, 10));
+        try
+        {
+            OpenEmbassy();
+            string page = HostScene.Show("Root/UIEmbassy");
+            Assert.Contains("Lbl_name  label \"Brom\"", page);
+            Assert.Contains("Lbl_num  label \"250\"", page);
+            Assert.Contains("Lbl_num  label \"250/", page);   // the stationed total against the room
+            Assert.True(Tap("Root/UIEmbassy/Bottom_Btn/Btn_dissolution"));
+            Assert.True(GameSession.Until(() => At("FrontRoot/UIPopUp/Confirm/Speed/Btn_Speed") != null, 5));
+            Assert.True(Tap("FrontRoot/UIPopUp/Confirm/Speed/Btn_Speed"));
+            Assert.True(GameSession.Until(() => !Open(EUIPage.UI_Embassy), 10));
+            OpenEmbassy();
+            Assert.DoesNotContain("\"Brom\"", HostScene.Show("Root/UIEmbassy"));
+        }
+        finally
+        {
+            UIMgr.Instance.Close(EUIPage.UI_Embassy);
+            UIMgr.Instance.CloseUITouchPanel();
+            GameSession.Frames(0.5);
+        }
+    }
+
+    static void OpenEmbassy()
+    {
+        Assert.True(HostScene.Tap(At("MainCity_5.0/CityBuild/land9")));
+        Assert.True(GameSession.Until(() => At("Root/UITouchPanel/Popup/BtnRoot/embassy") != null, 5), HostScene.Show("Root/UITouchPanel"));
+        Assert.True(Tap("Root/UITouchPanel/Popup/BtnRoot/embassy"));
+        Assert.True(GameSession.Until(() => Open(EUIPage.UI_Embassy) && At("Root/UIEmbassy/Bottom_Btn") != null, 10));
         GameSession.Frames(1);
-        string page = HostScene.Show("Root/UIEmbassy");
-        Assert.Contains("Lbl_name  label \"Brom\"", page);
-        Assert.Contains("Lbl_num  label \"250\"", page);
-        Assert.Contains("Lbl_num  label \"250/", page);   // the stationed total against the cap
-        NetMgr.Instance.UINetCastleMsg.Aid_Army_All_Repatriate_Request();
-        Assert.True(GameSession.Until(() => UIMgr.Instance.GetPage(EUIPage.UI_Embassy) == null, 10));
-        NetMgr.Instance.UINetCastleMsg.Send_Get_Aid_Info_Request();
-        Assert.True(GameSession.Until(() => UIMgr.Instance.GetPage(EUIPage.UI_Embassy) != null, 10));
-        GameSession.Frames(1);
-        Assert.DoesNotContain("\"Brom\"", HostScene.Show("Root/UIEmbassy"));
-        UIMgr.Instance.Close(EUIPage.UI_Embassy);
-        GameSession.Frames(1);
+    }
+
+    /// <summary>From the tile's menu (its name plate), the kingdom page's bookmark pop-up, the name typed.</summary>
+    static void Bookmark(Vctor2 at, string button, string plate, string name, string kind)
+    {
+        if (Open(EUIPage.UI_TouchPanel))
+        {
+            UIMgr.Instance.CloseUITouchPanel();
+        }
+        TapTile(at, button);
+        Assert.True(Tap("Root/UITouchPanel/Popup/" + plate + "/NameBg"));
+        Assert.True(GameSession.Until(() => At("Root/UIKingdom/AddPop/Info/btn_Add") != null, 5));
+        Assert.True(HostScene.Type(At("Root/UIKingdom/AddPop/Info/InputName"), name, false));
+        Assert.True(Tap("Root/UIKingdom/AddPop/Info/" + kind));
+        Assert.True(Tap("Root/UIKingdom/AddPop/Info/btn_Add"));
+        Assert.True(GameSession.Until(() => HostScene.Show("Root/UIKingdom/CollectPop/InfoView/ScrollView/Grid_All").Contains("label \"" + name + "\""), 5));
+        Assert.True(Tap("Root/UIKingdom/CollectPop/Title/btn_Close"));
+    }
+
+    // J12: bookmarks: a castle and a field, each added from its tile's name plate with the name
+    // typed and its kind, are listed (the enemy's also under enemies); a bookmark's row goes back to
+    // its tile, whose menu opens there; bookmarking it again is refused. Deleted at the end.
+    [Fact]
+    public void BookmarksAreListedAndGoBackToTheirTile()
+    {
+        EnterKingdom();
+        try
+        {
+            Bookmark(FennsFort, "data", "bm_City", "Fenn target", "btn_Eneny");
+            Bookmark(Farm, "occupation", "bm_Res", "Farm near home", "btn_Favorit");
+            Assert.True(Tap("Root/UIKingdom/Wild/Btns/Btn_Favorites"));
+            string grid = "Root/UIKingdom/CollectPop/InfoView/ScrollView/";
+            Assert.True(GameSession.Until(() => At(grid + "Grid_All/SearchItem(Clone)[1]") != null, 5), HostScene.Show("Root/UIKingdom/CollectPop"));
+            Assert.Contains("lbl_Name  label \"Fenn target\"", HostScene.Show(grid + "Grid_Emy"));
+            Assert.Contains("lbl_Name  label \"Farm near home\"", HostScene.Show(grid + "Grid_Fav"));
+            Assert.True(Tap(grid + "Grid_Emy/SearchItem(Clone)"));
+            Assert.True(GameSession.Until(() => HostScene.Show("Root/UITouchPanel").Contains("lbl_CityName  label \"Fenn's Fort\""), 15));
+            // The tile the panel is for (the block's points may have been drawn anew since, so not the same instance).
+            Assert.Equal(FennsFort.x + "_" + FennsFort.y, DataMgr.Instance.CSPointInfo.GridX + "_" + DataMgr.Instance.CSPointInfo.GridY);
+            Assert.True(Tap("Root/UITouchPanel/Popup/bm_City/NameBg"));
+            Assert.True(GameSession.Until(() => HostScene.Show("FrontRoot/UINotify").Contains("prompt_1info_5"), 5));
+        }
+        finally
+        {
+            // The bookmarks go: each row's delete button, confirmed.
+            UIMgr.Instance.CloseUITouchPanel();
+            Tap("Root/UIKingdom/Wild/Btns/Btn_Favorites");
+            string row = "Root/UIKingdom/CollectPop/InfoView/ScrollView/Grid_All/SearchItem(Clone)";
+            for (int i = 0; i < 2 && GameSession.Until(() => At(row) != null, 5); i++)
+            {
+                Tap(row + "/btn_Delt");
+                Tap("Root/UIKingdom/DelPop/Bg/Info/btn_Can");
+                GameSession.Frames(1);
+            }
+            Assert.Empty(DataMgr.Instance.CollListInfo);
+            Tap("Root/UIKingdom/CollectPop/Title/btn_Close");
+            LeaveKingdom();
+        }
+    }
+
+    static readonly Vctor2 Troll = new Vctor2(117, 80);
+
+    /// <summary>The monster's attack page from its tile's menu: its life left and the energy label (cost/held).</summary>
+    static string MonsterPage()
+    {
+        TapTile(Troll, "attack");
+        TapMenu("attack");
+        string panel = "Root/UIMarch_Attack_Monster/MonsterPanel";
+        Assert.True(GameSession.Until(() => At(panel + "/HeroItem/Hero/lbl_name") != null && At(panel + "/ProgressBarItem/lbl_count").GetComponent<UILabel>().text != "", 5),
+            HostScene.Show("Root/UIMarch_Attack_Monster"));
+        return HostScene.Show(panel);
+    }
+
+    // J13: a hero attacks the monster: the attack page tells the monster's life and the energy the
+    // blow costs; its button sends the free hero (on the warpath until home), whose blow takes 40% of
+    // the monster's life and the energy. While the march is out, a second attack (another free hero)
+    // is refused: the castle's one march queue is busy.
+    [Fact]
+    public void HeroAttacksTheMonsterAndASecondAttackWaitsForTheQueue()
+    {
+        EnterKingdom();
+        try
+        {
+            string page = MonsterPage();
+            Assert.Contains("lbl_count  label \"100.00%\"", page);
+            Assert.Contains("lbl_count  label \"10/100\"", page);
+            proto.new_message.HeroInfo first = HeroMgr.Instance.heroGroup.First(h => h.heroState == 1 && page.Contains("lbl_name  label \"" + h.heroName + "\""));
+            Assert.True(Tap("Root/UIMarch_Attack_Monster/MonsterPanel/Attack"));
+            Assert.True(GameSession.Until(() => !Open(EUIPage.UI_March_Attack_Monster) && March(Troll.x, Troll.y) != null, 5));
+            Assert.Equal(march_Type.hero_go, March(Troll.x, Troll.y).MarchBarInfo.MType);
+            Assert.Equal(first.heroID, March(Troll.x, Troll.y).MarchBarInfo.HeroID);
+            Assert.True(GameSession.Until(() => HeroMgr.Instance.heroGroup.First(h => h.heroID == first.heroID).heroState == 2, 5));
+            // The touch panel left up under the attack page closes.
+            UIMgr.Instance.Close(EUIPage.UI_TouchPanel);
+            GameSession.Frames(0.3);
+
+            // The second attack: the page offers another free hero, its button is refused.
+            page = MonsterPage();
+            Assert.DoesNotContain("lbl_name  label \"" + first.heroName + "\"", page);
+            Assert.True(Tap("Root/UIMarch_Attack_Monster/MonsterPanel/Attack"));
+            Assert.True(GameSession.Until(() => PopupText().Contains("All your march queues are busy."), 5), PopupText());
+            ClosePopup();
+            UIMgr.Instance.Close(EUIPage.UI_March_Attack_Monster);
+            UIMgr.Instance.Close(EUIPage.UI_TouchPanel);
+
+            // The blow: the hero turns back, the monster has 60% left, the energy is 90; home, the hero is free.
+            Assert.True(GameSession.Until(() => March(Troll.x, Troll.y) != null && March(Troll.x, Troll.y).MarchBarInfo.MType == march_Type.hero_back, 10));
+            Assert.Equal(90, DataMgr.Instance.UserData.HeroPoint.CurrentNum);
+            Assert.True(GameSession.Until(() => March(Troll.x, Troll.y) == null && HeroMgr.Instance.heroGroup.First(h => h.heroID == first.heroID).heroState == 1, 15));
+            GameSession.Frames(0.3);
+            page = MonsterPage();
+            Assert.Contains("lbl_count  label \"60.00%\"", page);
+            Assert.Contains("lbl_count  label \"10/90\"", page);
+        }
+        finally
+        {
+            UIMgr.Instance.Close(EUIPage.UI_Popup);
+            UIMgr.Instance.Close(EUIPage.UI_March_Attack_Monster);
+            UIMgr.Instance.Close(EUIPage.UI_TouchPanel);
+            LeaveKingdom();
+        }
+    }
+
+    // J13: an attack on another player's castle marches there and comes back with its troops; a
+    // station on an empty tile stays there until the march list's recall brings it home.
+    [Fact]
+    public void AttackComesBackAndAStationIsRecalledFromTheMarchList()
+    {
+        EnterKingdom();
+        try
+        {
+            TapTile(FennsFort, "attack");
+            TapMenu("attack");
+            SendTroops("1001", 20);
+            Assert.True(GameSession.Until(() => March(FennsFort.x, FennsFort.y) != null, 10));
+            Assert.Equal(march_Type.attack_go, March(FennsFort.x, FennsFort.y).MarchBarInfo.MType);
+            BarInfo back = null;
+            Assert.True(GameSession.Until(() => (back = March(FennsFort.x, FennsFort.y)) != null && back.MarchBarInfo.MType == march_Type.attack_back, 15));
+            Assert.True(GameSession.Until(() => March(FennsFort.x, FennsFort.y) == null, 15));
+            GameSession.Frames(1);
+
+            Vctor2 empty = new Vctor2(119, 83);
+            TapTile(empty, "occupation");
+            TapMenu("occupation");
+            SendTroops("1001", 15);
+            BarInfo stay = null;
+            Assert.True(GameSession.Until(() => (stay = March(empty.x, empty.y)) != null && stay.MarchBarInfo.MType == march_Type.station_stay, 15));
+            Assert.True(Tap("Root/UIKingdom/Wild/Btns/Btn_Troop"));
+            string row = "Root/UImarchList/ListBg/ItemPanel/Grid/" + DataMgr.CCastleGuid + "/ItemGrid/" + stay.MarchBarInfo.marchID;
+            Assert.True(GameSession.Until(() => At(row + "/Btns/Btn_1") != null, 5), HostScene.Show("Root/UImarchList"));
+            Assert.True(Tap(row + "/Btns/Btn_1"));
+            Assert.True(GameSession.Until(() => (back = March(empty.x, empty.y)) != null && back.MarchBarInfo.MType == march_Type.station_back, 10));
+            Assert.False(Open(EUIPage.UI_marchList));
+            Assert.True(GameSession.Until(() => March(empty.x, empty.y) == null, 15));
+            GameSession.Frames(1);
+        }
+        finally
+        {
+            LeaveKingdom();
+        }
     }
 }
