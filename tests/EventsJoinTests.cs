@@ -87,7 +87,7 @@ public class EventsJoinTests
         int before = DataMgr.Instance.GetCityTimeQueue(city, TimeQueueType.March).UIBars.Count;
         NetMgr.Instance.UINetKingdomMap.Send_march_Request(new marchinfo
         {
-            MType = march_Type.resource_go, TargetX = x, TargetY = y, Kingdom_id = DataMgr.CKingID, HeroID = 1,
+            MType = march_Type.resource_go, TargetX = x, TargetY = y, Kingdom_id = DataMgr.CKingID,
             Alist = new List<Army_Info> { new Army_Info { AID = 1001, ACount = 5 } },
         }, 60);
         Assert.True(GameSession.Until(() => DataMgr.Instance.GetCityTimeQueue(city, TimeQueueType.March).UIBars.Count == before + 1, 10));

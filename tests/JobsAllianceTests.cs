@@ -515,9 +515,9 @@ public class JobsAllianceTests
         Assert.True(GameSession.Until(() => Open(EUIPage.UI_Popup) && HostScene.Show("FrontRoot/UIPopUp").Contains(I18N.T("prompt_info_59")), 5));
         Tap("FrontRoot/UIPopUp/Confirm/Warning/Btn_Confirm");
         int contribution = DataMgr.Instance.UserData.Alliance_Conri;
-        // More than a march carries (the castle's march size, 1 here) is cut to it.
-        Type(Page + "DragPanel/Gird/1001/Bg_shuru", "10", false);
+        // More than a march carries (the castle's march size, 40 here) is cut to it.
         int marchSize = DataMgr.Instance.GetCurCastleInfo().MaxMarchCount;
+        Type(Page + "DragPanel/Gird/1001/Bg_shuru", (marchSize + 10).ToString(), false);
         Assert.Equal(marchSize.ToString(), HostScene.Find(Page + "DragPanel/Gird/1001/Bg_shuru").GetComponent<UIInput>().value);
         Tap(Page + "Bottom_info/Btn");
         Assert.True(GameSession.Until(() => DataMgr.Instance.UserData.Alliance_Conri == contribution + marchSize * 20, 10), HostScene.Show("FrontRoot") + HostScene.Show(Page));

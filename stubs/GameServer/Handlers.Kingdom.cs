@@ -492,7 +492,7 @@ namespace GameServerStandIn
             if (m.Info.Mtype == 25) ScoutMail(c, m.Info);
             if (m.Info.Mtype == 20) Transported(m.Info);
             if (m.Info.Mtype == 16) HeroFight(c, m.Info);
-            if (!StayOf.TryGetValue(m.Info.Mtype, out stay))
+            if (!StayOf.TryGetValue(m.Info.Mtype, out stay) || stay == 3 && PointAt(m.Info.TargetX, m.Info.TargetY) == null)
             {
                 TurnBack(c, m, m.Info.total_time, true);
                 return;
