@@ -376,6 +376,7 @@ public class JobsAllianceTests
         Tap("Root/UIAlliance_Technology/TopInfo/InfoBg/Btn_Donate0");
         Assert.True(GameSession.Until(() => Shown("Root/UIAlliance_DonateTechnology/SliderPanel/Input_Num"), 10), HostScene.Show(null));
         int price = int.Parse(ConfigMgr.Instance.getValue(DataMgr.Instance.AlliaCasDataMgr.m_My_League_Castle.Build_Dic[6u], "donate_base", "union_build_academy"));
+        GameSession.Frames(0.3);   // the page's afterFillContent (0.1 s after its load) puts the slider back to 0
         Type("Root/UIAlliance_DonateTechnology/SliderPanel/Input_Num", (3 * price).ToString(), true);
         long silver = DataMgr.Instance.GetCurCastleInfo().Res_sliver.CurrentNum;
         // The waiting popup of a request still under way (FrontRoot/UIPopUp) covers the page's buttons.
