@@ -91,9 +91,11 @@ public class GameSession
         return condition();
     }
 
+    /// <summary>Runs the game for that long in its own time (a slow frame moves it by at most 0.1 s), as its Invokes count it.</summary>
     public static void Frames(double seconds)
     {
-        Until(() => false, seconds);
+        double end = UnityEngine.Time.realtimeSinceStartup + seconds;
+        Until(() => UnityEngine.Time.realtimeSinceStartup >= end, seconds * 5 + 5);
     }
 
     static bool Listening(int port)

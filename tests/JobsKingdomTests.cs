@@ -29,6 +29,7 @@ public class JobsKingdomTests
     static void EnterKingdom()
     {
         GameSession.Start();
+        if (SceneMgr.Instance.Cur_Scene != Scene_Type.Scene_City) LeaveKingdom();   // what an earlier failure left
         Assert.Equal(Scene_Type.Scene_City, SceneMgr.Instance.Cur_Scene);
         Assert.True(Tap("Root/UIMainMenu/Bottom/Btns/btn_Map"));
         Assert.True(GameSession.Until(() => Open(EUIPage.UI_Kingdom) && !SceneMgr.Instance.Scene_Changing
