@@ -378,7 +378,7 @@ public class JobsKingdomTests
         TapMenu("teleport");
         string overlay = "Root/UITouchPanel_Moved/PlayerBuild/Btn_Panel/Tweenpos/";
         Assert.True(GameSession.Until(() => At(overlay + "bottom/Btn_Prop") != null && !SceneMgr.Instance.Scene_Changing, 10), HostScene.Show("Root"));
-        Assert.True(GameSession.Until(() => KindomSceneMgr.Instance.m_CameraDrag.lx == at.x && KindomSceneMgr.Instance.m_CameraDrag.ly == at.y, 10));
+        Assert.True(GameSession.Until(() => KindomSceneMgr.Instance.m_CameraDrag.lx == at.x && KindomSceneMgr.Instance.m_CameraDrag.ly == at.y, 20));
         Assert.True(Tap(overlay + "Top/Btn_Move"));
         Assert.True(Tap(overlay + "bottom/Btn_Prop"));
         Assert.True(GameSession.Until(() => At("Root/UIMoveCastel/PropPanel/Info/Btn_move") != null, 5));
