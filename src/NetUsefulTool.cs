@@ -1408,7 +1408,6 @@ public static class NetUsefulTool {
         info.TargetX = minfo.TargetX;
         info.TargetY = minfo.TargetY;
         info.Kingdom_id = minfo.Kingdom_id;
-        info.Speedlist = minfo.Speedlist;
 
         info.Alist = new List<Army_Info>();
         if (minfo.Alist != null && minfo.Alist.Count > 0) {
