@@ -375,7 +375,7 @@ public class JobsMagicTests
     public void J29_TheShrinesSlotsTakeAndSwapRelics()
     {
         GameSession.Start();
-        Wait(() => DataMgr.Instance.GetCurCastleInfo().RelicInfos.Count == 3, "the city's relics (4602 at login)");
+        Wait(() => DataMgr.Instance.GetCurCastleInfo().RelicInfos.Count >= 3, "the city's relics (4602 at login)");
         PlotButton(15, "holy");
         try
         {
@@ -411,6 +411,78 @@ public class JobsMagicTests
         Wait(() => RelicsDataMgr.Instance.RelicPosInfo.Exists(p => p.relic_pos == 1 && p.this_id == 1)
                    && RelicsDataMgr.Instance.RelicPosInfo.Exists(p => p.relic_pos == 2 && p.this_id == 2), "the kept slots (4604)");
         Leave(EUIPage.UI_Relics_Worship);
+    }
+
+    const string TileMenu = "Root/UITouchPanel/Popup/BtnRoot/";
+
+    static bool Digging(int type)
+    {
+        // (a march coming home has its source there)
+        return DataMgr.Instance.marchingInfoDictionary.Values.Any(m => (int)m.MType == type && (m.TargetX == 123 && m.TargetY == 79 || m.SourceX == 123 && m.SourceY == 79));
+    }
+
+    // J29: the dig at the kingdom map's relic point (123,79): its tile's excavate button, the relic
+    // page's button and the march page send 20 troops; while they dig (37) the tile's details show
+    // the player's dig; they come home (38) with relic 1001, which the city then holds (4602) and the
+    // system mail (sub 9, mail_86) tells.
+    [Fact]
+    public void J29_ADigAtTheRelicPointBringsTheRelicHome()
+    {
+        GameSession.Start();
+        int held = DataMgr.Instance.GetCurCastleInfo().RelicInfos.Count;
+        Tap("Root/UIMainMenu/Bottom/Btns/btn_Map");
+        try
+        {
+            Wait(() => Open(EUIPage.UI_Kingdom) && !SceneMgr.Instance.Scene_Changing && KindomSceneMgr.Instance.LandMgr_Dic_ContainKey(new Vctor2(123, 79)), "the map");
+            GameSession.Frames(1);
+            Tap("AreaRoot/land123_79");
+            TapWhen(TileMenu + "Relic_excavate");
+            Wait(() => Loaded(EUIPage.UI_Holy_handlingPOP), "the relic page");
+            Assert.Contains("label \"100/100\"", Show("Root/UIHoly_handlingPOP/HandNo"));
+            Tap("Root/UIHoly_handlingPOP/HandNo/Btn");
+            Wait(() => HostScene.Find("Root/UIMarchPrepare/DragPanel/Grid/1001/Bg_shuru") != null, "the march page");
+            Assert.True(HostScene.Type(HostScene.Find("Root/UIMarchPrepare/DragPanel/Grid/1001/Bg_shuru"), "20", false));
+            Tap("Root/UIMarchPrepare/Bottom_info/Btn_march");
+            Wait(() => Digging(37), "the dig (2719)");
+            // The tile's menu stayed open behind the relic page: the first tap closes it.
+            Tap("AreaRoot/land123_79");
+            Wait(() => !UIMgr.Instance.isTouchPanelOpen, "the tile's menu closed");
+            Tap("AreaRoot/land123_79");
+            TapWhen(TileMenu + "Relic_Detial");
+            Wait(() => Loaded(EUIPage.UI_Holy_handlingPOP), "the dig's details (2721)");
+            Assert.Contains("Lbl_name  label \"Ada\"", Show("Root/UIHoly_handlingPOP/HandHave"));
+            Tap("Root/UIHoly_handlingPOP/HandHave/Btn_all/Btn_shut");
+            Wait(() => DataMgr.Instance.marchingInfoDictionary.Values.Any(m => (int)m.MType == 38 && m.Get_relic_type == 1 && m.SourceX == 123),
+                 "the march home carrying the relic (relic_attribute 1001's type)");
+            Wait(() => DataMgr.Instance.GetCurCastleInfo().RelicInfos.Count == held + 1 && !Digging(38), "the relic in the city (4602), the march home");
+            Assert.Equal(1001u, DataMgr.Instance.GetCurCastleInfo().RelicInfos.Last().relic_id);
+        }
+        finally
+        {
+            UIMgr.Instance.Close(EUIPage.UI_Holy_handlingPOP);
+            UIMgr.Instance.CloseUITouchPanel();
+            GameSession.Until(() => !SceneMgr.Instance.Scene_Changing, 10);
+            if (SceneMgr.Instance.Cur_Scene == Scene_Type.Scene_KingDom)
+                GameSession.Until(() => HostScene.Tap(HostScene.Find("Root/UIMainMenu/Bottom/Btns/btn_Map")), 5);
+            GameSession.Until(() => SceneMgr.Instance.Cur_Scene == Scene_Type.Scene_City && !SceneMgr.Instance.Scene_Changing, 10);
+            GameSession.Frames(0.3);
+        }
+        Tap("Root/UIMainMenu/Bottom/Btns/btn_Email");
+        try
+        {
+            Wait(() => Open(EUIPage.UI_Email_Total), "the mail page");
+            TapWhen("Root/UIEmail_Total/DragPanel/Grid/EmailItem(Clone)[0]");
+            Wait(() => Shows("Root/UIEmail_ReadEnter/EmailPanel/Grid_All", "mail_name_10009"), "the relic's mail");
+            string mails = "Root/UIEmail_ReadEnter/EmailPanel/Grid_All/EmailItem(Clone)";
+            int n = 0;
+            while (!Shows(mails + "[" + n + "]", "mail_name_10009")) n++;
+            Tap(mails + "[" + n + "]");
+            Wait(() => Shows("Root/UIEmail_System", "You found a level 1 relic"), "the relic's mail opened");
+        }
+        finally
+        {
+            Leave(EUIPage.UI_Email_System, EUIPage.UI_Email_ReadEnter, EUIPage.UI_Email_Total);
+        }
     }
 
     /// <summary>From the shrine: the slot's change page, the relic, its preview, the confirm (through

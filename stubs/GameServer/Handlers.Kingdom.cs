@@ -388,6 +388,7 @@ namespace GameServerStandIn
                 case "relic":
                     d.ptype = 9;
                     d.resDetail.relicDetail = new RelicInfoDetail { base_info = MapPoint(p).relic_info };
+                    Digging(r.target_grid_x, r.target_grid_y, d.resDetail.relicDetail);   // (Handlers.Magic.cs)
                     break;
             }
             return d;
@@ -516,6 +517,7 @@ namespace GameServerStandIn
                     TurnBack(c, m, MarchSeconds, true);
                 });
             }
+            else if (stay == 37 && field != null) Dig(c, m, field);   // (Handlers.Magic.cs)
             else Phase(m, 0, null);
             Send(c, 2719, new s2c_marchinging_self_event_notify { castle_id = m.Castle, march_event = 1, marching_info = m.Info });
             Send(c, 2711, new s2c_marchinging_event_notify { castle_id = m.Castle, march_event = 1, marching_info = m.Info });
@@ -563,6 +565,7 @@ namespace GameServerStandIn
                     var e = Player.Obj(player.Castle["resources"], keys[r.rtype]);
                     e["now"] = Player.Num(e, "now") + r.rcount;
                 }
+            if (m.Info.relic_list.Count > 0) RelicHome(c, m.Info);   // a dug relic (Handlers.Magic.cs)
             m.Info.left_time = 0;
             Send(c, 2719, new s2c_marchinging_self_event_notify { castle_id = m.Castle, march_event = 3, marching_info = m.Info });
             var gone = new s2c_marching_disappear_notify { map_info = new ManyPointInfo() };

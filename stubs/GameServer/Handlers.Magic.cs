@@ -72,6 +72,58 @@ namespace GameServerStandIn
             return r;
         }
 
+        /// <summary>A march digging at a relic point of "world.points" (excavate_relic_stay 37): it digs the point's
+        /// "carry" in its "seconds", then goes home carrying the relic (relic_attribute id: the point's type * 1000 + level).</summary>
+        void Dig(Connection c, Marching m, JsonData relic)
+        {
+            int secs = (int)Player.Num(relic, "seconds", 60), level = (int)Player.Num(relic, "level", 1);
+            m.Info.total_time = m.Info.left_time = secs;
+            m.Info.res_get_speed = Player.Num(relic, "carry") * 3600f / secs;
+            Phase(m, secs, () =>
+            {
+                long next = 1;
+                foreach (JsonData k in Player.List(player.Root, "city_relics")) next = Math.Max(next, Player.Num(k, "this_id") + 1);
+                m.Info.relic_list.Add(new MarchRelicInfo { this_id = (uint)next, relic_id = (uint)(Player.Num(relic, "id") * 1000 + level), relic_level = level });
+                TurnBack(c, m, MarchSeconds, true);
+            });
+        }
+
+        /// <summary>Who digs at the relic point (2721's carry_info), and how much of it is dug.</summary>
+        void Digging(int x, int y, RelicInfoDetail d)
+        {
+            foreach (var m in marching.Values)
+            {
+                if (m.Info.Mtype != 37 || m.Info.TargetX != x || m.Info.TargetY != y || m.Info.total_time == 0) continue;
+                int left = (int)Math.Max(0, m.Due - Player.Now);
+                d.carry_info = new CarryRelicInfo { player_id = player.UserId, player_icon = (uint)Player.Num(player.Root, "head_icon", 1), player_level = (int)Player.Num(player.Root, "level", 1),
+                    player_power = Player.Num(player.Root, "power"), player_name = player.Name, league_id = m.Info.league_id, league_tag = "", left_time = left,
+                    tatol_time = m.Info.total_time, hand_speed = d.base_info.total_carry / (float)m.Info.total_time };
+                d.base_info.cur_carry = d.base_info.total_carry * (m.Info.total_time - left) / m.Info.total_time;
+            }
+        }
+
+        /// <summary>A march home with the relics it dug: the city holds them (4602) and the mail (system, sub 9
+        /// Get_Relic_Notify, content relic_id) tells it.</summary>
+        void RelicHome(Connection c, MarchInfo m)
+        {
+            foreach (var k in m.relic_list)
+            {
+                var r = new JsonData();
+                r["this_id"] = (long)k.this_id; r["relic_id"] = (long)k.relic_id; r["seconds"] = 86400;
+                Player.List(player.Root, "city_relics").Add(r);
+                var mail = new JsonData();
+                var digest = new JsonData();
+                digest["p1"] = (long)k.relic_id;
+                var content = new JsonData();
+                content["relic_id"] = (long)k.relic_id;
+                mail["guid"] = Guid.NewGuid().ToString("N"); mail["type"] = 1; mail["sub"] = 9; mail["state"] = 1; mail["get"] = 0; mail["stamp"] = Player.Now;
+                mail["digest"] = digest; mail["content"] = content;
+                Player.List(player.Root, "mails").Add(mail);
+            }
+            Send(c, 4602, CityRelics());
+            Send(c, 3008, new s2c_new_mail_notify { type = 1 });
+        }
+
         /// <summary>A timed box (player.json "online_box", "dragon_gold", "dragon_magic": itemid, itemcount, seconds) as
         /// 2863 tells it; its time runs from login, and again from each opening.</summary>
         DragonBoxInfo TimedBox(string key)
