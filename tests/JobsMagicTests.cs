@@ -238,7 +238,7 @@ public class JobsMagicTests
             Tap("Root/UICardsUpGrade/btn_Close");
             Wait(() => !Open(EUIPage.UI_CardsUpGrade), "the card's page closed");
 
-            Tap(Ready + "Btn_Ready1");
+            TapWhen(Ready + "Btn_Ready1");
             Tap(Cards + "item2/10003");
             Wait(() => Notified("magic_name_49"), "the locked card's refusal");
             Assert.Null(HostScene.Find(Ready + "ReadtPanel/Grid_All/10003"));
@@ -464,8 +464,8 @@ public class JobsMagicTests
             GameSession.Until(() => !SceneMgr.Instance.Scene_Changing, 10);
             if (SceneMgr.Instance.Cur_Scene == Scene_Type.Scene_KingDom)
                 GameSession.Until(() => HostScene.Tap(HostScene.Find("Root/UIMainMenu/Bottom/Btns/btn_Map")), 5);
-            GameSession.Until(() => SceneMgr.Instance.Cur_Scene == Scene_Type.Scene_City && !SceneMgr.Instance.Scene_Changing, 10);
-            GameSession.Frames(0.3);
+            GameSession.Until(() => SceneMgr.Instance.Cur_Scene == Scene_Type.Scene_City && !SceneMgr.Instance.Scene_Changing && DataMgr.Instance.LandBuildingInfo.Count == 0, 10);
+            GameSession.Frames(1);
         }
         Tap("Root/UIMainMenu/Bottom/Btns/btn_Email");
         try
