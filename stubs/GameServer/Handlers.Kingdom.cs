@@ -40,9 +40,7 @@ namespace GameServerStandIn
                     var r = req as c2s_enter_map_request;
                     var v = req as c2s_Get_MapView_request;
                     int x = r != null ? r.gird_x : v != null ? v.gird_x : 0, y = r != null ? r.gird_y : v != null ? v.gird_y : 0;
-                    var em = new s2c_enter_map_response { server_id = player.Kingdom, ErrCode = 0, map_info = PointsAround(x, y) };
-                    em.map_info.map_info.AddRange(AllianceMapPoints());
-                    return em;
+                    return new s2c_enter_map_response { server_id = player.Kingdom, ErrCode = 0, map_info = PointsAround(x, y) };
                 }
                 case 2703:
                 {
@@ -296,6 +294,7 @@ namespace GameServerStandIn
                 mp.map_info.Add(new PointInfo { Ptype = 2, castle_info = player.MapCastle() });
             foreach (JsonData p in Player.List(World, "points"))
                 if (near(Player.Num(p, "x"), Player.Num(p, "y"))) mp.map_info.Add(MapPoint(p));
+            mp.map_info.AddRange(AllianceMapPoints().Where(p => near(p.league_castle.gridX, p.league_castle.gridY)));
             return mp;
         }
 
