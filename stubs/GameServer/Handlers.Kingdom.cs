@@ -40,9 +40,7 @@ namespace GameServerStandIn
                     var r = req as c2s_enter_map_request;
                     var v = req as c2s_Get_MapView_request;
                     int x = r != null ? r.gird_x : v != null ? v.gird_x : 0, y = r != null ? r.gird_y : v != null ? v.gird_y : 0;
-                    var em = new s2c_enter_map_response { server_id = player.Kingdom, ErrCode = 0, map_info = PointsAround(x, y) };
-                    em.map_info.map_info.AddRange(AllianceMapPoints());
-                    return em;
+                    return new s2c_enter_map_response { server_id = player.Kingdom, ErrCode = 0, map_info = PointsAround(x, y) };
                 }
                 case 2703:
                 {
@@ -296,6 +294,7 @@ namespace GameServerStandIn
                 mp.map_info.Add(new PointInfo { Ptype = 2, castle_info = player.MapCastle() });
             foreach (JsonData p in Player.List(World, "points"))
                 if (near(Player.Num(p, "x"), Player.Num(p, "y"))) mp.map_info.Add(MapPoint(p));
+            mp.map_info.AddRange(AllianceMapPoints().Where(p => near(p.league_castle.gridX, p.league_castle.gridY)));
             return mp;
         }
 
@@ -388,6 +387,7 @@ namespace GameServerStandIn
                 case "relic":
                     d.ptype = 9;
                     d.resDetail.relicDetail = new RelicInfoDetail { base_info = MapPoint(p).relic_info };
+                    Digging(r.target_grid_x, r.target_grid_y, d.resDetail.relicDetail);   // (Handlers.Magic.cs)
                     break;
             }
             return d;
@@ -516,6 +516,7 @@ namespace GameServerStandIn
                     TurnBack(c, m, MarchSeconds, true);
                 });
             }
+            else if (stay == 37 && field != null) Dig(c, m, field);   // (Handlers.Magic.cs)
             else Phase(m, 0, null);
             Send(c, 2719, new s2c_marchinging_self_event_notify { castle_id = m.Castle, march_event = 1, marching_info = m.Info });
             Send(c, 2711, new s2c_marchinging_event_notify { castle_id = m.Castle, march_event = 1, marching_info = m.Info });
@@ -563,6 +564,7 @@ namespace GameServerStandIn
                     var e = Player.Obj(player.Castle["resources"], keys[r.rtype]);
                     e["now"] = Player.Num(e, "now") + r.rcount;
                 }
+            if (m.Info.relic_list.Count > 0) RelicHome(c, m.Info);   // a dug relic (Handlers.Magic.cs)
             m.Info.left_time = 0;
             Send(c, 2719, new s2c_marchinging_self_event_notify { castle_id = m.Castle, march_event = 3, marching_info = m.Info });
             var gone = new s2c_marching_disappear_notify { map_info = new ManyPointInfo() };
