@@ -24,7 +24,7 @@ public class EventMgrTests
 
             // The same registration as ProtoKingdomMgr.EnterMapInfoRequest makes after its request:
             // AddEventListener<int>(24, ReConnect_Event).
-            int others = ListenerCount(24); // listeners of a game started by another test
+            int others = ListenerCount(24); // listeners of a game started by another test (its map's reconnect listeners go too)
             var kingdom = new ProtoKingdomMgr();
             var handler = (EventMgr.CoreEventDelegate<int>)System.Delegate.CreateDelegate(
                 typeof(EventMgr.CoreEventDelegate<int>), kingdom,
@@ -40,19 +40,28 @@ public class EventMgrTests
 
             // The kingdom listener got the event and removed itself during the dispatch; the listener
             // added after it was still called once.
-            Assert.Equal(others + 1, ListenerCount(24));
+            Assert.False(Listens(24, handler));
+            Assert.True(Listens(24, after));
             Assert.Equal(1, calls);
 
             EventMgr.Instance.DispatchEvent(new CoreEvent<int>(ECoreEventType.EID_ReConnectSucceed, 1));
             Assert.Equal(2, calls);
             EventMgr.Instance.RemoveEventListener<int>(24, after);
-            Assert.Equal(others, ListenerCount(24));
+            Assert.False(Listens(24, after));
         }
         finally
         {
             instance.SetValue(null, running);
             Object.DestroyImmediate(scene.gameObject);
         }
+    }
+
+    private static bool Listens(int eventId, System.Delegate handler)
+    {
+        var listeners = (Dictionary<int, List<System.Delegate>>)typeof(EventMgr)
+            .GetField("m_Listeners", BindingFlags.NonPublic | BindingFlags.Instance)
+            .GetValue(EventMgr.Instance);
+        return listeners.ContainsKey(eventId) && listeners[eventId].Contains(handler);
     }
 
     private static int ListenerCount(int eventId)
