@@ -8,7 +8,8 @@ using Xunit;
 
 public class JobsKingdomTests
 {
-    static readonly Vctor2 Farm = new Vctor2(122, 82), Camp = new Vctor2(124, 76), FennsFort = new Vctor2(125, 85), DarasHall = new Vctor2(115, 85);
+    static readonly Vctor2 Farm = new Vctor2(122, 82), Camp = new Vctor2(124, 76), FennsFort = new Vctor2(125, 85), DarasHall = new Vctor2(115, 85),
+        IvosKeep = new Vctor2(116, 88);
 
     static bool Open(EUIPage page)
     {
@@ -220,16 +221,16 @@ public class JobsKingdomTests
         EnterKingdom();
         try
         {
-            // Dara's castle has its scout switch on: the server turns the scout away (2735), the
-            // popup tells so and no scout sets out.
-            TapTile(DarasHall, "scout");
+            // Ivo's castle (not of an alliance the alliance tests join) has its scout switch on: the server
+            // turns the scout away (2735), the popup tells so and no scout sets out.
+            TapTile(IvosKeep, "scout");
             TapMenu("scout");
             Assert.True(GameSession.Until(() => At("Root/UIReconRequest/Bg/Btn_recon") != null, 5));
-            Assert.Contains("Lbl_name  label \"Dara\"", HostScene.Show("Root/UIReconRequest"));
+            Assert.Contains("Lbl_name  label \"Ivo\"", HostScene.Show("Root/UIReconRequest"));
             Assert.True(Tap("Root/UIReconRequest/Bg/Btn_recon"));
             Assert.True(GameSession.Until(() => PopupText().Contains("This castle turns scouts away."), 5), PopupText());
             Assert.Contains("lbl_Title  label \"Notice\"", PopupText());
-            Assert.Null(March(DarasHall.x, DarasHall.y));
+            Assert.Null(March(IvosKeep.x, IvosKeep.y));
             ClosePopup();
             UIMgr.Instance.Close(EUIPage.UI_Recon_Request);
             GameSession.Frames(0.2);
