@@ -619,4 +619,93 @@ public class JobsKingdomTests
             LeaveKingdom();
         }
     }
+
+    /// <summary>Brings the player into Silver Lions (Dara's alliance) for a job among allies; true when it joined.</summary>
+    static bool JoinDarasAlliance()
+    {
+        GameSession.Start();
+        if (DataMgr.Instance.LeagueData.SelfLeagueID != 0) return false;
+        JobsAllianceTests.JoinSilverLions();
+        return true;
+    }
+
+    // J15: a rally on Fenn's castle from its tile's rally button: the waiting time, the troops, then
+    // the rally page with the player as its leader; its speed-up button and the horn's use set the
+    // rally out at once: the leader's march attacks the castle and comes home.
+    [Fact]
+    public void RallySpedUpWithTheHornSetsOutAndComesHome()
+    {
+        bool joined = JoinDarasAlliance();
+        EnterKingdom();
+        try
+        {
+            uint horns = ItemMgr.Instance.GetHaveCountByItemID_Bag(43211);
+            TapTile(FennsFort, "buildup");
+            TapMenu("buildup");
+            Assert.True(GameSession.Until(() => At("Root/UISelectBattleMassTimer/POP_bg/Btn_Grid/5") != null, 5));
+            Assert.True(Tap("Root/UISelectBattleMassTimer/POP_bg/Btn_Grid/5"));
+            SendTroops("1001", 20);
+            Assert.True(GameSession.Until(() => At("Root/UIBattleMass/Top_info/Info/Btn_attack") != null, 10), HostScene.Show("FrontRoot"));
+            string page = HostScene.Show("Root/UIBattleMass/Top_info");
+            Assert.Contains("Lbl_name  label \"" + DataMgr.Instance.UserData.UserName + "\"", page);
+            Assert.Contains("Lbl_cityname  label \"Fenn's Fort\"", page);
+            Assert.Contains("Lbl_num  label \"20/1,000\"", page);
+            Assert.NotNull(March(FennsFort.x, FennsFort.y));
+
+            Assert.True(Tap("Root/UIBattleMass/Top_info/Info/Btn_attack"));
+            Assert.True(GameSession.Until(() => At("Root/UIUserBattleMassItem/Attack_bg/Btn_attack") != null, 5));
+            Assert.True(Tap("Root/UIUserBattleMassItem/Attack_bg/Btn_attack"));
+            BarInfo go = null;
+            Assert.True(GameSession.Until(() => (go = March(FennsFort.x, FennsFort.y)) != null && go.MarchBarInfo.MType == march_Type.mass_go, 10));
+            Assert.False(Open(EUIPage.UI_Battle_Mass_Message));
+            Assert.Equal(horns - 1, ItemMgr.Instance.GetHaveCountByItemID_Bag(43211));
+            Assert.True(GameSession.Until(() => (go = March(FennsFort.x, FennsFort.y)) != null && go.MarchBarInfo.MType == march_Type.mass_back, 10));
+            Assert.True(GameSession.Until(() => March(FennsFort.x, FennsFort.y) == null, 10));
+            GameSession.Frames(1);
+        }
+        finally
+        {
+            UIMgr.Instance.Close(EUIPage.UI_Battle_Mass_User_Item);
+            UIMgr.Instance.Close(EUIPage.UI_Battle_Mass_Message);
+            LeaveKingdom();
+            if (joined) JobsAllianceTests.LeaveAlliance();
+        }
+    }
+
+    // J16: a transport to Dara, an ally: her castle's transport button asks the server (2425) and
+    // opens the transport page for her; the wood typed there travels to her castle, leaves the
+    // player's castle and the march comes home.
+    [Fact]
+    public void TransportCarriesTheTypedWoodToTheAlly()
+    {
+        bool joined = JoinDarasAlliance();
+        EnterKingdom();
+        try
+        {
+            long wood = DataMgr.Instance.GetCurCastleInfo().Res_wood.CurrentNum;
+            TapTile(DarasHall, "transport");
+            TapMenu("transport");
+            string page = "Root/UITransportRes/";
+            Assert.True(GameSession.Until(() => At(page + "Send_Transport") != null, 5), HostScene.Show("FrontRoot"));
+            Assert.Contains("lbl_name  label \"Dara\"", HostScene.Show(page + "Player_info"));
+            Assert.True(HostScene.Type(At(page + "Choice_Res/wood/spr_Input"), "500", false));
+            Assert.Contains("lbl_SelNum  label \"500\"", HostScene.Show(page + "Res_used"));
+            Assert.True(Tap(page + "Send_Transport"));
+            BarInfo go = null;
+            Assert.True(GameSession.Until(() => (go = March(DarasHall.x, DarasHall.y)) != null, 10));
+            Assert.Equal(march_Type.transport_res_go, go.MarchBarInfo.MType);
+            Assert.Equal(500, go.MarchBarInfo.Rlist.Single(r => r.Rtype == Res_Type.wood).RCount);
+            Assert.True(GameSession.Until(() => (go = March(DarasHall.x, DarasHall.y)) != null && go.MarchBarInfo.MType == march_Type.transport_res_back, 10));
+            Assert.True(GameSession.Until(() => March(DarasHall.x, DarasHall.y) == null, 10));
+            Assert.True(GameSession.Until(() => DataMgr.Instance.GetCurCastleInfo().Res_wood.CurrentNum <= wood - 500, 5));
+            GameSession.Frames(1);
+        }
+        finally
+        {
+            UIMgr.Instance.Close(EUIPage.UI_TransportRes);
+            UIMgr.Instance.Close(EUIPage.UI_AllianceMain);
+            LeaveKingdom();
+            if (joined) JobsAllianceTests.LeaveAlliance();
+        }
+    }
 }
