@@ -481,7 +481,10 @@ public class JobsMagicTests
         }
         finally
         {
-            Leave(EUIPage.UI_Email_System, EUIPage.UI_Email_ReadEnter, EUIPage.UI_Email_Total);
+            Leave(EUIPage.UI_Email_System, EUIPage.UI_Email_ReadEnter);
+            // The mail page's own back button (248), so that the main menu's mail button is let go too.
+            if (Open(EUIPage.UI_Email_Total)) Tap("Root/UIEmail_Total/Title/btn_Back");
+            Leave(EUIPage.UI_Email_Total);
         }
     }
 
