@@ -647,19 +647,10 @@ namespace GameServerStandIn
         /// and the client is told what the castle has left of them (2624, one attribute per resource).</summary>
         void Transported(Connection c, MarchInfo m)
         {
-            string[] keys = { "", "food", "wood", "stone", "iron", "silver" };
-            var n = new s2c_attr_response_ntf { user_id = player.UserId, city_id = player.CityId };
+            var take = new long[ResKeys.Length];
             foreach (var r in m.Rlist)
-            {
-                if (r.rtype < 1 || r.rtype >= keys.Length) continue;
-                var e = Player.Obj(player.Castle["resources"], keys[r.rtype]);
-                e["now"] = Math.Max(0, Player.Num(e, "now") - r.rcount);
-                var j = new JsonData();
-                j["res_current_value"] = Player.Num(e, "now"); j["res_hour_output"] = Player.Num(e, "per_hour"); j["res_store_max"] = Player.Num(e, "max");
-                j["res_store_protect"] = Player.Num(e, "safe"); j["res_keep_cost"] = 0;
-                n.attr.Add(new attr_info { fieldType = (int)ATTR_MSG_TYPE.ATTR_TYPE_FOOD + r.rtype - 1, stringvalue = j.ToJson() });
-            }
-            Send(c, 2624, n);
+                if (r.rtype >= 1 && r.rtype < ResKeys.Length) take[r.rtype] -= r.rcount;
+            AddResources(c, take);
         }
 
         #endregion

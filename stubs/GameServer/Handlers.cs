@@ -77,6 +77,34 @@ namespace GameServerStandIn
             MagicLoginPushes(c);
         }
 
+        static readonly string[] ResKeys = { "", "food", "wood", "stone", "iron", "silver" };
+
+        /// <summary>Changes the castle's resources by add[rtype] (1 food, 2 wood, 3 stone, 4 iron, 5 silver, as a
+        /// march's Rlist counts them; a negative count takes, down to 0) and tells the client what the castle
+        /// holds of each one changed (2624, one attribute per resource).</summary>
+        void AddResources(Connection c, long[] add)
+        {
+            var n = new s2c_attr_response_ntf { user_id = player.UserId, city_id = player.CityId };
+            for (int t = 1; t < ResKeys.Length && t < add.Length; t++)
+            {
+                if (add[t] == 0) continue;
+                var e = Player.Obj(player.Castle["resources"], ResKeys[t]);
+                e["now"] = Math.Max(0, Player.Num(e, "now") + add[t]);
+                var j = new JsonData();
+                j["res_current_value"] = Player.Num(e, "now"); j["res_hour_output"] = Player.Num(e, "per_hour"); j["res_store_max"] = Player.Num(e, "max");
+                j["res_store_protect"] = Player.Num(e, "safe"); j["res_keep_cost"] = 0;
+                n.attr.Add(new attr_info { fieldType = (int)ATTR_MSG_TYPE.ATTR_TYPE_FOOD + t - 1, stringvalue = j.ToJson() });
+            }
+            if (n.attr.Count > 0) Send(c, 2624, n);
+        }
+
+        /// <summary>Changes the player's gold (negative takes, down to 0) and tells the client (2624).</summary>
+        void AddGold(Connection c, long add)
+        {
+            player.Root["gold"] = Math.Max(0, Player.Num(player.Root, "gold") + add);
+            Send(c, 2624, Gold());
+        }
+
         s2c_getplayeritem_response Bag()
         {
             var bag = new s2c_getplayeritem_response { error_code = 0, type = 1 };
