@@ -494,11 +494,11 @@ namespace GameServerStandIn
                     var me = Member(MyAlliance, player.UserId);
                     var d = Player.Obj(player.LeagueData, "donate");
                     long tax = Player.Num(d, "tax");
+                    var take = new long[ResKeys.Length];
                     foreach (var res in r.rlist)
                     {
                         string key = ResKey(res.rtype);
-                        var stock = Player.Obj(Player.Obj(player.Castle, "resources"), key);
-                        stock["now"] = Math.Max(0, Player.Num(stock, "now") - res.rcount);
+                        if (res.rtype >= 1 && res.rtype < ResKeys.Length) take[res.rtype] -= res.rcount;
                         long times = res.rcount * 10000L / (10000 + tax);
                         if (me == null) continue;
                         if (r.target_id != 0)
@@ -521,17 +521,7 @@ namespace GameServerStandIn
                             Player.List(player.LeagueData, "donations").Add(log);
                         }
                     }
-                    // The castle's resources as they are now (2624, one attribute per resource given).
-                    var rn = new s2c_attr_response_ntf { user_id = player.UserId, city_id = player.CityId };
-                    foreach (var res in r.rlist)
-                    {
-                        var stock = Player.Obj(Player.Obj(player.Castle, "resources"), ResKey(res.rtype));
-                        var j = new JsonData();
-                        j["res_current_value"] = Player.Num(stock, "now"); j["res_hour_output"] = Player.Num(stock, "per_hour"); j["res_store_max"] = Player.Num(stock, "max");
-                        j["res_store_protect"] = Player.Num(stock, "safe"); j["res_keep_cost"] = 0;
-                        rn.attr.Add(new attr_info { fieldType = (int)ATTR_MSG_TYPE.ATTR_TYPE_FOOD + res.rtype - 1, stringvalue = j.ToJson() });
-                    }
-                    Send(c, 2624, rn);
+                    AddResources(c, take);   // the castle's resources as they are now
                     PushContribution(c);
                     int secs = (int)Player.Num(d, "march_seconds", 60);
                     var m = new s2c_map_march_response { castle_id = r.castle_id, marching_id = ++marchIds, marching_left_time = secs, error_code = 0 };

@@ -260,9 +260,8 @@ namespace GameServerStandIn
             JsonData mats = Player.Obj(recipe, "materials"), silver = Player.Obj(Player.Obj(player.Castle, "resources"), "silver");
             foreach (string m in mats.Keys)
                 if (Player.Num(player.Item(long.Parse(m)), "count") < Player.Num(mats, m)) { reply.error_code = ItemNotEnough; return reply; }
-            if (Player.Num(silver, "now") < Player.Num(recipe, "silver")) { reply.error_code = 129; return reply; }
+            if (Player.Held(silver) < Player.Num(recipe, "silver")) { reply.error_code = 129; return reply; }
             foreach (string m in mats.Keys) player.Item(long.Parse(m))["count"] = Player.Num(player.Item(long.Parse(m)), "count") - Player.Num(mats, m);
-            silver["now"] = Player.Num(silver, "now") - Player.Num(recipe, "silver");
             if (r.operation_type == 1)
             {
                 e = new JsonData();
@@ -283,12 +282,7 @@ namespace GameServerStandIn
                 After(player.BuildSeconds, () => Send(c, 2616, new s2c_internal_operate_timeout_notify { building_operate_type = 4, city_id = player.CityId, building_config_id = barId }));
             }
             Send(c, 3201, Bag(2));   // the warehouse as it is now
-            var n = new s2c_attr_response_ntf { user_id = player.UserId, city_id = player.CityId };
-            var s = new JsonData();
-            s["res_current_value"] = Player.Num(silver, "now"); s["res_hour_output"] = Player.Num(silver, "per_hour"); s["res_store_max"] = Player.Num(silver, "max");
-            s["res_store_protect"] = Player.Num(silver, "safe"); s["res_keep_cost"] = 0;
-            n.attr.Add(new attr_info { fieldType = (int)ATTR_MSG_TYPE.ATTR_TYPE_SILVER, stringvalue = s.ToJson() });
-            Send(c, 2624, n);
+            AddResources(c, new[] { 0, 0, 0, 0, 0, -Player.Num(recipe, "silver") });
             return reply;
         }
 

@@ -557,13 +557,10 @@ namespace GameServerStandIn
                 var t = player.Troop(a.AID);
                 t["normal"] = Player.Num(t, "normal") + a.ACount;
             }
-            string[] keys = { "", "food", "wood", "stone", "iron", "silver" };
+            var carried = new long[ResKeys.Length];
             foreach (var r in m.Info.Rlist)
-                if (r.rtype >= 1 && r.rtype < keys.Length && m.Info.Mtype != 21)
-                {
-                    var e = Player.Obj(player.Castle["resources"], keys[r.rtype]);
-                    e["now"] = Player.Num(e, "now") + r.rcount;
-                }
+                if (r.rtype >= 1 && r.rtype < ResKeys.Length && m.Info.Mtype != 21) carried[r.rtype] += r.rcount;
+            AddResources(c, carried);
             if (m.Info.relic_list.Count > 0) RelicHome(c, m.Info);   // a dug relic (Handlers.Magic.cs)
             m.Info.left_time = 0;
             Send(c, 2719, new s2c_marchinging_self_event_notify { castle_id = m.Castle, march_event = 3, marching_info = m.Info });

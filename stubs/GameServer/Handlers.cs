@@ -89,10 +89,11 @@ namespace GameServerStandIn
             {
                 if (add[t] == 0) continue;
                 var e = Player.Obj(player.Castle["resources"], ResKeys[t]);
-                e["now"] = Math.Max(0, Player.Num(e, "now") + add[t]);
+                e["now"] = Math.Max(0, Player.Held(e) + add[t]);
+                e["since"] = Player.Now;
                 var j = new JsonData();
                 j["res_current_value"] = Player.Num(e, "now"); j["res_hour_output"] = Player.Num(e, "per_hour"); j["res_store_max"] = Player.Num(e, "max");
-                j["res_store_protect"] = Player.Num(e, "safe"); j["res_keep_cost"] = 0;
+                j["res_store_protect"] = Player.Num(e, "safe"); j["res_keep_cost"] = t == 1 ? Player.Num(player.Castle["resources"], "food_upkeep") : 0;
                 n.attr.Add(new attr_info { fieldType = (int)ATTR_MSG_TYPE.ATTR_TYPE_FOOD + t - 1, stringvalue = j.ToJson() });
             }
             if (n.attr.Count > 0) Send(c, 2624, n);

@@ -69,6 +69,16 @@ namespace GameServerStandIn
         }
 
         public static long Now { get { return DateTimeOffset.UtcNow.ToUnixTimeSeconds(); } }
+        static readonly long started = Now;
+
+        /// <summary>What the castle holds of a resource (an entry of castle "resources") now: its "now", plus
+        /// what its "per_hour" has made since "since" (the stand-in's start when not set), up to "max", as the
+        /// client counts it on between the server's amounts.</summary>
+        public static long Held(JsonData e)
+        {
+            long now = Num(e, "now"), max = Num(e, "max", long.MaxValue);
+            return now >= max ? now : Math.Min(max, now + Num(e, "per_hour") * (Now - Num(e, "since", started)) / 3600);
+        }
 
         public ulong UserId { get { return (ulong)Num(Root, "user_id", 10001); } }
         public uint Kingdom { get { return (uint)Num(Root, "kingdom", 1); } }
@@ -120,7 +130,7 @@ namespace GameServerStandIn
             var r = Castle["resources"].ContainsKey(key) ? Castle["resources"][key] : null;
             return new resource_info
             {
-                res_current_value = Num(r, "now"), res_hour_output = (int)Num(r, "per_hour"),
+                res_current_value = Held(r), res_hour_output = (int)Num(r, "per_hour"),
                 res_store_max = Num(r, "max"), res_store_protect = (int)Num(r, "safe"), reserve = ""
             };
         }
