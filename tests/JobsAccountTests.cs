@@ -289,8 +289,8 @@ public class JobsAccountTests
     }
 
     // J33: the login's camera play started the lesson (StartLesson), which leaves a player past the forced guide
-    // alone; a new player's lesson talks (player_guide 101, 102), gives the guide's reward (4007, plot_send_item), and
-    // its last step (410, lastStep) waits for the reward window before it talks and ends the guide.
+    // alone; a new player's lesson talks (player_guide 101, 102), gives the guide's reward (4007, plot_send_item: its items
+    // go into the bag), and its last step (410, lastStep) waits for the reward window before it talks and ends the guide.
     [Fact]
     public void J33_LessonTalksGivesTheRewardAndEnds()
     {
@@ -298,6 +298,7 @@ public class JobsAccountTests
         Assert.False(GuideMgr.Instance.InForceGuild());   // the course step (410) the login's StartLesson read
         Assert.False(GuideMgr.Instance.IsGuideing);
         Assert.Null(HostScene.Find(Talk));
+        uint have = ItemMgr.Instance.GetHaveCountByItemID_Bag(10001);
         WithTheLesson(() =>
         {
             Assert.Equal("Welcome, my lord! This city is yours to build.", Label("GuideRoot/GuideTalk/Label"));
@@ -307,6 +308,8 @@ public class JobsAccountTests
             Assert.True(GameSession.Until(() => HostScene.Find("Root/UIShowGuideReward/RewardPanel/GridItem(Clone)/RewardItem(Clone)") != null, 5),
                 HostScene.Show(null));
             Assert.Equal("+2", Label("Root/UIShowGuideReward/RewardPanel/GridItem(Clone)/RewardItem(Clone)/lbl_Des"));
+            Assert.Equal("item_10001", HostScene.Find("Root/UIShowGuideReward/RewardPanel/GridItem(Clone)/RewardItem(Clone)/Icon").GetComponent<UISprite>().spriteName);
+            Assert.True(GameSession.Until(() => ItemMgr.Instance.GetHaveCountByItemID_Bag(10001) == have + 2, 5));
             Assert.True(GameSession.Until(() => Label("GuideRoot/GuideTalk/Label") == "Now the kingdom awaits you.", 5));
             Assert.Null(UIMgr.Instance.GetPage(EUIPage.UI_Show_Guide_Reward));
             Assert.True(Tap(Talk));

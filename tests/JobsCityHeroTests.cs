@@ -181,30 +181,45 @@ public class JobsCityHeroTests
         }
     }
 
-    // J11: the bag from the main menu, an item's cell, its use button.
+    // J11: the bag from the main menu, an item's cell, its use button; on the resource tab the Food Crate
+    // (21001, item_bag res_1) adds its effect_value of food.
     [Fact]
     public void J11_ItemUsedFromTheBagLowersItsCount()
     {
         GameSession.Start();
-        Assert.True(GameSession.Until(() => ItemMgr.Instance.IsIn_Bag(10002, 1), 10));
+        Assert.True(GameSession.Until(() => ItemMgr.Instance.IsIn_Bag(10002, 1) && ItemMgr.Instance.IsIn_Bag(21001, 1), 10));
         uint have = ItemMgr.Instance.GetHaveCountByItemID_Bag(10002);
         string grid = "Root/UIItemBackpackAndShop/Backpack/Function_panel/Panel/Grid";
-        Func<string> cell = () =>
+        Func<uint, string> cell = item =>
         {
             for (int row = 0; HostScene.Find(grid + "/Item(Clone)[" + row + "]") != null; row++)
-                if (HostScene.Find(grid + "/Item(Clone)[" + row + "]/10002") != null) return grid + "/Item(Clone)[" + row + "]/10002";
+                if (HostScene.Find(grid + "/Item(Clone)[" + row + "]/" + item) != null) return grid + "/Item(Clone)[" + row + "]/" + item;
             return null;
         };
         try
         {
             Assert.True(HostScene.Tap(HostScene.Find("Root/UIMainMenu/Bottom/Btns/btn_Task")));
-            Assert.True(GameSession.Until(() => cell() != null, 5));
-            Func<string> count = () => { GameObject l = HostScene.Find(cell() + "/Side/cntHave_bg/HaveCnt"); return l == null ? null : l.GetComponent<UILabel>().text; };
-            Assert.True(GameSession.Until(() => count() == have.ToString(), 5), "the cell shows " + count());
-            Assert.True(HostScene.Tap(HostScene.Find(cell())));
+            Assert.True(GameSession.Until(() => cell(10002) != null, 5));
+            Func<uint, string> count = item => { GameObject l = HostScene.Find(cell(item) + "/Side/cntHave_bg/HaveCnt"); return l == null ? null : l.GetComponent<UILabel>().text; };
+            Assert.True(GameSession.Until(() => count(10002) == have.ToString(), 5), "the cell shows " + count(10002));
+            Assert.True(HostScene.Tap(HostScene.Find(cell(10002))));
             Assert.True(HostScene.Tap(HostScene.Find(grid + "/Item_look/Btn_use")));
             Assert.True(GameSession.Until(() => ItemMgr.Instance.GetHaveCountByItemID_Bag(10002) == have - 1, 10));
-            Assert.True(GameSession.Until(() => count() == (have - 1).ToString(), 5), "the cell shows " + count());
+            Assert.True(GameSession.Until(() => count(10002) == (have - 1).ToString(), 5), "the cell shows " + count(10002));
+            // The Food Crate: one fewer, and the food rises by its effect_value (2624). Between the server's words the client adds
+            // the city's production itself, which the server's amount doesn't hold: the rise falls short by at most what the city
+            // made since the game began, and passes it by at most one second's tick.
+            Assert.True(HostScene.Tap(HostScene.Find("Root/UIItemBackpackAndShop/TabGroup/Bottom/Btn_resource")));
+            Assert.True(GameSession.Until(() => cell(21001) != null, 5));
+            uint crates = ItemMgr.Instance.GetHaveCountByItemID_Bag(21001);
+            long food = DataMgr.Instance.GetCurCastleInfo().GetResNum("food"), effect = long.Parse(ConfigMgr.Instance.getValue(21001, "effect_value", "item_bag"));
+            Assert.True(HostScene.Tap(HostScene.Find(cell(21001))));
+            Assert.True(HostScene.Tap(HostScene.Find(grid + "/Item_look/Btn_use")));
+            Assert.True(GameSession.Until(() => count(21001) == (crates - 1).ToString(), 5), "the cell shows " + count(21001));
+            GameSession.Frames(0.3);   // the bag's push (3201) comes before the food's (2624)
+            long made = (long)Math.Ceiling(DataMgr.Instance.GetCurCastleInfo().Res_food.OutputNum * Time.time / 3600);
+            Assert.InRange(DataMgr.Instance.GetCurCastleInfo().GetResNum("food") - food, effect - made, effect + 1);
+            Assert.True(HostScene.Tap(HostScene.Find("Root/UIItemBackpackAndShop/TabGroup/Bottom/Btn_func")));
             Assert.True(HostScene.Tap(HostScene.Find("Root/UIItemBackpackAndShop/Top/Btn_Return")));
             Assert.True(GameSession.Until(() => UIMgr.Instance.GetPage(EUIPage.UI_ItemMain) == null, 5));
         }

@@ -255,7 +255,7 @@ public class JobsHeroItemTests
     }
 
     // Experience items (funtype res_8) on the experience page: an owned one is used, one the player has none of is
-    // bought and used at once with gold.
+    // bought and used at once with gold; past its level's need (hero_level) the hero rises a level, the rest carried over.
     [Fact]
     public void HeroExperienceFromAnOwnedAndABoughtItem()
     {
@@ -264,25 +264,31 @@ public class JobsHeroItemTests
         string bar = "Root/UIHeroExpItem/ProgressBar/Label";
         try
         {
-            HeroInfo hero = OpenHero(1);
+            HeroInfo hero = OpenHero(2);
             Assert.True(ItemMgr.Instance.IsIn_Bag(13201, 1));
             Assert.False(ItemMgr.Instance.IsIn_Bag(13202, 1));
             Tap(Hero + "/TopInfo/ProgressGroup/AddButton");
             Wait(grid + "/13202/BuyButton");
             uint exp = HeroMgr.Instance.HeroLvGroup[hero.heroID].exp, owned = ItemMgr.Instance.GetHaveCountByItemID_Bag(13201);
-            string need = "/" + ConfigMgr.Instance.getValue(hero.heroLevel, "exp", "hero_level");
+            int level = hero.heroLevel;
+            uint need = uint.Parse(ConfigMgr.Instance.getValue(level, "exp", "hero_level")), next = uint.Parse(ConfigMgr.Instance.getValue(level + 1, "exp", "hero_level"));
+            Assert.True(exp + 100 < need && exp + 600 >= need);   // the owned item keeps the hero on its level, the bought one passes it
             long gold = DataMgr.Instance.UserData.Gold;
-            Assert.Equal(exp + need, Label(bar));
+            Assert.Equal(exp + "/" + need, Label(bar));
             Tap(grid + "/13201/UseButton");
-            WaitLabel(bar, (exp + 100) + need);
+            WaitLabel(bar, (exp + 100) + "/" + need);
             WaitLabel(grid + "/13201/Num", (owned - 1).ToString());
             Tap(grid + "/13202/BuyButton");
-            WaitLabel(bar, (exp + 600) + need);
+            Assert.True(Noticed(I18N.T("hero_levelup")));
+            WaitLabel(bar, (exp + 600 - need) + "/" + next);
+            Assert.Equal((level + 1).ToString(), Label("Root/UIHeroExpItem/HeroItem/lbl_HeroLv"));
+            Assert.Equal(level + 1, hero.heroLevel);
             Assert.Equal(gold - 200, DataMgr.Instance.UserData.Gold);
             Assert.Equal((gold - 200).ToString("N0"), Label("Root/UIHeroExpItem/Top/BtnRechargeGold/Label"));
             Tap("Root/UIHeroExpItem/Top/Btn_Return");
             Wait(Hero + "/TopInfo/HeroNameShow/NameLabel");
-            Assert.Equal(exp + 600 + need, Label(Hero + "/TopInfo/ProgressGroup/UISlider/Label"));
+            Assert.Equal((exp + 600 - need) + "/" + next, Label(Hero + "/TopInfo/ProgressGroup/UISlider/Label"));
+            Assert.Equal((level + 1).ToString(), Label(Hero + "/TopInfo/ProgressGroup/LvGroup/Label"));
         }
         finally
         {
@@ -556,8 +562,9 @@ public class JobsHeroItemTests
     }
 
     // An item of useable 3 held three times or more opens the count page, which uses as many as typed; a map piece
-    // (useable 4) opens the synthesis page, which spends its need (item_treasure_map) per map; a piece with fewer
-    // than its need can't be used there.
+    // (useable 4) opens the synthesis page, which spends its need (item_treasure_map) per map and makes the map
+    // (16001 for 51001), which the reward page lists and the bag holds; a piece with fewer than its need can't be
+    // used there.
     [Fact]
     public void BagUsesSeveralAtOnceAndMakesMapsFromPieces()
     {
@@ -574,7 +581,7 @@ public class JobsHeroItemTests
             Tap("Root/UIUseItemPop/pop/Button");
             Assert.True(GameSession.Until(() => CellCount(10001) == (have - 2).ToString(), 5), "10001 shows " + CellCount(10001));
             // The maps.
-            uint pieces = ItemMgr.Instance.GetHaveCountByItemID_Bag(51001);
+            uint pieces = ItemMgr.Instance.GetHaveCountByItemID_Bag(51001), maps = ItemMgr.Instance.GetHaveCountByItemID_Bag(16001);
             int need = int.Parse(ConfigMgr.Instance.getValue(51001, "need", "item_treasure_map"));
             Tap(Bag + "/TabGroup/Bottom/Btn_box");
             Assert.True(GameSession.Until(() => Cell(51001) != null, 5));
@@ -584,6 +591,13 @@ public class JobsHeroItemTests
             Assert.Equal("1", Label("Root/UISynthesisMapPop/Mid_info/Input"));
             Tap("Root/UISynthesisMapPop/Btn_Employing");
             Assert.True(GameSession.Until(() => CellCount(51001) == (pieces - need).ToString(), 5), "51001 shows " + CellCount(51001));
+            const string made = "Root/UIUseItemResponse/Par/ScrollView/UIGrid/Item(Clone)";
+            Wait(made);
+            Assert.Equal("item_16001", HostScene.Find(made + "/itemIcon").GetComponent<UISprite>().spriteName);
+            Assert.Equal("X1", Label(made + "/Num"));
+            Assert.True(GameSession.Until(() => ItemMgr.Instance.GetHaveCountByItemID_Bag(16001) == maps + 1, 5));
+            Tap("Root/UIUseItemResponse/Bg");
+            Assert.True(GameSession.Until(() => UIMgr.Instance.GetPage(EUIPage.UI_Use_Item_Response) == null, 5));
             uint few = ItemMgr.Instance.GetHaveCountByItemID_Bag(51002);
             Assert.True(few < uint.Parse(ConfigMgr.Instance.getValue(51002, "need", "item_treasure_map")));
             Tap(Cell(51002));
@@ -594,6 +608,7 @@ public class JobsHeroItemTests
             GameSession.Frames(0.5);
             Assert.Equal(few, ItemMgr.Instance.GetHaveCountByItemID_Bag(51002));
             Tap(Bag + "/TabGroup/Bottom/Btn_func");
+            Assert.True(GameSession.Until(() => CellCount(16001) == (maps + 1).ToString(), 5), "16001 shows " + CellCount(16001));
         }
         finally
         {

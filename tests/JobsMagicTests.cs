@@ -548,6 +548,7 @@ public class JobsMagicTests
             string cell = null;
             Wait(() => (cell = Enumerable.Range(0, 8).Select(r => grid + "/Item(Clone)[" + r + "]/16001")
                                          .FirstOrDefault(c => HostScene.Find(c) != null)) != null, "the treasure map in the bag");
+            uint maps = ItemMgr.Instance.GetHaveCountByItemID_Bag(16001);   // (the bag test makes one more from its pieces)
             Tap(cell);
             Tap(grid + "/Item_look/Btn_use");
             Wait(() => Loaded(EUIPage.UI_Use_Treasure_Map), "the treasure map's page (3203 param)");
@@ -556,7 +557,7 @@ public class JobsMagicTests
             Assert.Contains("Attack +5", Show("Root/UIHolyPop/bg/view/grid"));
             Tap("Root/UIHolyPop/Btn_left");
             Wait(() => !Open(EUIPage.UI_Use_Treasure_Map), "the map's page closed");
-            Assert.Equal(0u, ItemMgr.Instance.GetHaveCountByItemID_Bag(16001));
+            Assert.Equal(maps - 1, ItemMgr.Instance.GetHaveCountByItemID_Bag(16001));
             Tap("Root/UIItemBackpackAndShop/Top/Btn_Return");
             Wait(() => !Open(EUIPage.UI_ItemMain), "the bag closed");
         }

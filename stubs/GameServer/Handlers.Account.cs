@@ -1,6 +1,6 @@
 // Stands in for the game server's account side (issue 26; a plain stand-in, no game rules): which role an
 // account plays, the role's platform, the guide state and course step the client reads at login, the
-// tutorial's saves, and a recreated role.
+// tutorial's saves and rewards, and a recreated role.
 using System.Collections.Generic;
 using LitJson;
 
@@ -88,6 +88,14 @@ namespace GameServerStandIn
                 case 4003:   // the opening battle's state (1 running, 2 over)
                     player.Root["guide_state"] = (int)((c2s_save_story_request)req).story_id;
                     break;
+                case 4007:
+                {
+                    // A guide step's reward (its giftid): what its plot_send_item row lists, as the guide's reward page
+                    // reads the row ('&' for the commas, doubled quotes, the list in quotes).
+                    string row = Config("plot_send_item", ((c2s_need_award_request)req).award_id, "item").Replace("&", ",").Replace("\"\"", "\"");
+                    if (row.Length > 2) GiveItems(c, JsonMapper.ToObject(row.Substring(1, row.Length - 2)));
+                    break;
+                }
             }
         }
     }

@@ -165,11 +165,21 @@ namespace GameServerStandIn
             return new attr_info { fieldType = (int)ATTR_MSG_TYPE.ATTR_TYPE_HERO_SKILL_ID_FIRST + (int)Player.Num(s, "pos") - 1, stringvalue = j.ToJson() };
         }
 
-        /// <summary>What a used item does to a hero (param {"id"} or {"hero_id"}): "hero_exp" adds experience,
-        /// told with ATTR_TYPE_HERO_LEVEL_EXP; the looks item (param "face_id") changes the face, told with
-        /// ATTR_TYPE_HERO_ICON.</summary>
+        /// <summary>What a used item does: a resource item (item_bag funtype res_1 .. res_5) adds its effect_value
+        /// of that resource to the castle (AddResources). To a hero (param {"id"} or {"hero_id"}): "hero_exp" adds
+        /// experience, and past its level's need (hero_level "exp") the hero rises a level with the rest carried
+        /// over, told with ATTR_TYPE_HERO_LEVEL and ATTR_TYPE_HERO_LEVEL_EXP; the looks item (param "face_id")
+        /// changes the face, told with ATTR_TYPE_HERO_ICON.</summary>
         void UseEffect(Connection c, uint item, uint count, string param)
         {
+            string fun = Config("item_bag", item, "funtype");
+            int rt;
+            if (fun.StartsWith("res_") && int.TryParse(fun.Substring(4), out rt) && rt > 0 && rt < ResKeys.Length)
+            {
+                var add = new long[ResKeys.Length];
+                add[rt] = ConfigNum("item_bag", item, "effect_value") * count;
+                AddResources(c, add);
+            }
             JsonData p = string.IsNullOrEmpty(param) ? null : JsonMapper.ToObject(param);
             JsonData h = Hero((uint)Player.Num(p, "id", Player.Num(p, "hero_id")));
             long exp = Player.Num(player.Item(item), "hero_exp");
@@ -178,6 +188,15 @@ namespace GameServerStandIn
             if (exp > 0)
             {
                 h["exp"] = Player.Num(h, "exp") + exp * count;
+                long level = Player.Num(h, "level", 1), need;
+                while ((need = ConfigNum("hero_level", Player.Num(h, "level", 1), "exp")) > 0 && Player.Num(h, "exp") >= need
+                       && ConfigNum("hero_level", Player.Num(h, "level", 1) + 1, "exp") > 0)
+                {
+                    h["exp"] = Player.Num(h, "exp") - need;
+                    h["level"] = (int)Player.Num(h, "level", 1) + 1;
+                }
+                if (Player.Num(h, "level", 1) != level)
+                    n.attr.Add(new attr_info { fieldType = (int)ATTR_MSG_TYPE.ATTR_TYPE_HERO_LEVEL, int32value = (int)Player.Num(h, "level", 1) });
                 n.attr.Add(new attr_info { fieldType = (int)ATTR_MSG_TYPE.ATTR_TYPE_HERO_LEVEL_EXP, int32value = (int)Player.Num(h, "exp") });
             }
             else
@@ -186,6 +205,19 @@ namespace GameServerStandIn
                 n.attr.Add(new attr_info { fieldType = (int)ATTR_MSG_TYPE.ATTR_TYPE_HERO_ICON, int32value = (int)Player.Num(h, "face") });
             }
             Send(c, 2624, n);
+        }
+
+        /// <summary>Map pieces (item_treasure_map: "need" pieces a map) make the map their player.json item names ("map"):
+        /// one per need used goes into the bag, and the reply lists it ([{"ItemType": "item", "Item", "Count"}], as
+        /// ItemMgr.ParseItemReturnJson reads it).</summary>
+        void MakeMap(uint item, uint count, s2c_useitem_response reply)
+        {
+            long need = ConfigNum("item_treasure_map", item, "need"), map = Player.Num(player.Item(item), "map");
+            if (need <= 0 || map == 0 || count < need) return;
+            AddItem((uint)map, count / need);
+            var made = new JsonData();
+            made["ItemType"] = "item"; made["Item"] = map; made["Count"] = count / need;
+            reply.param = "[" + made.ToJson() + "]";
         }
 
         /// <summary>Takes the price from the player's gold (told with ATTR_TYPE_GOLD); the error code when it is short.</summary>

@@ -170,12 +170,16 @@ namespace GameServerStandIn
             After(0, () => Send(c, 3508, DailyTasks((uint)type)));
         }
 
-        /// <summary>The items of a reward list ({"ItemType": "item", "Item", "Count"}) go into the bag, which the client is sent again (3201).</summary>
+        /// <summary>The items of a reward list ({"ItemType": "item", "Item", "Count"}) go into the bag, which the client is sent again (3201);
+        /// its resources ("res", Item 1 food .. 5 silver) go to the castle (AddResources).</summary>
         void GiveItems(Connection c, JsonData reward)
         {
             bool any = false;
+            var res = new long[ResKeys.Length];
             foreach (JsonData g in reward)
             {
+                long k = Player.Num(g, "Item");
+                if (Player.Str(g, "ItemType") == "res" && k > 0 && k < res.Length) res[k] += Player.Num(g, "Count");
                 if (Player.Str(g, "ItemType") != "item") continue;
                 var i = player.Item(Player.Num(g, "Item"));
                 if (i == null)
@@ -188,7 +192,30 @@ namespace GameServerStandIn
                 i["count"] = Player.Num(i, "count") + Player.Num(g, "Count");
                 any = true;
             }
+            AddResources(c, res);
             if (any) After(0, () => Send(c, 3201, Bag()));
+        }
+
+        /// <summary>A claimed empire task's reward, its task_empire row: the resources (columns food .. silver) and the gold,
+        /// and the items ("item" and "number", ids and counts joined by '|', as UITaskReWard shows them).</summary>
+        void PayTask(Connection c, uint task)
+        {
+            var res = new long[ResKeys.Length];
+            for (int t = 1; t < ResKeys.Length; t++) res[t] = ConfigNum("task_empire", task, ResKeys[t]);
+            AddResources(c, res);
+            if (ConfigNum("task_empire", task, "gold") != 0) AddGold(c, ConfigNum("task_empire", task, "gold"));
+            string[] ids = Config("task_empire", task, "item").Split('|'), counts = Config("task_empire", task, "number").Split('|');
+            var items = new JsonData();
+            items.SetJsonType(JsonType.Array);
+            for (int i = 0; i < ids.Length && i < counts.Length; i++)
+            {
+                long id, n;
+                if (!long.TryParse(ids[i], out id) || id == 0 || !long.TryParse(counts[i], out n)) continue;
+                var g = new JsonData();
+                g["ItemType"] = "item"; g["Item"] = id; g["Count"] = n;
+                items.Add(g);
+            }
+            GiveItems(c, items);
         }
 
         /// <summary>At login: how often the player has named itself (player.json "name_count"; 0 keeps the chat's input

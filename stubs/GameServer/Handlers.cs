@@ -488,10 +488,12 @@ namespace GameServerStandIn
                 }
                 case 3503:
                 {
-                    // A claimed (finished) task leaves the list.
+                    // A claimed (finished) task leaves the list and pays its reward.
                     JsonData tasks = Player.List(player.Root, "tasks"), done = null;
                     foreach (JsonData t in tasks) if (Player.Num(t, "id") == ((c2s_task_reward_request)req).taskid) done = t;
-                    if (done != null) tasks.Remove(done);
+                    if (done == null) break;
+                    tasks.Remove(done);
+                    PayTask(c, ((c2s_task_reward_request)req).taskid);   // (Handlers.MailTask.cs)
                     break;
                 }
                 case 3202:
@@ -501,6 +503,7 @@ namespace GameServerStandIn
                     long left = Math.Max(0, Player.Num(i, "count") - r.usenum);
                     if (i != null) i["count"] = left;
                     ((s2c_useitem_response)reply).leftnum = (uint)left;
+                    MakeMap(r.item_id, r.usenum, (s2c_useitem_response)reply);   // map pieces make their map (Handlers.Heroes.cs)
                     Send(c, 3201, Bag());   // the bag as it is now
                     Rename(c, r.item_id, r.param);
                     UseEffect(c, r.item_id, r.usenum, r.param);
