@@ -98,6 +98,32 @@ public class GameSession
         Until(() => UnityEngine.Time.realtimeSinceStartup >= end, seconds * 5 + 5);
     }
 
+    static Stopwatch s_resourceRead = Stopwatch.StartNew();
+
+    /// <summary>What the castle holds of a resource ("food", "wood", "stone", "iron", "sliver"), as the pages show it, once
+    /// the server has told it again (DataMgr.ReloadCityResInfo): between the server's words the client counts the city's
+    /// output on by itself, in the game's time, which lags the clock when frames are slow or none run.</summary>
+    public static long Resource(string name)
+    {
+        DataMgr.Instance.ReloadCityResInfo(DataMgr.CCastleGuid);
+        Frames(0.5);
+        s_resourceRead = Stopwatch.StartNew();
+        return DataMgr.Instance.GetCurCastleInfo().GetResNum(name);
+    }
+
+    /// <summary>Waits until a resource read with Resource has changed by exactly `by`, give or take a unit and what the
+    /// city's output has made since the read; asserts that it did.</summary>
+    public static void ResourceChanged(string name, long before, long by, double seconds = 10)
+    {
+        UserCastleInfo castle = DataMgr.Instance.GetCurCastleInfo();
+        int perHour = name == "food" ? castle.Res_food.OutputNum : name == "wood" ? castle.Res_wood.OutputNum : name == "stone"
+            ? castle.Res_stone.OutputNum : name == "iron" ? castle.Res_iron.OutputNum : castle.Res_sliver.OutputNum;
+        Func<long> change = () => castle.GetResNum(name) - before;
+        Func<long> made = () => (long)Math.Ceiling(perHour * s_resourceRead.Elapsed.TotalSeconds / 3600);
+        Until(() => change() >= by - 1 && change() <= by + made() + 1, seconds);
+        Xunit.Assert.True(change() >= by - 1 && change() <= by + made() + 1, name + " changed by " + change() + ", not " + by);
+    }
+
     static bool Listening(int port)
     {
         try { using (TcpClient c = new TcpClient()) { c.Connect("127.0.0.1", port); return true; } }

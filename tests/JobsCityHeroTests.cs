@@ -206,19 +206,15 @@ public class JobsCityHeroTests
             Assert.True(HostScene.Tap(HostScene.Find(grid + "/Item_look/Btn_use")));
             Assert.True(GameSession.Until(() => ItemMgr.Instance.GetHaveCountByItemID_Bag(10002) == have - 1, 10));
             Assert.True(GameSession.Until(() => count(10002) == (have - 1).ToString(), 5), "the cell shows " + count(10002));
-            // The Food Crate: one fewer, and the food rises by its effect_value (2624). Between the server's words the client adds
-            // the city's production itself, which the server's amount doesn't hold: the rise falls short by at most what the city
-            // made since the game began, and passes it by at most one second's tick.
+            // The Food Crate: one fewer, and the food rises by its effect_value (2624).
             Assert.True(HostScene.Tap(HostScene.Find("Root/UIItemBackpackAndShop/TabGroup/Bottom/Btn_resource")));
             Assert.True(GameSession.Until(() => cell(21001) != null, 5));
             uint crates = ItemMgr.Instance.GetHaveCountByItemID_Bag(21001);
-            long food = DataMgr.Instance.GetCurCastleInfo().GetResNum("food"), effect = long.Parse(ConfigMgr.Instance.getValue(21001, "effect_value", "item_bag"));
+            long food = GameSession.Resource("food"), effect = long.Parse(ConfigMgr.Instance.getValue(21001, "effect_value", "item_bag"));
             Assert.True(HostScene.Tap(HostScene.Find(cell(21001))));
             Assert.True(HostScene.Tap(HostScene.Find(grid + "/Item_look/Btn_use")));
             Assert.True(GameSession.Until(() => count(21001) == (crates - 1).ToString(), 5), "the cell shows " + count(21001));
-            GameSession.Frames(0.3);   // the bag's push (3201) comes before the food's (2624)
-            long made = (long)Math.Ceiling(DataMgr.Instance.GetCurCastleInfo().Res_food.OutputNum * Time.time / 3600);
-            Assert.InRange(DataMgr.Instance.GetCurCastleInfo().GetResNum("food") - food, effect - made, effect + 1);
+            GameSession.ResourceChanged("food", food, effect);
             Assert.True(HostScene.Tap(HostScene.Find("Root/UIItemBackpackAndShop/TabGroup/Bottom/Btn_func")));
             Assert.True(HostScene.Tap(HostScene.Find("Root/UIItemBackpackAndShop/Top/Btn_Return")));
             Assert.True(GameSession.Until(() => UIMgr.Instance.GetPage(EUIPage.UI_ItemMain) == null, 5));

@@ -57,22 +57,6 @@ public class JobsMailTaskTests
         return Show("FrontRoot").Contains("label \"" + key + "\"");
     }
 
-    /// <summary>What the castle holds of a resource ("food", "wood"), as the pages show it.</summary>
-    static long Res(string name)
-    {
-        return DataMgr.Instance.GetCurCastleInfo().GetResNum(name);
-    }
-
-    /// <summary>Asserts that a resource rose by the reward since before. Between the server's words the client adds the
-    /// city's production itself (TimeMgr, each second), which the server's amount doesn't hold: the rise falls short of
-    /// the reward by at most what the city made since the game began, and passes it by at most one second's tick.</summary>
-    static void AssertRose(string name, long before, long reward)
-    {
-        ResourceData r = name == "food" ? DataMgr.Instance.GetCurCastleInfo().Res_food : DataMgr.Instance.GetCurCastleInfo().Res_wood;
-        long made = (long)Math.Ceiling(r.OutputNum * Time.time / 3600);
-        Assert.InRange(Res(name) - before, reward - made, reward + 1);
-    }
-
     const string Total = "Root/UIEmail_Total/DragPanel/Grid";
     const string Mails = "Root/UIEmail_ReadEnter/EmailPanel/Grid_All";
 
@@ -187,10 +171,10 @@ public class JobsMailTaskTests
         Tap(page + "/Bottom_bg/Btn_delete");
         Wait(() => Notified("mail_26"), "the uncollected mail's refusal");
         Assert.True(Open(EUIPage.UI_Email_System));
-        long wood = Res("wood");
+        long wood = GameSession.Resource("wood");
         Tap(page + "/DragPanel/Panel/Grid/Btn_Receive");
         Wait(() => Open(EUIPage.UI_CommonReWard), "the attachment's reward");
-        AssertRose("wood", wood, 500);   // the attachment's 500 wood go to the castle (2624)
+        GameSession.ResourceChanged("wood", wood, 500);   // the attachment's 500 wood go to the castle (2624)
         UIMgr.Instance.Close(EUIPage.UI_CommonReWard);
         // Collected: the button goes off (503), and the server hands it over no more.
         Wait(() => !HostScene.Find(page + "/DragPanel/Panel/Grid/Btn_Receive").GetComponent<UIButton>().isEnabled, "the receive button off");
@@ -371,7 +355,7 @@ public class JobsMailTaskTests
         Wait(() => Open(EUIPage.UI_TaskEmpire), "the empire tasks");
         const string list = "Root/UITaskEmpire/TaskPanel/Grid_All";
         Assert.Contains("lbl_Name  label \"task_name_1\"", Show(list + "/Recommend"));
-        long wood = Res("wood");
+        long wood = GameSession.Resource("wood");
         uint have2 = ItemMgr.Instance.GetHaveCountByItemID_Bag(10002), have1 = ItemMgr.Instance.GetHaveCountByItemID_Bag(10001);
         Tap(list + "/Finished/Grid/2/2");
         Wait(() => Open(EUIPage.UI_TaskReWard), "the task's reward");
@@ -381,7 +365,7 @@ public class JobsMailTaskTests
         Assert.Contains("Icon  sprite item_10002", reward);
         Assert.Contains("lbl_Des  label \"+2\"", reward);
         // The claim pays them: the wood to the castle (2624), the items into the bag (3201).
-        AssertRose("wood", wood, 800);
+        GameSession.ResourceChanged("wood", wood, 800);
         Wait(() => ItemMgr.Instance.GetHaveCountByItemID_Bag(10002) == have2 + 2 && ItemMgr.Instance.GetHaveCountByItemID_Bag(10001) == have1 + 1,
              "the task's items in the bag");
         // The claim's 3506 push brings the task that follows, and the list shows it.
@@ -391,10 +375,10 @@ public class JobsMailTaskTests
         Tap(list + "/Finished/Grid/3");
         Wait(() => Open(EUIPage.UI_TaskDetial), "the task's detail");
         Assert.Contains("lbl_Des  label \"item_name_1 : 1,000\"", Show("Root/UITaskDetial/RewardGrid"));
-        long food = Res("food");
+        long food = GameSession.Resource("food");
         Tap("Root/UITaskDetial/Btn_Start");
         Wait(() => !tasks.Finish_Task_E.Contains(3) && HostScene.Find(list + "/Finished") == null, "task 3 claimed");
-        AssertRose("food", food, 1000);
+        GameSession.ResourceChanged("food", food, 1000);
         UIMgr.Instance.Close(EUIPage.UI_TaskReWard);
         Tap("Root/UITaskEmpire/Title/btn_Back");
         Wait(() => !Open(EUIPage.UI_TaskEmpire), "the empire tasks close");
