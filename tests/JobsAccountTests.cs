@@ -45,22 +45,25 @@ public class JobsAccountTests
         return go == null ? null : go.GetComponent<UILabel>().text;
     }
 
-    // J31: the gold button lists the packs the server pushed (4402) and the permanent ones; a pack's Buy goes to the
-    // SDK, which answers "not paid": no reward page, the gold as it was.
+    // J31: the gold button lists the packs the server pushed (4402) and the permanent ones; a pack's Buy asks the SDK
+    // for that pack's store product (gold_pay_point_google), and the SDK answers "not paid": no reward page, the gold
+    // as it was.
     [Fact]
     public void J31_GiftPackBuyStaysUnpaid()
     {
         GameSession.Start();
         long gold = DataMgr.Instance.UserData.Gold;
+        int asked = NativeSdk.PayAsked.Count;
         Assert.True(Tap("Root/UIMainMenu/Top/HidePartail/Gold"));
         try
         {
             const string Grid = "Root/UIChargeGiftList/DragPanel/Panel/Grid/";
-            Assert.True(GameSession.Until(() => HostScene.Find(Grid + "1[1]/Btn_new") != null, 20), HostScene.Show("Root/UIChargeGiftList"));
-            Assert.Equal("$0.99", Label(Grid + "1/Mid/Btn_new/Lbl_NEW"));   // the timed pack (gold_package)
-            Assert.Equal("$4.99", Label(Grid + "1[1]/Btn_new/Lbl_NEW"));     // the permanent one (gold_package_permanent)
+            Assert.True(GameSession.Until(() => HostScene.Find(Grid + "2/Btn_new") != null, 20), HostScene.Show("Root/UIChargeGiftList"));
+            Assert.Equal("$0.99", Label(Grid + "1/Mid/Btn_new/Lbl_NEW"));   // the timed pack 1 (gold_package)
+            Assert.Equal("$4.99", Label(Grid + "2/Btn_new/Lbl_NEW"));       // the permanent pack 2 (gold_package_permanent)
             Assert.True(Tap(Grid + "1/Mid/Btn_new"));
-            Assert.True(Tap(Grid + "1[1]/Btn_new"));
+            Assert.True(Tap(Grid + "2/Btn_new"));
+            Assert.Equal(new List<string> { "gold_100", "gold_500" }, NativeSdk.PayAsked.GetRange(asked, NativeSdk.PayAsked.Count - asked));
             GameSession.Frames(1);
             Assert.False(Opened(EUIPage.UI_Buy_Gift_Reward));
             Assert.Equal(gold, DataMgr.Instance.UserData.Gold);

@@ -2,10 +2,10 @@
 // AndroidFenvebex reaches through AndroidJavaClass("com.unity3d.player.UnityPlayer").currentActivity, the push
 // bridge that JPushBinding opens, and the java/util/Locale lookup in ConfigMgr. It answers as the native side
 // does: later (next frame), through UnitySendMessage(callbackObject, method, json) to the object holding
-// FenvebexSDK. Login gives a guest account made from the device id; Pay answers "not paid", always, unless a
-// test sets PayApprovedForTests; the other calls answer nothing; the push bridge goes nowhere; the locale is
-// en_US. Plain C# in the Plugins folder (compiled with the game code) so the host example and tests share it;
-// a host calls NativeSdk.Install() before the game starts.
+// FenvebexSDK. Login gives a guest account made from the device id; Pay keeps the store product it was asked for
+// (PayAsked) and answers "not paid", always, unless a test sets PayApprovedForTests; the other calls answer
+// nothing; the push bridge goes nowhere; the locale is en_US. Plain C# in the Plugins folder (compiled with the
+// game code) so the host example and tests share it; a host calls NativeSdk.Install() before the game starts.
 using System;
 using System.Collections.Generic;
 using System.Security.Cryptography;
@@ -18,6 +18,8 @@ public static class NativeSdk
     public static string callbackObject = "GameMgr";
     /// <summary>Only a test sets this: Pay then answers "paid". The shipped answer is "not paid".</summary>
     public static bool PayApprovedForTests;
+    /// <summary>The store products Pay was asked for (its first argument), in order.</summary>
+    public static readonly List<string> PayAsked = new List<string>();
 
     const string Player = "com.unity3d.player.UnityPlayer", Activity = "com.unity3d.player.UnityPlayerActivity";
     const string LocaleClass = "java/util/Locale", Locale = "java.util.Locale";
@@ -43,7 +45,11 @@ public static class NativeSdk
         if (cls == Activity)
         {
             if (method == "Login") Post("OnAuthLoginResp", GuestAccount(SystemInfo.deviceUniqueIdentifier));
-            else if (method == "Pay") Post("OnPayResp", PayApprovedForTests ? "{\"err\":0}" : "{\"err\":1}");
+            else if (method == "Pay")
+            {
+                PayAsked.Add(args != null && args.Length > 0 ? args[0] as string : null);
+                Post("OnPayResp", PayApprovedForTests ? "{\"err\":0}" : "{\"err\":1}");
+            }
             return null;
         }
         if (cls == LocaleClass && (method == "getDefault" || method == "get:US")) return s_locale ?? (s_locale = new AndroidJavaObject(Locale));
