@@ -371,6 +371,7 @@ public class JobsMagicTests
     // slot 1 takes relic 1003 and slot 2 relic 2002, each through the change page's preview and
     // its confirm; in slot 2 relic 1001 is refused first, as slot 1 holds one of its kind
     // (relic_36). Slot 1 then swapped to 1001 takes the change item; the server keeps the slots.
+    // The details page shows the slots' totals and outputs, and its buttons collect what is ready.
     [Fact]
     public void J29_TheShrinesSlotsTakeAndSwapRelics()
     {
@@ -398,12 +399,23 @@ public class JobsMagicTests
             string details = Show("Root/UIRelicsDetails/DragPanel/Panel/Grid");
             Assert.Contains("relic_icon_1", details);
             Assert.Contains("relic_icon_2", details);
+            // 1001 (attack 5) and 2002 (defence 8, attack 2), raised by the castle's relic bonus (city
+            // attribute 211, +50%); the outputs per hour of their relic_attribute rows (1001 gold 10,
+            // 2002 people 20, after the change: 2624).
+            Assert.Contains("label \"Attack +10.5\"", details);
+            Assert.Contains("label \"Defence +12\"", details);
+            Assert.Contains("label \"Gold output: 10\"", details);
+            Assert.Contains("label \"Population output: 20\"", details);
+            Collect(0, "Gold: ", () => DataMgr.Instance.UserData.Gold, 0);
+            // (the client counts the population up by its output per hour on its own, in steps the
+            // stand-in follows to a unit or two)
+            Collect(1, "Population: ", () => DataMgr.Instance.GetCurCastleInfo().Res_popu.CurrentNum, 2);
             Tap("Root/UIRelicsDetails/Top/Btn_return");
             Wait(() => Loaded(EUIPage.UI_Relics_Worship), "back to the shrine");
         }
         finally
         {
-            Leave(EUIPage.UI_Change_Relics_Use_Item, EUIPage.UI_Change_Relics_Preview, EUIPage.UI_Change_Relics, EUIPage.UI_Relics_Details, EUIPage.UI_Relics_Worship);
+            Leave(EUIPage.UI_Show_Obtain_Award, EUIPage.UI_Change_Relics_Use_Item, EUIPage.UI_Change_Relics_Preview, EUIPage.UI_Change_Relics, EUIPage.UI_Relics_Details, EUIPage.UI_Relics_Worship);
         }
         // The server keeps the slots: the next worship query lists them.
         RelicsDataMgr.Instance.RelicPosInfo = new List<proto.new_message.RelicPosInfo>();
@@ -486,6 +498,21 @@ public class JobsMagicTests
             if (Open(EUIPage.UI_Email_Total)) Tap("Root/UIEmail_Total/Title/btn_Back");
             Leave(EUIPage.UI_Email_Total);
         }
+    }
+
+    /// <summary>A details page's output row (0 gold, 1 people): what it shows ready ("Gold: 40") its
+    /// button collects (4609): the reward page shows it, the player holds that much more, the row
+    /// shows none ready.</summary>
+    static void Collect(int row, string ready, Func<long> held, int slack)
+    {
+        string path = "Root/UIRelicsDetails/DragPanel/Panel/Grid/Info_2(Clone)" + (row > 0 ? "[" + row + "]" : "");
+        Func<string> shown = () => HostScene.Find(path + "/Lbl_2").GetComponent<UILabel>().text;
+        Wait(() => shown().StartsWith(ready) && shown() != ready + "0", "something ready in row " + row + " (2624)");
+        long n = long.Parse(shown().Substring(ready.Length)), before = held();
+        TapWhen(path + "/Btn");
+        Wait(() => Shows("Root/UIRewardShow", "label \"+" + n + "\""), "the reward page (4610)");
+        Wait(() => shown() == ready + "0", "none ready in row " + row);
+        Assert.InRange(held() - before, n - slack, n + slack);
     }
 
     /// <summary>From the shrine: the slot's change page, the relic, its preview, the confirm (through

@@ -31,6 +31,8 @@ namespace GameServerStandIn
             Send(c, 2863, MagicBoxes(0));
             OnlineBoxDue(c);
             Send(c, 4602, CityRelics());
+            Send(c, 2624, RelicOutputs());
+            Player.Obj(player.Castle["resources"], "population")["told"] = Player.Now;   // (the login's 2605 told it the population: AddPeople)
             foreach (var e in LimitEvents()) Send(c, 4717, new s2c_new_limit_activities_info_response { activities_data = e });
             if (player.Root.ContainsKey("world_boss")) Send(c, 4731, WorldBoss());
         }
@@ -122,6 +124,50 @@ namespace GameServerStandIn
             }
             Send(c, 4602, CityRelics());
             Send(c, 3008, new s2c_new_mail_notify { type = 1 });
+        }
+
+        /// <summary>The shrine's outputs (2624, ATTR_TYPE_RELICS_GOLD_OUTPUT and ATTR_TYPE_RELICS_POPULATION): per hour
+        /// the gold_output and population_output of the relic_attribute rows of the relics in its slots ("relics"),
+        /// and what is ready to collect (player.json "relic_output": gold, people).</summary>
+        s2c_attr_response_ntf RelicOutputs()
+        {
+            long gold = 0, people = 0;
+            foreach (JsonData s in Player.List(player.Root, "relics"))
+                foreach (JsonData k in Player.List(player.Root, "city_relics"))
+                    if (Player.Num(s, "id") != 0 && Player.Num(k, "this_id") == Player.Num(s, "id"))
+                    {
+                        gold += ConfigNum("relic_attribute", Player.Num(k, "relic_id"), "gold_output");
+                        people += ConfigNum("relic_attribute", Player.Num(k, "relic_id"), "population_output");
+                    }
+            var o = Player.Obj(player.Root, "relic_output");
+            var n = new s2c_attr_response_ntf { user_id = player.UserId, city_id = player.CityId };
+            n.attr.Add(RelicOutput(ATTR_MSG_TYPE.ATTR_TYPE_RELICS_GOLD_OUTPUT, Player.Num(o, "gold"), gold));
+            n.attr.Add(RelicOutput(ATTR_MSG_TYPE.ATTR_TYPE_RELICS_POPULATION, Player.Num(o, "people"), people));
+            return n;
+        }
+
+        static attr_info RelicOutput(ATTR_MSG_TYPE type, long ready, long perHour)
+        {
+            var j = new JsonData();
+            j["res_current_value"] = ready; j["res_hour_output"] = perHour;
+            return new attr_info { fieldType = (int)type, stringvalue = j.ToJson() };
+        }
+
+        /// <summary>Adds people to the castle's population and tells the client (2624, ATTR_TYPE_USER_CONTRIBUTE). The
+        /// client counts its population up by per_hour (to max) from when it was told ("told": the login, or the last
+        /// such push), so the count goes on from there.</summary>
+        void AddPeople(Connection c, long add)
+        {
+            var p = Player.Obj(player.Castle["resources"], "population");
+            long now = Player.Num(p, "now"), max = Player.Num(p, "max");
+            if (now < max) now = Math.Min(max, now + Player.Num(p, "per_hour") * (Player.Now - Player.Num(p, "told", Player.Now)) / 3600);
+            p["now"] = now + add;
+            p["told"] = Player.Now;
+            var j = new JsonData();
+            j["cur_population"] = Player.Num(p, "now"); j["hour_output"] = Player.Num(p, "per_hour"); j["max_population"] = max;
+            var n = new s2c_attr_response_ntf { user_id = player.UserId, city_id = player.CityId };
+            n.attr.Add(new attr_info { fieldType = (int)ATTR_MSG_TYPE.ATTR_TYPE_USER_CONTRIBUTE, stringvalue = j.ToJson() });
+            Send(c, 2624, n);
         }
 
         /// <summary>A timed box (player.json "online_box", "dragon_gold", "dragon_magic": itemid, itemcount, seconds) as
@@ -344,6 +390,21 @@ namespace GameServerStandIn
                         item["count"] = Player.Num(item, "count") - 1;
                         After(0, () => Send(c, 3201, Bag()));
                     }
+                    After(0, () => Send(c, 2624, RelicOutputs()));   // the slots' outputs
+                    break;
+                }
+                case 4609:
+                {
+                    // What the shrine has ready is collected (reward_type 8 the gold, 9 the people: "relic_output"): the
+                    // gold (AddGold) or the castle's people (AddPeople), then the outputs with none of it ready.
+                    var r = (s2c_get_relic_worship_reward_response)reply;
+                    var o = Player.Obj(player.Root, "relic_output");
+                    string key = r.reward_type == 8 ? "gold" : r.reward_type == 9 ? "people" : null;
+                    if (key == null || Player.Num(o, key) <= 0) { r.error_code = 1; break; }
+                    r.reward_count = (int)Player.Num(o, key);
+                    o[key] = 0;
+                    if (key == "gold") AddGold(c, r.reward_count); else AddPeople(c, r.reward_count);
+                    Send(c, 2624, RelicOutputs());
                     break;
                 }
                 case 2864:

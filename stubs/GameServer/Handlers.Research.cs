@@ -66,13 +66,20 @@ namespace GameServerStandIn
         }
 
         /// <summary>The city's bonus attributes a 2623 request asks for, from player.json
-        /// "city_attrs" (attribute id to value).</summary>
+        /// "city_attrs" (attribute id to value); its own bonuses (CityBuffAttribute's ids 200-213, e.g. 211 the
+        /// shrine's relic bonus), which the client never names, go with every request for the city.</summary>
         void CityAttrs(c2s_attr_request r, s2c_attr_response_ntf a)
         {
             JsonData attrs = Player.Obj(player.Castle, "city_attrs");
             foreach (int t in r.Attr)
                 if (attrs.ContainsKey(t.ToString()))
                     a.attr.Add(new attr_info { fieldType = t, int32value = (int)Player.Num(attrs, t.ToString()) });
+            foreach (string k in attrs.Keys)
+            {
+                int t = int.Parse(k);
+                if (t >= 200 && t <= 213 && r.city_id == player.CityId && !r.Attr.Contains(t))
+                    a.attr.Add(new attr_info { fieldType = t, int32value = (int)Player.Num(attrs, k) });
+            }
         }
 
         object GameResearch(Connection c, int id, object req)

@@ -1,7 +1,9 @@
 namespace proto.new_message
 {
   // Values are not known from the client; numbered in order of first use in src, except that
-  // the city attributes take values NetUsefulTool.HandleAttiMsg routes to a city (2, 6-9, above 500).
+  // the city attributes take values NetUsefulTool.HandleAttiMsg routes to a city (2, 6-9, above 500),
+  // and the rates it hands on to CityBuffAttribute.UpdataValue take, in order, the ids that reads
+  // (life_value 200-213, e.g. 211 the shrine's relic bonus).
   [global::ProtoBuf.ProtoContract(Name=@"ATTR_MSG_TYPE")]
   public enum ATTR_MSG_TYPE
   {
@@ -187,32 +189,32 @@ namespace proto.new_message
     ATTR_TYPE_CITY_LEFT_AID_CAP = 90,
     [global::ProtoBuf.ProtoEnum(Name=@"ATTR_TYPE_HERO_ICON", Value=91)]
     ATTR_TYPE_HERO_ICON = 91,
-    [global::ProtoBuf.ProtoEnum(Name=@"ATTR_TYPE_LADY_1_RESERVE_RATE", Value=92)]
-    ATTR_TYPE_LADY_1_RESERVE_RATE = 92,
-    [global::ProtoBuf.ProtoEnum(Name=@"ATTR_TYPE_LADY_1_ATTACK_WALLS_RATE", Value=93)]
-    ATTR_TYPE_LADY_1_ATTACK_WALLS_RATE = 93,
-    [global::ProtoBuf.ProtoEnum(Name=@"ATTR_TYPE_LADY_1_FOOD_OUTPUT_RATE", Value=94)]
-    ATTR_TYPE_LADY_1_FOOD_OUTPUT_RATE = 94,
-    [global::ProtoBuf.ProtoEnum(Name=@"ATTR_TYPE_LADY_1_CITY_HP_RATE", Value=95)]
-    ATTR_TYPE_LADY_1_CITY_HP_RATE = 95,
-    [global::ProtoBuf.ProtoEnum(Name=@"ATTR_TYPE_LADY_2_RESERVE_RATE", Value=96)]
-    ATTR_TYPE_LADY_2_RESERVE_RATE = 96,
-    [global::ProtoBuf.ProtoEnum(Name=@"ATTR_TYPE_LADY_2_ATTACK_WALLS_RATE", Value=97)]
-    ATTR_TYPE_LADY_2_ATTACK_WALLS_RATE = 97,
-    [global::ProtoBuf.ProtoEnum(Name=@"ATTR_TYPE_LADY_2_FOOD_OUTPUT_RATE", Value=98)]
-    ATTR_TYPE_LADY_2_FOOD_OUTPUT_RATE = 98,
-    [global::ProtoBuf.ProtoEnum(Name=@"ATTR_TYPE_LADY_2_CITY_HP_RATE", Value=99)]
-    ATTR_TYPE_LADY_2_CITY_HP_RATE = 99,
-    [global::ProtoBuf.ProtoEnum(Name=@"ATTR_TYPE_LADY_3_RESERVE_RATE", Value=100)]
-    ATTR_TYPE_LADY_3_RESERVE_RATE = 100,
-    [global::ProtoBuf.ProtoEnum(Name=@"ATTR_TYPE_LADY_3_ATTACK_WALLS_RATE", Value=101)]
-    ATTR_TYPE_LADY_3_ATTACK_WALLS_RATE = 101,
-    [global::ProtoBuf.ProtoEnum(Name=@"ATTR_TYPE_LADY_3_FOOD_OUTPUT_RATE", Value=102)]
-    ATTR_TYPE_LADY_3_FOOD_OUTPUT_RATE = 102,
-    [global::ProtoBuf.ProtoEnum(Name=@"ATTR_TYPE_LADY_3_CITY_HP_RATE", Value=103)]
-    ATTR_TYPE_LADY_3_CITY_HP_RATE = 103,
-    [global::ProtoBuf.ProtoEnum(Name=@"ATTR_TYPE_LADY_4_RESERVE_RATE", Value=104)]
-    ATTR_TYPE_LADY_4_RESERVE_RATE = 104,
+    [global::ProtoBuf.ProtoEnum(Name=@"ATTR_TYPE_LADY_1_RESERVE_RATE", Value=200)]
+    ATTR_TYPE_LADY_1_RESERVE_RATE = 200,
+    [global::ProtoBuf.ProtoEnum(Name=@"ATTR_TYPE_LADY_1_ATTACK_WALLS_RATE", Value=201)]
+    ATTR_TYPE_LADY_1_ATTACK_WALLS_RATE = 201,
+    [global::ProtoBuf.ProtoEnum(Name=@"ATTR_TYPE_LADY_1_FOOD_OUTPUT_RATE", Value=203)]
+    ATTR_TYPE_LADY_1_FOOD_OUTPUT_RATE = 203,
+    [global::ProtoBuf.ProtoEnum(Name=@"ATTR_TYPE_LADY_1_CITY_HP_RATE", Value=204)]
+    ATTR_TYPE_LADY_1_CITY_HP_RATE = 204,
+    [global::ProtoBuf.ProtoEnum(Name=@"ATTR_TYPE_LADY_2_RESERVE_RATE", Value=205)]
+    ATTR_TYPE_LADY_2_RESERVE_RATE = 205,
+    [global::ProtoBuf.ProtoEnum(Name=@"ATTR_TYPE_LADY_2_ATTACK_WALLS_RATE", Value=206)]
+    ATTR_TYPE_LADY_2_ATTACK_WALLS_RATE = 206,
+    [global::ProtoBuf.ProtoEnum(Name=@"ATTR_TYPE_LADY_2_FOOD_OUTPUT_RATE", Value=207)]
+    ATTR_TYPE_LADY_2_FOOD_OUTPUT_RATE = 207,
+    [global::ProtoBuf.ProtoEnum(Name=@"ATTR_TYPE_LADY_2_CITY_HP_RATE", Value=208)]
+    ATTR_TYPE_LADY_2_CITY_HP_RATE = 208,
+    [global::ProtoBuf.ProtoEnum(Name=@"ATTR_TYPE_LADY_3_RESERVE_RATE", Value=209)]
+    ATTR_TYPE_LADY_3_RESERVE_RATE = 209,
+    [global::ProtoBuf.ProtoEnum(Name=@"ATTR_TYPE_LADY_3_ATTACK_WALLS_RATE", Value=210)]
+    ATTR_TYPE_LADY_3_ATTACK_WALLS_RATE = 210,
+    [global::ProtoBuf.ProtoEnum(Name=@"ATTR_TYPE_LADY_3_FOOD_OUTPUT_RATE", Value=211)]
+    ATTR_TYPE_LADY_3_FOOD_OUTPUT_RATE = 211,
+    [global::ProtoBuf.ProtoEnum(Name=@"ATTR_TYPE_LADY_3_CITY_HP_RATE", Value=212)]
+    ATTR_TYPE_LADY_3_CITY_HP_RATE = 212,
+    [global::ProtoBuf.ProtoEnum(Name=@"ATTR_TYPE_LADY_4_RESERVE_RATE", Value=213)]
+    ATTR_TYPE_LADY_4_RESERVE_RATE = 213,
     [global::ProtoBuf.ProtoEnum(Name=@"ATTR_TYPE_HERO_LEVEL", Value=105)]
     ATTR_TYPE_HERO_LEVEL = 105,
     [global::ProtoBuf.ProtoEnum(Name=@"ATTR_TYPE_HERO_LEVEL_EXP", Value=106)]
