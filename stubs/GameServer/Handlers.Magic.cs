@@ -32,7 +32,6 @@ namespace GameServerStandIn
             OnlineBoxDue(c);
             Send(c, 4602, CityRelics());
             Send(c, 2624, RelicOutputs());
-            Player.Obj(player.Castle["resources"], "population")["told"] = Player.Now;   // (the login's 2605 told it the population: AddPeople)
             foreach (var e in LimitEvents()) Send(c, 4717, new s2c_new_limit_activities_info_response { activities_data = e });
             if (player.Root.ContainsKey("world_boss")) Send(c, 4731, WorldBoss());
         }
@@ -153,18 +152,15 @@ namespace GameServerStandIn
             return new attr_info { fieldType = (int)type, stringvalue = j.ToJson() };
         }
 
-        /// <summary>Adds people to the castle's population and tells the client (2624, ATTR_TYPE_USER_CONTRIBUTE). The
-        /// client counts its population up by per_hour (to max) from when it was told ("told": the login, or the last
-        /// such push), so the count goes on from there.</summary>
+        /// <summary>Adds people to the castle's population (counted on by its per_hour, Player.Held) and tells the client
+        /// (2624, ATTR_TYPE_USER_CONTRIBUTE).</summary>
         void AddPeople(Connection c, long add)
         {
             var p = Player.Obj(player.Castle["resources"], "population");
-            long now = Player.Num(p, "now"), max = Player.Num(p, "max");
-            if (now < max) now = Math.Min(max, now + Player.Num(p, "per_hour") * (Player.Now - Player.Num(p, "told", Player.Now)) / 3600);
-            p["now"] = now + add;
-            p["told"] = Player.Now;
+            p["now"] = Player.Held(p) + add;
+            p["since"] = Player.Now;
             var j = new JsonData();
-            j["cur_population"] = Player.Num(p, "now"); j["hour_output"] = Player.Num(p, "per_hour"); j["max_population"] = max;
+            j["cur_population"] = Player.Num(p, "now"); j["hour_output"] = Player.Num(p, "per_hour"); j["max_population"] = Player.Num(p, "max");
             var n = new s2c_attr_response_ntf { user_id = player.UserId, city_id = player.CityId };
             n.attr.Add(new attr_info { fieldType = (int)ATTR_MSG_TYPE.ATTR_TYPE_USER_CONTRIBUTE, stringvalue = j.ToJson() });
             Send(c, 2624, n);
