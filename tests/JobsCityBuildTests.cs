@@ -39,8 +39,8 @@ public class JobsCityBuildTests
     }
 
     // J5: a research card opens its details, whose develop button (2902) starts the research on
-    // the develop queue; the server's end push (2616) finishes it, and the page's next query
-    // (2900, when it opens again) shows the card one level up.
+    // the develop queue and takes what the details' rows need; the server's end push (2616)
+    // finishes it, and the page's next query (2900, when it opens again) shows the card one level up.
     [Fact]
     public void ResearchFinishesAndTheNextQueryShowsIt()
     {
@@ -57,8 +57,10 @@ public class JobsCityBuildTests
             Assert.True(HostScene.Tap(HostScene.Find(card)));
             string develop = "Root/UITechnologyDetails/Upper_bg/Btn_Item1/btn_develop";
             Assert.True(GameSession.Until(() => HostScene.Find(develop) != null, 5));
+            long[] held = JobsCityTests.Held(), need = JobsCityTests.Needed("Root/UITechnologyDetails/Mid/DragPanel/Panel/Grid");
             Assert.True(HostScene.Tap(HostScene.Find(develop)));
             Assert.True(GameSession.Until(() => DataMgr.Instance.GetCityTimeQueue(city, TimeQueueType.Develop).GetFirstBarInfo() != null, 10));
+            JobsCityTests.AssertTaken(held, need);
             Assert.Equal(0, DataMgr.Instance.TechMgr.GetCityTechInfo(30101).ReseState);
             Assert.True(GameSession.Until(() => DataMgr.Instance.TechMgr.GetCityTechInfo(30101).ReseState == 1, 15));
             Assert.Equal(level + 1, DataMgr.Instance.TechMgr.GetCityTechInfo(30101).Level);
@@ -84,8 +86,9 @@ public class JobsCityBuildTests
     }
 
     // J6: the school's policy button opens the research page; the freedom tree's first slot opens
-    // its policy's pop-up, whose develop button (4305) makes it the player's: the tree shows its
-    // level, and the next info request (4307, as the school sends it) lists it from the server.
+    // its policy's pop-up, whose develop button (4305) makes it the player's and takes the culture
+    // the pop-up needs: the tree shows its level, and the next info request (4307, as the school
+    // sends it) lists it from the server.
     [Fact]
     public void DevelopPolicyIsListedByTheNextInfoRequest()
     {
@@ -104,8 +107,13 @@ public class JobsCityBuildTests
             Assert.Equal("0/2", HostScene.Find(slot + "Lbl_num").GetComponent<UILabel>().text);
             Assert.True(HostScene.Tap(HostScene.Find(slot + "research")));
             Assert.True(GameSession.Until(() => HostScene.Find("Root/UISystemPop/bg_pop/Bottom/Btn_right") != null, 5));
+            // The culture held against what the policy needs: "5,000/100".
+            string[] culture = HostScene.Find("Root/UISystemPop/bg_pop/Bottom/Fore/Lbl_num").GetComponent<UILabel>().text.Replace(",", "").Split('/');
+            long held = long.Parse(culture[0]), need = long.Parse(culture[1]);
+            Assert.Equal(DataMgr.Instance.GetCurCastleInfo().Res_culture.CurrentNum, held);
             Assert.True(HostScene.Tap(HostScene.Find("Root/UISystemPop/bg_pop/Bottom/Btn_right")));
             Assert.True(GameSession.Until(() => SystemDataMgr.Instance.systemData.systemDatas.Contains(1001), 10));
+            Assert.True(GameSession.Until(() => DataMgr.Instance.GetCurCastleInfo().Res_culture.CurrentNum == held - need, 5));
             Assert.Equal("1/2", HostScene.Find(slot + "Lbl_num").GetComponent<UILabel>().text);
             SystemInfoData before = SystemDataMgr.Instance.systemData;
             SystemDataMgr.Instance.Snyc_System_Info_Request(OpenSystemType.System);
@@ -121,9 +129,10 @@ public class JobsCityBuildTests
         }
     }
 
-    // J3: the barracks' train button opens the training page; the troop's row and the train button
-    // (the slider at the most the city trains at once) put the troops on the troop queue; when the
-    // server ends it, the page lists them.
+    // J3: the barracks' train button opens the training page; the troop's row (its slider at the most the
+    // city trains at once) and 50 typed, the train button puts them on the troop queue and takes what the
+    // page's cost rows show (the troop's costs less the city's cut, times 50); when the server ends it, the
+    // page lists them.
     [Fact]
     public void TrainedTroopsJoinTheArmy()
     {
@@ -136,11 +145,17 @@ public class JobsCityBuildTests
             JobsCityTests.TapPlot(3);
             Assert.True(JobsCityTests.TapTouchButton("train"));
             Assert.True(JobsCityTests.Tap("Root/UITraining/Mid/" + table + "/1002"));
-            int n = int.Parse(HostScene.Find("Root/UITraining/Mid/Training/ResInfo/NumSlider/spr_Input").GetComponent<UILabel>().text);
-            Assert.Equal(DataMgr.Instance.GetCurCastleInfo().TroopSize, n);
+            string input = "Root/UITraining/Mid/Training/ResInfo/NumSlider/spr_Input";
+            Assert.Equal(DataMgr.Instance.GetCurCastleInfo().TroopSize, int.Parse(HostScene.Find(input).GetComponent<UILabel>().text));
+            Assert.True(HostScene.Type(HostScene.Find(input), "50", false));
+            GameSession.Frames(0.2);
+            int n = int.Parse(HostScene.Find(input).GetComponent<UILabel>().text);
+            Assert.Equal(50, n);
+            long[] held = JobsCityTests.Held(), need = JobsCityTests.TrainingCost();
             Assert.True(JobsCityTests.Tap("Root/UITraining/Mid/Training/ResInfo/Btn_Train"));
             Assert.True(GameSession.Until(() => DataMgr.Instance.GetCityTimeBarInfo(city, TimeQueueType.Troop, 1002) != null, 10));
             Assert.Equal(n, DataMgr.Instance.GetCityTimeBarInfo(city, TimeQueueType.Troop, 1002).BarCount);
+            JobsCityTests.AssertTaken(held, need);
             Assert.Null(UIMgr.Instance.GetPage(EUIPage.UI_Training));
             Assert.True(GameSession.Until(() => DataMgr.Instance.GetCityTimeBarInfo(city, TimeQueueType.Troop, 1002) == null, 15));
             Assert.Equal(before + n, JobsCityTests.Listed(3, "train", table, 1002));
@@ -152,7 +167,8 @@ public class JobsCityBuildTests
     }
 
     // J4: the hospital's heal button opens the treat page; select-all and treat start the heal
-    // queue; when the server ends it, the wounded are back among the troops.
+    // queue and take what the page's rows show; when the server ends it, the wounded are back among
+    // the troops.
     [Fact]
     public void HealedTroopsLeaveTheWounded()
     {
@@ -167,8 +183,10 @@ public class JobsCityBuildTests
             int hurt = castle.Troops["1001"].HurtNum, normal = castle.Troops["1001"].NormNum;
             Assert.True(hurt > 0);
             Assert.True(JobsCityTests.Tap("Root/UITreatArmy/Mid/Btn_All"));
+            long[] held = JobsCityTests.Held(), need = JobsCityTests.TreatCost();
             Assert.True(JobsCityTests.Tap("Root/UITreatArmy/Mid/Btn_Treat"));
             Assert.True(GameSession.Until(() => DataMgr.Instance.GetCityTimeBarInfo(city, TimeQueueType.Recover_Troop, 0) != null, 10));
+            JobsCityTests.AssertTaken(held, need);
             Assert.Null(UIMgr.Instance.GetPage(EUIPage.UI_TreatArmy));
             Assert.True(GameSession.Until(() => DataMgr.Instance.GetCityTimeBarInfo(city, TimeQueueType.Recover_Troop, 0) == null, 15));
             JobsCityTests.TapPlot(13);

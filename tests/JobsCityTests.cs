@@ -2,6 +2,8 @@
 // from an empty plot's list, demolishing, unlocking a plot and taking its reward, item speed-ups, traps,
 // dismissing, calling up reserves, repairing traps; and the pages' own refusals. Each starts with a tap
 // on a city plot, as the player's finger gives it, and goes on through the pages' buttons.
+using System;
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -55,6 +57,75 @@ public class JobsCityTests
         return n;
     }
 
+    static readonly string[] Res = { "food", "wood", "stone", "iron", "sliver" };
+
+    /// <summary>What the castle holds of each resource (food, wood, stone, iron, silver), as the pages read it.</summary>
+    internal static long[] Held()
+    {
+        UserCastleInfo castle = DataMgr.Instance.GetCurCastleInfo();
+        return Array.ConvertAll(Res, r => castle.GetResNum(r));
+    }
+
+    /// <summary>A count as a page shows it in full ("570", "1,000"); a rounded one ("2.28K") would throw.</summary>
+    static long Number(string shown)
+    {
+        return long.Parse(shown.Replace(",", ""));
+    }
+
+    /// <summary>What the rows of a building pop-up's or a research's list need (a resource row is named by its key,
+    /// 45 food to 49 silver, and reads "held/needed"), by resource.</summary>
+    internal static long[] Needed(string grid)
+    {
+        long[] need = new long[Res.Length];
+        foreach (Transform row in HostScene.Find(grid).transform)
+        {
+            Transform name = row.Find("lbl_Name"), num = row.Find("lbl_Num");
+            for (int r = 0; r < Res.Length && name != null && num != null; r++)
+            {
+                if (name.GetComponent<UILabel>().text != I18N.T((45 + r).ToString()) + ":") continue;
+                string shown = num.GetComponent<UILabel>().text;   // "[361C00]50,000/200[-]"
+                shown = shown.Substring(shown.IndexOf('/') + 1);
+                need[r] = Number(shown.Substring(0, shown.IndexOf('[')));
+            }
+        }
+        Assert.True(need.Any(n => n > 0), HostScene.Show(grid));
+        return need;
+    }
+
+    /// <summary>What the training page's cost rows (an icon of the resource, the count for the troops chosen) show.</summary>
+    internal static long[] TrainingCost()
+    {
+        long[] need = new long[Res.Length];
+        foreach (Transform row in HostScene.Find("Root/UITraining/Mid/Training/ResInfo/GirdRoot/ResGrid").transform)
+            need[Array.FindIndex(Res, r => UIUsefulTool.SetResPic(r) == row.Find("spr_Pic").GetComponent<UISprite>().spriteName)] =
+                Number(row.Find("lbl_CurNum").GetComponent<UILabel>().text);
+        Assert.True(need.Any(n => n > 0), HostScene.Show("Root/UITraining/Mid/Training/ResInfo"));
+        return need;
+    }
+
+    /// <summary>What the treat page's resource rows (Res_0 food to Res_4 silver, "needed/held") show for the chosen.</summary>
+    internal static long[] TreatCost()
+    {
+        long[] need = new long[Res.Length];
+        for (int r = 0; r < Res.Length; r++)
+        {
+            string shown = HostScene.Find("Root/UITreatArmy/Mid/ResList/ResGrid/Res_" + r + "/lbl_Num").GetComponent<UILabel>().text;
+            need[r] = Number(shown.Substring(0, shown.IndexOf('/')));
+        }
+        Assert.True(need.Any(n => n > 0), HostScene.Show("Root/UITreatArmy/Mid/ResList"));
+        return need;
+    }
+
+    /// <summary>The castle comes to hold what it held less what the page needed of each resource it needed (the
+    /// server's 2624 after the request; iron, which none of these needs, grows as the city makes it).</summary>
+    internal static void AssertTaken(long[] held, long[] need)
+    {
+        Func<long[], long[]> needed = a => a.Where((x, r) => need[r] != 0).ToArray();
+        long[] left = needed(held.Select((h, r) => h - need[r]).ToArray());
+        GameSession.Until(() => needed(Held()).SequenceEqual(left), 10);
+        Assert.Equal(left, needed(Held()));
+    }
+
     /// <summary>Closes the pages the city jobs open (also after a failed step), and the empty-list notice.</summary>
     internal static void CloseCityPages()
     {
@@ -80,7 +151,8 @@ public class JobsCityTests
         return go == null ? null : go.GetComponent<UILabel>().text;
     }
 
-    // J2: the list of the empty inner plot 16 builds the tavern; the plot holds it when the time is up.
+    // J2: the list of the empty inner plot 16 builds the tavern, which takes what its pop-up's rows need; the plot
+    // holds it when the time is up.
     [Fact]
     public void NewBuildingFromTheEmptyPlotsList()
     {
@@ -90,8 +162,11 @@ public class JobsCityTests
         {
             TapPlot(16);
             Assert.True(Tap("Root/UIBuildingList/Mid/ListPanel/ItemGrid/11001"));
+            Assert.True(GameSession.Until(() => HostScene.Find("Root/UIBuildingPop/Build/ScrollView/Grid") != null, 5));
+            long[] held = Held(), need = Needed("Root/UIBuildingPop/Build/ScrollView/Grid");
             Assert.True(Tap("Root/UIBuildingPop/Build/CanBuild/btn_Build"));
             Assert.Null(UIMgr.Instance.GetPage(EUIPage.UI_BuildingList));
+            AssertTaken(held, need);
             Assert.True(GameSession.Until(() => Building(16) != null && Building(16).State == buildState.creating, 10));
             Assert.True(GameSession.Until(() => Building(16).State == buildState.normal, 15));
             Assert.Equal(11001, Building(16).BuildID);
@@ -156,8 +231,8 @@ public class JobsCityTests
         }
     }
 
-    // J2: an upgrade under way shows the touch panel's speed-up; the build speed-up item of the
-    // speed-up page ends it at once, and the bag has one fewer.
+    // J2: the lumber mill's upgrade takes what its pop-up's rows need; under way it shows the touch panel's
+    // speed-up; the build speed-up item of the speed-up page ends it at once, and the bag has one fewer.
     [Fact]
     public void SpeedUpItemFinishesTheUpgradeAtOnce()
     {
@@ -168,8 +243,11 @@ public class JobsCityTests
             uint items = ItemMgr.Instance.GetHaveCountByItemID_Bag(30002);
             TapPlot(5);
             Assert.True(TapTouchButton("upgrade"));
+            Assert.True(GameSession.Until(() => HostScene.Find("Root/UIBuildingPop/Build/ScrollView/Grid") != null, 5));
+            long[] held = Held(), need = Needed("Root/UIBuildingPop/Build/ScrollView/Grid");
             Assert.True(Tap("Root/UIBuildingPop/Build/CanBuild/btn_Build"));
             Assert.True(GameSession.Until(() => Building(5).State == buildState.updating, 10));
+            AssertTaken(held, need);
             TapPlot(5);
             Assert.True(TapTouchButton("speedUp"));
             Assert.True(Tap("Root/UISpeedUp/ListBg/ItemPanel/Grid/30002/UseButton"));
@@ -211,7 +289,8 @@ public class JobsCityTests
         }
     }
 
-    // J3: the armory's trap button lists the traps; the trap trained joins the traps when the time is up.
+    // J3: the armory's trap button lists the traps; the 20 traps typed take what the page's cost rows show and
+    // join the traps when the time is up.
     [Fact]
     public void TrainedTrapsJoinTheTraps()
     {
@@ -222,10 +301,15 @@ public class JobsCityTests
             TapPlot(12);
             Assert.True(TapTouchButton("trap"));
             Assert.True(Tap("Root/UITraining/Mid/InfoPan_Trap/PanelBg/TypeView/Normal/table/3001"));
+            Assert.True(int.Parse(Shown("Root/UITraining/Mid/Training/ResInfo/NumSlider/spr_Input")) > 20);
+            Assert.True(HostScene.Type(HostScene.Find("Root/UITraining/Mid/Training/ResInfo/NumSlider/spr_Input"), "20", false));
+            GameSession.Frames(0.2);
             int n = int.Parse(Shown("Root/UITraining/Mid/Training/ResInfo/NumSlider/spr_Input"));
-            Assert.True(n > 0);
+            Assert.Equal(20, n);
+            long[] held = Held(), need = TrainingCost();
             Assert.True(Tap("Root/UITraining/Mid/Training/ResInfo/Btn_Train"));
             Assert.True(GameSession.Until(() => DataMgr.Instance.GetCityTimeBarInfo(City, TimeQueueType.Trap, 3001) != null, 10));
+            AssertTaken(held, need);
             Assert.True(GameSession.Until(() => DataMgr.Instance.GetCityTimeBarInfo(City, TimeQueueType.Trap, 3001) == null, 15));
             Assert.Equal(before + n, Listed(12, "trap", "InfoPan_Trap/PanelBg/TypeView/Normal/table", 3001));
         }
@@ -322,7 +406,8 @@ public class JobsCityTests
         }
     }
 
-    // J4: the wall's repair button lists the damaged traps; repairing all of them leaves none damaged.
+    // J4: the wall's repair button lists the damaged traps; repairing all of them takes what the page's rows show
+    // and leaves none damaged.
     [Fact]
     public void RepairedTrapsLeaveTheDamaged()
     {
@@ -333,8 +418,10 @@ public class JobsCityTests
             Assert.True(TapTouchButton("xiufuxianjing"));
             Assert.True(GameSession.Until(() => HostScene.Find("Root/UITreatArmy/Mid/InfoPanel/View/Grid/3001") != null, 5));
             Assert.True(Tap("Root/UITreatArmy/Mid/Btn_All"));
+            long[] held = Held(), need = TreatCost();
             Assert.True(Tap("Root/UITreatArmy/Mid/Btn_Treat"));
             Assert.True(GameSession.Until(() => DataMgr.Instance.GetCityTimeBarInfo(City, TimeQueueType.Recover_Trap, 0) != null, 10));
+            AssertTaken(held, need);
             Assert.True(GameSession.Until(() => DataMgr.Instance.GetCityTimeBarInfo(City, TimeQueueType.Recover_Trap, 0) == null, 15));
             TapPlot(30);
             Assert.True(TapTouchButton("xiufuxianjing"));

@@ -212,9 +212,10 @@ public class JobsKingdomTests
     }
 
     // J14: scouting another player's castle: the scout page shows the price (the castle level's
-    // scout_cost less the server's discount), its button sends the scout, and when it reaches the
-    // castle the report mail arrives (the main menu's mail count goes up) telling what it holds.
-    // A castle that turns scouts away answers with the server's refusal instead.
+    // scout_cost less the server's discount), its button sends the scout and the silver goes down
+    // by the price, and when it reaches the castle the report mail arrives (the main menu's mail
+    // count goes up) telling what it holds. A castle that turns scouts away answers with the
+    // server's refusal instead, and takes nothing.
     [Fact]
     public void ScoutShowsThePriceAndTheReportMailArrives()
     {
@@ -223,6 +224,7 @@ public class JobsKingdomTests
         {
             // Ivo's castle (not of an alliance the alliance tests join) has its scout switch on: the server
             // turns the scout away (2735), the popup tells so and no scout sets out.
+            long silver = DataMgr.Instance.GetCurCastleInfo().GetResNum("sliver");
             TapTile(IvosKeep, "scout");
             TapMenu("scout");
             Assert.True(GameSession.Until(() => At("Root/UIReconRequest/Bg/Btn_recon") != null, 5));
@@ -231,6 +233,7 @@ public class JobsKingdomTests
             Assert.True(GameSession.Until(() => PopupText().Contains("This castle turns scouts away."), 5), PopupText());
             Assert.Contains("lbl_Title  label \"Notice\"", PopupText());
             Assert.Null(March(IvosKeep.x, IvosKeep.y));
+            Assert.Equal(silver, DataMgr.Instance.GetCurCastleInfo().GetResNum("sliver"));
             ClosePopup();
             UIMgr.Instance.Close(EUIPage.UI_Recon_Request);
             GameSession.Frames(0.2);
@@ -244,8 +247,10 @@ public class JobsKingdomTests
             Assert.Equal(20, ReconMgr.Instance.Scout_consume);
             Assert.Equal((int.Parse(ConfigMgr.Instance.getValue(level, "scout_cost", "city_level")) - 20).ToString("N0"), At(price).GetComponent<UILabel>().text);
             Assert.Contains("Lbl_name  label \"Fenn\"", HostScene.Show("Root/UIReconRequest"));
+            long cost = long.Parse(At(price).GetComponent<UILabel>().text.Replace(",", ""));
             Assert.True(Tap("Root/UIReconRequest/Bg/Btn_recon"));
             Assert.False(Open(EUIPage.UI_Recon_Request));
+            Assert.True(GameSession.Until(() => DataMgr.Instance.GetCurCastleInfo().GetResNum("sliver") == silver - cost, 5));
             Assert.True(GameSession.Until(() => EmailDataMgr.Unread_Email_num == unread + 1, 15));
             Assert.Contains("lbl_Num  label \"" + (unread + 1) + "\"", HostScene.Show("Root/UIMainMenu/Bottom/Btns/btn_Email"));
             // The scout comes home.

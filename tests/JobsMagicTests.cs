@@ -95,7 +95,7 @@ public class JobsMagicTests
             Tap("Root/UICardsUpGrade/btn_Upgrade0");
             // The unlock plays, then the card's page closes by itself.
             Wait(() => Card(10002) != null && !Open(EUIPage.UI_CardsUpGrade), "the unlocked card");
-            Assert.Equal(1, ItemMgr.Instance.GetHaveCountByItemID_CardItem(10002));
+            Assert.Equal(3 - 2, ItemMgr.Instance.GetHaveCountByItemID_CardItem(10002));
             Assert.Null(HostScene.Find(Cards + "item1/10002/spr_Lock"));
             Assert.Contains("label \"1/4\"", Show(Cards + "item1/ProgressBarItem"));
 
@@ -116,9 +116,10 @@ public class JobsMagicTests
         }
     }
 
-    // J27: card 10001 upgraded from its page (level 2 shows the next level's needs, which the
-    // tower's level 1 does not meet); the tower's magic level raised with stardust (magic_power),
-    // after which the 250 stardust no longer reach the next level's 400 and the button stays off.
+    // J27: card 10001 upgraded from its page with the pieces it shows (level 2 shows the next level's
+    // needs, which the tower's level 1 does not meet); the tower's magic level raised with the stardust
+    // its page shows (magic_power), which the server takes, after which the 50 left no longer reach the
+    // next level's 400 and the button stays off.
     [Fact]
     public void J27_UpgradeACardAndTheTowersMagicLevel()
     {
@@ -130,10 +131,14 @@ public class JobsMagicTests
             int level = DataMgr.Instance.Dic_MagicSkill_Info[10001];
             Tap(Cards + "item0/10001");
             Wait(() => Loaded(EUIPage.UI_CardsUpGrade), "the card's page");
+            // The pieces held against what the level takes: "[00F600]5/4[-]".
+            string[] pieces = HostScene.Find("Root/UICardsUpGrade/MagicLevel/ResCount/lbl_Count").GetComponent<UILabel>().text.Replace("[00F600]", "").Replace("[-]", "").Split('/');
+            int have = int.Parse(pieces[0]), take = int.Parse(pieces[1]);
             Tap("Root/UICardsUpGrade/btn_Upgrade0");   // the next level's preview
             Wait(() => Shows("Root/UICardsUpGrade/UpdateInfo/CardLevel", "(+1)"), "the preview");
             Tap("Root/UICardsUpGrade/btn_Upgrade1");
             Wait(() => DataMgr.Instance.Dic_MagicSkill_Info[10001] == level + 1, "the card's new level (2803)");
+            Assert.Equal(have - take, ItemMgr.Instance.GetHaveCountByItemID_CardItem(10001));
             Wait(() => Shows("Root/UICardsUpGrade/MagicLevel/MagicLevel", "Needs magic tower level 2"), "the next level's needs");
             Assert.Contains("pro_cha", Show("Root/UICardsUpGrade/MagicLevel/MagicLevel"));
             Tap("Root/UICardsUpGrade/btn_Close");
@@ -144,10 +149,14 @@ public class JobsMagicTests
             PlotButton(14, "magic_power");
             Wait(() => Loaded(EUIPage.UI_MagicExp), "the magic power page");
             int magic = DataMgr.Instance.Dic_City_MagicInfo[DataMgr.CCastleGuid].magic_level;
-            Assert.Contains("label \"250/" + (magic == 2 ? 200 : 400) + "\"", Show("Root/UIMagicExp/StarsCount/lbl_Num"));
+            // The stardust held against what the level takes: "250/200".
+            string[] stars = HostScene.Find("Root/UIMagicExp/StarsCount/lbl_Num").GetComponent<UILabel>().text.Split('/');
+            int dust = int.Parse(stars[0]), need = int.Parse(stars[1]);
+            Assert.Equal(DataMgr.Instance.UserData.MagicDust, dust);
             Tap("Root/UIMagicExp/Btn_Add");
             Wait(() => DataMgr.Instance.Dic_City_MagicInfo[DataMgr.CCastleGuid].magic_level == magic + 1, "the new magic level (2857)");
-            Wait(() => Shows("Root/UIMagicExp/StarsCount/lbl_Num", "250/400"), "the next level's cost");
+            Wait(() => DataMgr.Instance.UserData.MagicDust == dust - need, "the level's stardust taken (2624)");
+            Wait(() => Shows("Root/UIMagicExp/StarsCount/lbl_Num", (dust - need) + "/400"), "the next level's cost");
             Assert.Contains("label \"" + (magic + 1) + "\"", Show("Root/UIMagicExp/Lv_Grid/lbl_Num"));
             Assert.False(HostScene.Find("Root/UIMagicExp/Btn_Add").GetComponent<UIButton>().isEnabled);
             Tap("Root/UIMagicExp/BlackBg/Btn_Back");

@@ -112,8 +112,9 @@ public class JobsResearchCityTests
         }
     }
 
-    // J7: changing race from the overview: the price comes from the server's config, the change
-    // runs on its queue (the overview says so) and the castle has the new race when it ends.
+    // J7: changing race from the overview: the price comes from the server's config and the gold
+    // goes down by it, the change runs on its queue (the overview says so) and the castle has the
+    // new race when it ends.
     [Fact]
     public void J7_ChangeRaceFromTheOverviewEndsWithTheNewRace()
     {
@@ -131,8 +132,10 @@ public class JobsResearchCityTests
             Assert.Equal(int.Parse(DataMgr.Instance.configbyServer["changeRace"]["need_gold"]).ToString("N0"),
                 Label("Root/UIRaceSelect/ConfirmPanel/Btn_Confrim/lbl_GoldNum"));
             Assert.Equal("race_name_" + (int)chosen, Label("Root/UIRaceSelect/ConfirmPanel/Info/lbl_RNameNew"));
+            long gold = DataMgr.Instance.UserData.Gold, price = long.Parse(Label("Root/UIRaceSelect/ConfirmPanel/Btn_Confrim/lbl_GoldNum").Replace(",", ""));
             Assert.True(Tap("Root/UIRaceSelect/ConfirmPanel/Btn_Confrim"));
             Assert.True(GameSession.Until(() => DataMgr.Instance.GetCityTimeBarInfo(city, TimeQueueType.Change_Race, (ulong)chosen) != null, 10));
+            Assert.True(GameSession.Until(() => DataMgr.Instance.UserData.Gold == gold - price, 5));
             Assert.False(Opened(EUIPage.UI_CityView));
             row = OpenOverview();
             Assert.Equal("race_info_19", Label(row + "lbl_Race"));

@@ -423,6 +423,10 @@ namespace GameServerStandIn
             if (r.march_type == (MarchType)25 && Player.Num(to, "scout_switch") != 0)
                 return new c2s_march_response { castle_id = r.castle_id, error_code = 2735 };
             var castle = player.Castle;
+            // A scout costs the price its page shows (ReconMgr.Set_Scout_consume): the castle level's scout_cost less
+            // the castle's scout_consume, in silver.
+            if (r.march_type == (MarchType)25)
+                AddResources(c, new long[] { 0, 0, 0, 0, 0, Player.Num(castle, "scout_consume") - ConfigNum("city_level", Player.Num(castle, "level", 1), "scout_cost") });
             var info = new MarchInfo { userID = player.UserId, userName = player.Name, league_id = (uint)Player.Num(player.Root, "league_id"), march_id = ++marchIds,
                 Mtype = (int)r.march_type, kingdom = (int)player.Kingdom, sourceX = (int)Player.Num(castle, "x"), sourceY = (int)Player.Num(castle, "y"),
                 TargetX = r.target_grid_x, TargetY = r.target_grid_y, total_time = secs, left_time = secs, hero_id = r.hero_id, mass_id = massId,

@@ -54,7 +54,15 @@ namespace GameServerStandIn
             JsonData configs = Player.Obj(player.Root, "server_configs");
             foreach (string type in configs.Keys)
                 Send(c, 2653, new s2c_get_config_response { type = type, config = configs[type].ToJson() });
+            AddCulture(c, 0);
+        }
+
+        /// <summary>Changes the city's culture (negative takes, down to 0) and tells the client what it holds
+        /// (2624, ATTR_TYPE_CULTURE_RESERVE).</summary>
+        void AddCulture(Connection c, long add)
+        {
             JsonData culture = Player.Obj(player.Castle, "culture");
+            culture["now"] = Math.Max(0, Player.Num(culture, "now") + add);
             var j = new JsonData();
             j["cur_value"] = Player.Num(culture, "now");
             j["hour_output"] = Player.Num(culture, "per_hour");
@@ -140,6 +148,7 @@ namespace GameServerStandIn
                     // The research (a Research row: its position and level) runs build_seconds,
                     // then 2616 (operate type 5) ends it.
                     var r = (c2s_develop_technology_request)req;
+                    AddResources(c, RowCost("Research", r.tech_id, 1));   // the row's costs
                     long pos = ConfigNum("Research", r.tech_id, "position");
                     JsonData t = null;
                     foreach (JsonData e in Player.List(player.Root, "techs"))
@@ -165,6 +174,7 @@ namespace GameServerStandIn
                 {
                     // The policy becomes the player's, in place of a lower level of its group (type2).
                     var r = (c2s_develop_system_request)req;
+                    AddCulture(c, -ConfigNum("policies", r.sys_id, "culturepoint"));   // the policy's culture
                     long group = ConfigNum("policies", r.sys_id, "type2");
                     JsonData k = null;
                     foreach (JsonData e in Player.List(player.Root, "policies"))
@@ -199,6 +209,7 @@ namespace GameServerStandIn
                     // The race changes when the change's time (build_seconds) is up: 2616, operate type 9.
                     var r = (c2s_castle_change_race_request)req;
                     var s = (s2c_castle_change_race_response)reply;
+                    AddGold(c, -Player.Num(Player.Obj(Player.Obj(player.Root, "server_configs"), "changeRace"), "need_gold"));   // the price of its config (2653)
                     s.race = (uint)r.race_config_id;
                     s.left_time = (uint)player.BuildSeconds;
                     After(player.BuildSeconds, () =>

@@ -98,6 +98,37 @@ namespace GameServerStandIn
             if (n.attr.Count > 0) Send(c, 2624, n);
         }
 
+        /// <summary>What a config row costs (its food, wood, stone, iron and sliver columns) times count, as the
+        /// negative add of AddResources.</summary>
+        static long[] RowCost(string table, long id, long count)
+        {
+            var add = new long[ResKeys.Length];
+            for (int t = 1; t < ResKeys.Length; t++) add[t] = -ConfigNum(table, id, t == 5 ? "sliver" : ResKeys[t]) * count;
+            return add;
+        }
+
+        /// <summary>What training count troops or traps of a fight_arms row takes, as the training page reckons it
+        /// (UITraining.ResSliderOnChange): each cost less the city's cut for the troop's level and type (the castle
+        /// attribute ATTR_TYPE_LADY_(lv)_CITY_..., 65 + 4 (lv - 1) + type - 1, in ten-thousandths; traps have none),
+        /// times the count, rounded up, in the page's float arithmetic.</summary>
+        long[] TrainCost(long id, long count)
+        {
+            string type = Config("fight_arms", id, "type");
+            float bonus = 1.0f;
+            if (type != "" && type[0] != '5')
+            {
+                long key = 65 + 4 * (ConfigNum("fight_arms", id, "lv") - 1) + type[0] - '1';
+                bonus = 1.0f - Player.Num(Player.Obj(player.Castle, "attrs"), Enum.GetName(typeof(ATTR_MSG_TYPE), (int)key) ?? "") * 0.0001f;
+            }
+            long[] add = RowCost("fight_arms", id, 1);
+            for (int t = 1; t < add.Length; t++)
+            {
+                float each = -add[t] * bonus;
+                add[t] = -(long)Math.Ceiling(each * count * 10000 / 10000f);
+            }
+            return add;
+        }
+
         /// <summary>Changes the player's gold (negative takes, down to 0) and tells the client (2624).</summary>
         void AddGold(Connection c, long add)
         {
@@ -371,6 +402,7 @@ namespace GameServerStandIn
                         t["normal"] = Math.Max(0, Player.Num(t, "normal") - r.count);
                         break;
                     }
+                    AddResources(c, TrainCost(r.config_id, r.count));   // what the training page showed
                     ((s2c_create_fire_army_trap_response)reply).cost_time = player.BuildSeconds;
                     Queue((Player.Num(t, "trap") != 0 ? 3 : 2) + ":" + r.config_id, player.BuildSeconds, () =>
                     {
@@ -384,6 +416,17 @@ namespace GameServerStandIn
                 {
                     // The wounded are healed when the time is up (2616, type 6 or 7).
                     var r = req as c2s_treat_army_request;
+                    // Each row costs its troop's costs times treatmentneeds times the count, rounded up, in the
+                    // treat page's float arithmetic (UITreatArmy.ResSliderOnChange).
+                    var cost = new long[ResKeys.Length];
+                    foreach (var h in r.hurt_list)
+                    {
+                        long[] each = RowCost("fight_arms", h.army_id, 1);
+                        float need;
+                        float.TryParse(Config("fight_arms", h.army_id, "treatmentneeds"), System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out need);
+                        for (int t = 1; t < cost.Length; t++) cost[t] -= (long)Math.Ceiling(-each[t] * need * h.count * 10000 / 10000f);
+                    }
+                    AddResources(c, cost);
                     ((s2c_treat_army_response)reply).treat_time = (uint)player.BuildSeconds;
                     Queue(r.operate_type + ":0", player.BuildSeconds, () =>
                     {
@@ -409,6 +452,7 @@ namespace GameServerStandIn
                         b["tile"] = (int)r.pos_index;
                         Player.List(player.Castle, "buildings").Add(b);
                     }
+                    AddResources(c, RowCost("city_building", r.building_id, 1));   // the level's costs
                     b["state"] = Player.Num(b, "id") == 0 ? 1 : 2;   // creating : updating
                     b["id"] = r.building_id;
                     Timed(c, b, 1);
