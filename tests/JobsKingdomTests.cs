@@ -687,7 +687,7 @@ public class JobsKingdomTests
         EnterKingdom();
         try
         {
-            long wood = DataMgr.Instance.GetCurCastleInfo().Res_wood.CurrentNum;
+            long wood = GameSession.Resource("wood");
             TapTile(DarasHall, "transport");
             TapMenu("transport");
             string page = "Root/UITransportRes/";
@@ -702,7 +702,7 @@ public class JobsKingdomTests
             Assert.Equal(500, go.MarchBarInfo.Rlist.Single(r => r.Rtype == Res_Type.wood).RCount);
             Assert.True(GameSession.Until(() => (go = March(DarasHall.x, DarasHall.y)) != null && go.MarchBarInfo.MType == march_Type.transport_res_back, 10));
             Assert.True(GameSession.Until(() => March(DarasHall.x, DarasHall.y) == null, 10));
-            Assert.True(GameSession.Until(() => DataMgr.Instance.GetCurCastleInfo().Res_wood.CurrentNum <= wood - 500, 5));
+            GameSession.ResourceChanged("wood", wood, -500);
             GameSession.Frames(1);
         }
         finally
