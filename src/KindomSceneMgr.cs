@@ -2091,7 +2091,8 @@ public class KindomSceneMgr : MonoBehaviour
 					case march_Type.aid_army_go:
 					case march_Type.attack_league_go:
 					case march_Type.excavate_relic_go:
-						if (!tempMarchInfo.IsDrawedRoadWay && !IsTooFarToPoint(tempMarchInfo.marchID))
+						// A march whose road is up is not drawn again, though its entry was replaced (a march bar's copy, a notice's).
+						if (!tempMarchInfo.IsDrawedRoadWay && !RoadArmyInfo_GO.ContainsKey(marchId) && !IsTooFarToPoint(tempMarchInfo.marchID))
 						{
 							CreatmarchMapView(tempMarchInfo.marchID);
 						}

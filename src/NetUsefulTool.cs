@@ -902,6 +902,7 @@ public static class NetUsefulTool {
         pInfo.Rtype = (Res_Type)info.Rtype;        //资源点类型
         pInfo.grid_level = info.resLevel;      //等级
         pInfo.res_army_count = info.rescount;  //驻守部队数量
+        pInfo.kingid = DataMgr.CKingID;        // the message has no kingdom: the field is on the map shown
         pInfo.GridX = info.gridX;
         pInfo.GridY = info.gridY;
         pInfo.Ptype = PointType.type_resourcepoint;

@@ -132,6 +132,8 @@ public class UIKingdom : UIBase
     {
         InitPage();
         OpenKindomWildUIView();
+        // Opened after the kingdom's entry sent its show-mark (EID_ShowDisMark), the page starts it itself.
+        if (wildPanel.activeSelf && !OpenDisMark) ShowDisMarkAndCoordTag(true);
     }
 
     protected override void handleLanguage()

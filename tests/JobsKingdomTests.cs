@@ -35,6 +35,11 @@ public class JobsKingdomTests
         Assert.True(Tap("Root/UIMainMenu/Bottom/Btns/btn_Map"));
         Assert.True(GameSession.Until(() => Open(EUIPage.UI_Kingdom) && !SceneMgr.Instance.Scene_Changing
             && DataMgr.Instance.LandBuildingInfo.ContainsKey(Farm) && KindomSceneMgr.Instance.LandMgr_Dic_ContainKey(Farm), 30));
+        // The page's coordinate label tells where the view is (on the first entry too): the castle.
+        UserCastleInfo castle = DataMgr.Instance.GetCurCastleInfo();
+        string coord = string.Format("K:{0} X:{1} Y:{2}", DataMgr.CKingID, castle.PosX, castle.PosY);
+        Assert.True(GameSession.Until(() => At("Root/UIKingdom/Wild/Coord") != null && At("Root/UIKingdom/Wild/Coord").GetComponent<UILabel>().text == coord, 5),
+            coord + " not in\n" + HostScene.Show("Root/UIKingdom"));
         GameSession.Frames(1);
     }
 
@@ -112,6 +117,7 @@ public class JobsKingdomTests
             TapTile(Farm, "occupation");
             string panel = HostScene.Show("Root/UITouchPanel");
             Assert.Contains("lbl_ResName  label \"Farm Lv.1\"", panel);
+            Assert.Contains("lbl_Pos  label \"K:1 X:122 Y:82\"", panel);
             // Its amount as the map holds it (4,000 at the start; a gather left earlier takes from it).
             Assert.Contains("lbl_ResNum  label \"" + points[Farm].res_army_count.ToString("N0") + "\"", panel);
             Assert.True(points[Farm].res_army_count > 0 && points[Farm].res_army_count <= 4000);
@@ -435,7 +441,7 @@ public class JobsKingdomTests
             string page = HostScene.Show("Root/UIEmbassy");
             Assert.Contains("Lbl_name  label \"Brom\"", page);
             Assert.Contains("Lbl_num  label \"250\"", page);
-            Assert.Contains("Lbl_num  label \"250/", page);   // the stationed total against the room
+            Assert.Contains("Lbl_num  label \"250/1,000\"", page);   // the stationed total against the room (the castle's max_aid)
             Assert.True(Tap("Root/UIEmbassy/Bottom_Btn/Btn_dissolution"));
             Assert.True(GameSession.Until(() => At("FrontRoot/UIPopUp/Confirm/Speed/Btn_Speed") != null, 5));
             Assert.True(Tap("FrontRoot/UIPopUp/Confirm/Speed/Btn_Speed"));

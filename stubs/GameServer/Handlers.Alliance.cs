@@ -272,16 +272,31 @@ namespace GameServerStandIn
                 }
             }
             PushContribution(c);
-            MarchOver(c, r.castle_id, marchIds, (int)r.march_type, (int)Player.Num(player.Root, "march_seconds", 60));
+            MarchOver(c, r.castle_id, marchIds, (int)r.march_type, (int)Player.Num(player.Root, "march_seconds", 60), r.target_grid_x, r.target_grid_y, r.army_list, r.rlist);
         }
 
-        /// <summary>A march to the alliance is over once it has delivered (2719, event 3): its march row is free again.</summary>
-        void MarchOver(Connection c, uint castle, uint march, int type, int secs)
+        /// <summary>A march to the alliance castle (x, y) sets out (2719, event 0, after the reply: the march
+        /// with its speed list, as the map draws it when it is followed) and is over once it has delivered
+        /// (2719, event 3): its march row is free again, and it leaves the map (2715).</summary>
+        void MarchOver(Connection c, uint castle, uint march, int type, int secs, int x, int y, List<ArmyInfo> army, List<CollectRes> res)
         {
-            var over = new s2c_marchinging_self_event_notify { castle_id = castle, march_event = 3,
-                marching_info = new MarchInfo { march_id = march, Mtype = type, userID = player.UserId, userName = player.Name } };
-            MessageMap.Complete(over, 1);
-            After(secs, () => Send(c, 2719, over));
+            var info = new MarchInfo { march_id = march, Mtype = type, userID = player.UserId, userName = player.Name, league_id = LeagueId,
+                kingdom = (int)player.Kingdom, sourceX = (int)Player.Num(player.Castle, "x"), sourceY = (int)Player.Num(player.Castle, "y"),
+                TargetX = x, TargetY = y, total_time = secs, left_time = secs, icon_id = (uint)Player.Num(player.Root, "head_icon", 1) };
+            info.Alist.AddRange(army);
+            info.Rlist.AddRange(res);
+            info.Speedlist.Add(new MarchSpeedInfo { march_speed = 1, march_time = secs });
+            var set = new s2c_marchinging_self_event_notify { castle_id = castle, march_event = 0, marching_info = info };
+            MessageMap.Complete(set, 1);
+            After(0, () => Send(c, 2719, set));
+            After(secs, () =>
+            {
+                info.left_time = 0;
+                Send(c, 2719, new s2c_marchinging_self_event_notify { castle_id = castle, march_event = 3, marching_info = info });
+                var gone = new s2c_marching_disappear_notify { map_info = new ManyPointInfo() };
+                gone.map_info.map_info.Add(new PointInfo { Ptype = 7, march_info = info });
+                Send(c, 2715, gone);
+            });
         }
 
         /// <summary>The player's alliance castle on the kingdom map (a point of type 3), once it stands.</summary>
@@ -536,7 +551,7 @@ namespace GameServerStandIn
                     int secs = (int)Player.Num(d, "march_seconds", 60);
                     var m = new s2c_map_march_response { castle_id = r.castle_id, marching_id = ++marchIds, marching_left_time = secs, error_code = 0 };
                     m.Speedlist.Add(new MarchSpeedInfo { march_speed = 1, march_time = secs });
-                    MarchOver(c, r.castle_id, m.marching_id, (int)r.march_type, secs);
+                    MarchOver(c, r.castle_id, m.marching_id, (int)r.march_type, secs, r.target_grid_x, r.target_grid_y, r.army_list, r.rlist);
                     return m;
                 }
                 case 4203:

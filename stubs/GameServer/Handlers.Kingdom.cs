@@ -181,6 +181,8 @@ namespace GameServerStandIn
                     a.attr.Add(new attr_info { fieldType = 82, int64value = Player.Num(reserve, "left_tribe") });
                     a.attr.Add(new attr_info { fieldType = 83, int64value = Player.Num(reserve, "max_tribe") });
                     CityAttrs(r, a);
+                    // The embassy's room (J16, the castle reserve's max_aid) as ATTR_TYPE_CITY_MAX_AID_CAP, read as int64.
+                    if (r.Attr.Contains((int)ATTR_MSG_TYPE.ATTR_TYPE_CITY_MAX_AID_CAP)) a.attr.Add(new attr_info { fieldType = (int)ATTR_MSG_TYPE.ATTR_TYPE_CITY_MAX_AID_CAP, int64value = Player.Num(reserve, "max_aid") });
                     return a;
                 }
                 case 2488:
