@@ -588,7 +588,8 @@ public class UIMgr : MonoBehaviour
                 }
             }
         }
-        for (int i = 0; i < toClose.Count; i++)
+        // Newest first: a page that shows its opener again on closing finds it still open.
+        for (int i = toClose.Count - 1; i >= 0; i--)
         {
             Close(toClose[i]);
         }
