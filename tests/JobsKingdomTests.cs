@@ -386,11 +386,16 @@ public class JobsKingdomTests
     /// and item buttons, then the move page's button (the item's use, or its purchase and use).</summary>
     static void MoveCastleTo(Vctor2 at)
     {
+        // A castle that moved away leaves its tile once its effect has played (KindomSceneMgr.RemoveCastleOnMap).
+        Assert.True(GameSession.Until(() => !DataMgr.Instance.LandBuildingInfo.ContainsKey(at), 10));
         TapTile(at, "teleport");
         TapMenu("teleport");
         string overlay = "Root/UITouchPanel_Moved/PlayerBuild/Btn_Panel/Tweenpos/";
         Assert.True(GameSession.Until(() => At(overlay + "bottom/Btn_Prop") != null && !SceneMgr.Instance.Scene_Changing, 10), HostScene.Show("Root"));
-        Assert.True(GameSession.Until(() => KindomSceneMgr.Instance.m_CameraDrag.lx == at.x && KindomSceneMgr.Instance.m_CameraDrag.ly == at.y, 20));
+        // The map drawn around the tile opens the tile's point half a second later (KindomSceneMgr.InitmarchRoad, which
+        // the move mode lets pass); a move made before that would leave it to open the point's menu after the move.
+        Assert.True(GameSession.Until(() => KindomSceneMgr.Instance.m_CameraDrag.lx == at.x && KindomSceneMgr.Instance.m_CameraDrag.ly == at.y
+            && KindomSceneMgr.Instance.m_GoToTar_Vec.x == 0, 20));
         Assert.True(Tap(overlay + "Top/Btn_Move"));
         Assert.True(Tap(overlay + "bottom/Btn_Prop"));
         Assert.True(GameSession.Until(() => At("Root/UIMoveCastel/PropPanel/Info/Btn_move") != null, 5));

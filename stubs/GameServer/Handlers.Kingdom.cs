@@ -841,8 +841,8 @@ namespace GameServerStandIn
         }
 
         /// <summary>The move-castle item (13002, as UIMoveCastel names it; param {"k","x","y","id"}): the
-        /// castle moves to the tile when nothing stands there; the map is told it left (2724) and where it
-        /// is now (2726).</summary>
+        /// castle moves to the tile when nothing stands there; the map is told it left (2724), that it stands
+        /// on the tile (2725) and where it is now (2726).</summary>
         void MoveCastle(Connection c, uint item, string param)
         {
             if (item != 13002 || string.IsNullOrEmpty(param)) return;
@@ -853,6 +853,7 @@ namespace GameServerStandIn
             player.Castle["x"] = x;
             player.Castle["y"] = y;
             Send(c, 2724, new s2c_move_out_castle_notify { castle_id = player.CityId, pos = new MapPos { kingID = player.Kingdom, gird_x = ox, gird_y = oy }, castle_type = 0 });
+            Send(c, 2725, new s2c_move_in_castle_notify { castle_info = player.MapCastle(), castle_type = 0 });
             Send(c, 2726, new s2c_move_self_castle_notify { castle_info = player.MapCastle(), castle_type = 0 });
         }
     }
