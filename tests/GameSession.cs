@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Net;
@@ -55,6 +56,10 @@ public class GameSession
         {
             throw new Exception("server stand-in not listening on 127.0.0.1:" + login);
         }
+        UnityEngine.Application.logMessageReceived += (condition, stack, type) =>
+        {
+            if (type == UnityEngine.LogType.Exception) lock (s_exceptions) s_exceptions.Add(condition + "\n" + stack);
+        };
         HostScene.Build(assets, Path.Combine(run, "data"), "test-device-1");
         if (!Until(MainMenuOpen, 90))
         {
@@ -63,6 +68,17 @@ public class GameSession
         // The start enters the city; its map change (UIMainMenu.ChangMap_Event) clears the open
         // panels a second later, so the tests go on after it.
         Until(StartSettled, 10);
+    }
+
+    static readonly List<string> s_exceptions = new List<string>();
+
+    /// <summary>How many exceptions the game has logged (Debug.LogException) since the start.</summary>
+    public static int Exceptions { get { lock (s_exceptions) return s_exceptions.Count; } }
+
+    /// <summary>Asserts that the game has logged no exception since Exceptions read `seen`.</summary>
+    public static void NoExceptionSince(int seen)
+    {
+        lock (s_exceptions) Xunit.Assert.True(s_exceptions.Count == seen, string.Join("\n", s_exceptions.GetRange(seen, s_exceptions.Count - seen)));
     }
 
     public static bool MainMenuOpen()
