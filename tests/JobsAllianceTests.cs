@@ -184,7 +184,8 @@ public class JobsAllianceTests
 
     // J17: without an alliance, the alliance button's join list shows the alliances of the server and
     // its search finds one by name; the player opens Silver Lions and joins it (open recruitment): the
-    // player is its member of rank 1, and the server keeps it: the member list has the player under rank 1.
+    // player is its member of rank 1, and the server keeps it: the member list has the player under rank 1;
+    // More's search finds a player by name.
     [Fact]
     public void J17_JoinAnAllianceFromTheJoinList()
     {
@@ -209,6 +210,15 @@ public class JobsAllianceTests
         OpenMembers(1);
         Assert.Equal("Ada", Text(Members + "Tab_1/infoPanel/itemGrid/10001/lbl_Name"));
         BackToCity();
+
+        // More's search (2527) finds a player of the server outside the alliances by name.
+        Tap("Root/UIMainMenu/Bottom/Btns/btn_More");
+        Tap("Root/UIMoreMenu/ToolsPanel/ScrollView/ToolsGrid/19");
+        Tap("Root/UISearch/Top_Group/Btn_all/Btn_1");
+        Type("Root/UISearch/Search_Top/Icon_Box", "Bob", false);
+        Tap("Root/UISearch/Search_Top/Btn_search");
+        Assert.True(GameSession.Until(() => Text("Root/UISearch/Tab_1/Darg_panel/Panel/Grid/10002/Lbl_name") == "Bob", 10), HostScene.Show("Root/UISearch"));
+        Tap("Root/UISearch/Top/Btn_Return");
     }
 
     // J17 rules: a level-3 player's create tab shows the level refusal (union_1); an alliance that
@@ -233,7 +243,7 @@ public class JobsAllianceTests
 
     // J17: a member impeaches the leader who is long offline (Cato) from his row of the member tab:
     // the impeachment page's OK makes the player the leader (rank 5), whose management page has the
-    // leader's buttons; the notice typed there is kept by the server.
+    // leader's buttons; the notice typed there is kept by the server; a flag change takes the price shown.
     [Fact]
     public void J17_MemberImpeachesTheOfflineLeaderAndEditsTheNotice()
     {
@@ -256,6 +266,12 @@ public class JobsAllianceTests
         Type("Root/UIAllianceEidtDisc/Mid/Cont_Input", notice, false);
         Tap("Root/UIAllianceEidtDisc/Mid/Btn_Confirm");
         Assert.True(GameSession.Until(() => !Open(EUIPage.UI_AllianceEditDisc), 5));
+        // The flag page: a new logo shows its price (100 gold), which the change takes.
+        long gold = DataMgr.Instance.UserData.Gold;
+        Tap("Root/UIAllianceManger/BtnPanel/Grid_All/6");
+        Tap("Root/UIAlliance_FlagManagement/Mid/DragPanel/Panel/Grid/item_Panel(Clone)[4]/OptionPanel/OptionGrid/4_302");
+        Tap("Root/UIAlliance_FlagManagement/Bottom/ChangeButton");
+        Assert.True(GameSession.Until(() => DataMgr.Instance.UserData.Gold == gold - 100, 10), Text("Root/UIAlliance_FlagManagement/Bottom/ChangeButton/lbl_GoldNum") + " " + DataMgr.Instance.UserData.Gold);
         BackToCity();
         // The alliance's info as the server now holds it.
         OpenAlliance();

@@ -134,7 +134,7 @@ namespace GameServerStandIn
                 member_num = Player.List(a, "members").Count, language = (int)Player.Num(a, "language", 1) };
         }
 
-        /// <summary>Every known player: the player and the members of the alliances.</summary>
+        /// <summary>Every known player: the player, the members of the alliances and player.json's "players".</summary>
         List<SearchPlayerInfo> Players()
         {
             var list = new List<SearchPlayerInfo>();
@@ -148,6 +148,9 @@ namespace GameServerStandIn
                     list.Add(new SearchPlayerInfo { player_id = (ulong)Player.Num(m, "user_id"), player_name = MemberName(m), player_icon = MemberHead(m),
                         player_power = (int)MemberPower(m), player_level = (int)Player.Num(m, "level", 1), league_name = Player.Str(a, "name"), league_tag = Player.Str(a, "tag") });
                 }
+            foreach (JsonData p in Player.List(player.Root, "players"))
+                list.Add(new SearchPlayerInfo { player_id = (ulong)Player.Num(p, "id"), player_name = Player.Str(p, "name"), player_icon = (int)Player.Num(p, "icon", 1),
+                    player_power = (int)Player.Num(p, "power"), player_level = (int)Player.Num(p, "level", 1), league_name = "", league_tag = "" });
             return list;
         }
 
@@ -1002,7 +1005,17 @@ namespace GameServerStandIn
                 }
                 case 2443: if (a != null) a["declar"] = ((c2s_change_league_describe_request)req).league_des ?? ""; break;
                 case 2486: if (a != null) a["language"] = ((c2s_set_league_language_request)req).language; break;
-                case 2476: if (a != null && ((c2s_set_league_flag_request)req).flag_info != null) a["flag"] = FlagJson(((c2s_set_league_flag_request)req).flag_info); break;
+                case 2476:
+                {
+                    // The price the page showed: the union_flag gold of each part changed (shape, pattern, logo, effect).
+                    var f = ((c2s_set_league_flag_request)req).flag_info;
+                    if (a == null || f == null) break;
+                    var o = Flag(Player.Obj(a, "flag"));
+                    Func<int, int, long> gold = (n, was) => n == was ? 0 : ConfigNum("union_flag", n, "gold");
+                    AddGold(c, -(gold(f.flag_form, o.flag_form) + gold(f.flag_pattern, o.flag_pattern) + gold(f.flag_icon, o.flag_icon) + gold(f.flag_effect, o.flag_effect)));
+                    a["flag"] = FlagJson(f);
+                    break;
+                }
                 case 2427: if (a != null) a["color"] = (int)((c2s_Set_leagueColor_request)req).color_id; break;
                 case 2439: if (a != null) a["auto"] = ((c2s_league_recruit_member_request)req).opt_type; break;
                 case 2441:
