@@ -342,22 +342,26 @@ public class JobsMagicTests
         }
     }
 
-    // J28: the dragon over the city opens its gifts: the gold box (ready at login) gives its gold,
-    // the card box still counting down refuses (dragon_gift_10).
+    // J28: the dragon over the city opens its gifts: the gold box (ready at login) gives its gold
+    // (Res_Type.gold: the main menu's gold rises by 500, nothing goes into the bag), the card box
+    // still counting down refuses (dragon_gift_10).
     [Fact]
     public void J28_TheDragonsGifts()
     {
         GameSession.Start();
         Wait(() => TickMgr.Instance.dragonGoldBox != null && TickMgr.Instance.dragonMagicBox != null, "the dragon's boxes (2863 at login)");
+        long gold = DataMgr.Instance.UserData.Gold;
         Tap("MainCity_5.0/Dragon_fire_city");
         try
         {
             Wait(() => Loaded(EUIPage.UI_Dragon_Gift), "the dragon's gifts");
-            Assert.Contains("label \"item_name_1 x500\"", Show("Root/UIDragonGift/Mid/DragPanel/Panel/Grid/Item/HeroPic/lbl_Type"));
+            Assert.Contains("label \"Gold x500\"", Show("Root/UIDragonGift/Mid/DragPanel/Panel/Grid/Item/HeroPic/lbl_Type"));
             Tap("Root/UIDragonGift/Mid/DragPanel/Panel/Grid/Item2/CardsItem(Clone)");
             Wait(() => Notified("dragon_gift_10"), "the counting card box's refusal");
             Tap("Root/UIDragonGift/Mid/DragPanel/Panel/Grid/Item");
-            Wait(() => Shows("Root/UIDragonGiftPop/show_item", "label \"item_name_1 x500\""), "the gold");
+            Wait(() => Shows("Root/UIDragonGiftPop/show_item", "label \"Gold x500\""), "the gold");
+            Wait(() => Shows("Root/UIMainMenu/Top/HidePartail/Gold", "label \"" + (gold + 500).ToString("N0") + "\""), "the main menu's gold up by 500");
+            Assert.Equal(0u, ItemMgr.Instance.GetHaveCountByItemID_Bag(6));
             Wait(() => TickMgr.Instance.dragonGoldBox.left_time > 0, "the next gold box counting down");
             Tap("Root/UIDragonGift/Top/btn_Return");
             Wait(() => !Open(EUIPage.UI_Dragon_Gift), "the gifts closed");

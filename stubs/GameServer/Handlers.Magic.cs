@@ -227,11 +227,12 @@ namespace GameServerStandIn
                 // The box's own item, then the next one's time runs.
                 gift = new JsonData();
                 var g = new JsonData();
-                g["ItemType"] = r.type == 3 ? "glyph" : "item"; g["Item"] = Player.Num(t, "itemid"); g["Count"] = Player.Num(t, "itemcount", 1);
+                g["ItemType"] = r.type == 3 ? "glyph" : r.type == 2 ? "gold" : "item"; g["Item"] = Player.Num(t, "itemid"); g["Count"] = Player.Num(t, "itemcount", 1);
                 gift.Add(g);
                 t["times"] = Player.Num(t, "times") + 1;
                 t["due"] = Player.Now + Player.Num(t, "seconds");
                 if (timed == "online_box") OnlineBoxDue(c);
+                if (timed == "dragon_gold") AddGold(c, Player.Num(t, "itemcount", 1));   // the dragon's gold (item 6, Res_Type.gold)
             }
             else if (held != null && t == null) { held["count"] = Player.Num(held, "count") - 1; gift = Player.List(Magic, "box_item"); Send(c, 2863, MagicBoxes(3)); }
             if (gift == null) { reply.error_code = 1; reply.item = "[]"; return; }
