@@ -507,14 +507,19 @@ public class UIMgr : MonoBehaviour
     }
 
     /// <summary>
-    /// Shows an open page again (refilled with data when given); a page not open is opened.
+    /// Shows an open page again (refilled with data when given), as Hide hides one; a page not open
+    /// stays closed (its callers show the page they came from), but the wait popup, which UIMsgCastle
+    /// shows for a request, is opened.
     /// </summary>
     public void Show(EUIPage page, object data = null)
     {
         UIData uidata = GetPage(page);
         if (uidata == null || uidata.UI == null)
         {
-            Open(page, data);
+            if (page == EUIPage.UI_Popup)
+            {
+                Open(page, data);
+            }
             return;
         }
         uidata.UI.Show(data);

@@ -331,10 +331,16 @@ public class JobsAllianceTests
 
         OpenAlliance();
         Tap(Controls + "Con_Donate");
+        int seen = GameSession.Exceptions;
         Tap("Root/UIAlliance_Donate_Res/Bottom/Btn_ranking");
         Assert.True(GameSession.Until(() => Text("Root/UIAlliance_ranking/Top_info/view/Gird/Item(Clone)[0]/Lbl_name") == "Ada", 10), HostScene.Show(null));
         Assert.Equal((contribution + income).ToString(), Text("Root/UIAlliance_ranking/Top_info/view/Gird/Item(Clone)[0]/Lbl_num"));
-        foreach (EUIPage p in new[] { EUIPage.UI_Alliance_ranking, EUIPage.UI_Alliance_Donate_Res }) UIMgr.Instance.Close(p);
+        // The ranking's Return shows again the donation page it came from, and no donation page that was not open.
+        Tap("Root/UIAlliance_ranking/Top/Btn_Return");
+        GameSession.Frames(0.5);
+        Assert.True(Shown("Root/UIAlliance_Donate_Res/Bottom/Btn_ranking") && !Open(EUIPage.UI_Alliance_Donate_Statistic) && !Open(EUIPage.UI_Alliance_Donate_Item));
+        GameSession.NoExceptionSince(seen);
+        Tap("Root/UIAlliance_Donate_Res/Top/Btn_Return");
         BackToCity();
     }
 
@@ -466,6 +472,7 @@ public class JobsAllianceTests
     {
         EnsureMember();
         EnterAllianceScene();
+        int seen = GameSession.Exceptions;
         TapBuilding(5, "union_shop");
         const string Good = "Root/UIAllianceShop/ShopContent/Darg_panel/ScrollView/GroupGrid/ItemGroup(Clone)/ItemGrid/10001";
         const string Buy = "Root/UIAllianceShop/Buy_POP/";
@@ -475,7 +482,7 @@ public class JobsAllianceTests
             Tap(Good);
             Assert.False(HostScene.Find(Buy + "Bottom_info/Btn_Employing").GetComponent<UIButton>().isEnabled);
             Tap(Buy + "Bg-black");
-            UIMgr.Instance.Close(EUIPage.UI_AllianceShop);
+            Tap("Root/UIAllianceShop/Top/Btn_Return");
             BackToCity();
             // Donating 30,000 wood earns 28,571 / 1,000 x 11 = 314.
             OpenAlliance();
@@ -496,7 +503,11 @@ public class JobsAllianceTests
         Assert.True(HostScene.Find(Buy + "Bottom_info/Btn_Employing").GetComponent<UIButton>().isEnabled);
         Tap(Buy + "Bottom_info/Btn_Employing");
         Assert.True(GameSession.Until(() => DataMgr.Instance.UserData.Alliance_Conri == contribution - 300 && ItemMgr.Instance.GetHaveCountByItemID_Bag(10001) == bag + 1, 10));
-        UIMgr.Instance.Close(EUIPage.UI_AllianceShop);
+        // The shop's Return leaves the player in the alliance scene: the alliance page it shows again was not open.
+        Tap("Root/UIAllianceShop/Top/Btn_Return");
+        GameSession.Frames(0.5);
+        Assert.True(!Open(EUIPage.UI_AllianceShop) && !Open(EUIPage.UI_AllianceMain) && Shown("Root/UIAllianceCity/Top/AllianceFlag/Icon_Flag"));
+        GameSession.NoExceptionSince(seen);
         BackToCity();
     }
 

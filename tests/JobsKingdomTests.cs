@@ -699,6 +699,7 @@ public class JobsKingdomTests
         try
         {
             long wood = GameSession.Resource("wood");
+            int seen = GameSession.Exceptions;
             TapTile(DarasHall, "transport");
             TapMenu("transport");
             string page = "Root/UITransportRes/";
@@ -715,11 +716,12 @@ public class JobsKingdomTests
             Assert.True(GameSession.Until(() => March(DarasHall.x, DarasHall.y) == null, 10));
             GameSession.ResourceChanged("wood", wood, -500);
             GameSession.Frames(1);
+            // The send closed the page; the alliance page it shows again on closing was never open on the map.
+            Assert.False(Open(EUIPage.UI_TransportRes) || Open(EUIPage.UI_AllianceMain));
+            GameSession.NoExceptionSince(seen);
         }
         finally
         {
-            UIMgr.Instance.Close(EUIPage.UI_TransportRes);
-            UIMgr.Instance.Close(EUIPage.UI_AllianceMain);
             LeaveKingdom();
             if (joined) JobsAllianceTests.LeaveAlliance();
         }
