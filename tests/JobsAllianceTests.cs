@@ -321,7 +321,8 @@ public class JobsAllianceTests
         int contribution = DataMgr.Instance.UserData.Alliance_Conri;
         Type(Pop + "TopInfo/Input_Num", "3150", true);
         // The slider's step (a float times the amount the castle can give) may land a unit below.
-        Assert.InRange(long.Parse(Text(Pop + "TopInfo/Input_Num/Lbl_num").Replace(",", "")), 2999, 3000);
+        long given = long.Parse(Text(Pop + "TopInfo/Input_Num/Lbl_num").Replace(",", ""));
+        Assert.InRange(given, 2999, 3000);
         int income = int.Parse(Text(Pop + "Info/Price_Info/Lbl_income_num"));
         Assert.Equal(3000 * 10000 / 10500 * 11 / 1000, income);
         Tap(Pop + "BottomInfo/Btn_Donate");
@@ -336,6 +337,38 @@ public class JobsAllianceTests
         Assert.Equal((contribution + income).ToString(), Text("Root/UIAlliance_ranking/Top_info/view/Gird/Item(Clone)[0]/Lbl_num"));
         foreach (EUIPage p in new[] { EUIPage.UI_Alliance_ranking, EUIPage.UI_Alliance_Donate_Res }) UIMgr.Instance.Close(p);
         BackToCity();
+
+        // The donation building (2): the log's wood category lists the wood given, the resource page shows the
+        // alliance's contracts, and the treasure page gives contracts (its row 1, item 14001) and gold (row 3)
+        // from what is held, each earning its contribution (20 a contract, 1 a gold).
+        EnterAllianceScene();
+        int seen = GameSession.Exceptions;
+        TapBuilding(2, "union_log");
+        Tap("Root/UIAlliance_Donate_Statistic/DragPanel/Grid/Item(Clone)[1]");
+        Tap("Root/UIAlliance_pop_Donate/Top_Group/Btn_all/Btn_2");
+        Assert.True(GameSession.Until(() => HostScene.Show("Root/UIAlliance_pop_Donate/Tab_2").Contains("label \"" + given.ToString("N0") + "\""), 10), HostScene.Show(null));
+        Tap("Root/UIAlliance_pop_Donate/Top/Btn_Close");
+        TapBuilding(2, "union_resource");
+        Assert.True(League.UserLeagueInfo.leagueContract > 0 && Text("Root/UIAlliance_Resourcessituation/Top_info/Gird/Item_2/Lbl_num") == League.UserLeagueInfo.leagueContract.ToString("N0"));
+        Tap("Root/UIAlliance_Resourcessituation/Top/Btn_Return");
+        foreach (int row in new[] { 1, 3 })
+        {
+            Func<long> held = () => row == 3 ? DataMgr.Instance.UserData.Gold : ItemMgr.Instance.GetHaveCountByItemID_Bag(14001);
+            long have = held(), count = row == 3 ? 10 : 1;
+            contribution = DataMgr.Instance.UserData.Alliance_Conri;
+            string item = "Root/UIAlliance_Donate_Item/Drag/Grid/Item(Clone)[" + row + "]/";
+            Assert.True(GameSession.Until(() => !DataMgr.Instance.GetCurCastleInfo().GetTimeQueue(TimeQueueType.March).HasOverMaxNum(), 30), Marches());
+            if (row == 3) EnterAllianceScene();
+            TapBuilding(2, "union_donate_treasure");
+            Assert.True(GameSession.Until(() => Text(item + "Lbl_Num") == "[381600]" + have.ToString("N0") + "[-]", 10), HostScene.Show(null));
+            Tap(item + "Butoon_donation");
+            Type("Root/UIAlliance_Donate_ItemPop/Donate_Pop/TopInfo/Input_Num", count.ToString(), true);
+            Tap("Root/UIAlliance_Donate_ItemPop/Donate_Pop/BottomInfo/Btn_Donate");
+            Assert.True(GameSession.Until(() => held() == have - count && DataMgr.Instance.UserData.Alliance_Conri == contribution + count * (row == 3 ? 1 : 20), 10),
+                held() + " held, contribution " + DataMgr.Instance.UserData.Alliance_Conri + "\n" + HostScene.Show(null));
+            BackToCity();
+        }
+        GameSession.NoExceptionSince(seen);
     }
 
     // J19: the research institute's page shows the target technology and the system's; its list

@@ -192,8 +192,9 @@ namespace GameServerStandIn
 
         static string ResKey(int type)
         {
-            // Res_Type: 1 food, 2 wood, 3 stone, 4 iron, 5 silver.
-            switch (type) { case 1: return "food"; case 2: return "wood"; case 3: return "stone"; case 4: return "iron"; default: return "silver"; }
+            // Res_Type: 1 food, 2 wood, 3 stone, 4 iron, 5 silver; the treasures 6 gold, 14001 contract, 14002 draft, 14003 spice.
+            switch (type) { case 1: return "food"; case 2: return "wood"; case 3: return "stone"; case 4: return "iron"; case 6: return "gold";
+                case 14001: return "indenture"; case 14002: return "manuscript"; case 14003: return "spice"; default: return "silver"; }
         }
 
         /// <summary>The members of the player's alliance, most contribution first.</summary>
@@ -324,12 +325,13 @@ namespace GameServerStandIn
                 n.attr.Add(new attr_info { fieldType = (int)ATTR_MSG_TYPE.ATTR_TYPE_LEAGUE_USER_RANK, int32value = MyRank });
                 Send(c, 2624, n);
                 if (a == null) return;
-                // The alliance's own attributes for its new member (2465): supplies, level, castle state and
+                // The alliance's own attributes for its new member (2465): supplies, contracts, level, castle state and
                 // place; and its castle (2461).
                 var info = Player.Obj(player.LeagueData, "info");
                 var lc = Player.Obj(player.LeagueData, "castle");
                 var la = new s2c_league_attr_response_ntf { league_id = LeagueId };
                 la.attr.Add(new attr_info { fieldType = (int)ALLIANCE_ATTRIB.ALLIANCE_ATTRIB_ALLIANCE_GOLD, int64value = Player.Num(info, "u_capital") });
+                la.attr.Add(new attr_info { fieldType = (int)ALLIANCE_ATTRIB.ALLIANCE_ATTRIB_LEAGUE_CONTRACT, int64value = Player.Num(info, "indenture") });
                 la.attr.Add(new attr_info { fieldType = (int)ALLIANCE_ATTRIB.ALLIANCE_ATTRIB_ALLIANCE_LEVEL, int32value = (int)Player.Num(a, "level", 1) });
                 la.attr.Add(new attr_info { fieldType = (int)ALLIANCE_ATTRIB.ALLIANCE_ATTRIB_LEAGUE_CASTLE_STATE, int32value = (int)Player.Num(lc, "state") });
                 la.attr.Add(new attr_info { fieldType = (int)ALLIANCE_ATTRIB.ALLIANCE_ATTRIB_LEAGUE_CASTLE_GRID_POS,
@@ -514,6 +516,8 @@ namespace GameServerStandIn
                     {
                         string key = ResKey(res.rtype);
                         if (res.rtype >= 1 && res.rtype < ResKeys.Length) take[res.rtype] -= res.rcount;
+                        else if (res.rtype == 6) AddGold(c, -res.rcount);
+                        else { AddItem((uint)res.rtype, -res.rcount); Send(c, 3201, Bag()); }
                         long times = res.rcount * 10000L / (10000 + tax);
                         if (me == null) continue;
                         if (r.target_id != 0)
@@ -530,9 +534,12 @@ namespace GameServerStandIn
                         else
                         {
                             long gain = times * Player.Num(Player.Obj(d, "price"), key) / Player.Num(d, "unit", 1000);
+                            // Gold and the treasures earn donate "treasure" contribution each, untaxed.
+                            if (res.rtype >= ResKeys.Length) gain = res.rcount * Player.Num(Player.Obj(d, "treasure"), key);
                             me["contribution"] = Player.Num(me, "contribution") + gain;
                             var log = new JsonData();
-                            log["name"] = player.Name; log["type"] = res.rtype; log["count"] = res.rcount; log["time"] = Player.Now;
+                            // The log's type is the Log_Type: 6 gold, 7 indenture, 8 manuscript, 9 spice.
+                            log["name"] = player.Name; log["type"] = res.rtype > 14000 ? res.rtype - 13994 : res.rtype; log["count"] = res.rcount; log["time"] = Player.Now;
                             Player.List(player.LeagueData, "donations").Add(log);
                         }
                     }
