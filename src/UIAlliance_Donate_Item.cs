@@ -153,8 +153,7 @@ public class UIAlliance_Donate_Item  :UIBase
         m_num = ItemMgr.Instance.GetHaveCountByItemID_Bag(14003);//道具ID
 
         m_Spr_Icon.spriteName = FGetTableValue.Get_item_bag_Str(109, "icon");
-        // This row reads the "rate" column where the other rows read "rare".
-        m_Spr_Icon_Box.spriteName = Utils.GetQ(FGetTableValue.Get_item_bag_Str(109, "rate"));
+        m_Spr_Icon_Box.spriteName = Utils.GetQ(FGetTableValue.Get_item_bag_Str(109, "rare"));
         Utils.CreateItemCount(m_Spr_Icon_Box, ConfigMgr.Instance.getTable("item_bag")["109"], false);
 
         m_lbl_Name.text = I18N.T("union_42");

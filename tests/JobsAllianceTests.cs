@@ -67,7 +67,7 @@ public class JobsAllianceTests
     }
 
     /// <summary>Back to the city: the pages opened are closed (closing the alliance page shows the
-    /// find-or-create page again, UIAllianceMain.Show_Hide_Page), then the highlighted alliance button
+    /// find-or-create page again where that was open, UIAllianceMain.Show_Hide_Page), then the highlighted alliance button
     /// is tapped as the player does to leave the alliance scene.</summary>
     internal static void BackToCity()
     {
@@ -364,7 +364,7 @@ public class JobsAllianceTests
         // alliance's contracts, and the treasure page gives contracts (its row 1, item 14001) and gold (row 3)
         // from what is held, each earning its contribution (20 a contract, 1 a gold).
         EnterAllianceScene();
-        int seen = GameSession.Exceptions;
+        seen = GameSession.Exceptions;
         TapBuilding(2, "union_log");
         Tap("Root/UIAlliance_Donate_Statistic/DragPanel/Grid/Item(Clone)[1]");
         Tap("Root/UIAlliance_pop_Donate/Top_Group/Btn_all/Btn_2");

@@ -331,12 +331,6 @@ public class JobsMailTaskTests
         Assert.Contains("lbl_Title  label \"Cora's Hold\"", Show("Root/UIBattleReport"));
         Tap("Root/UIBattleReport/BlackBg/Btn_Back");
         Wait(() => !Open(EUIPage.UI_BattleReport) && !Open(EUIPage.UI_ChatSystem), "the report and the chat close");
-        // The report's Dispose shows the mail list it came from, and UIMgr.Show opens it when it is not open
-        // (without its category): that stray list goes once it is loaded.
-        if (GameSession.Until(() => HostScene.Find("Root/UIEmail_ReadEnter") != null, 2))
-        {
-            UIMgr.Instance.Close(EUIPage.UI_Email_ReadEnter);
-        }
         // The share closed the mail pages itself, so the main menu's mail button still counts as pressed: its next tap
         // only lets it go.
         Tap("Root/UIMainMenu/Bottom/Btns/btn_Email");
