@@ -184,6 +184,7 @@ public class JobsMagicTests
             if (HostScene.Find(Ready + "ReadtPanel/Grid_All/10001") == null) Tap(Cards + "item0/10001");
             GameSession.Frames(0.6);
             Tap(Ready + "Btn_Ready0/Panel/Btn_Collider");
+            Wait(() => Card(10001).card_State != (int)MagicCardState.Select, "card 10001 sent to be prepared (2805)");
             Wait(() => Card(10001).card_State == (int)MagicCardState.Ready, "card 10001 ready (2815)");
             Leave(EUIPage.UI_MagicCards);
         }
