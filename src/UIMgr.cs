@@ -508,18 +508,13 @@ public class UIMgr : MonoBehaviour
 
     /// <summary>
     /// Shows an open page again (refilled with data when given), as Hide hides one; a page not open
-    /// stays closed (its callers show the page they came from), but the wait popup, which UIMsgCastle
-    /// shows for a request, is opened.
+    /// stays closed (its callers show the page they came from).
     /// </summary>
     public void Show(EUIPage page, object data = null)
     {
         UIData uidata = GetPage(page);
         if (uidata == null || uidata.UI == null)
         {
-            if (page == EUIPage.UI_Popup)
-            {
-                Open(page, data);
-            }
             return;
         }
         uidata.UI.Show(data);

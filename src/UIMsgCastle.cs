@@ -535,7 +535,7 @@ public class UIMsgCastle
             return;
         }
         this.isUnlock = true;
-        UIMgr.Instance.Show(EUIPage.UI_Popup, null);
+        UIMgr.Instance.Open(EUIPage.UI_Popup, null);
         c2s_unlock_tile_request msg = new c2s_unlock_tile_request();
         msg.city_id = cityId;
         msg.pos_index = landId;
@@ -579,7 +579,7 @@ public class UIMsgCastle
 
     public void Send_UnlockReward_Request(uint cityId, int landId)
     {
-        UIMgr.Instance.Show(EUIPage.UI_Popup, null);
+        UIMgr.Instance.Open(EUIPage.UI_Popup, null);
         c2s_unlock_reward_request msg = new c2s_unlock_reward_request();
         msg.city_id = cityId;
         msg.pos_index = landId;

@@ -224,7 +224,7 @@ namespace GameServerStandIn
             else if (r.type == 2 && r.box_Id == 0 && Player.Num(l, "state") == 1) { l["state"] = 2; gift = Player.List(Magic, "box_item"); Send(c, 2863, MagicBoxes(2)); }
             else if (t != null && Player.Num(t, "due") <= Player.Now)
             {
-                // The box's own item, then the next one's time runs.
+                // The box's own item (the dragon's gold box: gold, item 6, Res_Type.gold), then the next one's time runs.
                 gift = new JsonData();
                 var g = new JsonData();
                 g["ItemType"] = r.type == 3 ? "glyph" : r.type == 2 ? "gold" : "item"; g["Item"] = Player.Num(t, "itemid"); g["Count"] = Player.Num(t, "itemcount", 1);
@@ -232,7 +232,6 @@ namespace GameServerStandIn
                 t["times"] = Player.Num(t, "times") + 1;
                 t["due"] = Player.Now + Player.Num(t, "seconds");
                 if (timed == "online_box") OnlineBoxDue(c);
-                if (timed == "dragon_gold") AddGold(c, Player.Num(t, "itemcount", 1));   // the dragon's gold (item 6, Res_Type.gold)
             }
             else if (held != null && t == null) { held["count"] = Player.Num(held, "count") - 1; gift = Player.List(Magic, "box_item"); Send(c, 2863, MagicBoxes(3)); }
             if (gift == null) { reply.error_code = 1; reply.item = "[]"; return; }

@@ -171,7 +171,7 @@ namespace GameServerStandIn
         }
 
         /// <summary>The items of a reward list ({"ItemType": "item", "Item", "Count"}) go into the bag, which the client is sent again (3201);
-        /// its resources ("res", Item 1 food .. 5 silver) go to the castle (AddResources).</summary>
+        /// its resources ("res", Item 1 food .. 5 silver) go to the castle (AddResources), its gold ("gold") to the player (AddGold).</summary>
         void GiveItems(Connection c, JsonData reward)
         {
             bool any = false;
@@ -180,6 +180,7 @@ namespace GameServerStandIn
             {
                 long k = Player.Num(g, "Item");
                 if (Player.Str(g, "ItemType") == "res" && k > 0 && k < res.Length) res[k] += Player.Num(g, "Count");
+                if (Player.Str(g, "ItemType") == "gold") AddGold(c, Player.Num(g, "Count"));
                 if (Player.Str(g, "ItemType") != "item") continue;
                 var i = player.Item(Player.Num(g, "Item"));
                 if (i == null)
