@@ -71,12 +71,13 @@ public class UIImpeachment_pop : UIBase
 		// to Open.
 		resp = (proto.new_message.s2c_league_impeach_info_response)m_Data;
 
-        // The initial button state is set here but the enable flag is not, so the first Tick that
-        // finds eligibility rebinds ClickOk once more.
+        // The initial button state is set here with the enable flag, so Tick binds ClickOk only
+        // when the eligibility changes.
         if (JudgeCanAcc(resp.last_logout_time))
         {
             setButtonClickEvent(btnOk, this, "ClickOk");
             setButtonEnable(btnOk);
+            enable = true;
         }
         else
         {

@@ -242,22 +242,27 @@ public class JobsAllianceTests
     }
 
     // J17: a member impeaches the leader who is long offline (Cato) from his row of the member tab:
-    // the impeachment page's OK makes the player the leader (rank 5), whose management page has the
-    // leader's buttons; the notice typed there is kept by the server; a flag change takes the price shown.
+    // the impeachment page's OK takes the gold it shows (500) and makes the player the leader (rank 5), whose
+    // management page has the leader's buttons; the notice typed there is kept by the server; a flag change
+    // takes the price shown.
     [Fact]
     public void J17_MemberImpeachesTheOfflineLeaderAndEditsTheNotice()
     {
         EnsureMember();
+        // A leader (made by an earlier test) hands the lead to Cato and joins again, to impeach him.
+        if (DataMgr.Instance.UserData.LeagueRank == 5) { LeaveAlliance(); JoinSilverLions(); }
         OpenAlliance();
-        if (DataMgr.Instance.UserData.LeagueRank != 5)
-        {
-            OpenMembers(5);
-            Tap(Members + "Tab_5/infoPanel/itemGrid/10003/Btn_Oper");
-            Tap("Root/UIAllianceMain/Popup/MemberPop/Grid/Btn_Out");
-            Tap("Root/UIImpeachment_pop/Btn_all/Btn_Ok");
-            Assert.True(GameSession.Until(() => DataMgr.Instance.UserData.LeagueRank == 5, 10));
-            Assert.Equal(DataMgr.Instance.UserData.UserID, League.UserLeagueInfo.LeaderUserID);
-        }
+        OpenMembers(5);
+        Tap(Members + "Tab_5/infoPanel/itemGrid/10003/Btn_Oper");
+        Tap("Root/UIAllianceMain/Popup/MemberPop/Grid/Btn_Out");
+        Assert.True(GameSession.Until(() => (Text("Root/UIImpeachment_pop/Btn_all/Btn_Ok/lbl_GoldNum") ?? "").EndsWith("]500[-]"), 10), HostScene.Show(null));
+        long before = DataMgr.Instance.UserData.Gold;
+        GameSession.Frames(1.5);   // the page read a moment: its second's tick keeps one OK
+        Tap("Root/UIImpeachment_pop/Btn_all/Btn_Ok");
+        Assert.True(GameSession.Until(() => DataMgr.Instance.UserData.LeagueRank == 5, 10));
+        Assert.Equal(DataMgr.Instance.UserData.UserID, League.UserLeagueInfo.LeaderUserID);
+        GameSession.Frames(0.5);
+        Assert.Equal(before - 500, DataMgr.Instance.UserData.Gold);
         Tap(Controls + "Con_Manage");
         Assert.True(GameSession.Until(() => Shown("Root/UIAllianceManger/BtnPanel/Grid_All/12"), 10));
         Assert.False(Shown("Root/UIAllianceManger/BtnPanel/Grid_All/11"));
@@ -334,7 +339,7 @@ public class JobsAllianceTests
         const string Pop = "Root/UIAlliance_Donate_ResPop/Donate_Pop/";
         Tap("Root/UIAlliance_Donate_Res/Drag/Grid/Item(Clone)[1]/Butoon_donation");
         long wood = DataMgr.Instance.GetCurCastleInfo().Res_wood.CurrentNum;
-        int contribution = DataMgr.Instance.UserData.Alliance_Conri;
+        int contribution = DataMgr.Instance.UserData.Alliance_Conri, day = DataMgr.Instance.UserData.Alliance_Conri_Day, week = DataMgr.Instance.UserData.Alliance_Conri_TWeek;
         Type(Pop + "TopInfo/Input_Num", "3150", true);
         // The slider's step (a float times the amount the castle can give) may land a unit below.
         long given = long.Parse(Text(Pop + "TopInfo/Input_Num/Lbl_num").Replace(",", ""));
@@ -360,6 +365,14 @@ public class JobsAllianceTests
         Tap("Root/UIAlliance_Donate_Res/Top/Btn_Return");
         BackToCity();
 
+        // The research institute's page: the day's and the week's contribution rose by it, the week's against its ceiling.
+        EnterAllianceScene();
+        TapBuilding(6, "union_research");
+        Assert.True(GameSession.Until(() => Text("Root/UIAlliance_Technology/Bottom/Info_Label_1") == string.Format(I18N.T("union_91"), day + income), 10), HostScene.Show(null));
+        Assert.Equal(string.Format(I18N.T("union_92"), week + income, 10000), Text("Root/UIAlliance_Technology/Bottom/Info_Label_2"));
+        Tap("Root/UIAlliance_Technology/Top/Btn_Return");
+        BackToCity();
+
         // The donation building (2): the log's wood category lists the wood given, the resource page shows the
         // alliance's contracts, and the treasure page gives contracts (its row 1, item 14001) and gold (row 3)
         // from what is held, each earning its contribution (20 a contract, 1 a gold).
@@ -367,8 +380,14 @@ public class JobsAllianceTests
         seen = GameSession.Exceptions;
         TapBuilding(2, "union_log");
         Tap("Root/UIAlliance_Donate_Statistic/DragPanel/Grid/Item(Clone)[1]");
+        // Its ranking tab lists Ada first with all the wood she gave, as the log tab lists it.
+        const string Ranked = "Root/UIAlliance_pop_Donate/Tab_1/Darg_panel/Panel/Grid/Item_ranking(Clone)[0]/", Logged = "Root/UIAlliance_pop_Donate/Tab_2/Darg_panel/Panel/Grid/";
+        Assert.True(GameSession.Until(() => Text(Ranked + "Lbl_name") == "Ada", 10), HostScene.Show(null));
+        long ranked = long.Parse(Text(Ranked + "Lbl_donation").Replace(",", "")), logged = 0;
         Tap("Root/UIAlliance_pop_Donate/Top_Group/Btn_all/Btn_2");
         Assert.True(GameSession.Until(() => HostScene.Show("Root/UIAlliance_pop_Donate/Tab_2").Contains("label \"" + given.ToString("N0") + "\""), 10), HostScene.Show(null));
+        for (int i = 0; Shown(Logged + i); i++) logged += long.Parse(Text(Logged + i + "/Lbl_num").Replace(",", ""));
+        Assert.Equal(logged, ranked);
         Tap("Root/UIAlliance_pop_Donate/Top/Btn_Close");
         TapBuilding(2, "union_resource");
         Assert.True(League.UserLeagueInfo.leagueContract > 0 && Text("Root/UIAlliance_Resourcessituation/Top_info/Gird/Item_2/Lbl_num") == League.UserLeagueInfo.leagueContract.ToString("N0"));

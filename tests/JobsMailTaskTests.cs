@@ -397,12 +397,8 @@ public class JobsMailTaskTests
         Assert.True(GameSession.Until(() => TaskGuideMgr.Instance.is_Showing, 10));
         Assert.Contains("land2", TaskGuideMgr.Instance.list_land_Name);
         TaskGuideMgr.Instance.Hide_Hand();
-        // The task page comes back as the empire list leaves (UITaskEmpire.Dispose shows it).
-        if (Open(EUIPage.UI_TaskEnter))
-        {
-            Tap("Root/UITaskEnter/Top/Btn_Return");
-            Wait(() => !Open(EUIPage.UI_TaskEnter), "the task page closes");
-        }
+        // The task page, closed for the guide, does not come back as the empire list leaves (UIMgr.Show opens no closed page).
+        Assert.False(Open(EUIPage.UI_TaskEnter));
     }
 
     const string Daily = "Root/UIDailyTask/Mid2/DragPanel/Panel/Grid";

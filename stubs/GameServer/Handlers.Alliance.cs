@@ -206,19 +206,40 @@ namespace GameServerStandIn
             return Player.List(MyAlliance ?? new JsonData(), "members").Cast<JsonData>().OrderByDescending(m => Player.Num(m, "contribution")).ToList();
         }
 
-        /// <summary>The alliance ranking's rows (order_list): the members by contribution.</summary>
+        /// <summary>The alliance ranking's rows (order_list): the members by contribution, or for a donation category
+        /// (oreder_type_donate_food 2 .. _spice 10, the log's type + 1) by what they gave of it (league_data "donations").</summary>
         s2c_order_list_response AllianceOrder(s2c_order_list_response r)
         {
-            r.order_list.AddRange(ContributionBoard().Select(m => new OrderInfo { name = MemberName(m), scores = (ulong)Player.Num(m, "contribution") }));
+            int log = (int)r.order_type - 1;
+            if (log < 1 || log > 9)
+                r.order_list.AddRange(ContributionBoard().Select(m => new OrderInfo { name = MemberName(m), scores = (ulong)Player.Num(m, "contribution") }));
+            else
+                r.order_list.AddRange(Player.List(MyAlliance ?? new JsonData(), "members").Cast<JsonData>().Select(m => new OrderInfo { name = MemberName(m),
+                    scores = (ulong)Player.List(player.LeagueData, "donations").Cast<JsonData>().Where(g => Player.Num(g, "type") == log && Player.Str(g, "name") == MemberName(m)).Sum(g => Player.Num(g, "count")) })
+                    .OrderByDescending(o => o.scores));
             return r;
         }
 
-        /// <summary>The member's contribution (ATTR_TYPE_WEEK_DONATE_NUM) after it changed.</summary>
-        void PushContribution(Connection c)
+        /// <summary>The member's contribution (ATTR_TYPE_WEEK_DONATE_NUM) after it changed; a donation's contribution
+        /// also raises the day's and the week's (member "day", "week").</summary>
+        void PushContribution(Connection c, long donated = 0)
         {
+            var me = Member(MyAlliance, player.UserId);
+            if (me != null) { me["day"] = Player.Num(me, "day") + donated; me["week"] = Player.Num(me, "week") + donated; }
             var n = new s2c_attr_response_ntf { user_id = player.UserId, city_id = player.CityId };
-            n.attr.Add(new attr_info { fieldType = (int)ATTR_MSG_TYPE.ATTR_TYPE_WEEK_DONATE_NUM, int32value = (int)Player.Num(Member(MyAlliance, player.UserId), "contribution") });
+            n.attr.Add(new attr_info { fieldType = (int)ATTR_MSG_TYPE.ATTR_TYPE_WEEK_DONATE_NUM, int32value = (int)Player.Num(me, "contribution") });
+            DonatedAttrs(n);
             Send(c, 2624, n);
+        }
+
+        /// <summary>The member's contribution of the day and of the week (ATTR_TYPE_RESET_TIMER_DAY, _WEEK) and the
+        /// week's ceiling (_WEEK_MAX, league_data "week_contribution_max").</summary>
+        void DonatedAttrs(s2c_attr_response_ntf n)
+        {
+            var me = Member(MyAlliance, player.UserId);
+            n.attr.Add(new attr_info { fieldType = (int)ATTR_MSG_TYPE.ATTR_TYPE_RESET_TIMER_DAY, int32value = (int)Player.Num(me, "day") });
+            n.attr.Add(new attr_info { fieldType = (int)ATTR_MSG_TYPE.ATTR_TYPE_RESET_TIMER_WEEK, int32value = (int)Player.Num(me, "week") });
+            n.attr.Add(new attr_info { fieldType = (int)ATTR_MSG_TYPE.ATTR_TYPE_RESET_TIMER_WEEK_MAX, int32value = (int)Player.Num(player.LeagueData, "week_contribution_max") });
         }
 
         league_castle_info LeagueCastle()
@@ -257,6 +278,7 @@ namespace GameServerStandIn
             var me = Member(MyAlliance, player.UserId);
             var br = Player.Obj(player.LeagueData, "barracks");
             if (me == null) return;
+            long before = Player.Num(me, "contribution");
             foreach (var a in r.army_list)
             {
                 JsonData arm = null;
@@ -275,7 +297,7 @@ namespace GameServerStandIn
                     me["contribution"] = Math.Max(0, Player.Num(me, "contribution") - a.ACount * Player.Num(arm, "buy"));
                 }
             }
-            PushContribution(c);
+            PushContribution(c, r.march_type == MarchType.league_army_go ? Player.Num(me, "contribution") - before : 0);
             MarchOver(c, r.castle_id, marchIds, (int)r.march_type, (int)Player.Num(player.Root, "march_seconds", 60), r.target_grid_x, r.target_grid_y, r.army_list, r.rlist);
         }
 
@@ -326,6 +348,7 @@ namespace GameServerStandIn
                 n.attr.Add(new attr_info { fieldType = (int)ATTR_MSG_TYPE.ATTR_TYPE_LEAGUE_ID, int32value = a == null ? 0 : (int)LeagueId });
                 n.attr.Add(new attr_info { fieldType = (int)ATTR_MSG_TYPE.ATTR_TYPE_LEAGUE_TAG, stringvalue = a == null ? "" : Player.Str(a, "tag") });
                 n.attr.Add(new attr_info { fieldType = (int)ATTR_MSG_TYPE.ATTR_TYPE_LEAGUE_USER_RANK, int32value = MyRank });
+                DonatedAttrs(n);
                 Send(c, 2624, n);
                 if (a == null) return;
                 // The alliance's own attributes for its new member (2465): supplies, contracts, level, castle state and
@@ -512,6 +535,7 @@ namespace GameServerStandIn
                     // donation page counts it), a technology donation (target_id) adds points to it.
                     var r = (c2s_map_march_request)req;
                     var me = Member(MyAlliance, player.UserId);
+                    long before = Player.Num(me, "contribution");
                     var d = Player.Obj(player.LeagueData, "donate");
                     long tax = Player.Num(d, "tax");
                     var take = new long[ResKeys.Length];
@@ -547,7 +571,7 @@ namespace GameServerStandIn
                         }
                     }
                     AddResources(c, take);   // the castle's resources as they are now
-                    PushContribution(c);
+                    PushContribution(c, Player.Num(me, "contribution") - before);
                     int secs = (int)Player.Num(d, "march_seconds", 60);
                     var m = new s2c_map_march_response { castle_id = r.castle_id, marching_id = ++marchIds, marching_left_time = secs, error_code = 0 };
                     m.Speedlist.Add(new MarchSpeedInfo { march_speed = 1, march_time = secs });
@@ -861,8 +885,8 @@ namespace GameServerStandIn
                 case 2537:
                 case 2533:
                 {
-                    // Impeachment makes the player leader and the old leader rank 4; a transfer makes
-                    // the member leader and the player rank 4.
+                    // Impeachment makes the player leader and the old leader rank 4, for the gold it costs
+                    // (league_data "impeach_cost", as 2535 told); a transfer makes the member leader and the player rank 4.
                     var a = MyAlliance;
                     var me = Member(a, player.UserId);
                     var other = id == 2537 ? Leader(a) : Member(a, id == 2533 ? ((c2s_league_transfer_request)req).member_id : 0);
@@ -870,6 +894,7 @@ namespace GameServerStandIn
                         return id == 2537 ? (object)new s2c_eague_impeach_response { error_code = 1, reverce = "" } : new s2c_league_transfer_response { error_code = 1, reverce = "" };
                     other["rank"] = id == 2537 ? 4 : 5;
                     me["rank"] = id == 2537 ? 5 : 4;
+                    if (id == 2537) AddGold(c, -Player.Num(player.LeagueData, "impeach_cost"));
                     PushLeague(c);
                     if (id == 2537) return new s2c_eague_impeach_response { error_code = 0, reverce = "" };
                     return new s2c_league_transfer_response { error_code = 0, member_id = ((c2s_league_transfer_request)req).member_id, reverce = "" };
