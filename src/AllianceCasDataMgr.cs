@@ -46,6 +46,26 @@ public class AllianceCasDataMgr
     {
     }
 
+    /// <summary>
+    /// The settings above from the "league" config the server sends on its own (NetMgr), keyed by
+    /// the fields' names.
+    /// </summary>
+    public void Set_Config(Dictionary<string, string> _config)
+    {
+        Creat_Castle_Cost = long.Parse(_config["Creat_Castle_Cost"]);
+        Donate_Gold_Ctri = float.Parse(_config["Donate_Gold_Ctri"]);
+        Donate_Gold_Mony = float.Parse(_config["Donate_Gold_Mony"]);
+        Donate_Silver_Ctri = float.Parse(_config["Donate_Silver_Ctri"]);
+        Donate_Spice_UBoom = float.Parse(_config["Donate_Spice_UBoom"]);
+        Donate_Spice_Ctri = float.Parse(_config["Donate_Spice_Ctri"]);
+        Donate_Indenture_Ctri = float.Parse(_config["Donate_Indenture_Ctri"]);
+        Donate_Manuscript_Ctri = float.Parse(_config["Donate_Manuscript_Ctri"]);
+        UNION_MAX_MENBER_NUM = int.Parse(_config["UNION_MAX_MENBER_NUM"]);
+        SysLeagueTechAdd = float.Parse(_config["SysLeagueTechAdd"]);
+        RefreshUnionSysTechGold = int.Parse(_config["RefreshUnionSysTechGold"]);
+        Price_Refresh_Time = int.Parse(_config["Price_Refresh_Time"]);
+    }
+
     public void Update_Enemy_List(string _list)
     {
         // The list is cleared first, so a null or empty string leaves no enemies. Otherwise it

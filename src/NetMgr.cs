@@ -1426,7 +1426,7 @@ public class NetMgr : MonoBehaviour
         else if (!string.IsNullOrEmpty(rsp.config))
         {
             // Any other type is a config the server sends on its own, e.g. "changeRace" with its
-            // "need_gold": kept by type as the JSON object's values.
+            // "need_gold": kept by type as the JSON object's values; "league" also sets the alliance's settings.
             Dictionary<string, string> values = new Dictionary<string, string>();
             JsonData json = JsonMapper.ToObject(rsp.config);
             foreach (string key in json.Keys)
@@ -1434,6 +1434,10 @@ public class NetMgr : MonoBehaviour
                 values[key] = json[key].ToString();
             }
             DataMgr.Instance.configbyServer[rsp.type] = values;
+            if (rsp.type == "league")
+            {
+                DataMgr.Instance.AlliaCasDataMgr.Set_Config(values);
+            }
         }
         
     }

@@ -199,6 +199,8 @@ public class JobsAllianceTests
         Type(Join + "Ipt_Search", "lions", false);
         Tap(Join + "Ipt_Search/Btn_Search");
         Assert.True(GameSession.Until(() => !Shown(Join + "ScrollView/Grid/602") && Shown(Join + "ScrollView/Grid/601"), 10), HostScene.Show(Join));
+        // Each row shows the members against the alliance's maximum (UNION_MAX_MENBER_NUM, 50).
+        Assert.EndsWith(" / 50", Text(Join + "ScrollView/Grid/601/lbl_Count"));
         Tap(Join + "ScrollView/Grid/601");
         Assert.True(GameSession.Until(() => Text(Other + "AllyName/lbl_AName") == "[SLV]Silver Lions", 10));
         Tap(Other + "Btn_Join");
@@ -207,6 +209,7 @@ public class JobsAllianceTests
         BackToCity();
 
         OpenAlliance();
+        Assert.Equal(string.Format(I18N.T("alliance_13"), League.UserLeagueInfo.LeagueMebCount, 50), Text(Own + "lbl_AllPopNum"));
         OpenMembers(1);
         Assert.Equal("Ada", Text(Members + "Tab_1/infoPanel/itemGrid/10001/lbl_Name"));
         BackToCity();
@@ -362,7 +365,8 @@ public class JobsAllianceTests
 
         // The donation building (2): the log's wood category lists the wood given, the resource page shows the
         // alliance's contracts, and the treasure page gives contracts (its row 1, item 14001) and gold (row 3)
-        // from what is held, each earning its contribution (20 a contract, 1 a gold).
+        // from what is held, each earning the contribution its popup shows (20 a contract, 1 a gold), gold also
+        // the alliance's funds it shows (10 a gold).
         EnterAllianceScene();
         seen = GameSession.Exceptions;
         TapBuilding(2, "union_log");
@@ -385,9 +389,13 @@ public class JobsAllianceTests
             Assert.True(GameSession.Until(() => Text(item + "Lbl_Num") == "[381600]" + have.ToString("N0") + "[-]", 10), HostScene.Show(null));
             Tap(item + "Butoon_donation");
             Type("Root/UIAlliance_Donate_ItemPop/Donate_Pop/TopInfo/Input_Num", count.ToString(), true);
+            int earns = int.Parse(Text("Root/UIAlliance_Donate_ItemPop/Donate_Pop/Info/Lbl_expend_num"));
+            Assert.Equal(count * (row == 3 ? 1 : 20), earns);
+            long funds = League.UserLeagueInfo.LeagueGold, fundsEarned = row == 3 ? long.Parse(Text("Root/UIAlliance_Donate_ItemPop/Donate_Pop/Info/Price_Info/Lbl_income_num")) : 0;
+            Assert.Equal(row == 3 ? count * 10 : 0, fundsEarned);
             Tap("Root/UIAlliance_Donate_ItemPop/Donate_Pop/BottomInfo/Btn_Donate");
-            Assert.True(GameSession.Until(() => held() == have - count && DataMgr.Instance.UserData.Alliance_Conri == contribution + count * (row == 3 ? 1 : 20), 10),
-                held() + " held, contribution " + DataMgr.Instance.UserData.Alliance_Conri + "\n" + HostScene.Show(null));
+            Assert.True(GameSession.Until(() => held() == have - count && DataMgr.Instance.UserData.Alliance_Conri == contribution + earns && League.UserLeagueInfo.LeagueGold == funds + fundsEarned, 10),
+                held() + " held, contribution " + DataMgr.Instance.UserData.Alliance_Conri + ", funds " + League.UserLeagueInfo.LeagueGold + "\n" + HostScene.Show(null));
             BackToCity();
         }
         GameSession.NoExceptionSince(seen);
@@ -420,7 +428,7 @@ public class JobsAllianceTests
     }
 
     // J19: silver donated to the target technology (slider) adds a point per donate_base silver of
-    // the institute's level.
+    // the institute's level and the alliance's bonus for its target (SysLeagueTechAdd, 1 a point).
     [Fact]
     public void J19_SilverDonatedToTheTargetTechnologyAddsPoints()
     {
@@ -446,7 +454,7 @@ public class JobsAllianceTests
         EnterAllianceScene();
         TapBuilding(6, "union_research");
         Assert.True(GameSession.Until(() => Text("Root/UIAlliance_Technology/TopInfo/InfoBg/SliderInfo/Lbl_Num") != null
-            && Text("Root/UIAlliance_Technology/TopInfo/InfoBg/SliderInfo/Lbl_Num").StartsWith((points + 3) + "/"), 10), HostScene.Show("Root/UIAlliance_Technology"));
+            && Text("Root/UIAlliance_Technology/TopInfo/InfoBg/SliderInfo/Lbl_Num").StartsWith((points + 3 * 2) + "/"), 10), HostScene.Show("Root/UIAlliance_Technology"));
         UIMgr.Instance.Close(EUIPage.UI_Alliance_Technology);
         BackToCity();
     }

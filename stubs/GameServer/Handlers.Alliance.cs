@@ -221,6 +221,12 @@ namespace GameServerStandIn
             Send(c, 2624, n);
         }
 
+        /// <summary>One of the alliance's settings, the "league" config sent at login (2653, server_configs).</summary>
+        long LeagueSetting(string key)
+        {
+            return Player.Num(Player.Obj(Player.Obj(player.Root, "server_configs"), "league"), key);
+        }
+
         league_castle_info LeagueCastle()
         {
             var lc = Player.Obj(player.LeagueData, "castle");
@@ -525,20 +531,33 @@ namespace GameServerStandIn
                         if (me == null) continue;
                         if (r.target_id != 0)
                         {
-                            // A point for every "donate_base" silver of the research institute's level.
+                            // A point for every "donate_base" silver of the research institute's level, SysLeagueTechAdd more to the
+                            // alliance's target; the member earns Donate_Silver_Ctri a point.
                             var tech = TechEntry(r.target_id);
                             JsonData academy = null;
                             foreach (JsonData b in Player.List(Player.Obj(player.LeagueData, "castle"), "builds")) if (Player.Num(b, "type") == 6) academy = b;
                             var bases = Player.List(academy ?? new JsonData(), "donate_base");
                             int lv = (int)Player.Num(academy, "level", 1);
                             long price = bases.Count >= lv ? long.Parse(bases[lv - 1].ToString()) : 0;
-                            if (tech != null && price > 0) tech["point"] = Player.Num(tech, "point") + res.rcount / price;
+                            long steps = price > 0 ? res.rcount / price : 0;
+                            bool target = r.target_id == Player.Num(Player.Obj(player.LeagueData, "tech"), "target");
+                            if (tech != null) tech["point"] = Player.Num(tech, "point") + steps * (1 + (target ? LeagueSetting("SysLeagueTechAdd") : 0));
+                            me["contribution"] = Player.Num(me, "contribution") + steps * LeagueSetting("Donate_Silver_Ctri");
                         }
                         else
                         {
                             long gain = times * Player.Num(Player.Obj(d, "price"), key) / Player.Num(d, "unit", 1000);
-                            // Gold and the treasures earn donate "treasure" contribution each, untaxed.
-                            if (res.rtype >= ResKeys.Length) gain = res.rcount * Player.Num(Player.Obj(d, "treasure"), key);
+                            // Gold and the treasures earn the contribution of their setting each (Donate_Gold_Ctri etc.), untaxed.
+                            if (res.rtype >= ResKeys.Length) gain = res.rcount * LeagueSetting("Donate_" + char.ToUpper(key[0]) + key.Substring(1) + "_Ctri");
+                            if (res.rtype == 6)
+                            {
+                                // Gold adds Donate_Gold_Mony each to the alliance's funds (2465).
+                                var info = Player.Obj(player.LeagueData, "info");
+                                info["u_capital"] = Player.Num(info, "u_capital") + res.rcount * LeagueSetting("Donate_Gold_Mony");
+                                var la = new s2c_league_attr_response_ntf { league_id = LeagueId };
+                                la.attr.Add(new attr_info { fieldType = (int)ALLIANCE_ATTRIB.ALLIANCE_ATTRIB_ALLIANCE_GOLD, int64value = Player.Num(info, "u_capital") });
+                                Send(c, 2465, la);
+                            }
                             me["contribution"] = Player.Num(me, "contribution") + gain;
                             var log = new JsonData();
                             // The log's type is the Log_Type: 6 gold, 7 indenture, 8 manuscript, 9 spice.
@@ -634,7 +653,9 @@ namespace GameServerStandIn
                 }
                 case 2503:
                 {
-                    // The system's choice: the unfinished technologies, up to three, in list order.
+                    // The system's choice: the unfinished technologies, up to three, in list order; the refresh costs
+                    // RefreshUnionSysTechGold gold, as its dialog shows.
+                    AddGold(c, -LeagueSetting("RefreshUnionSysTechGold"));
                     var r = new s2c_refulsh_league_system_tech_response { error_code = 0, league_id = ((c2s_refulsh_league_system_tech_request)req).league_id };
                     foreach (var e in SystemTechs()) r.sys_tech.Add(Tech(e));
                     return r;
