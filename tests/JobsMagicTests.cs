@@ -291,6 +291,8 @@ public class JobsMagicTests
         try
         {
             Wait(() => Loaded(EUIPage.UI_MagicCards_Treasure) && HostScene.Find(Treasure + "Box_L/54001") != null, "the treasury");
+            // The purchase pop-up shows only for a box tapped (Open_Buy_Pop, Open_Use_Pop).
+            Assert.Null(HostScene.Find("Root/UIMagicCards_Treasure/PurchasePOP"));
             string free = Show(Treasure + "Box_L/Lbl_Count");
             int left = int.Parse(free.Substring(free.IndexOf("label \"") + 7, 1));
             Tap(Treasure + "Box_L/54001");

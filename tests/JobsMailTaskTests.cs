@@ -139,6 +139,9 @@ public class JobsMailTaskTests
         GameSession.Frames(1);
         Tap(write + "/Title/btn_SendEmail");
         Wait(() => Show("FrontRoot/UIPopUp").Contains("lbl_Content  label \"mail_17\""), "the unknown receiver's refusal");
+        // Only the notice's box shows: neither the choice box (Speed) nor the wait stands beside it.
+        Assert.Null(HostScene.Find("FrontRoot/UIPopUp/Confirm/Speed"));
+        Assert.Null(HostScene.Find("FrontRoot/UIPopUp/Waiting"));
         Tap("FrontRoot/UIPopUp/Confirm/Warning/Btn_Confirm");
         Wait(() => !Open(EUIPage.UI_Popup), "the refusal closes");
         // A known name but no body: refused too (mail_87).
