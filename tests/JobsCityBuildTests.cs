@@ -4,7 +4,8 @@ using Xunit;
 
 public class JobsCityBuildTests
 {
-    // J2: a tap on plot 2 and the touch panel's upgrade button open the storage's pop-up; its build
+    // J2: a tap on plot 2 and the touch panel's upgrade button open the storage's pop-up; its detail
+    // button lists the storage's levels (its own checked) with their power; its build
     // button upgrades it: the reply starts its queue and the server's end push finishes it.
     [Fact]
     public void UpgradeBuildingFinishesAtTheNextLevel()
@@ -16,6 +17,15 @@ public class JobsCityBuildTests
             Assert.Equal(4001, DataMgr.Instance.GetCityBuildInfo(city, 2).BuildID);
             JobsCityTests.TapPlot(2);
             Assert.True(JobsCityTests.TapTouchButton("upgrade"));
+            int seen = GameSession.Exceptions;
+            Assert.True(JobsCityTests.Tap("Root/UIBuildingPop/Build/ScrollView/Grid/ButtonItem/btn_Detail"));
+            Assert.True(GameSession.Until(() => HostScene.Find(DetailRow + "[0]/checked") != null, 5), HostScene.Show("Root/UIDetialList"));
+            Assert.Equal("Level", DetailCell("Root/UIDetialList/Info/ScrollView/NorItem_1/Column/InfoItem(Clone)", 0));
+            Assert.Equal("1", DetailCell(DetailRow + "[0]", 0));
+            Assert.Equal("30", DetailCell(DetailRow + "[2]", 1));   // city_building 4003's poweradd
+            Assert.Null(HostScene.Find(DetailRow + "[3]"));
+            GameSession.NoExceptionSince(seen);
+            Assert.True(JobsCityTests.Tap("Root/UIDetialList/Title/btn_Close"));
             Assert.True(JobsCityTests.Tap("Root/UIBuildingPop/Build/CanBuild/btn_Build"));
             Assert.True(GameSession.Until(() => DataMgr.Instance.GetCityBuildInfo(city, 2).State == buildState.updating, 10));
             Assert.True(GameSession.Until(() => DataMgr.Instance.GetCityBuildInfo(city, 2).State == buildState.normal, 15));
@@ -24,8 +34,18 @@ public class JobsCityBuildTests
         }
         finally
         {
+            UIMgr.Instance.Close(EUIPage.UI_DetailList);
             JobsCityTests.CloseCityPages();
         }
+    }
+
+    /// <summary>The detail list's level rows (UIDetialList, its first section).</summary>
+    const string DetailRow = "Root/UIDetialList/Info/ScrollView/NorItem_1/Info/Grid/InfoItem(Clone)";
+
+    /// <summary>The text of a detail list row's column.</summary>
+    static string DetailCell(string row, int column)
+    {
+        return HostScene.Find(row + "/Grid/TextItem(Clone)[" + column + "]").GetComponent<UILabel>().text;
     }
 
     /// <summary>The research page from the institute's research button (plot 10's touch panel).</summary>
@@ -40,7 +60,8 @@ public class JobsCityBuildTests
 
     // J5: a research card opens its details, whose develop button (2902) starts the research on
     // the develop queue and takes what the details' rows need; the server's end push (2616)
-    // finishes it, and the page's next query (2900, when it opens again) shows the card one level up.
+    // finishes it, and the page's next query (2900, when it opens again) shows the card one level up,
+    // whose detail list checks the finished level.
     [Fact]
     public void ResearchFinishesAndTheNextQueryShowsIt()
     {
@@ -75,10 +96,17 @@ public class JobsCityBuildTests
                 Assert.True(GameSession.Until(() => HostScene.Find(develop) != null, 5));
                 Assert.Contains("/2,000[-]\"", HostScene.Show("Root/UITechnologyDetails/Mid/DragPanel/Panel/Grid"));
                 Assert.True(HostScene.Find(develop).GetComponent<UIButton>().isEnabled);
+                // Its detail button lists the research's levels with their effect, the finished one checked.
+                Assert.True(JobsCityTests.Tap("Root/UITechnologyDetails/Mid/DragPanel/Panel/Grid/ButtonItem/Item_btn_detailed"));
+                Assert.True(GameSession.Until(() => HostScene.Find(DetailRow + "[0]/checked") != null, 5), HostScene.Show("Root/UIDetialList"));
+                Assert.EndsWith(" 10%", DetailCell(DetailRow + "[1]", 0));   // attribute_id 103002
+                Assert.Equal("2", DetailCell(DetailRow + "[1]", 1));
+                Assert.True(JobsCityTests.Tap("Root/UIDetialList/Title/btn_Close"));
             }
         }
         finally
         {
+            UIMgr.Instance.Close(EUIPage.UI_DetailList);
             UIMgr.Instance.Close(EUIPage.UI_Technology_Details);
             UIMgr.Instance.Close(EUIPage.UI_Technology);
             UIMgr.Instance.CloseUITouchPanel();
