@@ -506,13 +506,18 @@ public class JobsMagicTests
             while (!Shows(mails + "[" + n + "]", "mail_name_10009")) n++;
             Tap(mails + "[" + n + "]");
             Wait(() => Shows("Root/UIEmail_System", "You found a level 1 relic"), "the relic's mail opened");
+            // Back through the pages' own buttons: the list's shows the mail page again (which the list hid
+            // 0.1 s after it loaded), whose own (248) lets the main menu's mail button go too.
+            Tap("Root/UIEmail_System/Top_title/Btn_Back");
+            Wait(() => !Open(EUIPage.UI_Email_System), "the relic's mail closes");
+            Tap("Root/UIEmail_ReadEnter/Title/btn_Back");
+            Wait(() => !Open(EUIPage.UI_Email_ReadEnter), "the list closes");
+            Tap("Root/UIEmail_Total/Title/btn_Back");
+            Wait(() => !Open(EUIPage.UI_Email_Total), "the mail page closes");
         }
         finally
         {
-            Leave(EUIPage.UI_Email_System, EUIPage.UI_Email_ReadEnter);
-            // The mail page's own back button (248), so that the main menu's mail button is let go too.
-            if (Open(EUIPage.UI_Email_Total)) Tap("Root/UIEmail_Total/Title/btn_Back");
-            Leave(EUIPage.UI_Email_Total);
+            Leave(EUIPage.UI_Email_System, EUIPage.UI_Email_ReadEnter, EUIPage.UI_Email_Total);
         }
     }
 
