@@ -526,7 +526,7 @@ namespace GameServerStandIn
                     return new s2c_league_donate_info_response { res_Tax = (int)Player.Num(lgD, "tax"), res_max = Player.Num(lgD, "max"),
                         march_time = (int)Player.Num(lgD, "march_seconds", 60), march_type = 29, target_kingdom = player.Kingdom,
                         target_grid_x = (int)Player.Num(lgAt, "x"), target_grid_y = (int)Player.Num(lgAt, "y"),
-                        price_update_ltime = (int)Player.Num(lgD, "price_seconds"), price = new league_donate_price_info {
+                        price_update_ltime = (int)LeagueSetting("Price_Refresh_Time"), price = new league_donate_price_info {
                             food_cur = Player.Num(lgP, "food"), food_fur = Player.Num(lgP, "food_next"), wood_cur = Player.Num(lgP, "wood"), wood_fur = Player.Num(lgP, "wood_next"),
                             stone_cur = Player.Num(lgP, "stone"), stone_fur = Player.Num(lgP, "stone_next"), iron_cur = Player.Num(lgP, "iron"), iron_fur = Player.Num(lgP, "iron_next") } };
                 case 2472:
