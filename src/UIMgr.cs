@@ -650,6 +650,10 @@ public class UIMgr : MonoBehaviour
                 {
                     EnteredGame();
                 }
+                else
+                {
+                    uidata.UI.Hide();
+                }
                 break;
         }
     }
@@ -673,6 +677,11 @@ public class UIMgr : MonoBehaviour
             return;
         }
         Log.W("UIMgr loading stage {0} ({1}/{2})", state, m_LoadStages.Count, NeedStages.Length);
+        if (state == lodingState.ConfigLoadDone)
+        {
+            // The main menu opens hidden before the login, so it hears the city's first view (CitySceneMgr.InitCityView).
+            Open(EUIPage.UI_MainMenu);
+        }
         for (int i = 0; i < NeedStages.Length; i++)
         {
             if (!m_LoadStages.Contains(NeedStages[i]))
@@ -704,7 +713,11 @@ public class UIMgr : MonoBehaviour
             // The login's camera play: the city zooms in, then the tutorial goes on from the player's course step.
             CitySceneMgr.Instance.LoginCameraPlay();
         }
-        Open(EUIPage.UI_MainMenu);
+        // The main menu, hidden since the config's load, shows; one still loading enters the game when it comes.
+        if (OpenPage(EUIPage.UI_MainMenu, null).IsInit)
+        {
+            EnteredGame();
+        }
     }
 
     void EnteredGame()
