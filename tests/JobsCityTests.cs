@@ -206,7 +206,7 @@ public class JobsCityTests
     }
 
     // J2: the locked outer plot 8 is unlocked from its page; when the time is up a tap on the plot
-    // shows its reward, and taking it makes the plot the city's and pays its gold.
+    // shows its reward, and taking it makes the plot the city's and pays its gold; its population effect closes.
     [Fact]
     public void UnlockedPlotIsTheCitysAfterItsReward()
     {
@@ -222,8 +222,12 @@ public class JobsCityTests
             Assert.True(GameSession.Until(() => land.State == landState.wait, 15));
             TapPlot(8);
             Assert.True(Tap("Root/UIReward/SmallPop/Panel/btn_Get", 10));
+            // The plot's population flies to the main menu's population bar, where the effect closes.
+            string fx = "Root/UIMainMenu/MainUIFX/FX_Popu";
+            Assert.True(GameSession.Until(() => HostScene.Find(fx) != null, 10));
             Assert.True(GameSession.Until(() => land.State == landState.normal, 10));
             Assert.True(GameSession.Until(() => DataMgr.Instance.UserData.Gold == gold + 50, 10));
+            Assert.True(GameSession.Until(() => HostScene.Find(fx) == null, 5));
         }
         finally
         {

@@ -172,6 +172,9 @@ public class UIWidget : UIRect
 	/// <summary>The draw call of the panel this widget is drawn by (null without a panel).</summary>
 	public UIDrawCall drawCall { get { UIPanel p = panel; return p != null ? p.GetDrawCall() : null; } }
 
+	/// <summary>A widget that shows makes its panel's draw call, as NGUI's panel draws its widgets with one (UIPanel.drawCalls).</summary>
+	protected override void Start () { base.Start(); UIPanel p = GetComponentInParent<UIPanel>(); if (p != null) p.GetDrawCall(); }
+
 	public virtual void MakePixelPerfect ()
 	{
 		Vector3 pos = transform.localPosition;
