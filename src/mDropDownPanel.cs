@@ -43,7 +43,8 @@ public class mDropDownPanel : MonoBehaviour
 
     public void RefreshPanel()
     {
-        m_Items.RemoveAll(i => i == null);
+        // A bar disposed this frame has left the grid (mProgressBar.Dispose) but is destroyed only at the frame's end.
+        m_Items.RemoveAll(i => i == null || i.transform.parent == null);
         for (int i = 0; i < m_Items.Count; i++)
         {
             m_Items[i].SetActive(m_Expanded || i == 0);
