@@ -832,6 +832,7 @@ public static class NetUsefulTool {
         pInfo.GridX = info.gridX;
         pInfo.GridY = info.gridY;
         pInfo.Ptype = PointType.type_tribecastle;
+        pInfo.kingid = DataMgr.CKingID;        // the message has no kingdom: the camp is on the map shown
         //新增蛮族雇佣数据
         pInfo.gameRunTime = Time.time;
         pInfo.left_hire = info.left_hire;
@@ -882,6 +883,7 @@ public static class NetUsefulTool {
         pInfo.GridX = info.gridX;
         pInfo.GridY = info.gridY;
         pInfo.Ptype = PointType.type_monster;
+        pInfo.kingid = DataMgr.CKingID;        // the message has no kingdom: the monster is on the map shown
         //新增数据
         pInfo.gameRunTime = Time.time;
         Vctor2 vecTar = new Vctor2(pInfo.GridX, pInfo.GridY);

@@ -81,7 +81,7 @@ public class UISelectBattleMassTimer : UIBase
 				// Stores the chosen length in seconds, e.g. "30" becomes 1800.
 				BattleMassDataMgr.Instance.MassLastTimer = int.Parse(go.name) * 60;
 
-				march_pre_info preintlMesg = new march_pre_info{ m_type = march_Type.mass_prepare ,Pos_X =DataMgr.Instance.CSPointInfo.GridX ,	Pos_Y = DataMgr.Instance.CSPointInfo.GridY };
+				march_pre_info preintlMesg = new march_pre_info{ m_type = march_Type.mass_prepare ,KindomId = DataMgr.Instance.CSPointInfo.kingid ,Pos_X =DataMgr.Instance.CSPointInfo.GridX ,	Pos_Y = DataMgr.Instance.CSPointInfo.GridY };
 
 				// The popup closes first, then either the full march queue warning or the march
 				// setup screen appears.

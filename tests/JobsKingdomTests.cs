@@ -342,6 +342,7 @@ public class JobsKingdomTests
         try
         {
             TapTile(Camp, "hire");
+            Assert.Contains("lbl_Pos  label \"K:1 X:124 Y:76\"", HostScene.Show("Root/UITouchPanel"));
             TapMenu("hire");
             int[] before = HireBars();
             Assert.Equal(50, before[1]);
@@ -536,10 +537,11 @@ public class JobsKingdomTests
 
     static readonly Vctor2 Troll = new Vctor2(117, 80);
 
-    /// <summary>The monster's attack page from its tile's menu: its life left and the energy label (cost/held).</summary>
+    /// <summary>The monster's attack page from its tile's menu (which gives the tile in the map's kingdom): its life left and the energy label (cost/held).</summary>
     static string MonsterPage()
     {
         TapTile(Troll, "attack");
+        Assert.Contains("lbl_Pos  label \"K:1 X:117 Y:80\"", HostScene.Show("Root/UITouchPanel"));
         TapMenu("attack");
         string panel = "Root/UIMarch_Attack_Monster/MonsterPanel";
         Assert.True(GameSession.Until(() => At(panel + "/HeroItem/Hero/lbl_name") != null && At(panel + "/ProgressBarItem/lbl_count").GetComponent<UILabel>().text != "", 5),
@@ -645,7 +647,7 @@ public class JobsKingdomTests
         return true;
     }
 
-    // J15: a rally on Fenn's castle from its tile's rally button: the waiting time, the troops, then
+    // J15: a rally on Fenn's castle from its tile's rally button: the waiting time, the troops (the march page in the map's kingdom), then
     // the rally page with the player as its leader; its speed-up button and the horn's use set the
     // rally out at once: the leader's march attacks the castle and comes home.
     [Fact]
@@ -660,6 +662,9 @@ public class JobsKingdomTests
             TapMenu("buildup");
             Assert.True(GameSession.Until(() => At("Root/UISelectBattleMassTimer/POP_bg/Btn_Grid/5") != null, 5));
             Assert.True(Tap("Root/UISelectBattleMassTimer/POP_bg/Btn_Grid/5"));
+            // The rally's march page is for the castle's tile in the map's kingdom.
+            Assert.True(GameSession.Until(() => At("Root/UIMarchPrepare/Bottom_info/Lbl_pos") != null, 5));
+            Assert.Contains("Lbl_pos  label \"K:1 X:125 Y:85\"", HostScene.Show("Root/UIMarchPrepare/Bottom_info"));
             SendTroops("1001", 20);
             Assert.True(GameSession.Until(() => At("Root/UIBattleMass/Top_info/Info/Btn_attack") != null, 10), HostScene.Show("FrontRoot"));
             string page = HostScene.Show("Root/UIBattleMass/Top_info");
