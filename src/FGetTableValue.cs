@@ -44,7 +44,8 @@ public static class FGetTableValue
     /// <summary>
     /// Fills a magic card from its level row of magic_exp
     /// (row id*1000+level; a locked card's level 0 row holds what unlocking takes): cost, effect,
-    /// tower level (and whether the magic tower has it), wait and keep times, the cards to level up.
+    /// tower level (and whether the magic tower has it), wait and keep times, the cards and the stardust
+    /// ("exp") to level up.
     /// </summary>
     public static void Add_Table_info(this MagicCard card)
     {
@@ -58,6 +59,7 @@ public static class FGetTableValue
             card.consumption = Int(exp, "consumption");
             card.tower_level = Int(exp, "tower_level");
             card.item = Int(exp, "item");
+            card.Stars = Int(exp, "exp");
             card.wait_time = Int(exp, "wait");
             card.keep_time = Int(exp, "keep");
             float f;

@@ -116,10 +116,10 @@ public class JobsMagicTests
         }
     }
 
-    // J27: card 10001 upgraded from its page with the pieces it shows (level 2 shows the next level's
-    // needs, which the tower's level 1 does not meet); the tower's magic level raised with the stardust
-    // its page shows (magic_power), which the server takes, after which the 50 left no longer reach the
-    // next level's 400 and the button stays off.
+    // J27: card 10001 upgraded from its page with the pieces and the stardust it shows (magic_exp), which
+    // the server takes (level 2 shows the next level's needs, which the tower's level 1 does not meet);
+    // the tower's magic level raised with the stardust its page shows (magic_power), which the server
+    // takes, after which what is left no longer reaches the next level's 400 and the button stays off.
     [Fact]
     public void J27_UpgradeACardAndTheTowersMagicLevel()
     {
@@ -134,12 +134,19 @@ public class JobsMagicTests
             // The pieces held against what the level takes: "[00F600]5/4[-]".
             string[] pieces = HostScene.Find("Root/UICardsUpGrade/MagicLevel/ResCount/lbl_Count").GetComponent<UILabel>().text.Replace("[00F600]", "").Replace("[-]", "").Split('/');
             int have = int.Parse(pieces[0]), take = int.Parse(pieces[1]);
+            // The stardust held against what the level takes: "[00F600]250/20[-]".
+            string[] dusts = HostScene.Find("Root/UICardsUpGrade/MagicLevel/StarsCount/lbl_Count").GetComponent<UILabel>().text.Replace("[00F600]", "").Replace("[-]", "").Split('/');
+            int held = int.Parse(dusts[0]), cost = int.Parse(dusts[1]);
+            Assert.Equal(DataMgr.Instance.UserData.MagicDust, held);
+            Assert.Equal(20, cost);
             Tap("Root/UICardsUpGrade/btn_Upgrade0");   // the next level's preview
             Wait(() => Shows("Root/UICardsUpGrade/UpdateInfo/CardLevel", "(+1)"), "the preview");
             Tap("Root/UICardsUpGrade/btn_Upgrade1");
             Wait(() => DataMgr.Instance.Dic_MagicSkill_Info[10001] == level + 1, "the card's new level (2803)");
             Assert.Equal(have - take, ItemMgr.Instance.GetHaveCountByItemID_CardItem(10001));
+            Assert.Equal(held - cost, DataMgr.Instance.UserData.MagicDust);   // (2624 before the reply)
             Wait(() => Shows("Root/UICardsUpGrade/MagicLevel/MagicLevel", "Needs magic tower level 2"), "the next level's needs");
+            Assert.Contains("label \"[00F600]" + (held - cost) + "/40[-]\"", Show("Root/UICardsUpGrade/MagicLevel/StarsCount"));
             Assert.Contains("pro_cha", Show("Root/UICardsUpGrade/MagicLevel/MagicLevel"));
             Tap("Root/UICardsUpGrade/btn_Close");
             Wait(() => !Open(EUIPage.UI_CardsUpGrade), "the card's page closed");

@@ -22,12 +22,23 @@ namespace GameServerStandIn
 
         /// <summary>A card's pieces (player.json "items" of type 6, the card bag) fewer by what its magic_exp row of that
         /// level (card * 1000 + level; 0 to unlock) takes; the client takes them off itself (UIMsgMagic.UpdateSkillInfo),
-        /// so the next card bag agrees with it.</summary>
-        void TakePieces(long card, long level)
+        /// so the next card bag agrees with it. The row's stardust ("exp") is taken too (TakeDust).</summary>
+        void TakePieces(Connection c, long card, long level)
         {
             foreach (JsonData i in Player.List(player.Root, "items"))
                 if (Player.Num(i, "id") == card && Player.Num(i, "type") == 6)
                     i["count"] = Math.Max(0, Player.Num(i, "count") - ConfigNum("magic_exp", card * 1000 + level, "item"));
+            TakeDust(c, ConfigNum("magic_exp", card * 1000 + level, "exp"));
+        }
+
+        /// <summary>Takes stardust (the role's reserve "magic_dust" at login) and tells the client (2624, ATTR_TYPE_MAGIC_DUST).</summary>
+        void TakeDust(Connection c, long take)
+        {
+            var reserve = Player.Obj(player.Root, "reserve");
+            reserve["magic_dust"] = Math.Max(0, Player.Num(reserve, "magic_dust") - take);
+            var n = new s2c_attr_response_ntf { user_id = player.UserId, city_id = player.CityId };
+            n.attr.Add(new attr_info { fieldType = (int)ATTR_MSG_TYPE.ATTR_TYPE_MAGIC_DUST, int32value = (int)Player.Num(reserve, "magic_dust") });
+            Send(c, 2624, n);
         }
 
         /// <summary>What the server sends at login besides the chain: the card pieces (bag type 6), and the boxes'
@@ -417,7 +428,7 @@ namespace GameServerStandIn
                     OpenBox(c, (c2s_Open_Magic_Box_Request)req, (s2c_Open_Magic_Box_Response)reply);
                     break;
                 case 2800:
-                    TakePieces(((c2s_magic_skill_unlock_request)req).skill_id, 0);
+                    TakePieces(c, ((c2s_magic_skill_unlock_request)req).skill_id, 0);
                     break;
                 case 2802:
                 {
@@ -425,20 +436,15 @@ namespace GameServerStandIn
                     var r = (c2s_magic_skill_upgrade_request)req;
                     var k = MagicCard(r.skill_id);
                     if (k == null) { ((s2c_magic_skill_upgrade_response)reply).error_code = 1; break; }
-                    TakePieces(r.skill_id, Player.Num(k, "level", 1));
+                    TakePieces(c, r.skill_id, Player.Num(k, "level", 1));
                     k["level"] = (int)Player.Num(k, "level", 1) + 1;
                     ((s2c_magic_skill_upgrade_response)reply).skill_level = (int)Player.Num(k, "level");
                     break;
                 }
                 case 2856:
                 {
-                    // The stardust of the level (magic_power) is taken, and the client told (ATTR_TYPE_MAGIC_DUST; the role's
-                    // reserve "magic_dust" at login).
-                    var reserve = Player.Obj(player.Root, "reserve");
-                    reserve["magic_dust"] = Math.Max(0, Player.Num(reserve, "magic_dust") - ConfigNum("magic_power", Player.Num(Magic, "level", 1), "exp"));
-                    var n = new s2c_attr_response_ntf { user_id = player.UserId, city_id = player.CityId };
-                    n.attr.Add(new attr_info { fieldType = (int)ATTR_MSG_TYPE.ATTR_TYPE_MAGIC_DUST, int32value = (int)Player.Num(reserve, "magic_dust") });
-                    Send(c, 2624, n);
+                    // The stardust of the level (magic_power) is taken, and the client told.
+                    TakeDust(c, ConfigNum("magic_power", Player.Num(Magic, "level", 1), "exp"));
                     Magic["level"] = (int)Player.Num(Magic, "level", 1) + 1;
                     ((s2c_magic_level_upgarde_response)reply).magic_level = (uint)Player.Num(Magic, "level");
                     break;
