@@ -177,7 +177,8 @@ public class JobsMagicTests
 
     // J27: a ready card cast on the player's own castle: the kingdom's castle tile, its magic
     // button, the cast page deals the ready cards; dragged past the cast line the spell is cast
-    // (2811), and the spell record lists it.
+    // (2811); the main menu's magic effects list shows it (2851) with its time left, and the spell
+    // record lists it.
     [Fact]
     public void J27_CastAReadyCardOnTheOwnCastle()
     {
@@ -225,6 +226,14 @@ public class JobsMagicTests
         try
         {
             Wait(() => Loaded(EUIPage.UI_BuffList), "the buffs page");
+            string row = "Root/UIBuffList/Mid/List/BuffPanel/Grid/10001/";
+            Wait(() => HostScene.Find(row + "lbl_Name") != null, "the cast card's effect (2851)");
+            Assert.Contains("label \"magic_name_10001\"", Show(row + "lbl_Name"));
+            Assert.Contains("label \"Ada\"", Show(row + "lbl_Peop"));
+            // The time left of the cast's hour, counting down: "00:59:58".
+            Wait(() => HostScene.Find(row + "ProgressBar/lbl_Time").GetComponent<UILabel>().text != "", "the effect's time left");
+            TimeSpan left = TimeSpan.Parse(HostScene.Find(row + "ProgressBar/lbl_Time").GetComponent<UILabel>().text);
+            Assert.InRange(left.TotalSeconds, 1, 3600);
             Tap("Root/UIBuffList/Record/Btn");
             Wait(() => Shows("Root/UISpell_record/Drag_panel/Panel/grid", "magic_name_10001"), "the spell record (2870)");
             Assert.Contains("Ada\"", Show("Root/UISpell_record/Drag_panel/Panel/grid"));   // (its alliance's tag before it, in one)

@@ -468,7 +468,7 @@ namespace GameServerStandIn
                 }
                 case 2810:
                 {
-                    // A ready card cast: it leaves the ready row, lasts buff_seconds on the target and goes into the record.
+                    // A ready card cast: it leaves the ready row, lasts buff_seconds on the target (at the card's level) and goes into the record.
                     var r = (c2s_magic_tower_skill_release_request)req;
                     JsonData prepared = Player.List(Magic, "prepared"), cast = null, card = MagicCard(r.skill_id);
                     foreach (JsonData k in prepared) if ((int)k == r.skill_id) cast = k;
@@ -478,6 +478,7 @@ namespace GameServerStandIn
                     rr.left_time = (int)Player.Num(Magic, "buff_seconds", 3600);
                     var b = new JsonData();
                     b["id"] = (int)r.skill_id; b["castle"] = (int)r.targert_castle_id; b["total"] = rr.left_time; b["due"] = Player.Now + rr.left_time;
+                    b["level"] = Player.Num(card, "level", 1);
                     Player.List(Magic, "buffs").Add(b);
                     var e = new JsonData();
                     e["name"] = player.Name; e["tag"] = Player.Str(player.LeagueData, "tag"); e["time"] = Player.Now;

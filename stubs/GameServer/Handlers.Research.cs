@@ -121,7 +121,8 @@ namespace GameServerStandIn
                 }
                 case 2850:
                 {
-                    // The city's (buff_type 0) or the magic (1) effects on it, player.json "buffs".
+                    // The city's (buff_type 0) or the magic (1) effects on it, player.json "buffs"; the magic ones also the spells
+                    // cast on it (magic "buffs", Handlers.Magic.cs), by their magic_exp row (card * 1000 + level) as the client reads them.
                     var q = (c2s_self_buff_info_request)req;
                     var r = new s2c_self_buff_info_response { error_code = 0, castle_id = q.castle_id, buff_type = q.buff_type };
                     foreach (JsonData b in Player.List(player.Castle, "buffs"))
@@ -132,6 +133,14 @@ namespace GameServerStandIn
                         if (left <= 0) continue;
                         r.buff_info_list.Add(new buff_info { buff_id = (uint)Player.Num(b, "id"), total_time = (int)Player.Num(b, "seconds"), left_time = (int)left,
                             player_name = Player.Str(b, "from", player.Name), kingdom = player.Kingdom,
+                            buff_from_x = (int)Player.Num(player.Castle, "x"), buff_from_y = (int)Player.Num(player.Castle, "y") });
+                    }
+                    foreach (JsonData b in Player.List(Magic, "buffs"))
+                    {
+                        long left = Player.Num(b, "due") - Player.Now;
+                        if (q.buff_type != 1 || Player.Num(b, "castle") != q.castle_id || left <= 0) continue;
+                        r.buff_info_list.Add(new buff_info { buff_id = (uint)(Player.Num(b, "id") * 1000 + Player.Num(b, "level", 1)), total_time = (int)Player.Num(b, "total"),
+                            left_time = (int)left, player_name = player.Name, kingdom = player.Kingdom, buff_from_id = player.CityId,
                             buff_from_x = (int)Player.Num(player.Castle, "x"), buff_from_y = (int)Player.Num(player.Castle, "y") });
                     }
                     return r;
