@@ -298,7 +298,10 @@ public class JobsMagicTests
     const string Treasure = "Root/UIMagicCards_Treasure/Upper/";
 
     // J28: the tower's treasury (magic_box): the free box opens (one of its boxes fewer) and shows
-    // its card; the legendary box, full, opens once; tapped again it is refused (magic_name_54).
+    // its card; the legendary box, full, opens once; tapped again it is refused (magic_name_54). The
+    // box held (player.json magic "boxes") opens from its slot's pop-up ("Use", 2864 type 3) and its
+    // slot is gone; a box for sale (item_shop type 6) is bought and opened from the pop-up's "Buy and
+    // use" at its price (3212); each box's card goes into the card bag.
     [Fact]
     public void J28_TheTreasurysFreeAndLegendaryBoxes()
     {
@@ -325,6 +328,37 @@ public class JobsMagicTests
             Tap(Treasure + "Box_R/54002");
             Wait(() => Notified("magic_name_54"), "the opened legendary box's refusal");
             Assert.False(Open(EUIPage.UI_MagicBox));
+
+            const string Pop = "Root/UIMagicCards_Treasure/PurchasePOP/Bg_pop/";
+            const string Held = "Root/UIMagicCards_Treasure/Mid/DragPanel_Grid/Panel/Grid/0/Box0";
+            int cards = ItemMgr.Instance.GetHaveCountByItemID_CardItem(10001);
+            Assert.Contains("label \"LV.1\"", Show(Held));
+            Tap(Held);
+            Wait(() => HostScene.Find(Pop + "Btn_Use") != null, "the held box's pop-up");
+            Assert.Contains("label \"Apprentice's Spell Box\"", Show(Pop + "Lbl_title"));
+            Assert.Contains("label \"Use\"", Show(Pop + "Btn_Use"));
+            Assert.Null(HostScene.Find(Pop + "Btn_Buy"));
+            Tap(Pop + "Btn_Use");
+            Wait(() => Loaded(EUIPage.UI_MagicBox), "the held box's card");
+            Assert.Null(HostScene.Find("Root/UIMagicCards_Treasure/PurchasePOP"));
+            Wait(() => HostScene.Find(Held) == null, "the held box gone (2863)");
+            Wait(() => ItemMgr.Instance.GetHaveCountByItemID_CardItem(10001) == cards + 1, "the held box's card in the card bag (3201)");
+            TapWhen("Root/UIMagicBox/show_card/button");
+            Wait(() => !Open(EUIPage.UI_MagicBox), "the box page closed");
+
+            long gold = DataMgr.Instance.UserData.Gold;
+            Tap("Root/UIMagicCards_Treasure/bottom/DragPanel/Panel/Grid/54102");
+            Wait(() => HostScene.Find(Pop + "Btn_Buy") != null, "the box's pop-up");
+            Assert.Contains("label \"Buy and use\"", Show(Pop + "Btn_Buy"));
+            Assert.Contains("label \"[FBFFC9]200[-]\"", Show(Pop + "Btn_Buy/Gold"));
+            Tap(Pop + "Btn_Buy");
+            Wait(() => Loaded(EUIPage.UI_MagicBox), "the bought box's card (3213)");
+            Assert.Null(HostScene.Find("Root/UIMagicCards_Treasure/PurchasePOP"));
+            Wait(() => DataMgr.Instance.UserData.Gold == gold - 200, "the box's price taken (2624)");
+            Assert.Contains(string.Format("label \"{0:N0}\"", gold - 200), Show("Root/UIMagicCards_Treasure/Title/Btn_Charge"));
+            Wait(() => ItemMgr.Instance.GetHaveCountByItemID_CardItem(10001) == cards + 2, "the bought box's card in the card bag (3201)");
+            TapWhen("Root/UIMagicBox/show_card/button");
+            Wait(() => !Open(EUIPage.UI_MagicBox), "the box page closed");
             Tap("Root/UIMagicCards_Treasure/Title/Btn_Back");
             Wait(() => !Open(EUIPage.UI_MagicCards_Treasure), "the treasury closed");
         }

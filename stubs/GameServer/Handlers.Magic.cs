@@ -247,6 +247,13 @@ namespace GameServerStandIn
             else if (held != null && t == null) { held["count"] = Player.Num(held, "count") - 1; gift = Player.List(Magic, "box_item"); Send(c, 2863, MagicBoxes(3)); }
             if (gift == null) { reply.error_code = 1; reply.item = "[]"; return; }
             reply.item = gift.ToJson();
+            GiveBox(c, gift);
+        }
+
+        /// <summary>What a box holds goes to the player: its items (GiveItems) and its cards ("glyph") as pieces in the
+        /// card bag (items of type 6), which the client is sent again (3201).</summary>
+        void GiveBox(Connection c, JsonData gift)
+        {
             GiveItems(c, gift);
             bool cards = false;
             foreach (JsonData g in gift)
@@ -427,6 +434,17 @@ namespace GameServerStandIn
                 case 2864:
                     OpenBox(c, (c2s_Open_Magic_Box_Request)req, (s2c_Open_Magic_Box_Response)reply);
                     break;
+                case 3212:
+                {
+                    // A magic box (item_bag funtype magic_box) bought and used at once, paid in ChangeHeroes: it opens as a
+                    // held box does, and the reply's param tells what it held.
+                    var r = (c2s_buyitem_use_request)req;
+                    var b = (s2c_buyitem_use_response)reply;
+                    if (b.error_code != 0 || Config("item_bag", r.item_id, "funtype") != "magic_box") break;
+                    b.param = Player.List(Magic, "box_item").ToJson();
+                    GiveBox(c, Player.List(Magic, "box_item"));
+                    break;
+                }
                 case 2800:
                     TakePieces(c, ((c2s_magic_skill_unlock_request)req).skill_id, 0);
                     break;
