@@ -116,10 +116,10 @@ public class JobsMagicTests
         }
     }
 
-    // J27: card 10001 upgraded from its page with the pieces it shows (level 2 shows the next level's
-    // needs, which the tower's level 1 does not meet); the tower's magic level raised with the stardust
-    // its page shows (magic_power), which the server takes, after which the 50 left no longer reach the
-    // next level's 400 and the button stays off.
+    // J27: card 10001 upgraded from its page with the pieces and the stardust it shows (magic_exp), which
+    // the server takes (level 2 shows the next level's needs, which the tower's level 1 does not meet);
+    // the tower's magic level raised with the stardust its page shows (magic_power), which the server
+    // takes, after which what is left no longer reaches the next level's 400 and the button stays off.
     [Fact]
     public void J27_UpgradeACardAndTheTowersMagicLevel()
     {
@@ -134,12 +134,19 @@ public class JobsMagicTests
             // The pieces held against what the level takes: "[00F600]5/4[-]".
             string[] pieces = HostScene.Find("Root/UICardsUpGrade/MagicLevel/ResCount/lbl_Count").GetComponent<UILabel>().text.Replace("[00F600]", "").Replace("[-]", "").Split('/');
             int have = int.Parse(pieces[0]), take = int.Parse(pieces[1]);
+            // The stardust held against what the level takes: "[00F600]250/20[-]".
+            string[] dusts = HostScene.Find("Root/UICardsUpGrade/MagicLevel/StarsCount/lbl_Count").GetComponent<UILabel>().text.Replace("[00F600]", "").Replace("[-]", "").Split('/');
+            int held = int.Parse(dusts[0]), cost = int.Parse(dusts[1]);
+            Assert.Equal(DataMgr.Instance.UserData.MagicDust, held);
+            Assert.Equal(20, cost);
             Tap("Root/UICardsUpGrade/btn_Upgrade0");   // the next level's preview
             Wait(() => Shows("Root/UICardsUpGrade/UpdateInfo/CardLevel", "(+1)"), "the preview");
             Tap("Root/UICardsUpGrade/btn_Upgrade1");
             Wait(() => DataMgr.Instance.Dic_MagicSkill_Info[10001] == level + 1, "the card's new level (2803)");
             Assert.Equal(have - take, ItemMgr.Instance.GetHaveCountByItemID_CardItem(10001));
+            Assert.Equal(held - cost, DataMgr.Instance.UserData.MagicDust);   // (2624 before the reply)
             Wait(() => Shows("Root/UICardsUpGrade/MagicLevel/MagicLevel", "Needs magic tower level 2"), "the next level's needs");
+            Assert.Contains("label \"[00F600]" + (held - cost) + "/40[-]\"", Show("Root/UICardsUpGrade/MagicLevel/StarsCount"));
             Assert.Contains("pro_cha", Show("Root/UICardsUpGrade/MagicLevel/MagicLevel"));
             Tap("Root/UICardsUpGrade/btn_Close");
             Wait(() => !Open(EUIPage.UI_CardsUpGrade), "the card's page closed");
@@ -170,7 +177,8 @@ public class JobsMagicTests
 
     // J27: a ready card cast on the player's own castle: the kingdom's castle tile, its magic
     // button, the cast page deals the ready cards; dragged past the cast line the spell is cast
-    // (2811), and the spell record lists it.
+    // (2811); the main menu's magic effects list shows it (2851) with its time left, and the spell
+    // record lists it.
     [Fact]
     public void J27_CastAReadyCardOnTheOwnCastle()
     {
@@ -218,6 +226,14 @@ public class JobsMagicTests
         try
         {
             Wait(() => Loaded(EUIPage.UI_BuffList), "the buffs page");
+            string row = "Root/UIBuffList/Mid/List/BuffPanel/Grid/10001/";
+            Wait(() => HostScene.Find(row + "lbl_Name") != null, "the cast card's effect (2851)");
+            Assert.Contains("label \"magic_name_10001\"", Show(row + "lbl_Name"));
+            Assert.Contains("label \"Ada\"", Show(row + "lbl_Peop"));
+            // The time left of the cast's hour, counting down: "00:59:58".
+            Wait(() => HostScene.Find(row + "ProgressBar/lbl_Time").GetComponent<UILabel>().text != "", "the effect's time left");
+            TimeSpan left = TimeSpan.Parse(HostScene.Find(row + "ProgressBar/lbl_Time").GetComponent<UILabel>().text);
+            Assert.InRange(left.TotalSeconds, 1, 3600);
             Tap("Root/UIBuffList/Record/Btn");
             Wait(() => Shows("Root/UISpell_record/Drag_panel/Panel/grid", "magic_name_10001"), "the spell record (2870)");
             Assert.Contains("Ada\"", Show("Root/UISpell_record/Drag_panel/Panel/grid"));   // (its alliance's tag before it, in one)
@@ -282,7 +298,10 @@ public class JobsMagicTests
     const string Treasure = "Root/UIMagicCards_Treasure/Upper/";
 
     // J28: the tower's treasury (magic_box): the free box opens (one of its boxes fewer) and shows
-    // its card; the legendary box, full, opens once; tapped again it is refused (magic_name_54).
+    // its card; the legendary box, full, opens once; tapped again it is refused (magic_name_54). The
+    // box held (player.json magic "boxes") opens from its slot's pop-up ("Use", 2864 type 3) and its
+    // slot is gone; a box for sale (item_shop type 6) is bought and opened from the pop-up's "Buy and
+    // use" at its price (3212); each box's card goes into the card bag.
     [Fact]
     public void J28_TheTreasurysFreeAndLegendaryBoxes()
     {
@@ -309,6 +328,37 @@ public class JobsMagicTests
             Tap(Treasure + "Box_R/54002");
             Wait(() => Notified("magic_name_54"), "the opened legendary box's refusal");
             Assert.False(Open(EUIPage.UI_MagicBox));
+
+            const string Pop = "Root/UIMagicCards_Treasure/PurchasePOP/Bg_pop/";
+            const string Held = "Root/UIMagicCards_Treasure/Mid/DragPanel_Grid/Panel/Grid/0/Box0";
+            int cards = ItemMgr.Instance.GetHaveCountByItemID_CardItem(10001);
+            Assert.Contains("label \"LV.1\"", Show(Held));
+            Tap(Held);
+            Wait(() => HostScene.Find(Pop + "Btn_Use") != null, "the held box's pop-up");
+            Assert.Contains("label \"Apprentice's Spell Box\"", Show(Pop + "Lbl_title"));
+            Assert.Contains("label \"Use\"", Show(Pop + "Btn_Use"));
+            Assert.Null(HostScene.Find(Pop + "Btn_Buy"));
+            Tap(Pop + "Btn_Use");
+            Wait(() => Loaded(EUIPage.UI_MagicBox), "the held box's card");
+            Assert.Null(HostScene.Find("Root/UIMagicCards_Treasure/PurchasePOP"));
+            Wait(() => HostScene.Find(Held) == null, "the held box gone (2863)");
+            Wait(() => ItemMgr.Instance.GetHaveCountByItemID_CardItem(10001) == cards + 1, "the held box's card in the card bag (3201)");
+            TapWhen("Root/UIMagicBox/show_card/button");
+            Wait(() => !Open(EUIPage.UI_MagicBox), "the box page closed");
+
+            long gold = DataMgr.Instance.UserData.Gold;
+            Tap("Root/UIMagicCards_Treasure/bottom/DragPanel/Panel/Grid/54102");
+            Wait(() => HostScene.Find(Pop + "Btn_Buy") != null, "the box's pop-up");
+            Assert.Contains("label \"Buy and use\"", Show(Pop + "Btn_Buy"));
+            Assert.Contains("label \"[FBFFC9]200[-]\"", Show(Pop + "Btn_Buy/Gold"));
+            Tap(Pop + "Btn_Buy");
+            Wait(() => Loaded(EUIPage.UI_MagicBox), "the bought box's card (3213)");
+            Assert.Null(HostScene.Find("Root/UIMagicCards_Treasure/PurchasePOP"));
+            Wait(() => DataMgr.Instance.UserData.Gold == gold - 200, "the box's price taken (2624)");
+            Assert.Contains(string.Format("label \"{0:N0}\"", gold - 200), Show("Root/UIMagicCards_Treasure/Title/Btn_Charge"));
+            Wait(() => ItemMgr.Instance.GetHaveCountByItemID_CardItem(10001) == cards + 2, "the bought box's card in the card bag (3201)");
+            TapWhen("Root/UIMagicBox/show_card/button");
+            Wait(() => !Open(EUIPage.UI_MagicBox), "the box page closed");
             Tap("Root/UIMagicCards_Treasure/Title/Btn_Back");
             Wait(() => !Open(EUIPage.UI_MagicCards_Treasure), "the treasury closed");
         }
