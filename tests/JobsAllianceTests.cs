@@ -116,6 +116,7 @@ public class JobsAllianceTests
             Type("Root/UIAlliance_TransferPOP/POP_bg/Bottom_info/Ipt_Search", Text("Root/UIAlliance_TransferPOP/POP_bg/Bottom_info/Lbl_info"), false);
             Tap("Root/UIAlliance_TransferPOP/POP_bg/Btn_all/Btn_Ok");
             Assert.True(GameSession.Until(() => DataMgr.Instance.UserData.LeagueRank == 4, 10));
+            Tap("Root/UIAllianceMain/AllMain/Mid/Btn_Usual");
         }
         Tap(Controls + "Con_Manage");
         Tap("Root/UIAllianceManger/BtnPanel/Grid_All/11");
@@ -184,8 +185,8 @@ public class JobsAllianceTests
 
     // J17: without an alliance, the alliance button's join list shows the alliances of the server and
     // its search finds one by name; the player opens Silver Lions and joins it (open recruitment): the
-    // player is its member of rank 1, and the server keeps it: the member list has the player under rank 1;
-    // More's search finds a player by name.
+    // player is its member of rank 1, and the server keeps it: the member list has the player under rank 1,
+    // again after the usual tab; More's search finds a player by name.
     [Fact]
     public void J17_JoinAnAllianceFromTheJoinList()
     {
@@ -212,6 +213,13 @@ public class JobsAllianceTests
         Assert.Equal(string.Format(I18N.T("alliance_13"), League.UserLeagueInfo.LeagueMebCount, 50), Text(Own + "lbl_AllPopNum"));
         OpenMembers(1);
         Assert.Equal("Ada", Text(Members + "Tab_1/infoPanel/itemGrid/10001/lbl_Name"));
+        // The page's tabs are one group, each showing its own panel: the usual tab hides the members, and
+        // Members again asks for them (2429) and lists them anew.
+        Tap("Root/UIAllianceMain/AllMain/Mid/Btn_Usual");
+        Assert.True(Shown(Own + "lbl_AllPopNum") && !Shown("Root/UIAllianceMain/AllMain/Mid/Panels/MumberPanel"), HostScene.Show("Root/UIAllianceMain/AllMain/Mid/Panels"));
+        OpenMembers(1);
+        Assert.Equal("Ada", Text(Members + "Tab_1/infoPanel/itemGrid/10001/lbl_Name"));
+        Assert.False(Shown(Own + "lbl_AllPopNum"));
         BackToCity();
 
         // More's search (2527) finds a player of the server outside the alliances by name.
@@ -266,6 +274,7 @@ public class JobsAllianceTests
         Assert.Equal(DataMgr.Instance.UserData.UserID, League.UserLeagueInfo.LeaderUserID);
         GameSession.Frames(0.5);
         Assert.Equal(before - 500, DataMgr.Instance.UserData.Gold);
+        Tap("Root/UIAllianceMain/AllMain/Mid/Btn_Usual");
         Tap(Controls + "Con_Manage");
         Assert.True(GameSession.Until(() => Shown("Root/UIAllianceManger/BtnPanel/Grid_All/12"), 10));
         Assert.False(Shown("Root/UIAllianceManger/BtnPanel/Grid_All/11"));
