@@ -24,6 +24,13 @@ namespace GameServerStandIn
 
         JsonData MyAlliance { get { return Alliance(LeagueId); } }
 
+        /// <summary>The alliance's "castle" or "info" (its funds): an alliance the player created keeps its own
+        /// (its "league_data"); the alliances of player.json share player.json's league_data.</summary>
+        JsonData LeagueOwn(JsonData a, string key)
+        {
+            return Player.Obj(a != null && a.ContainsKey("league_data") ? a["league_data"] : player.LeagueData, key);
+        }
+
         JsonData Member(JsonData a, ulong user)
         {
             if (a == null) return null;
@@ -109,10 +116,10 @@ namespace GameServerStandIn
             return b;
         }
 
-        /// <summary>The full record: base info and the reverse JSON (league_data "info" for every alliance, with its gift level).</summary>
+        /// <summary>The full record: base info and the reverse JSON (the alliance's league_data "info", with its gift level).</summary>
         league_base_info_ex LeagueBaseEx(JsonData a)
         {
-            var info = JsonMapper.ToObject(Player.Obj(player.LeagueData, "info").ToJson());
+            var info = JsonMapper.ToObject(LeagueOwn(a, "info").ToJson());
             info["gift_level"] = (int)Player.Num(a, "gift_level", 1);
             info["gift_point"] = Player.Num(a, "gift_point");
             return new league_base_info_ex { base_info = LeagueBase(a), reverse = info.ToJson(),
@@ -250,7 +257,7 @@ namespace GameServerStandIn
 
         league_castle_info LeagueCastle()
         {
-            var lc = Player.Obj(player.LeagueData, "castle");
+            var lc = LeagueOwn(MyAlliance, "castle");
             var info = new league_castle_info { state = (int)Player.Num(lc, "state"), grid_x = (int)Player.Num(lc, "x"), grid_y = (int)Player.Num(lc, "y"), kingdom = (int)player.Kingdom };
             foreach (JsonData b in Player.List(lc, "builds"))
                 info.build.Add(new league_build_info { type = (uint)Player.Num(b, "type"), level = (uint)Player.Num(b, "level", 1) });
@@ -336,7 +343,7 @@ namespace GameServerStandIn
         {
             var list = new List<PointInfo>();
             var a = MyAlliance;
-            var lc = Player.Obj(player.LeagueData, "castle");
+            var lc = LeagueOwn(a, "castle");
             if (a == null || Player.Num(lc, "state") != 1) return list;
             list.Add(new PointInfo { Ptype = 3, league_castle = new LeagueCastleInfo { league_id = LeagueId, leagueName = Player.Str(a, "name"), league_flag = Player.Str(a, "tag"),
                 league_Lv = (int)Player.Num(a, "level", 1), gridX = (int)Player.Num(lc, "x"), gridY = (int)Player.Num(lc, "y"), isLose = 0, fighter_tag = "",
@@ -359,8 +366,8 @@ namespace GameServerStandIn
                 if (a == null) return;
                 // The alliance's own attributes for its new member (2465): supplies, contracts, level, castle state and
                 // place; and its castle (2461).
-                var info = Player.Obj(player.LeagueData, "info");
-                var lc = Player.Obj(player.LeagueData, "castle");
+                var info = LeagueOwn(a, "info");
+                var lc = LeagueOwn(a, "castle");
                 var la = new s2c_league_attr_response_ntf { league_id = LeagueId };
                 la.attr.Add(new attr_info { fieldType = (int)ALLIANCE_ATTRIB.ALLIANCE_ATTRIB_ALLIANCE_GOLD, int64value = Player.Num(info, "u_capital") });
                 la.attr.Add(new attr_info { fieldType = (int)ALLIANCE_ATTRIB.ALLIANCE_ATTRIB_LEAGUE_CONTRACT, int64value = Player.Num(info, "indenture") });
@@ -403,6 +410,14 @@ namespace GameServerStandIn
                     Func<int, ColorInfo> colour = k => FlagColor(colours.ContainsKey(k.ToString()) ? colours[k.ToString()] : null);
                     a["flag"] = FlagJson(new league_flag_info { flag_form = 100 + n, flag_pattern = 200 + n, flag_icon = 300 + n, flag_effect = 401,
                         flag_bf_color1 = colour(n), flag_bf_color2 = colour(n + 1), flag_icon_color = colour(n + 2) });
+                    // Its own castle, not built yet (state 0, its buildings at level 1; 2462 builds it), and no funds or
+                    // contracts yet: player.json's league_data castle and info as the pattern.
+                    var own = new JsonData();
+                    own["castle"] = JsonMapper.ToObject(Player.Obj(player.LeagueData, "castle").ToJson());
+                    own["info"] = JsonMapper.ToObject(Player.Obj(player.LeagueData, "info").ToJson());
+                    own["castle"]["state"] = 0; own["info"]["castle_state"] = 0; own["info"]["u_capital"] = 0; own["info"]["indenture"] = 0;
+                    foreach (JsonData b in Player.List(own["castle"], "builds")) b["level"] = 1;
+                    a["league_data"] = own;
                     Alliances.Add(a);
                     JoinAlliance(a, 5);
                     PushLeague(c);
@@ -522,7 +537,7 @@ namespace GameServerStandIn
                     var lgD = Player.Obj(player.LeagueData, "donate");
                     var lgP = Player.Obj(lgD, "price");
                     // The donation marches (type 29, league_donation_go) to the alliance castle.
-                    var lgAt = Player.Obj(player.LeagueData, "castle");
+                    var lgAt = LeagueOwn(MyAlliance, "castle");
                     return new s2c_league_donate_info_response { res_Tax = (int)Player.Num(lgD, "tax"), res_max = Player.Num(lgD, "max"),
                         march_time = (int)Player.Num(lgD, "march_seconds", 60), march_type = 29, target_kingdom = player.Kingdom,
                         target_grid_x = (int)Player.Num(lgAt, "x"), target_grid_y = (int)Player.Num(lgAt, "y"),
@@ -559,7 +574,7 @@ namespace GameServerStandIn
                             // alliance's target; the member earns Donate_Silver_Ctri a point.
                             var tech = TechEntry(r.target_id);
                             JsonData academy = null;
-                            foreach (JsonData b in Player.List(Player.Obj(player.LeagueData, "castle"), "builds")) if (Player.Num(b, "type") == 6) academy = b;
+                            foreach (JsonData b in Player.List(LeagueOwn(MyAlliance, "castle"), "builds")) if (Player.Num(b, "type") == 6) academy = b;
                             var bases = Player.List(academy ?? new JsonData(), "donate_base");
                             int lv = (int)Player.Num(academy, "level", 1);
                             long price = bases.Count >= lv ? long.Parse(bases[lv - 1].ToString()) : 0;
@@ -576,7 +591,7 @@ namespace GameServerStandIn
                             if (res.rtype == 6)
                             {
                                 // Gold adds Donate_Gold_Mony each to the alliance's funds (2465).
-                                var info = Player.Obj(player.LeagueData, "info");
+                                var info = LeagueOwn(MyAlliance, "info");
                                 info["u_capital"] = Player.Num(info, "u_capital") + res.rcount * LeagueSetting("Donate_Gold_Mony");
                                 var la = new s2c_league_attr_response_ntf { league_id = LeagueId };
                                 la.attr.Add(new attr_info { fieldType = (int)ALLIANCE_ATTRIB.ALLIANCE_ATTRIB_ALLIANCE_GOLD, int64value = Player.Num(info, "u_capital") });
@@ -701,17 +716,21 @@ namespace GameServerStandIn
                 case 2462:
                 case 2525:
                 {
-                    // The alliance castle built (2462, at the spot chosen) or rebuilt where it stood (2525).
-                    var lc = Player.Obj(player.LeagueData, "castle");
-                    var info = Player.Obj(player.LeagueData, "info");
+                    // The alliance castle built (2462, at the spot chosen, for the "league" config's Creat_Castle_Cost
+                    // from the alliance's funds) or rebuilt where it stood (2525); its state, place and funds are pushed (2465).
+                    var lc = LeagueOwn(MyAlliance, "castle");
+                    var info = LeagueOwn(MyAlliance, "info");
                     if (id == 2462)
                     {
                         var r = (c2s_league_create_castle_request)req;
+                        if (Player.Num(info, "u_capital") < LeagueSetting("Creat_Castle_Cost")) return new s2c_league_create_castle_response { error_code = 1 };
+                        info["u_capital"] = Player.Num(info, "u_capital") - LeagueSetting("Creat_Castle_Cost");
                         lc["x"] = r.grid_x; lc["y"] = r.grid_y;
                     }
                     lc["state"] = 1;
                     info["castle_state"] = 1;
                     info["league_local"] = "{\"kingdom\":" + player.Kingdom + ",\"gridX\":" + Player.Num(lc, "x") + ",\"gridY\":" + Player.Num(lc, "y") + "}";
+                    PushLeague(c);
                     if (id == 2525) return new s2c_league_castle_rebuild_reponse { error_code = 0, kingdom_id = (int)player.Kingdom, pos_x = (int)Player.Num(lc, "x"), pos_y = (int)Player.Num(lc, "y") };
                     return new s2c_league_create_castle_response { error_code = 0, info = LeagueCastle() };
                 }
@@ -720,19 +739,19 @@ namespace GameServerStandIn
                     var a = MyAlliance;
                     if (a == null) return new s2c_league_upgrade_response { error_code = 1 };
                     a["level"] = (int)Player.Num(a, "level", 1) + 1;
-                    return new s2c_league_upgrade_response { error_code = 0, cur_level = (int)Player.Num(a, "level"), max_level = (int)Player.Num(Player.Obj(player.LeagueData, "info"), "max_level") };
+                    return new s2c_league_upgrade_response { error_code = 0, cur_level = (int)Player.Num(a, "level"), max_level = (int)Player.Num(LeagueOwn(a, "info"), "max_level") };
                 }
                 case 2470:
                 {
                     // An alliance building one level up.
                     var r = (c2s_league_build_upgrade_request)req;
                     JsonData b = null;
-                    foreach (JsonData x in Player.List(Player.Obj(player.LeagueData, "castle"), "builds")) if (Player.Num(x, "type") == r.type) b = x;
+                    foreach (JsonData x in Player.List(LeagueOwn(MyAlliance, "castle"), "builds")) if (Player.Num(x, "type") == r.type) b = x;
                     if (b == null) return new s2c_league_build_upgrade_response { error_code = 1 };
                     // The price of the level it leaves (its "funds" and "indenture" by level) comes off the
                     // alliance's supplies and contracts (2465).
                     int lv = (int)Player.Num(b, "level", 1);
-                    var info = Player.Obj(player.LeagueData, "info");
+                    var info = LeagueOwn(MyAlliance, "info");
                     Func<string, long> price = k => Player.List(b, k).Count >= lv ? long.Parse(Player.List(b, k)[lv - 1].ToString()) : 0;
                     if (Player.Num(info, "u_capital") < price("funds") || Player.Num(info, "indenture") < price("indenture"))
                         return new s2c_league_build_upgrade_response { error_code = 1 };
@@ -793,7 +812,7 @@ namespace GameServerStandIn
                     // The award is paid: silver to the castle, the fund and manuscripts to the alliance, the item to the bag.
                     var silver = Player.Obj(Player.Obj(player.Castle, "resources"), "silver");
                     silver["now"] = Player.Num(silver, "now") + award.silver;
-                    var info = Player.Obj(player.LeagueData, "info");
+                    var info = LeagueOwn(MyAlliance, "info");
                     info["u_capital"] = Player.Num(info, "u_capital") + award.leagueFund;
                     info["manuscript"] = Player.Num(info, "manuscript") + award.manuscript;
                     var bagItem = player.Item(award.itemID);
@@ -1013,7 +1032,7 @@ namespace GameServerStandIn
                         {
                             long v;
                             if (k == 1) v = LeaguePower(a);
-                            else if (k == 2) v = Player.Num(Player.Obj(player.LeagueData, "info"), "u_capital");
+                            else if (k == 2) v = Player.Num(LeagueOwn(a, "info"), "u_capital");
                             else if (k == 3) v = Player.Num(a, "level", 1);
                             else if (Player.Obj(a, "stats").ContainsKey(k.ToString())) v = Player.Num(Player.Obj(a, "stats"), k.ToString());
                             else continue;
