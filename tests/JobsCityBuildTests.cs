@@ -7,6 +7,7 @@ public class JobsCityBuildTests
     // J2: a tap on plot 2 and the touch panel's upgrade button open the storage's pop-up; its detail
     // button lists the storage's levels (its own checked) with their power; its build
     // button upgrades it: the reply starts its queue and the server's end push finishes it.
+    // The town hall's pop-up (plot 1) lists its levels from 1 as well, its level 3 checked.
     [Fact]
     public void UpgradeBuildingFinishesAtTheNextLevel()
     {
@@ -31,6 +32,23 @@ public class JobsCityBuildTests
             Assert.True(GameSession.Until(() => DataMgr.Instance.GetCityBuildInfo(city, 2).State == buildState.normal, 15));
             Assert.Equal(4002, DataMgr.Instance.GetCityBuildInfo(city, 2).BuildID);
             Assert.Null(UIMgr.Instance.GetPage(EUIPage.UI_BuildingPop));
+
+            Assert.Equal(1003, DataMgr.Instance.GetCityBuildInfo(city, 1).BuildID);
+            JobsCityTests.TapPlot(1);
+            Assert.True(JobsCityTests.TapTouchButton("upgrade"));
+            seen = GameSession.Exceptions;
+            Assert.True(JobsCityTests.Tap("Root/UIBuildingPop/Build/ScrollView/Grid/ButtonItem/btn_Detail"));
+            Assert.True(GameSession.Until(() => HostScene.Find(DetailRow + "[2]/checked") != null, 5), HostScene.Show("Root/UIDetialList"));
+            Assert.Equal("Town Hall", HostScene.Find("Root/UIDetialList/Title/lbl_Title").GetComponent<UILabel>().text);
+            Assert.Equal("1", DetailCell(DetailRow + "[0]", 0));
+            Assert.Null(HostScene.Find(DetailRow + "[0]/checked"));
+            Assert.Equal("4", DetailCell(DetailRow + "[3]", 0));
+            Assert.Equal("40", DetailCell(DetailRow + "[3]", 1));   // city_building 1004's poweradd
+            Assert.Null(HostScene.Find(DetailRow + "[4]"));
+            Assert.True(JobsCityTests.Tap("Root/UIDetialList/Title/btn_Close"));
+            Assert.True(JobsCityTests.Tap("Root/UIBuildingPop/Build/Title/btn_Close"));
+            Assert.True(GameSession.Until(() => UIMgr.Instance.GetPage(EUIPage.UI_BuildingPop) == null, 5));
+            GameSession.NoExceptionSince(seen);
         }
         finally
         {
