@@ -209,6 +209,8 @@ public class JobsAccountTests
             Assert.True(GameSession.Until(() => HostScene.Find(Switch) != null && Opened(EUIPage.UI_Push_Message), 10), HostScene.Show(null));
             Assert.Equal("Your building {0} is complete.", Label("Root/UIPushMessage/ScrollView/Item/Grid/101/lbl_Exp"));
             Assert.NotNull(HostScene.Find("Root/UIPushMessage/ScrollView/Item/Grid/702/SwitchBtn/On"));
+            // A switch for each notice of the list, in its row (the row template stands hidden).
+            Assert.Equal(HostScene.Find("Root/UIPushMessage/ScrollView/Item/Grid").transform.childCount, Regex.Matches(HostScene.Show("Root/UIPushMessage"), "SwitchBtn").Count);
             Assert.True(Tap(Switch));
             Assert.True(Tap("Root/UIPushMessage/Top/Btn_Return"));
             Assert.True(GameSession.Until(() => !Opened(EUIPage.UI_Push_Message), 5));

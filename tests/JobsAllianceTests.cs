@@ -360,6 +360,10 @@ public class JobsAllianceTests
         Tap("Root/UIAlliance_Donate_Res/Bottom/Btn_ranking");
         Assert.True(GameSession.Until(() => Text("Root/UIAlliance_ranking/Top_info/view/Gird/Item(Clone)[0]/Lbl_name") == "Ada", 10), HostScene.Show(null));
         Assert.Equal((contribution + income).ToString(), Text("Root/UIAlliance_ranking/Top_info/view/Gird/Item(Clone)[0]/Lbl_num"));
+        // A name on the page for each of its rows (the row template, which kept the last row's, stands hidden).
+        int rows = 0;
+        while (Shown("Root/UIAlliance_ranking/Top_info/view/Gird/Item(Clone)[" + rows + "]")) rows++;
+        Assert.Equal(rows, System.Text.RegularExpressions.Regex.Matches(HostScene.Show("Root/UIAlliance_ranking"), "Lbl_name  label").Count);
         // The ranking's Return shows again the donation page it came from, and no donation page that was not open.
         Tap("Root/UIAlliance_ranking/Top/Btn_Return");
         GameSession.Frames(0.5);

@@ -172,6 +172,11 @@ public class JobsCityBuildTests
             int before = JobsCityTests.Listed(3, "train", table, 1002);
             JobsCityTests.TapPlot(3);
             Assert.True(JobsCityTests.TapTouchButton("train"));
+            // The page shows a troop's name only in its tables' rows (its row template stands hidden).
+            string types = "Root/UITraining/Mid/InfoPan_Train/PanelBg/TypeView/";
+            Assert.True(GameSession.Until(() => HostScene.Find("Root/UITraining/Mid/" + table + "/1002") != null, 5));
+            Assert.Equal(HostScene.Find(types + "Normal/table").transform.childCount + HostScene.Find(types + "Special/table").transform.childCount,
+                System.Text.RegularExpressions.Regex.Matches(HostScene.Show("Root/UITraining/Mid"), "lbl_Name  label").Count);
             Assert.True(JobsCityTests.Tap("Root/UITraining/Mid/" + table + "/1002"));
             string input = "Root/UITraining/Mid/Training/ResInfo/NumSlider/spr_Input";
             Assert.Equal(DataMgr.Instance.GetCurCastleInfo().TroopSize, int.Parse(HostScene.Find(input).GetComponent<UILabel>().text));

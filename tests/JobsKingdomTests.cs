@@ -450,6 +450,7 @@ public class JobsKingdomTests
             OpenEmbassy();
             string page = HostScene.Show("Root/UIEmbassy");
             Assert.Contains("Lbl_name  label \"Brom\"", page);
+            Assert.Single(System.Text.RegularExpressions.Regex.Matches(page, "\"Brom\""));   // his one row (the row templates stand hidden)
             Assert.Contains("Lbl_num  label \"250\"", page);
             Assert.Contains("Lbl_num  label \"250/1,000\"", page);   // the stationed total against the room (the castle's max_aid)
             Assert.True(Tap("Root/UIEmbassy/Bottom_Btn/Btn_dissolution"));

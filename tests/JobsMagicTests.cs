@@ -297,6 +297,10 @@ public class JobsMagicTests
             int left = int.Parse(free.Substring(free.IndexOf("label \"") + 7, 1));
             Tap(Treasure + "Box_L/54001");
             Wait(() => Loaded(EUIPage.UI_MagicBox), "the free box's card");
+            // Each card's name and count stand once, on the card dealt (the card template stands hidden).
+            Wait(() => Shows("Root/UIMagicBox", "CardsItem(Clone)"), "the free box's card dealt");
+            string box = Show("Root/UIMagicBox");
+            Assert.Equal(System.Text.RegularExpressions.Regex.Matches(box, @"CardsItem\(Clone\)").Count, System.Text.RegularExpressions.Regex.Matches(box, @"lbl_des  label ""\[magic_name_").Count);
             Wait(() => Shows(Treasure + "Box_L/Lbl_Count", "label \"" + (left - 1) + "/3\""), "one free box fewer (2863)");
             TapWhen("Root/UIMagicBox/show_card/button");
             Wait(() => !Open(EUIPage.UI_MagicBox), "the box page closed");

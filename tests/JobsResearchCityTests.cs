@@ -80,6 +80,8 @@ public class JobsResearchCityTests
             Assert.Equal(1, DataMgr.Instance.CastlesInfo.Count);
             Assert.True(DataMgr.Instance.UserData.Level < 15);
             Assert.Equal("City_Manage_Require_15", Label("Root/UICityOverview/CityInfoPanel/CityGrid/CityViewItem(Clone)/lbl_Warning"));
+            // A city name for each castle, in its row (the row template stands hidden).
+            Assert.Equal(DataMgr.Instance.CastlesInfo.Count, System.Text.RegularExpressions.Regex.Matches(HostScene.Show("Root/UICityOverview"), "lbl_Name  label").Count);
             Assert.Equal("btn_world_13", Label(row + "Btn_Detail/Label"));
             Assert.True(Tap(row + "Btn_Detail"));
             Assert.True(GameSession.Until(() => Opened(EUIPage.UI_TownHall), 5));
