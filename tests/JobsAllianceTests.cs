@@ -196,6 +196,8 @@ public class JobsAllianceTests
         Tap("Root/UIAllianceNew/Jion");
         Assert.True(GameSession.Until(() => Shown(Join + "ScrollView/Grid/604"), 10));
         Assert.Equal("[GWF]Grey Wolves", Text(Join + "ScrollView/Grid/602/lbl_Name"));
+        // The join tab shows its own panel alone.
+        Assert.False(Shown("Root/UIAllianceNew/Panels/CreatePanel"));
         // The search (2527) by a part of the name lists only that alliance.
         Type(Join + "Ipt_Search", "lions", false);
         Tap(Join + "Ipt_Search/Btn_Search");
