@@ -77,6 +77,13 @@ public class mProgressBar : MonoBehaviour
             UpdataPopuBar();
             return;
         }
+        if (info.Type == TimeQueueType.Recover_Popu)
+        {
+            // Time until the population is full: the room left at its output per hour.
+            ResourceData p = DataMgr.Instance.GetCastleInfoByGuid(info.CGuID).Res_popu;
+            info.Seconds = (int)((p.StoreNum - p.CurrentNum) / (p.OutputNum / 3600f));
+            info.PassSeds = 0;
+        }
         RefreshMove(true);
     }
 

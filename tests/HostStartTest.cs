@@ -1,6 +1,6 @@
 // The start (issue 12), in-process: the server stand-in, the host's boot scene and the shipped
 // StreamingAssets, frames until UIMainMenu is open (GameSession); the main menu shows the resources
-// from the server's data (the player's name is on the profile: JobsCityHeroTests, J8) and the castle's population bar.
+// from the server's data (the player's name is on the profile: JobsCityHeroTests, J8) and the castle's population bar and its recovery time.
 using Xunit;
 
 public class HostStartTest
@@ -21,6 +21,12 @@ public class HostStartTest
         Assert.True(HostScene.Tap(HostScene.Find(bars + "/btn_More")));
         GameSession.Frames(0.2);
         Assert.Matches("lbl_Time  label \"\\d+/" + DataMgr.Instance.GetCurCastleInfo().Res_popu.StoreNum + "\"", HostScene.Show(bars));
+        // Below its store, the population's recovery bar counts down the time until it is full (player.json: 700 to go at 60
+        // an hour, "11:40:00" less the seconds since the bar started; the people grow by one a minute).
+        ResourceData popu = DataMgr.Instance.GetCurCastleInfo().Res_popu;
+        if (popu.CurrentNum < popu.StoreNum)
+            Assert.Contains(System.Text.RegularExpressions.Regex.Matches(HostScene.Show(bars), "lbl_Time  label \"(\\d\\d:\\d\\d:\\d\\d)\""),
+                m => System.Math.Abs(UIUsefulTool.ConvertTimeStr(m.Groups[1].Value) - (popu.StoreNum - popu.CurrentNum) * 3600 / popu.OutputNum) <= 90);
         Assert.True(HostScene.Tap(HostScene.Find(bars + "/btn_More")));
         GameSession.Frames(0.2);
     }
