@@ -130,6 +130,9 @@ public class JobsCityHeroTests
             Assert.True(GameSession.Until(() => HostScene.Find(name) != null, 5));
             Assert.Equal(old, HostScene.Find(name).GetComponent<UILabel>().text);
             Assert.True(HostScene.Tap(HostScene.Find("Root/UIHeroParticularInfo/TopInfo/HeroNameShow")));
+            // The item is held: the use button with its own label, no buy label or price beside it.
+            Assert.NotNull(HostScene.Find("Root/UIHeroParticularInfo/SecondUI_HeroReNameUI/UesButton/UseLable"));
+            Assert.DoesNotContain("hero_name_5", HostScene.Show("Root/UIHeroParticularInfo/SecondUI_HeroReNameUI"));
             Assert.True(HostScene.Type(HostScene.Find("Root/UIHeroParticularInfo/SecondUI_HeroReNameUI/m_Input"), "Gawain", false));
             GameSession.Frames(0.1);
             Assert.True(HostScene.Tap(HostScene.Find("Root/UIHeroParticularInfo/SecondUI_HeroReNameUI/UesButton")));
