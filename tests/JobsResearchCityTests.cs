@@ -203,6 +203,9 @@ public class JobsResearchCityTests
             string detail = "Root/UIResourceList/Mid/DetailView/btn_ResDetail";
             string grid = "Root/UIResourceList/Detail/Info/ScrollView/ContTop/Info/Grid/";
             Assert.True(GameSession.Until(() => HostScene.Find(detail) != null, 5));
+            // Only the chosen resource's view shows.
+            Assert.True(GameSession.Until(() => HostScene.Find("Root/UIResourceList/Mid/DetailView/VWood") == null, 5));
+            Assert.NotNull(HostScene.Find("Root/UIResourceList/Mid/DetailView/VFood"));
             Assert.True(Tap(detail));
             Assert.True(GameSession.Until(() => Label(grid + "Info_Totial/lbl_Num") == "17%", 5), HostScene.Show("Root/UIResourceList/Detail"));
             Assert.Equal("5%", Label(grid + "Info_Technology/lbl_Num"));
@@ -210,6 +213,8 @@ public class JobsResearchCityTests
             Assert.Equal("2%", Label(grid + "Info_VIP/lbl_Num"));
             Assert.True(Tap("Root/UIResourceList/Detail/Title/btn_Return"));
             Assert.True(Tap("Root/UIResourceList/Mid/ResBtns/wood"));
+            Assert.NotNull(HostScene.Find("Root/UIResourceList/Mid/DetailView/VWood"));
+            Assert.Null(HostScene.Find("Root/UIResourceList/Mid/DetailView/VFood"));
             Assert.True(Tap(detail));
             Assert.True(GameSession.Until(() => Label(grid + "Info_Totial/lbl_Num") == "3%", 5), HostScene.Show("Root/UIResourceList/Detail"));
             Assert.Equal("3%", Label(grid + "Info_Technology/lbl_Num"));
