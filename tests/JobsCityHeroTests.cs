@@ -205,6 +205,9 @@ public class JobsCityHeroTests
             Assert.True(GameSession.Until(() => cell(10002) != null, 5));
             Func<uint, string> count = item => { GameObject l = HostScene.Find(cell(item) + "/Side/cntHave_bg/HaveCnt"); return l == null ? null : l.GetComponent<UILabel>().text; };
             Assert.True(GameSession.Until(() => count(10002) == have.ToString(), 5), "the cell shows " + count(10002));
+            // Its row has no count or corner (item_bag value, left_corner): no badge but the held count.
+            Assert.Null(HostScene.Find(cell(10002) + "/Side/cnt_bg"));
+            Assert.Null(HostScene.Find(cell(10002) + "/Side/corner_bg"));
             Assert.True(HostScene.Tap(HostScene.Find(cell(10002))));
             Assert.True(HostScene.Tap(HostScene.Find(grid + "/Item_look/Btn_use")));
             Assert.True(GameSession.Until(() => ItemMgr.Instance.GetHaveCountByItemID_Bag(10002) == have - 1, 10));
