@@ -805,6 +805,7 @@ public static class NetUsefulTool {
         pInfo.league_id = info.league_id;      //联盟id
         pInfo.GridX = info.gridX;
         pInfo.GridY = info.gridY;
+        pInfo.kingid = DataMgr.CKingID;        // the message has no kingdom: the castle is on the map shown
         pInfo.LoseInfo.UpLoseInfo(info.isLose, info.fighter_tag);   //联盟堡垒或者资源点，是否胜利
         // The extend JSON must contain defence_time and defence_result.
         JsonData specificInfo = JsonMapper.ToObject(info.extend);

@@ -493,7 +493,7 @@ public class JobsAllianceTests
         BackToCity();
     }
 
-    // J19: the alliance castle's tile on the kingdom map offers the alliance's buffs: the level's
+    // J19: the alliance castle's tile on the kingdom map (in the map's kingdom) offers the alliance's buffs: the level's
     // buffs (alliance level 3: +3% food) and the researched technologies' effects.
     [Fact]
     public void J19_AllianceBuffsFromTheCastleTile()
@@ -507,6 +507,8 @@ public class JobsAllianceTests
             && !UIMgr.Instance.GetPage(EUIPage.UI_MainMenu).UI.IsInvoking("OnChangeMap") && KindomSceneMgr.Instance.LandMgr_Dic_ContainKey(at)
             && DataMgr.Instance.LandBuildingInfo.TryGetValue(at, out point) && point.Ptype == PointType.type_guildcastle, 20));
         Assert.True(HostScene.Tap(KindomSceneMgr.Instance.m_Kland_Dic[at].gameObject));
+        // The tile menu gives the castle in the map's kingdom.
+        Assert.True(GameSession.Until(() => Text("Root/UITouchPanel/Popup/bm_City/lbl_Pos") == "K:1 X:" + at.x + " Y:" + at.y, 5), HostScene.Show("Root/UITouchPanel"));
         Tap("Root/UITouchPanel/Popup/BtnRoot/union_buff");
         Tap("Root/UIAllianceBuff/TabGroup/Top/Btn_a");
         const string Grid = "Root/UIAllianceBuff/Dragpanel/Panel/Grid/";
