@@ -717,7 +717,8 @@ namespace GameServerStandIn
                 case 2525:
                 {
                     // The alliance castle built (2462, at the spot chosen, for the "league" config's Creat_Castle_Cost
-                    // from the alliance's funds) or rebuilt where it stood (2525); its state, place and funds are pushed (2465).
+                    // from the alliance's funds) or rebuilt where it stood (2525); its state, place and funds are pushed (2465),
+                    // and a built castle moves in on the map (2725).
                     var lc = LeagueOwn(MyAlliance, "castle");
                     var info = LeagueOwn(MyAlliance, "info");
                     if (id == 2462)
@@ -731,6 +732,7 @@ namespace GameServerStandIn
                     info["castle_state"] = 1;
                     info["league_local"] = "{\"kingdom\":" + player.Kingdom + ",\"gridX\":" + Player.Num(lc, "x") + ",\"gridY\":" + Player.Num(lc, "y") + "}";
                     PushLeague(c);
+                    if (id == 2462) foreach (var p in AllianceMapPoints()) Send(c, 2725, new s2c_move_in_castle_notify { league_castle = p.league_castle, castle_type = 1 });
                     if (id == 2525) return new s2c_league_castle_rebuild_reponse { error_code = 0, kingdom_id = (int)player.Kingdom, pos_x = (int)Player.Num(lc, "x"), pos_y = (int)Player.Num(lc, "y") };
                     return new s2c_league_create_castle_response { error_code = 0, info = LeagueCastle() };
                 }
