@@ -349,6 +349,14 @@ public class JobsAllianceTests
     {
         EnsureMember();
         OpenAlliance();
+        // A help first: its contribution counts as help, the donation's as resources (the ranking's own figures).
+        int helped = DataMgr.Instance.UserData.Alliance_Help_Donate, res = DataMgr.Instance.UserData.Alliance_Res_Donate, before = DataMgr.Instance.UserData.Alliance_Conri;
+        Tap(Controls + "Con_Help");
+        Assert.True(GameSession.Until(() => Text("Root/UIAllianceHelp/Mid/ScrollView/Grid/AlliNumberItem(Clone)/lbl_PName") == "Bea", 10), HostScene.Show(null));
+        Tap("Root/UIAllianceHelp/Bottom/Btn_HelpAll");
+        Assert.True(GameSession.Until(() => DataMgr.Instance.UserData.Alliance_Conri > before, 10));
+        helped += DataMgr.Instance.UserData.Alliance_Conri - before;
+        Tap("Root/UIAllianceHelp/Title/btn_Close");
         Tap(Controls + "Con_Donate");
         const string Pop = "Root/UIAlliance_Donate_ResPop/Donate_Pop/";
         Tap("Root/UIAlliance_Donate_Res/Drag/Grid/Item(Clone)[1]/Butoon_donation");
@@ -371,6 +379,8 @@ public class JobsAllianceTests
         Tap("Root/UIAlliance_Donate_Res/Bottom/Btn_ranking");
         Assert.True(GameSession.Until(() => Text("Root/UIAlliance_ranking/Top_info/view/Gird/Item(Clone)[0]/Lbl_name") == "Ada", 10), HostScene.Show(null));
         Assert.Equal((contribution + income).ToString(), Text("Root/UIAlliance_ranking/Top_info/view/Gird/Item(Clone)[0]/Lbl_num"));
+        Assert.Equal(helped.ToString("N0"), Text("Root/UIAlliance_ranking/Bottom_info/Gird/Item_help/Lbl_num"));
+        Assert.Equal((res + income).ToString("N0"), Text("Root/UIAlliance_ranking/Bottom_info/Gird/Item_resources/Lbl_num"));
         // A name on the page for each of its rows (the row template, which kept the last row's, stands hidden).
         int rows = 0;
         while (Shown("Root/UIAlliance_ranking/Top_info/view/Gird/Item(Clone)[" + rows + "]")) rows++;
@@ -700,6 +710,11 @@ public class JobsAllianceTests
         // The history of wars ended: Red Hawks (peace) and Amber Foxes.
         Tap("Root/UIAlliance_Hostile/Mid/Bottom_Bg/Btn_Detail");
         Assert.True(GameSession.Until(() => HostScene.Show("Root/UIAlliance_Hostile/Mid1").Contains("Red Hawks"), 10), HostScene.Show("Root/UIAlliance_Hostile"));
+        // The peace's row shows the peace mark (not the victory of the row before it).
+        int row = 0;
+        while (Shown("Root/UIAlliance_Hostile/Mid1/DragPanel/Panel/Grid/Item(Clone)[" + row + "]") && Text("Root/UIAlliance_Hostile/Mid1/DragPanel/Panel/Grid/Item(Clone)[" + row + "]/bg/lbl_Name") != "(RHK)Red Hawks") row++;
+        Assert.True(Shown("Root/UIAlliance_Hostile/Mid1/DragPanel/Panel/Grid/Item(Clone)[" + row + "]/State1/Propose_Peace")
+            && !Shown("Root/UIAlliance_Hostile/Mid1/DragPanel/Panel/Grid/Item(Clone)[" + row + "]/State1/Propose_Victory"), HostScene.Show("Root/UIAlliance_Hostile/Mid1"));
         UIMgr.Instance.Close(EUIPage.UI_Alliance_Hostile);
         BackToCity();
     }

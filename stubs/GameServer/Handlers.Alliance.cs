@@ -239,14 +239,19 @@ namespace GameServerStandIn
             Send(c, 2624, n);
         }
 
-        /// <summary>The member's contribution of the day and of the week (ATTR_TYPE_RESET_TIMER_DAY, _WEEK) and the
-        /// week's ceiling (_WEEK_MAX, league_data "week_contribution_max").</summary>
+        /// <summary>The member's contribution of the day and of the week (ATTR_TYPE_RESET_TIMER_DAY, _WEEK), the
+        /// week's ceiling (_WEEK_MAX, league_data "week_contribution_max") and each kind's total (ATTR_TYPE_HELP_CONTRIBUTE,
+        /// _DONATE_RES_, _DONATE_GLOD_, _DONATE_ITEM_CONTRIBUTE; member "help", "res", "gold", "item").</summary>
         void DonatedAttrs(s2c_attr_response_ntf n)
         {
             var me = Member(MyAlliance, player.UserId);
             n.attr.Add(new attr_info { fieldType = (int)ATTR_MSG_TYPE.ATTR_TYPE_RESET_TIMER_DAY, int32value = (int)Player.Num(me, "day") });
             n.attr.Add(new attr_info { fieldType = (int)ATTR_MSG_TYPE.ATTR_TYPE_RESET_TIMER_WEEK, int32value = (int)Player.Num(me, "week") });
             n.attr.Add(new attr_info { fieldType = (int)ATTR_MSG_TYPE.ATTR_TYPE_RESET_TIMER_WEEK_MAX, int32value = (int)Player.Num(player.LeagueData, "week_contribution_max") });
+            n.attr.Add(new attr_info { fieldType = (int)ATTR_MSG_TYPE.ATTR_TYPE_HELP_CONTRIBUTE, int32value = (int)Player.Num(me, "help") });
+            n.attr.Add(new attr_info { fieldType = (int)ATTR_MSG_TYPE.ATTR_TYPE_DONATE_RES_CONTRIBUTE, int32value = (int)Player.Num(me, "res") });
+            n.attr.Add(new attr_info { fieldType = (int)ATTR_MSG_TYPE.ATTR_TYPE_DONATE_GLOD_CONTRIBUTE, int32value = (int)Player.Num(me, "gold") });
+            n.attr.Add(new attr_info { fieldType = (int)ATTR_MSG_TYPE.ATTR_TYPE_DONATE_ITEM_CONTRIBUTE, int32value = (int)Player.Num(me, "item") });
         }
 
         /// <summary>One of the alliance's settings, the "league" config sent at login (2653, server_configs).</summary>
@@ -529,6 +534,7 @@ namespace GameServerStandIn
                     if (me != null && given > 0)
                     {
                         me["contribution"] = Player.Num(me, "contribution") + given * Player.Num(reward, "contribute");
+                        me["help"] = Player.Num(me, "help") + given * Player.Num(reward, "contribute");
                         PushContribution(c);
                     }
                     return new s2c_league_help_afford_response { error_code = given == 0 ? 2425 : 0, contribute = (int)(given * Player.Num(reward, "contribute")), boom = (int)(given * Player.Num(reward, "boom")) };
@@ -598,6 +604,8 @@ namespace GameServerStandIn
                                 Send(c, 2465, la);
                             }
                             me["contribution"] = Player.Num(me, "contribution") + gain;
+                            string kind = res.rtype < 6 ? "res" : res.rtype == 6 ? "gold" : "item";
+                            me[kind] = Player.Num(me, kind) + gain;
                             var log = new JsonData();
                             // The log's type is the Log_Type: 6 gold, 7 indenture, 8 manuscript, 9 spice.
                             log["name"] = player.Name; log["type"] = res.rtype > 14000 ? res.rtype - 13994 : res.rtype; log["count"] = res.rcount; log["time"] = Player.Now;
@@ -852,7 +860,7 @@ namespace GameServerStandIn
                 }
                 case 2517:
                 {
-                    // Their offer accepted (1) ends the war, which goes to the war history; refused (2) the war goes on.
+                    // Their offer accepted (1) ends the war, which goes to the war history as a peace (result 0); refused (2) the war goes on.
                     var r = (c2s_league_peace_answer_request)req;
                     var e = EnemyEntry(r.league_id);
                     if (e == null || Player.Num(e, "state") != 2) return new s2c_league_peace_answer_response { error_code = 1 };
@@ -860,7 +868,7 @@ namespace GameServerStandIn
                     {
                         Player.List(player.LeagueData, "enemies").Remove(e);
                         var h = new JsonData();
-                        h["id"] = r.league_id; h["result"] = 3; h["end"] = Player.Now;
+                        h["id"] = r.league_id; h["result"] = 0; h["end"] = Player.Now;
                         Player.List(player.LeagueData, "war_history").Add(h);
                     }
                     else
