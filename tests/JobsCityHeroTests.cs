@@ -98,6 +98,9 @@ public class JobsCityHeroTests
             // "(tag)" goes before the name once the player is in an alliance (JobsAllianceTests).
             Assert.True(GameSession.Until(() => System.Text.RegularExpressions.Regex.IsMatch(shown(), @"^(\(.*\))?Bertrand$"), 10),
                 "profile shows \"" + shown() + "\"");
+            // The statistics row of the player's power (player_information 701) shows its figure.
+            string power = "Root/UIPlayerInfo/Mid/ScrollView/BottomInfo/tabItem(Clone)/Grid/701_2/lbl_Num";
+            Assert.True(GameSession.Until(() => HostScene.Find(power) != null && HostScene.Find(power).GetComponent<UILabel>().text == "1,500", 10));
         }
         finally
         {

@@ -183,8 +183,8 @@ namespace GameServerStandIn
                     CityAttrs(r, a);
                     // The embassy's room (J16, the castle reserve's max_aid) as ATTR_TYPE_CITY_MAX_AID_CAP, read as int64.
                     if (r.Attr.Contains((int)ATTR_MSG_TYPE.ATTR_TYPE_CITY_MAX_AID_CAP)) a.attr.Add(new attr_info { fieldType = (int)ATTR_MSG_TYPE.ATTR_TYPE_CITY_MAX_AID_CAP, int64value = Player.Num(reserve, "max_aid") });
-                    // The profile's statistics (player_information): the player's power (player.json "power") as ATTR_TYPE_POWER, read as int64.
-                    if (r.Attr.Contains((int)ATTR_MSG_TYPE.ATTR_TYPE_POWER)) a.attr.Add(new attr_info { fieldType = (int)ATTR_MSG_TYPE.ATTR_TYPE_POWER, int64value = Player.Num(player.Root, "power") });
+                    // The profile's statistics (player_information 701, an id above 500 as the client hands only those to the profile): the player's power (player.json "power"), read as int64.
+                    if (r.Attr.Contains(701)) a.attr.Add(new attr_info { fieldType = 701, int64value = Player.Num(player.Root, "power") });
                     return a;
                 }
                 case 2488:
