@@ -198,6 +198,7 @@ public class JobsAllianceTests
         Assert.Equal("[GWF]Grey Wolves", Text(Join + "ScrollView/Grid/602/lbl_Name"));
         // The join tab shows its own panel alone.
         Assert.False(Shown("Root/UIAllianceNew/Panels/CreatePanel"));
+        Assert.False(Shown("Root/UIAllianceNew/JoinItem"));   // the row template stays hidden beside the rows
         // The search (2527) by a part of the name lists only that alliance.
         Type(Join + "Ipt_Search", "lions", false);
         Tap(Join + "Ipt_Search/Btn_Search");
@@ -683,6 +684,7 @@ public class JobsAllianceTests
         const string List = "Root/UIAlliance_Hostile/Mid/DragPanel/Panel/Grid/";
         const string Pop = "Root/UIAlliance_Hostile/PopPanel/";
         Assert.True(GameSession.Until(() => Shown(List + "602"), 10), HostScene.Show(null));
+        Assert.False(Shown("Root/UIAlliance_Hostile/Item"));   // the row template stays hidden beside the rows
         if (Shown(List + "603"))
         {
             Tap(List + "603/State0/Btn_See");
@@ -744,6 +746,7 @@ public class JobsAllianceTests
         Assert.True(GameSession.Until(() => HostScene.Show("Root/UIAlliance_war").Contains("Cato"), 10), HostScene.Show(null));
         Tap("Root/UIAlliance_war/Bottom_Btn/Btn_dissolution");
         Assert.True(GameSession.Until(() => HostScene.Show("Root/UIAlliance_WarRecord").Contains("(RHK)Ivo"), 10), HostScene.Show(null));
+        Assert.False(Shown("Root/UIAlliance_WarRecord/Item"));   // the row template stays hidden beside the rows
         Tap("Root/UIAlliance_WarRecord/Top/Btn_Return");
         Tap("Root/UIAlliance_war/Top_title/Btn_Return");
         BackToCity();

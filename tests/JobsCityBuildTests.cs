@@ -119,6 +119,7 @@ public class JobsCityBuildTests
                 Assert.True(GameSession.Until(() => HostScene.Find(DetailRow + "[0]/checked") != null, 5), HostScene.Show("Root/UIDetialList"));
                 Assert.EndsWith(" 10%", DetailCell(DetailRow + "[1]", 0));   // attribute_id 103002
                 Assert.Equal("2", DetailCell(DetailRow + "[1]", 1));
+                Assert.Null(HostScene.Find(DetailRow + "[1]/TextItem"));   // the cell template stays hidden beside the cells
                 Assert.True(JobsCityTests.Tap("Root/UIDetialList/Title/btn_Close"));
             }
         }

@@ -230,6 +230,9 @@ public class JobsMagicTests
             Wait(() => HostScene.Find(row + "lbl_Name") != null, "the cast card's effect (2851)");
             Assert.Contains("label \"magic_name_10001\"", Show(row + "lbl_Name"));
             Assert.Contains("label \"Ada\"", Show(row + "lbl_Peop"));
+            // The gain header's copy heads the list; the header templates stay hidden.
+            Assert.True(HostScene.Find("Root/UIBuffList/Mid/List/BuffPanel/Grid/top_info(Clone)") != null
+                        && HostScene.Find("Root/UIBuffList/top_info") == null && HostScene.Find("Root/UIBuffList/top_info2") == null, Show("Root/UIBuffList"));
             // The time left of the cast's hour, counting down: "00:59:58".
             Wait(() => HostScene.Find(row + "ProgressBar/lbl_Time").GetComponent<UILabel>().text != "", "the effect's time left");
             TimeSpan left = TimeSpan.Parse(HostScene.Find(row + "ProgressBar/lbl_Time").GetComponent<UILabel>().text);

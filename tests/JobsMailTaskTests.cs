@@ -170,6 +170,7 @@ public class JobsMailTaskTests
         const string page = "Root/UIEmail_System";
         Assert.Contains("lbl_link  label \"[381600]mail_gift_return_tip[-]\"", Show(page));
         Assert.Contains("lbl_count  label \"[003d11]500[-]\"", Show(page + "/DragPanel/Panel/Grid/Res"));
+        Assert.Null(HostScene.Find(page + "/item"));   // the attachment row template stays hidden beside its copy
         // Not collected yet: the mail can't be deleted (mail_26).
         Tap(page + "/Bottom_bg/Btn_delete");
         Wait(() => Notified("mail_26"), "the uncollected mail's refusal");
@@ -202,6 +203,8 @@ public class JobsMailTaskTests
         Assert.Contains("lbl_Title  label \"Ada's Keep\"", battle);
         Assert.Contains("lbl_Title  label \"Cora's Hold\"", battle);
         Assert.Contains("lbl_count  label \"[003d11]+800[-]\"", battle);
+        // The army line templates stay hidden: "ui_report_23" only on each side's own line.
+        Assert.Equal(2, battle.Split(new[] { "ui_report_23" }, StringSplitOptions.None).Length - 1);
         Tap("Root/UIBattleReport/BlackBg/Btn_Back");
         Wait(() => !Open(EUIPage.UI_BattleReport), "the report closes");
         Tap(Row(Mails, "EmailItem(Clone)", "mail_name_30001"));
