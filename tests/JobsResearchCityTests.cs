@@ -236,6 +236,9 @@ public class JobsResearchCityTests
         try
         {
             Assert.True(GameSession.Until(() => Opened(EUIPage.UI_PlayerInfo) && HostScene.Find("Root/UIPlayerInfo/Top/Btns/btn_Gain") != null, 10));
+            // The profile's own answer (its statistics, the same event) is in before the additions are asked for.
+            string power = "Root/UIPlayerInfo/Mid/ScrollView/BottomInfo/tabItem(Clone)/Grid/701_2/lbl_Num";
+            Assert.True(GameSession.Until(() => HostScene.Find(power) != null && HostScene.Find(power).GetComponent<UILabel>().text != "", 10));
             Assert.True(Tap("Root/UIPlayerInfo/Top/Btns/btn_Gain"));
             string grid = "Root/UICityAddition/Info/ScrollView/Grid";
             Assert.True(GameSession.Until(() => HostScene.Find(grid + "/ContItem(Clone)") != null, 10), HostScene.Show("Root/UICityAddition"));
