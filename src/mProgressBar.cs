@@ -79,9 +79,8 @@ public class mProgressBar : MonoBehaviour
         }
         if (info.Type == TimeQueueType.Recover_Popu)
         {
-            // Time until the population is full: the room left at its output per hour.
-            ResourceData p = DataMgr.Instance.GetCastleInfoByGuid(info.CGuID).Res_popu;
-            info.Seconds = (int)((p.StoreNum - p.CurrentNum) / (p.OutputNum / 3600f));
+            // Time until the population is full.
+            info.Seconds = DataMgr.Instance.GetCastleInfoByGuid(info.CGuID).Res_popu.ToFullNeedSeconds();
             info.PassSeds = 0;
         }
         RefreshMove(true);
