@@ -136,15 +136,15 @@ public class UIActivitySign : UIBase
         // The day rows to show share the is_loop value of the current sign_index row, so one
         // calendar cycle is displayed at a time.
         string _sign_continu = _conTable[_info.sign_index.ToString()]["is_loop"];
-        // The table holds three non-data entries that are excluded from the count, as the inline
-        // comment notes. The loop then runs from key 1 up to, but not including, that count.
-        _Total_Sign_Count = _conTable.Count - 3; // 减header text1 text2
+        // The table holds only the day rows (ConfigMgr skips the three header lines), so the loop
+        // runs from key 1 up to and including that count.
+        _Total_Sign_Count = _conTable.Count;
         GameObject _item = null;
         GameObject _add_item = null;
         int _temp = 0;
         int _columnCount = 0;
 
-        for (int i = 1; i < _Total_Sign_Count;i++)
+        for (int i = 1; i <= _Total_Sign_Count;i++)
         {
             if (_conTable[i.ToString()]["is_loop"] != _sign_continu)
                 continue; 
