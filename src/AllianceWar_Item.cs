@@ -39,11 +39,11 @@ public class AllianceWar_Item : MonoBehaviour {
     /// </summary>
     private void Count_Mass_Time()
     {
-        // Nothing here stops the repeating invoke, so after zero it keeps decrementing and raises
-        // the event every second until the object is disabled or destroyed.
+        // The repeating invoke is cancelled at zero, so the event is raised only once.
         count_Time--;
         if (count_Time <= 0)
         {
+            CancelInvoke("Count_Mass_Time");
             //时间到了做的操作，做刷新操作
             EventMgr.Instance.DispatchEvent(new CoreEvent<string>(ECoreEventType.EID_Alliance_war_Delete_Mass_Item, m_go.name));
            
@@ -78,6 +78,7 @@ public class AllianceWar_Item : MonoBehaviour {
         count_Time--;
         if (count_Time <= 0)
         {
+            CancelInvoke("Count_Attack_Defence_Time");
             //时间到了之后的按钮操作刷新
             if (m_state == 0)
             {
