@@ -71,6 +71,7 @@ public class ArmyMgr :MonoBehaviour {
     public void UpdateInfo()
     {
         isBreakCoroutine = true;
+        StopAllCoroutines();
         totaltime = DataMgr.Instance.marchingInfoDictionary[marchid].total_time;
         total_pre = 0;
         for (int i = 0; i < DataMgr.Instance.marchingInfoDictionary[marchid].cur_Speedlist_count; i++)
