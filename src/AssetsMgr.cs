@@ -518,8 +518,9 @@ public class AssetsMgr : MonoBehaviour
 			}
         }
         // Unload(false) frees the bundle's data but keeps the instances made above. The
-        // BundleInstance itself stays in mBundlesLoaded.
+        // BundleInstance is then dropped from mBundlesLoaded so a later request loads it again.
         bundle.Instance.Unload(false);
+        mBundlesLoaded.Remove(bundleName);
         return objects;
 	}
 
@@ -831,7 +832,7 @@ public class AssetsMgr : MonoBehaviour
 
 	/// <summary>
 	/// The key list is copied first so that entries can be removed while walking it. Afterwards the
-	/// cache is null rather than empty.
+	/// cache is empty.
 	/// </summary>
 	public void ClearAssetsbundle()
 	{
@@ -842,6 +843,6 @@ public class AssetsMgr : MonoBehaviour
 			mBundlesLoaded[s].Unload();
 			mBundlesLoaded.Remove(s);
 		}
-		mBundlesLoaded = null;
+		mBundlesLoaded = new Dictionary<string, BundleInstance>();
 	}
 }
