@@ -47,7 +47,7 @@ public class ChargeForItem
         go.name = Id.ToString();
         _grid = go.transform.FindChild("gold");
 
-        Transform item_Gold = _grid.FindChild("number");
+        Transform item_Gold = _grid.GetChild(0);
         char[] char_bet = StringExtend.ToPermil(int.Parse(temp["gold"])).ToCharArray();
         GameObject g = null;
         int index = 0;
