@@ -147,6 +147,7 @@ public class ChatLabel : UILabel  {
 		int i0;
 		for (i0 = 0; i0 < carriageNum; i0++)
 		{
+			newLineStr += "\n";
 			lastIndex++;
 		}
 		
