@@ -309,7 +309,7 @@ public class ChatSytemData
         {
             detailsesList = new Dictionary<ulong, ChatRequestDetails>();
         }
-        detailsesList[details.index] = details;
+        detailsesList[(uint)details.index] = details;
 
         msgBytes = Serialize.GetProtocolBuffer<c2s_chat_request>(request);
         NetMgr.Instance.SendMessageToGameSvr((int)message_id.MSG_ID_chat_request, msgBytes, new NetCall(Chat_Request_Response));
