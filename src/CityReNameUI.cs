@@ -34,6 +34,7 @@ public class CityReNameUI : MonoBehaviour {
     private string SureIsNo = "pro_cha";
     private string reName_str = string.Empty;
     string Param = string.Empty;
+    private bool renamePending = false;
 
 	void Awake () {
         renameTitle.text = I18N.T("item_12002");
@@ -84,6 +85,7 @@ public class CityReNameUI : MonoBehaviour {
         // new name.
         if (type == 102)
         {
+            renamePending = false;
             UseButton.isEnabled = true;
             CloseButtonFunc(CloseButton);
             UIMgr.Instance.Close(EUIPage.UI_CityView);
@@ -115,7 +117,8 @@ public class CityReNameUI : MonoBehaviour {
 
             ItemMgr.Instance.UseItem_Request(12002, 1, Param);
             // Disabled until the rename notify re-enables it, blocking repeated requests; Update
-            // may re-enable it next frame while the input stays valid.
+            // keeps it disabled while the request is pending and the name unchanged.
+            renamePending = true;
             UseButton.isEnabled = false;
         }
         else
@@ -159,6 +162,11 @@ public class CityReNameUI : MonoBehaviour {
 
 	void Update () {
 
+        // A name edited after a refused rename may be sent again.
+        if (ReNameInput.value != reName_str)
+        {
+            renamePending = false;
+        }
         reName_str = ReNameInput.value;
         // Runs every frame, so button state always follows the current input; Length here counts
         // UTF-16 chars, not bytes.
@@ -171,7 +179,7 @@ public class CityReNameUI : MonoBehaviour {
         else
         {         
             SureSp.spriteName = SureIsOk;
-            UseButton.isEnabled = true;
+            UseButton.isEnabled = !renamePending;
             BuyButton.isEnabled = true;
             UseButton.defaultColor = Color.white;
             BuyButton.defaultColor = Color.white;
