@@ -1296,7 +1296,7 @@ public class CitySceneMgr : MonoBehaviour
         CS_land_id = id;
         // isMoving is set before the move starts so the wait loop cannot exit before CameraPath
         // begins moving. Touch is blocked until the camera arrives.
-        m_CameraPath.isMoving = true;
+        m_CameraPath.isMoving = SceneMgr.Instance.Cur_Scene == Scene_Type.Scene_City && GetCityLandObj(id) != null;
         UIMgr.Instance.BlockingScreenTouch(0);
 
         MainCamMoveToLand(id, 4f);
@@ -1326,7 +1326,7 @@ public class CitySceneMgr : MonoBehaviour
     IEnumerator Task_Guide_Func_Y(List<CityBuildInfo> _infos, int _Num)
     {
         CS_land_id = _infos[_Num].LandID;
-        m_CameraPath.isMoving = true;
+        m_CameraPath.isMoving = SceneMgr.Instance.Cur_Scene == Scene_Type.Scene_City && GetCityLandObj(_infos[_Num].LandID) != null;
         UIMgr.Instance.BlockingScreenTouch(0);
 
         MainCamMoveToLand(_infos[_Num].LandID, 4f);
@@ -1337,12 +1337,12 @@ public class CitySceneMgr : MonoBehaviour
         UIMgr.Instance.FreeScreenTouch();
         if (!UIMgr.Instance.isTouchPanelOpen)
         {
-            int _Size = 0;
+            int _Size = _infos[_Num].IsOutside ? 1 : 2;
             for (int i = 0; i < _infos.Count; i++)
             {
-                // The first entry sets the hand style and gets the hand. Later entries get circles
-                // indexed from 0 with that same style, which may not be the building at _Num.
-                if (i == 0)
+                // The entry at _Num gets the hand. The other entries get circles indexed from 0
+                // with the style of the entry at _Num.
+                if (i == _Num)
                 {
                     if (_infos[i].IsOutside)
                     {
@@ -1359,7 +1359,7 @@ public class CitySceneMgr : MonoBehaviour
                 {
                     var cspath = GetCityLandObj(_infos[i].LandID);
 
-                    TaskGuideMgr.Instance.Show_Circle(_Size, UIUsefulTool.GetScreenPos(Instance.MainCamera, cspath.transform.position), i - 1, cspath.name);
+                    TaskGuideMgr.Instance.Show_Circle(_Size, UIUsefulTool.GetScreenPos(Instance.MainCamera, cspath.transform.position), i < _Num ? i : i - 1, cspath.name);
                 }
             }
         }
@@ -1369,7 +1369,7 @@ public class CitySceneMgr : MonoBehaviour
     IEnumerator Task_Guide_Func_N(List<CityLandInfo> _infos, int _Num)
     {
         CS_land_id = _infos[_Num].LandID;
-        m_CameraPath.isMoving = true;
+        m_CameraPath.isMoving = SceneMgr.Instance.Cur_Scene == Scene_Type.Scene_City && GetCityLandObj(_infos[_Num].LandID) != null;
         UIMgr.Instance.BlockingScreenTouch(0);
         MainCamMoveToLand(_infos[_Num].LandID, 4f);
         while (m_CameraPath.isMoving)
