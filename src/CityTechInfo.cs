@@ -50,6 +50,7 @@ public class CityTechInfo
     public void UpdateInfo(CityTechInfo cInfo)
     {
         ID = cInfo.ID;
+        PosNum = cInfo.PosNum;
         Level = cInfo.Level;
         ReseCity = cInfo.ReseCity;
         ReseState = cInfo.ReseState;
