@@ -226,7 +226,7 @@ public class ConfigMgr
 		string[] linss;
 		// Cells are split on plain commas, so a value holding a comma has to be encoded in the
 		// file, as I18N.T's ^ and & replacements reflect.
-		string[] indexname = lines[1].Split(splitword[0]); //es[0]
+		string[] indexname = lines.Length > 1 ? lines[1].Split(splitword[0]) : new string[0]; //es[0]
 
 		Dictionary<string, Dictionary<string, string>> thisconfigDictionary = 
 			new Dictionary<string, Dictionary<string, string>>();
@@ -251,16 +251,16 @@ public class ConfigMgr
 				for (j = rowstart; j < linss.Length; j++)    //从第1位开始 
 				{
 					indexs = lines[i];
-					// A field name is indexed before the range check below, so a row with more
-					// cells than headers throws here and ends the table.
+					// Cells beyond the last header are logged and dropped.
+					if(j>=indexname.Length)
+					{
+						Log.E("indexname的长度为{0},J的值为{1}", indexname.Length,j);
+						break;
+					}
 					if(thispairDictionary.ContainsKey(indexname[j]))
 					{
 						Log.E("表字段名重复 ！[ConfigMgr. getData] {0} {1}", binAsset.name, indexname[j]);
 						continue;
-					}
-					if(j>=indexname.Length)
-					{
-						Log.E("indexname的长度为{0},J的值为{1}", indexname.Length,j);
 					}
 					thispairDictionary.Add(indexname[j], linss[j]);//索引表key
 				}//有多少行，加入多少个下级字典
