@@ -69,6 +69,7 @@ public class Custom_Tween : MonoBehaviour
 
             if(isTween_Rotation)
             {
+                GetCurQua();
                 transform.localRotation = Qua_Cur;
             }
         }
