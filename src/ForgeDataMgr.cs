@@ -304,10 +304,12 @@ public class ForgeDataMgr
     {
         Vector2 tipsPostion;
         string tips = string.Format("{0}\n{1}\n{2}", name, descri, string.Format(I18N.T("move_6"), itemHaveNum));
+        bool tipsHidden = false;
         // Assigning onPress and onDrag replaces any handlers already set on this icon. The tip is
         // shifted 105 to the right when x is below zero, otherwise 60, and always 35 up.
         UIEventListener.Get(itemIcon).onPress = (go, state) =>
         {
+            tipsHidden = false;
             tipsPostion = UIUsefulTool.GetScreenPos(UICamera.currentCamera, go.transform.position);
             tipsPostion.x = tipsPostion.x < 0 ? tipsPostion.x + 105 : tipsPostion.x + 60;
             tipsPostion.y += 35;
@@ -317,12 +319,12 @@ public class ForgeDataMgr
         {
             if (Mathf.Abs(ve.x) >= 2.0f || Mathf.Abs(ve.y) >= 2.0f)
             {
-                // The first drag of 2 or more units hides the tip and clears tips, so later drags
-                // skip the hide call.
-                if (tips != string.Empty)
+                // The first drag of 2 or more units hides the tip and marks it hidden, so later drags
+                // skip the hide call until the next press.
+                if (!tipsHidden)
                 {
                     UIMgr.Instance.ExplainTips(tips, false, Vector2.zero, TipDirection.Bottom2Top, true, Vector2.zero, true);
-                    tips = string.Empty;
+                    tipsHidden = true;
                 }
             }
         };
