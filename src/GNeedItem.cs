@@ -204,14 +204,18 @@ public class GNeedItem : MonoBehaviour
             // Product of two ints, so a very large per-unit need or count would overflow rather
             // than widen.
             int Need_reall_count = Need_Count * changeValue;
-            // Only toggles the visuals; unlike SetInfo it does not update IsResNeedAchieveGroup,
-            // so the hire check keeps the flags from the last SetInfo.
+            // Also records in IsResNeedAchieveGroup whether the total is covered, for keys already
+            // present there, so the hire check follows the chosen amount.
             if (my_HaveCount >= Need_reall_count)
             {
                 string str = string.Format("[{0}]{1}{2}{3}[-]", "381600", Need_reall_count.ToString("N0"), "/", my_HaveCount.ToString("N0"));
                 lbl_Content.text = str;
                 spr_GOk.gameObject.SetActive(true);
                 getButton.gameObject.SetActive(false);
+                if (EmployBarianMgr.Instance.IsResNeedAchieveGroup.ContainsKey(typeID))
+                {
+                    EmployBarianMgr.Instance.IsResNeedAchieveGroup[typeID] = true;
+                }
             }
             else
             {
@@ -219,6 +223,10 @@ public class GNeedItem : MonoBehaviour
                 lbl_Content.text = str;
                 spr_GOk.gameObject.SetActive(false);
                 getButton.gameObject.SetActive(true);
+                if (EmployBarianMgr.Instance.IsResNeedAchieveGroup.ContainsKey(typeID))
+                {
+                    EmployBarianMgr.Instance.IsResNeedAchieveGroup[typeID] = false;
+                }
             }
         }
 
