@@ -723,6 +723,7 @@ public class PointInfo : GridInfo
         this.debuff = _info.debuff;
         this.protected_buff= _info.protected_buff;
         this.time_last_defence = _info.time_last_defence;
+        this.last_defence_result = _info.last_defence_result;
         this.Rtype = _info.Rtype;
         this.res_army_count = _info.res_army_count;
         this.res_speed = _info.res_speed;
