@@ -86,8 +86,8 @@ public class GameSocketConnect
 					// Waits two seconds before every connect attempt.
 					Thread.Sleep(2000);
 					GameSocketConnect.socket.Connect(GameSocketConnect.ipe);
-					GameSocketConnect.startconnect = false;
 					GameSocketConnect.connectsucceed = true;
+					GameSocketConnect.startconnect = false;
 					string msg = string.Format("ThreadMain connectsucceed！", new object[0]);
 					GameSocketConnect.gc.EnqueueNetlogString(msg);
 				}
@@ -107,6 +107,8 @@ public class GameSocketConnect
 				if (!GameSocketConnect.startconnect && !GameSocketConnect.connectsucceed)
 				{
 					Thread.Sleep(50);
+					GameSocketConnect.exitThreadMain = true;
+					break;
 				}
 			}
 			bool flag2 = GameSocketConnect.connectsucceed && !GameSocketConnect.startconnect;
@@ -156,9 +158,12 @@ public class GameSocketConnect
 		{
 			byte[] array = new byte[mp.buffer.Length - num];
 			// Never asks for more than the bytes still missing, so the next message's bytes are
-			// not consumed. A zero return on a closed peer leaves num unchanged and the loop
-			// repeats.
+			// not consumed. A zero return means the peer closed the connection and throws.
 			int num2 = GameSocketConnect.socket.Receive(array, array.Length, SocketFlags.None);
+			if (num2 == 0)
+			{
+				throw new SocketException((int)SocketError.ConnectionReset);
+			}
 			int i;
 			for (i = 0; i < num2; i++)
 			{
@@ -226,20 +231,24 @@ public class GameSocketConnect
 			}
 			else
 			{
+				if (!GameSocketConnect.startconnect && !GameSocketConnect.connectsucceed)
+				{
+					GameSocketConnect.exitThreadMainRecv = true;
+					break;
+				}
 				Thread.Sleep(50);
 			}
 		}
 	}
 
 	/// <summary>
-	/// Send thread starts before startconnect is set; it idles in 50 ms sleeps until the flag turns
-	/// true.
+	/// Send thread starts after startconnect is set, so it goes straight to the connect attempt.
 	/// </summary>
 	public void startNetThread()
 	{
+		GameSocketConnect.startconnect = true;
 		this.sendthread = new Thread(new ThreadStart(GameSocketConnect.ThreadMain));
 		this.sendthread.Start();
-		GameSocketConnect.startconnect = true;
 		this.recvthread = new Thread(new ThreadStart(GameSocketConnect.ThreadMain_Recv));
 		this.recvthread.Start();
 	}
