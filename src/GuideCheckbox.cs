@@ -6,7 +6,7 @@ public class GuideCheckbox : MonoBehaviour
     public UISprite mark;
     void Awake()
     {
-        // The tick follows the stored flag only at Awake.
+        // The tick follows the stored flag at Awake.
         mark.gameObject.SetActive(GuideMgr.ISOpenGuide);
         UIEventListener.Get(this.Collider).onClick = this.ColliderFunc;
     }
@@ -14,8 +14,8 @@ public class GuideCheckbox : MonoBehaviour
     void ColliderFunc(GameObject ob)
     {
         GuideMgr.ISOpenGuide = !GuideMgr.ISOpenGuide;
-        // The tick is hidden on every click, even when the flag turns back on.
-        mark.gameObject.SetActive(false);
+        // The tick follows the flag on every click.
+        mark.gameObject.SetActive(GuideMgr.ISOpenGuide);
     }
     void Start()
     {
