@@ -241,11 +241,11 @@ public class GuideDramaMgr : MonoBehaviour
                 break;
             case eDramaStep.Step12:
                 CloseMagicUI();
-                // Skips ahead by three, then raises the new step at once; the trailing increment
-                // still runs after this call returns.
+                // Skips ahead by three, then raises the new step at once; the nested handler
+                // advances the counter, so the trailing increment is skipped here.
                 GuideDramaStep += 3;
                 EventSysteam.Raise_GuideDramaStep(GuideDramaStep);
-            	break;
+            	return;
             case eDramaStep.Step13:
                 //左侧方士  出现
                 GuideMgr.Instance.Btn_Item_magic_right.transform.collider.enabled = false;
@@ -333,7 +333,7 @@ public class GuideDramaMgr : MonoBehaviour
                 Invoke("StartLesson", 2.8f);
                 break;
         }
-        // Every case falls through to this increment, so a case that sets GuideDramaStep itself
+        // Every case except Step12 falls through to this increment, so a case that sets GuideDramaStep itself
         // lands one past that value: Step7 from 10 adds 4 to reach 14, then 15.
         GuideDramaStep++;
     }
