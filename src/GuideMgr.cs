@@ -589,6 +589,7 @@ public class GuideMgr : MonoBehaviour
     {
         GuideComplete_typeGroup.Clear();
         BuildComplete_typeGroup.Clear();
+        EventGroup.Clear();
         string eventid = "0";
         foreach (KeyValuePair<string, Dictionary<string, string>> pair in ConfigMgr.Instance.getTable("player_guide"))
         {
@@ -600,8 +601,7 @@ public class GuideMgr : MonoBehaviour
                 for (int i = 0; i < splits.Length; i++)
                 {
                     // Each "|"-separated event id maps to its step; a repeated id across rows
-                    // makes Add throw, and EventGroup is never cleared, so calling this twice also
-                    // throws.
+                    // makes Add throw.
                     EventGroup.Add(splits[i], int.Parse(pair.Key));
                 }
             }
