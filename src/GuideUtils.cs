@@ -28,37 +28,48 @@ public static class GuideUtils
             return;
         }
 
-        // The step is removed before its condition is checked. A step whose screen is not ready,
-        // or whose type has no case below, is dropped rather than retried.
-        PopGuide();
+        // The step is removed only when its condition holds; a step whose screen is not ready stays
+        // queued and is retried. A step whose type has no case below, or an InUi step without a
+        // UiGuideArg, is dropped.
         switch (_currentGuideData.GuideType)
         {
             case GuideElementType.InAlliane:
                 if (IsInAllianceCity())
                 {
+                    PopGuide();
                     GuideMgr.Instance.RealOpenRechange(_currentGuideData.StepId);
                 }
                 break;
             case GuideElementType.InKingdom:
                 if (IsInKingdom())
                 {
+                    PopGuide();
                     GuideMgr.Instance.RealOpenRechange(_currentGuideData.StepId);
                 }
                 break;
             case GuideElementType.InMainMenu:
                 if (IsInMainMenu())
                 {
+                    PopGuide();
                     GuideMgr.Instance.RealOpenRechange(_currentGuideData.StepId);
                 }
                 break;
             case GuideElementType.InUi:
                 {
                     var arg = _currentGuideData.Arg as UiGuideArg;
-                    if (arg != null && IsActive(arg.Page))
+                    if (arg == null)
                     {
+                        PopGuide();
+                    }
+                    else if (IsActive(arg.Page))
+                    {
+                        PopGuide();
                         GuideMgr.Instance.RealOpenRechange(_currentGuideData.StepId);
                     }
                 }
+                break;
+            default:
+                PopGuide();
                 break;
         }
     }
