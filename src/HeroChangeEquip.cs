@@ -457,7 +457,7 @@ public class HeroChangeEquip : MonoBehaviour
 			_bottomL.text = I18N.T("hero_34");
 			_bottomL.name = "up";
 		}
-		else if(_currentOnClick.m_ItemId == m_EquItem.EquipItemID)
+		else if(_currentOnClick.m_ItemId == m_EquItem.EquipItemID && IsWornEquip(m_EquItem))
 		{
 			_bottomL.text = I18N.T("hero_35");
 			_bottomL.name = "down";
@@ -469,6 +469,12 @@ public class HeroChangeEquip : MonoBehaviour
 		}
 
 
+	}
+
+	private bool IsWornEquip(EquipItemOnList m_EquItem)
+	{
+		EquipData worn = HeroMgr.Instance.EquipmentGroupInHeroBody[HeroMgr.Instance.CurrentHeroID].Find( item => item.pos == ( uint )_currentOnClick.Pos );
+		return worn != null && worn.equip.ins_id == m_EquItem.EquipItemInstID;
 	}
 
 	/// <summary>
