@@ -22,6 +22,7 @@ public class HeroItem : MonoBehaviour
 
     void Awake()
     {
+        EventSysteam.CancelHeroSelect += new EventSysteam.CancelHeroSelectHandle(CancelHeroSelectFunc);
     }
     #endregion
 
@@ -112,7 +113,7 @@ public class HeroItem : MonoBehaviour
 
     public void OnDestroy()
     {
-        // Only unsubscribes; the subscription is not made in this class.
+        // Removes the subscription made in Awake.
         EventSysteam.CancelHeroSelect -= new EventSysteam.CancelHeroSelectHandle(CancelHeroSelectFunc);
     }
 
