@@ -519,10 +519,10 @@ public class JPushBinding : MonoBehaviour
                         store_num = res_data.StoreNum;
                         if (current_num < store_num)
                         {
-                            int second = (int)(store_num - current_num) * 3600 / res_data.OutputNum;
+                            long second = (store_num - current_num) * 3600 / res_data.OutputNum;
                             key = 106;
                             messages = string.Format(ConfigMgr.Instance.getValue(key, Lan, resourceFile), resType);
-                            AddLocalNotification((int)second, messages, i + "_" + current_num + "_" + store_num + "_" + res_data.OutputNum, null);
+                            AddLocalNotification((int)System.Math.Min(second, int.MaxValue), messages, i + "_" + current_num + "_" + store_num + "_" + res_data.OutputNum, null);
                         }
                     }
                 }
@@ -611,7 +611,7 @@ public class JPushBinding : MonoBehaviour
     void Start()
     {
         SystemLanguage s = Application.systemLanguage;
-        if (s == SystemLanguage.Chinese)
+        if (s == SystemLanguage.Chinese || s == SystemLanguage.ChineseSimplified || s == SystemLanguage.ChineseTraditional)
         {
             Lan = "Language_3";
         }
