@@ -1439,14 +1439,25 @@ public class KindomSceneMgr : MonoBehaviour
 		{
 			Update_After_Get_Data();
 		}
-		StartCoroutine(InitWildMap(targetPositionx, targetPositiony));
-		StartCoroutine(InitmarchRoad());
+		m_InitWildMapCo = StartCoroutine(InitWildMap(targetPositionx, targetPositiony));
+		m_InitmarchRoadCo = StartCoroutine(InitmarchRoad());
 	}
+
+	private Coroutine m_InitWildMapCo;
+	private Coroutine m_InitmarchRoadCo;
 
 	public void Stop_InitWildMap()
 	{
-		StopCoroutine("InitWildMap");
-		StopCoroutine("InitmarchRoad");
+		if (m_InitWildMapCo != null)
+		{
+			StopCoroutine(m_InitWildMapCo);
+			m_InitWildMapCo = null;
+		}
+		if (m_InitmarchRoadCo != null)
+		{
+			StopCoroutine(m_InitmarchRoadCo);
+			m_InitmarchRoadCo = null;
+		}
 	}
 
 	private IEnumerator InitWildMap(int newarearX, int newarearY)
