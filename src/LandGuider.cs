@@ -49,8 +49,7 @@ public class LandGuider : BaseGuider
         Center_part.gameObject.SetActive(true);
 
         // A new listener component is added on every construction, and each construction adds one
-        // more onClick handler. Dispose followed by Instance therefore stacks handlers on the same
-        // mask objects.
+        // more onClick handler. Dispose removes the old instance's handlers before Instance builds a new one.
         MaskLeft_part.AddComponent<UIEventListener>();
         MaskRight_part.AddComponent<UIEventListener>();
         MaskTob_part.AddComponent<UIEventListener>();
@@ -66,6 +65,14 @@ public class LandGuider : BaseGuider
 
     public static void  Dispose()
     {
+        if (_ins != null)
+        {
+            if (_ins.MaskLeft_part) UIEventListener.Get(_ins.MaskLeft_part).onClick -= _ins.OnGuideCityMaskEvent;
+            if (_ins.MaskRight_part) UIEventListener.Get(_ins.MaskRight_part).onClick -= _ins.OnGuideCityMaskEvent;
+            if (_ins.MaskTob_part) UIEventListener.Get(_ins.MaskTob_part).onClick -= _ins.OnGuideCityMaskEvent;
+            if (_ins.MaskBottom_part) UIEventListener.Get(_ins.MaskBottom_part).onClick -= _ins.OnGuideCityMaskEvent;
+            if (_ins.Center_part) UIEventListener.Get(_ins.Center_part).onClick -= _ins.OnGuideCityMaskEvent;
+        }
         _ins = null;
     }
 
