@@ -94,12 +94,11 @@ public static class March_Time_Compute
         // negative product means they are on opposite sides.
         float fLabmda = (Q1.x - P1.x) * (Q1.y - Q2.y) - (Q1.y - P1.y) * (Q1.x - Q2.x);
         float fDelta = (Q1.x - P2.x) * (Q1.y - Q2.y) - (Q1.y - P2.y) * (Q1.x - Q2.x);
-        if (fLabmda * fDelta < 0)
-            return true;
+        if (fLabmda * fDelta >= 0)
+            return false;
 
-        // Same test with the roles swapped. Because either check alone returns true, a P that
-        // crosses the line through Q without reaching segment Q still passes, which the box check
-        // above then has to filter out.
+        // Same test with the roles swapped. Both checks must pass, so a P that crosses the line
+        // through Q without reaching segment Q is rejected.
         fLabmda = (P1.x - Q1.x) * (P1.y - P2.y) - (P1.y - Q1.y) * (P1.x - P2.x);
         fDelta = (P1.x - Q2.x) * (P1.y - P2.y) - (P1.y - Q2.y) * (P1.x - P2.x);
         if (fLabmda * fDelta < 0)
@@ -235,8 +234,8 @@ public static class March_Time_Compute
                     && Mathf.Abs(vec[i].y - endReal.y) < 0.866f)
                     continue;
                 // The leg from the start to the crossing is inside the forest and doubled; the
-                // rest to the end is charged at normal speed. If every crossing is skipped, time
-                // stays 0.
+                // rest to the end is charged at normal speed. If every crossing is skipped, the
+                // whole route is charged below, doubled if its middle is in the forest.
                 float distance = startReal.Distance(vec[i]);
                 int effectTime = Mathf.CeilToInt(realSpeed * distance * SnowValue);
                 time += effectTime;
@@ -245,6 +244,8 @@ public static class March_Time_Compute
                 effectTime = Mathf.CeilToInt(realSpeed * distance);
                 time += effectTime;
             }
+            if (time == 0)
+                time = Mathf.CeilToInt(realSpeed * startReal.Distance(endReal) * (IsPointInBlackForest((startX + endX) / 2, (startY + endY) / 2) ? SnowValue : 1));
             return time;
         }
 
@@ -272,6 +273,8 @@ public static class March_Time_Compute
                 effectTime = Mathf.CeilToInt(realSpeed * distance * SnowValue);
                 time += effectTime;
             }
+            if (time == 0)
+                time = Mathf.CeilToInt(realSpeed * startReal.Distance(endReal) * (IsPointInBlackForest((startX + endX) / 2, (startY + endY) / 2) ? SnowValue : 1));
             return time;
         }
 
