@@ -62,6 +62,7 @@ public class Monster_Control : MonoBehaviour
                     Invoke("set_Wait", 8);
                     break;
                 case "Dead":
+                    CancelInvoke("set_Wait");
                     m_animator.SetInteger("m_state", 2);
                     // The tile refresh and removal wait 2 seconds so the death animation can play.
                     Invoke("Destory_Go", 2);
