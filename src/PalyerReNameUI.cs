@@ -46,6 +46,7 @@ public class PalyerReNameUI : MonoBehaviour {
         UseButton_Lable.text = I18N.T("item_info_8");
         BuyAndUseButton_Lable.text = I18N.T("btn_buyandsue");
         EventSysteam.AttributeNotify_Rename += new EventSysteam.AttributeNotify_Rename_Handle(AttributeNotify_RenameFunc);
+        EventSysteam.UsemFailure += UsemFailure;
         UIEventListener.Get(UseButton.gameObject).onClick = UesButtonFunc;
         UIEventListener.Get(BuyAndUseButton.gameObject).onClick = BuyAndUesButtonFunc;
         UIEventListener.Get(CloseButton).onClick = CloseButtonFunc;
@@ -77,6 +78,12 @@ public class PalyerReNameUI : MonoBehaviour {
     public void OnDestroy()
     {
         EventSysteam.AttributeNotify_Rename -= new EventSysteam.AttributeNotify_Rename_Handle(AttributeNotify_RenameFunc);
+        EventSysteam.UsemFailure -= UsemFailure;
+    }
+
+    private void UsemFailure()
+    {
+        UseButton.collider.enabled = true;
     }
 
     private void AttributeNotify_RenameFunc(int type, UInt32 CityID, string NewName)
@@ -85,6 +92,7 @@ public class PalyerReNameUI : MonoBehaviour {
         if (type == 5)//改名类型5
         {
             UseButton.isEnabled = true;
+            UseButton.collider.enabled = true;
             CloseButtonFunc(CloseButton);//特殊通道统一关闭窗口
         }
     }
@@ -110,6 +118,7 @@ public class PalyerReNameUI : MonoBehaviour {
 
             ItemMgr.Instance.UseItem_Request(12001, 1, Param);
             UseButton.isEnabled = false;
+            UseButton.collider.enabled = false;
         }
         else
         {
