@@ -93,6 +93,7 @@ public class ReconInfoEleme : MonoBehaviour
                 obj.transform.localScale = Vector3.one;
                 obj.transform.localPosition = Vector3.zero;
                 ReconInfoItem temp = obj.GetComponent<ReconInfoItem>();
+                keyResult = item.Key;
                 int num_divide = item.Key.IndexOf('%');
                 if (num_divide >= 0)
                 {
@@ -355,11 +356,11 @@ public class ReconMgr :MonoBehaviour
             ReconArmyStruct temp = m_Email_Info.armyGroup[i];
             string key = IsNameHide(temp.armyID, temp.isNameHide);
             string value = IsValueFuzzy((ulong)temp.armyNumber, (ulong)temp.isValueFuzzy);
-            if (armyValue.ContainsKey(key))
+            while (armyValue.ContainsKey(key))
             {
-                // A second troop entry whose displayed name matches an earlier one gets a trailing
-                // space, so Add accepts it as a distinct key. The label looks the same and both
-                // rows are listed.
+                // A troop entry whose displayed name matches an earlier one gets trailing spaces
+                // until it is unique, so Add accepts it as a distinct key. The label looks the same
+                // and all rows are listed.
                 key = string.Format("{0} ", key);
             }
             armyValue.Add(key, value);
@@ -738,7 +739,7 @@ public class ReconMgr :MonoBehaviour
         {
             m_Email_Info.spy_tip = spyTip;
         }
-            Email_InfoGroup.Add(MarID, m_Email_Info);
+            Email_InfoGroup[MarID] = m_Email_Info;
     }
     
     public void ChangeTimeNotify(byte[] msg)
