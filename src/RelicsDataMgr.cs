@@ -173,13 +173,16 @@ public class RelicsDataMgr
     public uint GetRelicsItemr(uint ins)
     {
         UserCastleInfo City = DataMgr.Instance.GetCurCastleInfo();
-        // An empty list returns 0. A non-empty list with no matching this_id leaves cri null, and
-        // reading relic_id then throws.
+        // An empty list, or a list with no matching this_id, returns 0.
         if (City.RelicInfos.Count <= 0)
         {
             return 0;
         }
         CityRelicInfo cri = City.RelicInfos.Find(x => x.this_id == ins);
+        if (null == cri)
+        {
+            return 0;
+        }
         return cri.relic_id;
     }
 
@@ -264,9 +267,7 @@ public class RelicsDataMgr
             {
                 int leve = int.Parse(ConfigMgr.Instance.getValue(a.relic_id, "level", "relic_attribute"));
                 int levb = int.Parse(ConfigMgr.Instance.getValue(b.relic_id, "level", "relic_attribute"));
-                if(leve > levb)
-                return -1;
-                return 1;
+                return levb.CompareTo(leve);
             });
 
 
