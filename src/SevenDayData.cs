@@ -160,8 +160,7 @@ public class SevenDayData
         s2c_seven_days_goal_get_response value = Serialize.Gamelogic_Deserialize<s2c_seven_days_goal_get_response>(msg);
         if (value.error_code == 0)
         {
-            // Only a success response removes a queued reward. A failed response leaves its entry
-            // in the queue, so later successes show the wrong reward.
+            // Every response removes its queued reward; only a success shows it.
             List<item.ItemStrByItemUse> list = GetSevenDayAward[0];
             GetSevenDayAward.RemoveAt(0);
             UIMgr.Instance.ShowAward(list);
@@ -204,6 +203,7 @@ public class SevenDayData
         }
         else
         {
+            GetSevenDayAward.RemoveAt(0);
             UIMgr.Instance.PopupDialog(null, (int)value.error_code);
         }
     }
