@@ -179,8 +179,12 @@ public class SocketConnect
 		try
 		{
 			this.receiveLen = this.socket.EndReceive(ar);
-			// A zero-length read means the peer closed; the loop stops without calling
-			// CloseConnection.
+			// A zero-length read means the peer closed; the connection is closed and the loop stops.
+			if (this.receiveLen == 0)
+			{
+				this.CloseConnection();
+				return;
+			}
 			if (this.receiveLen > 0)
 			{
 				MessagePacket messagePacket = (MessagePacket)ar.AsyncState;
@@ -226,6 +230,11 @@ public class SocketConnect
 		{
 			MessagePacket messagePacket = (MessagePacket)ar.AsyncState;
 			this.receiveLen = this.socket.EndReceive(ar);
+			if (this.receiveLen == 0)
+			{
+				this.CloseConnection();
+				return;
+			}
 			if (this.receiveLen > 0)
 			{
 				messagePacket.bufferPoint += this.receiveLen;
