@@ -70,7 +70,7 @@ public class ResourceData
         {
             if (tmpFloat <= -1)
             {
-                if (CurrentNum == 0)
+                if (CurrentNum == 0 || CurrentNum <= ProtectNum)
                 {
                     timeNum = 1;
                     return number_change;
