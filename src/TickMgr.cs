@@ -64,7 +64,10 @@ public class TickMgr : MonoBehaviour
         OnLineTickOver = false;
         while (onLineBox.left_time > 0)
         {
-            OnLineTick();
+            if (OnLineTick != null)
+            {
+                OnLineTick();
+            }
             yield return new WaitForSeconds(1);
             // The left time is changed in place on the box object, so readers of onLineBox see the
             // countdown.
