@@ -127,8 +127,9 @@ public class UIAllianceAttributeStat : MonoBehaviour
                 if (infos.ContainsKey(tempID))
                 {
                     tempKey = tempKey.Substring(tempKey.IndexOf('_') + 1);
-                    // An optional "#n" suffix picks the display format; without it tempNum keeps
-                    // the previous row's value, since it is declared outside the loop.
+                    // An optional "#n" suffix picks the display format; without it tempNum is 0
+                    // and the value is shown as a plain integer.
+                    tempNum = 0;
                     if (tempKey.Contains("#"))
                     {
                         tempNum = int.Parse(tempKey.Substring(tempKey.IndexOf('#') + 1));
@@ -153,9 +154,14 @@ public class UIAllianceAttributeStat : MonoBehaviour
                     }
 
 
-                    // The chosen value must parse as an int; a fractional float or a non-numeric
-                    // string makes int.Parse throw.
-                    int temp = int.Parse(tempKey);
+                    // A value that does not parse as an int, such as a fractional float or a
+                    // non-numeric string, is shown as it is.
+                    int temp;
+                    if (!int.TryParse(tempKey, out temp))
+                    {
+                        tempTF.Find("lbl_Num").GetComponent<UILabel>().text = tempKey;
+                        continue;
+                    }
                     if (tempNum < 1)
                     {
                         tempKey = temp.ToString();
