@@ -548,11 +548,12 @@ public class UIAllianceCity : UIBase
                 m_lbl_Power.text = UIUsefulTool.NumberFormat(DataMgr.Instance.LeagueData.UserLeagueInfo.LeaguePower);
                 break;
             case (int)ENUM_CASDE_UPDATE.State_Empty:
-                // The cached m_Castle_State is not updated here, so Init_Mid redraws using
-                // whatever state the panel already holds.
+                // The cached m_Castle_State is refreshed here, so Init_Mid redraws using
+                // the current state.
                 if (DataMgr.Instance.LeagueData.UserLeagueInfo.LeagueCastle_State == 0 ||
                     DataMgr.Instance.LeagueData.UserLeagueInfo.LeagueCastle_State == 2)
                 {
+                    m_Castle_State = DataMgr.Instance.LeagueData.UserLeagueInfo.LeagueCastle_State;
                     CancelInvoke();
                     Init_Mid();
                 }
