@@ -78,6 +78,7 @@ public class UIAllianceEidtDisc : UIBase {
             // count.
             lbl_WordNum.text = UIUsefulTool.AddTextColor(Encoding.UTF8.GetBytes(leagueDesc).Length.ToString(), TextColor.black);
             InputContent.value = leagueDesc;
+            m_Pre_input = leagueDesc;
             getElement<UILabel>("Mid/Cont_Input/Lbl_Content").text = leagueDesc;
         }
 
