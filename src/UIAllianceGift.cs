@@ -39,15 +39,14 @@ public class UIAllianceGift : UIBasic {
     float t = 0;
 
     /// <summary>
-    /// Packs target and need into one number: target 2 and need 500 give 2 * 1000000000 + 500 =
-    /// 2000000500.
+    /// Returns the gift exp needed for the current gift level, e.g. need 500 gives 500.
     /// </summary>
     private long GetNeedValue() {
         int curLevel = DataMgr.Instance.LeagueData.UserLeagueInfo.GiftLevel;
         string need = ConfigMgr.Instance.getValue(curLevel.ToString(), "need_gift_point", "union_gift_level");
         string target = ConfigMgr.Instance.getValue(curLevel.ToString(), "gift_point_target", "union_gift_level");
         long length = long.Parse(target);
-        return length * 1000000000 + long.Parse(need);
+        return long.Parse(need);
     }
 
     protected override void fillContent() {
@@ -218,7 +217,7 @@ public class UIAllianceGift : UIBasic {
         id = ConfigMgr.Instance.getValue(DataMgr.Instance.LeagueData.UserLeagueInfo.GiftLevel, "reward_gift_ID", "union_gift_level");
         sprBox.spriteName = ConfigMgr.Instance.getValue(id, "icon", "union_gift");
 
-        // The divisor is the packed value from GetNeedValue, and the same value appears after the
+        // The divisor is the need value from GetNeedValue, and the same value appears after the
         // slash below.
         slider.value = DataMgr.Instance.LeagueData.UserLeagueInfo.GiftExp * 1.0f / GetNeedValue();
         // At max level only the exp is shown, with no target.
