@@ -287,6 +287,8 @@ public class UIAllianceHelp : UIBase
             m_Cur_Bar.Bar_Block = ItemObj.transform.FindChild("TotalBar/spr_BarColor").GetComponent<UISprite>();
             m_Cur_Bar.Bar_MainText = ItemObj.transform.FindChild("TotalBar/lbl_Num").GetComponent<UILabel>();
             m_Cur_Bar.Bar_MainText.text = string.Format("{0}/{1}", hInfo.HelpContCur, hInfo.HelpContMax);
+            m_Cur_Bar.InfoCurNum = hInfo.HelpContCur;
+            m_Cur_Bar.InfoMaxNum = hInfo.HelpContMax;
             // HelpContCur over HelpContMax gives the fill; 3 of 10 helps fills to 0.3.
             ItemObj.transform.FindChild("TotalBar").GetComponent<UISlider>().value = (float)hInfo.HelpContCur / (float)hInfo.HelpContMax;
             curItemInfo.ItemBar = m_Cur_Bar;
@@ -346,6 +348,8 @@ public class UIAllianceHelp : UIBase
             m_Cur_Bar.Bar_Block = ItemObj.transform.FindChild("TotalBar/spr_BarColor").GetComponent<UISprite>();
             m_Cur_Bar.Bar_MainText = ItemObj.transform.FindChild("TotalBar/lbl_Num").GetComponent<UILabel>();
             m_Cur_Bar.Bar_MainText.text = string.Format("{0}/{1}", hInfo.HelpContCur, hInfo.HelpContMax);
+            m_Cur_Bar.InfoCurNum = hInfo.HelpContCur;
+            m_Cur_Bar.InfoMaxNum = hInfo.HelpContMax;
             ItemObj.transform.FindChild("TotalBar").GetComponent<UISlider>().value = (float)hInfo.HelpContCur / (float)hInfo.HelpContMax;
             curItemInfo.ItemBar = m_Cur_Bar;
             UIButton helpBtn = ItemObj.transform.FindChild("Btn_Help").GetComponent<UIButton>();
@@ -556,10 +560,9 @@ public class UIAllianceHelp : UIBase
             if (HelpItemList[i].ItemHelpID == e.Data)
             {
                 mProgressBar curItemBar = HelpItemList[i].ItemBar;
-                // The ratio uses InfoCurNum from before the increment; the counter then advances
-                // by one. With 2 of 5 helps counted, the bar moves to 0.4 and the counter becomes
-                // 3.
-                float barTime = (float)curItemBar.InfoCurNum++ / (float)HelpItemList[i].ItemBar.InfoMaxNum;
+                // The counter advances by one first and the ratio uses the new InfoCurNum. With 2
+                // of 5 helps counted, the counter becomes 3 and the bar moves to 0.6.
+                float barTime = (float)++curItemBar.InfoCurNum / (float)HelpItemList[i].ItemBar.InfoMaxNum;
                 HelpItemList[i].ItemBar.TimeBarMove(barTime, 0);
             }
         }
