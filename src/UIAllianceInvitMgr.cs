@@ -195,6 +195,7 @@ public class UIAllianceInvitMgr:UIBase
         if (_Toggle.value)
         {
             List<SearchPlayerInfo> infoList = CommonMgr.Instance.SearchPlayerInfoGroup;
+            m_Invitor_Grid.transform.RemoveAllChildImmediate();
             for (Int32 i = 0; i < infoList.Count; i++)
             {
                 GameObject child = Instantiate(playItem.gameObject) as GameObject;
