@@ -563,8 +563,8 @@ public class UIAllianceMain : UIBase
     private void Event_Update_Flag(CoreEvent<bool> e)
     {
         // MainInfoPanel exists only when viewing the player's own alliance; on another alliance's
-        // page this dereference fails.
-        if (MainInfoPanel.activeSelf)
+        // page it is null and the flag is left as is.
+        if (MainInfoPanel != null && MainInfoPanel.activeSelf)
         {
             m_Flag_item.GetComponent<LeagueFlag_Item>().Update_Flag_All(DataMgr.Instance.LeagueData.UserLeagueInfo.LeagueFlag);
         }
@@ -1596,12 +1596,18 @@ public class UIAllianceMain : UIBase
                     flag.transform.parent.GetComponent<BoxCollider>().enabled = false;
                     flag.color = Color.black;
                 }
+                else
+                {
+                    flag.transform.parent.GetComponent<BoxCollider>().enabled = true;
+                    flag.color = Color.white;
+                }
                 
                 getChild(MemCityPopup.transform, string.Format("Citys/City{0}", i)).gameObject.SetActive(true);
             }
             if (idx < TempUserCasetle.Count)
             {
                 getElement<UIToggle>(MemCityPopup.transform, string.Format("Citys/City{0}", idx)).value = true;
+                getElement<UIButton>(MemCityPopup.transform, "Btn_move").onClick.Clear();
                 setButtonClickEvent(getElement<UIButton>(MemCityPopup.transform, "Btn_move"), this, "BtnEventOpenTransPanel");
                 setButtonEnable(getElement<UIButton>(MemCityPopup.transform, "Btn_move"));
             }
@@ -1644,6 +1650,8 @@ public class UIAllianceMain : UIBase
                 getElement<UILabel>(MemCityPopup.transform, string.Format("Citys/City{0}/lbl_CityName", i)).text = castleInfo.Name;
              
                 getChild(MemCityPopup.transform, string.Format("Citys/City{0}", i)).gameObject.SetActive(true);
+                flag.transform.parent.GetComponent<BoxCollider>().enabled = true;
+                flag.color = Color.white;
                 if (!firstAvailable)
                 {
                     // A city can take aid only if embassy_State is 1 and it is not Dead. Unusable
@@ -1652,6 +1660,8 @@ public class UIAllianceMain : UIBase
                     {
                         firstAvailable = true;
                         getElement<UIToggle>(MemCityPopup.transform, string.Format("Citys/City{0}", i)).value = true;
+                        getElement<UIButton>(MemCityPopup.transform, "Btn_move").onClick.Clear();
+                        setButtonClickEvent(getElement<UIButton>(MemCityPopup.transform, "Btn_move"), this, "BtnEventOpenAidPanel");
                         setButtonEnable(getElement<UIButton>(MemCityPopup.transform, "Btn_move"));
                     }
                     else
@@ -1663,10 +1673,7 @@ public class UIAllianceMain : UIBase
                 }
                 else
                 {
-                    // The click handler is bound only when a second or later city is reached. With
-                    // exactly one usable city found first and no more after it, Btn_move stays
-                    // enabled but unbound.
-                    setButtonClickEvent(getElement<UIButton>(MemCityPopup.transform, "Btn_move"), this, "BtnEventOpenAidPanel");
+                    // The click handler was bound when the first usable city was found.
                     if (TempUserCasetle[i].embassy_State == 1 && TempUserCasetle[i].State != CastleState.Dead)
                     {
                         setButtonEnable(getElement<UIButton>(MemCityPopup.transform, "Btn_move"));
@@ -1782,15 +1789,14 @@ public class UIAllianceMain : UIBase
         }
         DateTime _leaveTime = DateTimeUtil.GetServerTime(_Time.ToString());
         DateTime _CurrentTime = DateTimeUtil.GetCurrentServerUTCTime();
-        // Each date field is subtracted on its own, not as one time span, so borrows across fields
-        // are lost. Example: left at 10:50, now 11:05 gives _Hour 1 and _Minute -45, shown as one
-        // hour. Across a month boundary _Day can be negative while _Month is positive, which caps
-        // the display at 30 days.
-        Int32 _Minute = _CurrentTime.Minute - _leaveTime.Minute;
-        Int32 _Hour = _CurrentTime.Hour - _leaveTime.Hour;
-        Int32 _Day = _CurrentTime.Day - _leaveTime.Day;
-        Int32 _Month = _CurrentTime.Month - _leaveTime.Month;
-        Int32 _Year = _CurrentTime.Year - _leaveTime.Year;
+        // The offline duration is taken as one time span and split into days, hours and minutes;
+        // 30 or more days count as a month.
+        TimeSpan _Span = _CurrentTime - _leaveTime;
+        Int32 _Minute = _Span.Minutes;
+        Int32 _Hour = _Span.Hours;
+        Int32 _Day = _Span.Days;
+        Int32 _Month = _Day / 30;
+        Int32 _Year = _Month / 12;
         String _result = string.Empty;
         // Any year or month difference is shown as a fixed 30 days rather than the real count.
         if (_Year > 0 || _Month > 0)
