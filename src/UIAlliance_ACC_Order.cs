@@ -317,6 +317,7 @@ public class UIAlliance_ACC_Order : UIBase
         Init_ReWard_Item(_info.itemID, _info.itemCount, 1);
 
         // Rows are added in one pass, so the grid is laid out once after all of them exist.
+        m_Pop_Reward.gameObject.SetActive(true);
         m_Grid.GetComponent<UIGrid>().repositionNow = true;
     }
     #endregion
