@@ -156,6 +156,7 @@ public class UIAlliance_Abdicate : UIBasic
         else
         {
             MemCityPopup.SetActive(true);
+            ResetCityPopup();
             // The start value equals Count, meaning "none found". The loop keeps the lowest index
             // of a city that is not dead. If every city is dead, the move button stays disabled.
             int firstCityIndex = TempUserCasetle.Count;
@@ -200,7 +201,9 @@ public class UIAlliance_Abdicate : UIBasic
     private void BtnEventOpenTransPanel()
     {
         // Nothing happens until a city has been chosen. In the multi-city case, curSelCityInfo is
-        // not set by this class.
+        // taken from the toggled city slot.
+        if (TempUserCasetle != null && TempUserCasetle.Count > 1)
+            curSelCityInfo = GetSelectedCity();
         if (curSelCityInfo != null)
         {
             MemCityPopup.SetActive(false);
@@ -209,6 +212,34 @@ public class UIAlliance_Abdicate : UIBasic
             NetMgr.Instance.UINetKingdomMap.Send_Trade_Res_Pre_request(curSelMemberInfo.userId,
                 curSelCityInfo.GUID, curSelMemberInfo.name, 0, ResourceType.ResourceAlliance);
         }
+    }
+
+    private void ResetCityPopup()
+    {
+        // The move button gets the handler of this popup only; an earlier popup's stays otherwise.
+        getElement<UIButton>(MemCityPopup.transform, "Btn_move").onClick.Clear();
+        Transform citys = getChild(MemCityPopup.transform, "Citys");
+        for (int i = 0; i < citys.childCount; i++)
+        {
+            Transform city = citys.GetChild(i);
+            city.gameObject.SetActive(false);
+            BoxCollider cityCollider = city.GetComponent<BoxCollider>();
+            if (cityCollider != null)
+                cityCollider.enabled = true;
+            Transform cityPic = city.Find("spr_CityPic");
+            if (cityPic != null && cityPic.GetComponent<UISprite>() != null)
+                cityPic.GetComponent<UISprite>().color = Color.white;
+        }
+    }
+
+    private UserCastleInfo GetSelectedCity()
+    {
+        for (int i = 0; i < TempUserCasetle.Count; i++)
+        {
+            if (getElement<UIToggle>(MemCityPopup.transform, string.Format("Citys/City{0}", i)).value)
+                return TempUserCasetle[i];
+        }
+        return null;
     }
 
     /// <summary>
@@ -228,6 +259,8 @@ public class UIAlliance_Abdicate : UIBasic
     /// </summary>
     private void BtnEventOpenAidPanel()
     {
+        if (TempUserCasetle != null && TempUserCasetle.Count > 1)
+            curSelCityInfo = GetSelectedCity();
         if (curSelCityInfo != null)
         {
             MemCityPopup.SetActive(false);
@@ -249,6 +282,7 @@ public class UIAlliance_Abdicate : UIBasic
         else
         {
             MemCityPopup.SetActive(true);
+            ResetCityPopup();
             // Only a city that is not dead and has embassy_State 1 can receive troops. The first
             // such city is preselected.
             bool hasSelect = false;     //已经选择了一个城市，防止多个城市未被援助
@@ -261,14 +295,15 @@ public class UIAlliance_Abdicate : UIBasic
                 getElement<UILabel>(MemCityPopup.transform, string.Format("Citys/City{0}/lbl_CityName", i)).text = castleInfo.Name;
                 getChild(MemCityPopup.transform, string.Format("Citys/City{0}", i)).gameObject.SetActive(true);
                 // Before the first valid city is found, invalid cities are greyed out and their
-                // colliders are disabled. After it is found, the same greying applies, and the
-                // move-button handler is bound.
+                // colliders are disabled. When it is found, the move-button handler is bound.
+                // After it is found, the same greying applies.
                 if (!hasSelect)
                 {
                     if (TempUserCasetle[i].embassy_State == 1 && TempUserCasetle[i].State != CastleState.Dead)
                     {
                         hasSelect = true;
                         getElement<UIToggle>(MemCityPopup.transform, string.Format("Citys/City{0}", i)).value = true; 
+                        setButtonClickEvent(getElement<UIButton>(MemCityPopup.transform, "Btn_move"), this, "BtnEventOpenAidPanel");
                         setButtonEnable(getElement<UIButton>(MemCityPopup.transform, "Btn_move"));
                     }
                     else        //如果城市被援助了，则不能再被援助呢
@@ -279,10 +314,7 @@ public class UIAlliance_Abdicate : UIBasic
                 }
                 else
                 {
-                    // The handler is bound only when some city comes after the preselected one. If
-                    // the only valid city is the last in the list, the move button is enabled
-                    // without this handler.
-                    setButtonClickEvent(getElement<UIButton>(MemCityPopup.transform, "Btn_move"), this, "BtnEventOpenAidPanel");
+                    // The handler was already bound when the preselected city was found.
                     if (TempUserCasetle[i].embassy_State == 1 && TempUserCasetle[i].State != CastleState.Dead)
                     {
                         setButtonEnable(getElement<UIButton>(MemCityPopup.transform, "Btn_move"));
