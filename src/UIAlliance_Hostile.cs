@@ -463,22 +463,20 @@ public class UIAlliance_Hostile : UIBase
     {
         m_league_Name.text = string.Format("({0}){1}", info.league_tag, info.league_name);
         m_league_Level.text = string.Format(I18N.T("alliance_12"), info.league_lv);
-        m_Language_name.text = info.league_language.ToString();
+        m_Country_Flag.spriteName = ConfigMgr.Instance.getValue(info.league_language, "icon_2", "language");
+        m_Language_name.text = I18N.T(ConfigMgr.Instance.getValue(info.league_language, "key_name", "language"));
         m_League_Power.text = string.Format(I18N.T("alliance_2_3"), info.league_power.ToString("N0"));
         m_State0.gameObject.SetActive(false);
         m_State1.gameObject.SetActive(true);
         m_flag_icon.Update_Flag_All(info.league_flag);
-        // Only calendar fields are subtracted, not a TimeSpan. For example, an end at 23:00 with
-        // now at 01:00 the next day gives days 1 and hours -22, so the day branch shows "1". Any
-        // later month or year is shown as the fixed 30 days.
+        // The elapsed time is taken as a TimeSpan. Thirty days or more is shown as the fixed 30 days.
         DateTime dt1 = DateTimeUtil.GetServerTime(info.end_time.ToString());
         DateTime dt2 = DateTimeUtil.GetCurrentServerUTCTime();
-        Int32 hours_Value = dt2.Hour - dt1.Hour;
-        Int32 days_Value = dt2.Day - dt1.Day;
-        Int32 months_Value = dt2.Month - dt1.Month;
-        Int32 years_Value = dt2.Year - dt1.Year;
+        TimeSpan span = dt2 - dt1;
+        Int32 hours_Value = span.Hours;
+        Int32 days_Value = span.Days;
 
-        if (years_Value > 0 || months_Value > 0)
+        if (days_Value >= 30)
         {
             m_lbl_Time.text = string.Format("{0}{1}", 30, I18N.T("union_battle_11"));
         }
