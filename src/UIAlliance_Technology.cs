@@ -199,6 +199,8 @@ public class UIAlliance_Technology : UIBase {
             m_Targert_Tips.gameObject.SetActive(true);
             return;
         }
+        m_Targert_Tips.gameObject.SetActive(false);
+        m_TarGetinfo.gameObject.SetActive(true);
 
         // The need, name and icon are read from the research table on every refresh, because the
         // incoming data only carries the id, level and current points.
@@ -392,13 +394,13 @@ public class UIAlliance_Technology : UIBase {
     }
 
     /// <summary>
-    /// The system list is refreshed before the target is swapped in. Done in this order, the target
-    /// still holds its old data when Update_System_item copies the silver cost, and the new target
-    /// only receives a cost if a later system update matches it.
+    /// The target is swapped in before the system list is refreshed, so Update_System_item copies
+    /// the silver cost to the new target when a system goal matches it.
     /// </summary>
     private void Update_Alliance_Technology(CoreEvent<Alliance_Tech_Base_Info> e) {
-        Update_system_Panel(e.Data.lis_sys_tech);
         m_base_info._Targert_Tech = e.Data._Targert_Tech;
+        DataMgr.Instance.AlliaCasDataMgr.Alliance_Tech_info = m_base_info._Targert_Tech;
+        Update_system_Panel(e.Data.lis_sys_tech);
         Update_TargertPanel();
     }
 
