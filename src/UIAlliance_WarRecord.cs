@@ -174,16 +174,13 @@ public class UIAlliance_WarRecord : UIBase
         }
         DateTime w_date = DateTimeUtil.GetServerTime(warRecord.war_time.ToString());
         DateTime now_date = DateTimeUtil.GetCurrentServerUTCTime();
-        // Each date field is subtracted on its own rather than as a time span. For example, 23:00
-        // the day before against 01:00 today gives day=1, and a later hour on the same day gives a
-        // negative hour.
-        int hour = now_date.Hour - w_date.Hour;
-        int day = now_date.Day - w_date.Day;
-        int Month = now_date.Month - w_date.Month;
-        int year = now_date.Year - w_date.Year;
-        if (year > 0 || Month > 0)//年或月不为0，即为1月前
+        // The elapsed time is taken as a time span, so whole days and leftover hours are exact.
+        TimeSpan span = now_date - w_date;
+        int hour = span.Hours;
+        int day = span.Days;
+        if (day >= 30)//超过30天，即为1月前
         {
-            // Anything in an earlier month or year is shown as 30 days.
+            // Anything 30 days old or more is shown as 30 days.
             m_Time.text = string.Format("{0}{1}",30, I18N.T("union_battle_11"));
         }
         else if (day > 0)
