@@ -176,8 +176,8 @@ public class UIAlliance_strengthPOP : UIBase
     void Update_Slider()
     {
         // Counts ticks since the last Update_Info and multiplies by the rate instead of adding to
-        // m_cur_People, so m_cur_People stays the server value. m_Add_Time is never reset here, so
-        // after a refresh the count carries on from the earlier total.
+        // m_cur_People, so m_cur_People stays the server value. m_Add_Time is reset by the refresh
+        // handler, so after a refresh the count starts again from the new server value.
         m_Add_Time = m_Add_Time + 1;
         m_Recover_Need_Time--;
         m_Add_Num = m_people_recover * m_Add_Time;
@@ -218,6 +218,7 @@ public class UIAlliance_strengthPOP : UIBase
     {
         l_Info = DataMgr.Instance.LeagueData.UserLeagueInfo;
         CancelInvoke();
+        m_Add_Time = 0;
         Update_Info();
     }
 
