@@ -432,6 +432,7 @@ public class UICardsDragItem : UIDragDropItem
             if (m_Card_Selected != null)
             {
                 m_Card_Selected.SetActive(false);
+                chang_transfor_depth(-6);
             }
             m_Card_Selected = null;
             set_isAlreadyClone();
