@@ -269,6 +269,7 @@ public class UICardsUpGrade : UIBase
             return;
         }
         magicLevel = DataMgr.Instance.GetHighestLvByBuildType(BuildingType.btype_mage_tower);
+        isComfirm_Up = true;
 
         string Level_Str = string.Format(I18N.T ("magic_name_2"), info.tower_level);
         if (magicLevel >= info.tower_level)
@@ -280,9 +281,8 @@ public class UICardsUpGrade : UIBase
         {
             m_spr_MagicComfirm.spriteName = "pro_cha";
             m_lbl_MagicLevel.text = string.Format("[{0}]{1}[-]", "FF2200", Level_Str);
-            // isComfirm_Up is only ever cleared and never set back to true, so once any
-            // requirement fails, upgrading stays blocked for the life of this screen, even after a
-            // refresh.
+            // isComfirm_Up is set to true at the start of each refresh and cleared here when a
+            // requirement fails.
             isComfirm_Up = false;
         }
 
@@ -327,6 +327,8 @@ public class UICardsUpGrade : UIBase
             m_btn_Upgrade0.transform.localPosition = new Vector3(0f, -476f, -71f);
             if (!isComfirm_Up)
                 m_btn_Upgrade0.isEnabled = false;
+            else
+                m_btn_Upgrade0.isEnabled = true;
         }
     }
 
