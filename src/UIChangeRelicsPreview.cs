@@ -237,9 +237,9 @@ public class UIChangeRelicsPreview : UIBase
         UILabel attriLbl = getElement<UILabel>(attri, "Lbl_1");
         UIWidget attriBg = getElement<UIWidget>(attri, "Bg");
         // Current totals use the live slots with castle buffs; the next totals use the previewed
-        // slots at a factor of 1.
+        // slots with the same castle buffs.
         Dictionary<string, float> currAttri = CreateAttri(RelicsDataMgr.Instance.RelicPosInfo, cInfo.BuffAttri.Relic_Attr_Add, cInfo.BuffAttri.Relic_Attr_Gold_Add, cInfo.BuffAttri.Relic_Attr_People_Add);
-        Dictionary<string, float> nextAttri = CreateAttri(relicPosInfo, 1, 1, 1);
+        Dictionary<string, float> nextAttri = CreateAttri(relicPosInfo, cInfo.BuffAttri.Relic_Attr_Add, cInfo.BuffAttri.Relic_Attr_Gold_Add, cInfo.BuffAttri.Relic_Attr_People_Add);
         // With no next attributes, current is compared with itself, so every row shows as
         // unchanged.
         if (nextAttri.Count <= 0) nextAttri = currAttri;
