@@ -173,6 +173,10 @@ public class UICityAddition : UIBase
                                 break;
                         }
                     }
+                    else
+                    {
+                        valueType = string.Empty;
+                    }
 
                     //当数据不为0时显示在UI上
                     if (valueType != "0" && valueType != string.Empty)
