@@ -125,7 +125,7 @@ public class UICommonReWard : UIBase {
              _column =i /cont_colum;
             //设置当前的 item
        
-            if (_column + 1 >= m_Grid_list.Count)
+            if (_column >= m_Grid_list.Count)
             {
                 Add_Grid();
             }
