@@ -719,12 +719,8 @@ public class UIDailyTask : UIBase
         // Start appears only for state 0. While another task is running, it shows but is disabled.
         if (data.taskState == 0)
         {
-            // isEnabled is only ever set to false here, so a button disabled for one task stays
-            // disabled when a later task is shown.
-            if (taskData.curTask != 0 && taskData.curTask != data.taskId)
-            {
-                btnStart.isEnabled = false;
-            }
+            // isEnabled is set again for each task shown, so it only follows the current state.
+            btnStart.isEnabled = !(taskData.curTask != 0 && taskData.curTask != data.taskId);
             btnStart.gameObject.SetActive(true);
             btnStart.onClick.Add(new EventDelegate(()=>
             {
@@ -1149,8 +1145,8 @@ public class UIDailyTask : UIBase
 
         // This hero id is sent with the next start or collect request.
         selectHeroId = selectHeroInfo.heroID;
-        // This is the hero's stored ratio divided by 100.
-        float propotion = CreaterProperty(selectHeroInfo.heroID, "special_success_ratio");
+        // This is the hero's stored ratio, as a percentage.
+        float propotion = CreaterProperty(selectHeroInfo.heroID, "special_success_ratio")*100;
         heroInfo.text = string.Format(I18N.T("task_daily_11"), propotion);
 
         // The bonus is appended in green to the probability text saved by CreateReward.
