@@ -240,6 +240,7 @@ public class UIDetialList : UIBase {
         string content = string.Empty;
         int maxNum = 1;
         float cellitemPos = 0;
+        bool gridResetStarted = false;
 
         for (int i = 0; i < cityinfoView.Keys.Count; i++) {
             dic = cityinfoView[i + 1];
@@ -250,6 +251,7 @@ public class UIDetialList : UIBase {
             //单元field info 和单元column
             int rowcolumn = int.Parse(dic["column"]);
             if (rowcolumn > 0) {
+                maxNum = 1;
                 //===单元field的column部分
                 rowItem = Instantiate(InfoItem) as GameObject;
                 grid = rowItem.transform.FindChild("Grid");
@@ -305,12 +307,12 @@ public class UIDetialList : UIBase {
 
                         if (info.Contains("func_")) {
                             readFuncString = cityView[x + 1]["function_id"];
-                            // The suffix is added before TryParse, so a value with a suffix fails
-                            // to parse and vauleInfo stays 0. The else branch uses content, which
-                            // keeps the suffix.
-                            content = string.Format("{0}{1}", ConfigMgr.Instance.getValue(readFuncString, info, "city_building_func_c"), specialinfo);
+                            // The raw value is parsed without the suffix. The else branch uses
+                            // content, which keeps the suffix.
+                            string rawValue = ConfigMgr.Instance.getValue(readFuncString, info, "city_building_func_c");
+                            content = string.Format("{0}{1}", rawValue, specialinfo);
                             float vauleInfo;
-                            float.TryParse(content, out vauleInfo);
+                            float.TryParse(rawValue, out vauleInfo);
 
                             if ("func_49" == info) {//武器单位伤害加成
                                 int funcType = int.Parse(ConfigMgr.Instance.getValue(readFuncString, "type", "city_building_func_c"));
@@ -347,7 +349,7 @@ public class UIDetialList : UIBase {
                                     // is a "keywords_" key is localized first. The loop ends only
                                     // when no "[func_" remains.
                                     while (specialinfo.Contains("[func_")) {
-                                        readFuncString = specialinfo.Substring(specialinfo.IndexOf("[func_"), specialinfo.IndexOf(']') - specialinfo.IndexOf("[func_") + 1); //含一个括号
+                                        readFuncString = specialinfo.Substring(specialinfo.IndexOf("[func_"), specialinfo.IndexOf(']', specialinfo.IndexOf("[func_")) - specialinfo.IndexOf("[func_") + 1); //含一个括号
                                         content = ConfigMgr.Instance.getValue(cityView[x + 1]["function_id"], readFuncString.Substring(1, readFuncString.IndexOf(']') - 1), "city_building_func_c");
                                         if (content.Contains("keywords_")) {
                                             content = I18N.T(content);
@@ -386,22 +388,20 @@ public class UIDetialList : UIBase {
                                 info = string.Format("{0:N0}", intNumber);
                             }
                             cellitem.GetComponent<UILabel>().text = info; //多行文本
-                            // maxNum is reset for each such cell, so after the loops it holds the
-                            // line count of the last such cell handled.
-                            maxNum = 1;
+                            // maxNum holds the largest line count of such cells in the section.
                             // Lines are counted by '\r', so text that uses only '\n' counts as one
                             // line.
                             int textNum = Regex.Matches(info, @"\r").Count + 1;
                             if (textNum > maxNum) {
                                 maxNum = textNum;
                             }
-                            if (maxNum > 1) {
+                            if (textNum > 1) {
                                 cellitem.name = "multiline";
                             }
                         }
                         cellitem.SetGridChild(grid.transform);
                         if (!string.IsNullOrEmpty(dic["col_per" + (z + 1)])) {
-                            cellitemPos = -300 + int.Parse(dic["col_per" + (z + 1)]) * 6;
+                            cellitemPos = -300 + float.Parse(dic["col_per" + (z + 1)]) * 6;
                         }
                         cellitem.transform.localPosition = new Vector3(cellitemPos, 0, 0);
                     }
@@ -409,6 +409,7 @@ public class UIDetialList : UIBase {
                     // The grid is removed so the manual x positions stay in place. The label
                     // height is read a frame later, once it has been laid out.
                     StartCoroutine(resetGridChild(grid.transform, rowItem.transform.FindChild("slider")));
+                    gridResetStarted = true;
 
                     if (DataMgr.Instance.dasType != Des_Type.UnionBind) {
                         // The level row that matches the current level is marked only when the
@@ -484,6 +485,9 @@ public class UIDetialList : UIBase {
                 cell.transform.FindChild("Info").GetComponent<UIWidget>().height = InfoItemHeight * grid.transform.childCount + 15;
             }
 
+        }
+        if (!gridResetStarted) {
+            ScrollView.GetComponent<UIPanel>().alpha = 1;
         }
         #endregion
     }
