@@ -144,9 +144,10 @@ public class UIDetialReport : UIBase
             Army_Info _info_D = new Army_Info();
             for (int j = 0; j < m_BattleReportInfo.after_defense.Count; j++)
             {
-                // Defense rows match on troop id only, so when two defenders field the same troop
-                // id, each takes the last matching after_defense entry whatever its player.
-                if (m_BattleReportInfo.before_defense[i].AID == m_BattleReportInfo.after_defense[j].AID)
+                // Defense rows match on both troop id and player id. If several after_defense
+                // entries match, the last one wins.
+                if (m_BattleReportInfo.before_defense[i].AID == m_BattleReportInfo.after_defense[j].AID &&
+                    m_BattleReportInfo.before_defense[i].userid == m_BattleReportInfo.after_defense[j].userid)
                 {
                     _info_D.AID = m_BattleReportInfo.after_defense[j].AID;
                     _info_D.ACount = m_BattleReportInfo.after_defense[j].ACount;
