@@ -232,9 +232,16 @@ public class UIEmail_TransRes : Email_Base
     }
     private void Goto_Linkaddress(GameObject go)
     {
-        // This always jumps to the sender's coordinates, even when the label was built from the
-        // receiver's position.
-        Goto_Linkaddress_Base(m_cur_email_info.Sender_K_Id, m_cur_email_info.Sender_pox_x, m_cur_email_info.Sender_pox_y);
+        // This jumps to the position shown on the label: the receiver's when the player sent the
+        // mail, otherwise the sender's.
+        if (m_cur_email_info.Sender_id == DataMgr.Instance.UserData.UserID)
+        {
+            Goto_Linkaddress_Base(m_cur_email_info.Sender_K_Id, m_cur_email_info.Receiver_x, m_cur_email_info.Receiver_y);
+        }
+        else
+        {
+            Goto_Linkaddress_Base(m_cur_email_info.Sender_K_Id, m_cur_email_info.Sender_pox_x, m_cur_email_info.Sender_pox_y);
+        }
     }
     private void Change_Langue(GameObject go)
     {
