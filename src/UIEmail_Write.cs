@@ -209,6 +209,7 @@ public class UIEmail_Write : UIBase
     public void OnNameChange(UIInput _input)
     {
         input_changed = true;
+        isCanSend_email = false;
         m_Now_Name = _input.value;
         // The limit is 21 UTF-8 bytes, not characters. For example, 7 three-byte CJK characters
         // fit, but 22 ASCII letters do not.
