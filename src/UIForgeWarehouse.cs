@@ -318,9 +318,9 @@ public class UIForgeWarehouse : UIBase
         materialTable.padding.x = Constants.Screen_Scale > 1 ? 14 : 16;
         materialTable.columns = Constants.Screen_Scale > 1 ? 7 : 5;
 
-        // The ids are sorted ascending. Because the comparer never returns 0, equal keys cannot
-        // happen here, since the ids come from dictionary keys.
-        warehouseUints.Sort((a, b) => { return a <= b ? -1 : 1; });
+        // The ids are sorted ascending. Equal keys cannot happen here, since the ids come from
+        // dictionary keys.
+        warehouseUints.Sort((a, b) => { return a.CompareTo(b); });
 
         for (int i = 0; i < warehouseUints.Count; i++)
         {
@@ -352,7 +352,7 @@ public class UIForgeWarehouse : UIBase
         materialTable.padding.x = Constants.Screen_Scale > 1 ? 12 : 14;
         materialTable.columns = Constants.Screen_Scale > 1 ? 7 : 5;
 
-        warehouseUints.Sort((a, b) => { return a <= b ? -1 : 1; });
+        warehouseUints.Sort((a, b) => { return a.CompareTo(b); });
 
         for (int i = 0; i < warehouseUints.Count; i++)
         {
