@@ -266,6 +266,7 @@ public class UIHeroList : UIBase
                 obj.transform.parent = m_UIGrid.gameObject.transform;
                 obj.transform.localPosition = Vector3.zero;
                 obj.transform.localScale = Vector3.one;
+                SetCapturedItemInfo(obj, item);
             }
             else if (item.heroState == (byte)HeroMgr.HeroMissionState.RemovedSoldier)
             {
@@ -273,6 +274,7 @@ public class UIHeroList : UIBase
                 obj.transform.parent = m_UIGrid.gameObject.transform;
                 obj.transform.localPosition = Vector3.zero;
                 obj.transform.localScale = Vector3.one;
+                SetPuttodeathItemInfo(obj, item);
             }
             // obj keeps its last value across iterations, so a hero in any other state renames the
             // previous card again.
