@@ -382,6 +382,7 @@ public class UIHeroParticularInfo : UIBase
         }
         else
         {
+            CurrentEquip = ob.GetComponent<EquipItem>();
             EventSysteam.RaiseHeroEquipPart(ob.GetComponent<EquipItem>());
             SetSecondUIPos(HeroChangeEquip, true);
         }
@@ -411,6 +412,7 @@ public class UIHeroParticularInfo : UIBase
         }
         else
         {
+            CurrentEquip = ob.GetComponent<EquipItem>();
             EventSysteam.RaiseHeroEquipPart(ob.GetComponent<EquipItem>());
             SetSecondUIPos(HeroChangeEquip, true);
         }
@@ -996,7 +998,7 @@ public class UIHeroParticularInfo : UIBase
     }
 
     /// <summary>
-    /// Updates only CurrentEquip, the last slot set by ClickEquip. A state other than AVATAR_IN or
+    /// Updates only CurrentEquip, the last slot clicked open. A state other than AVATAR_IN or
     /// AVATAR_OUT is ignored.
     /// </summary>
     void UpEquipState(CoreEvent<EquipChangeData> e)
