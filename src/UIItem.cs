@@ -130,7 +130,14 @@ public class UIItem : MonoBehaviour
 		{
 			if (ItemMgr.Instance.AttainItemLv(ItemID))
 			{
-				ItemMgr.Instance.UseItem_Request(ItemID,1);
+				if (param == "{}")
+				{
+					ItemMgr.Instance.UseItem_Request(ItemID,1);
+				}
+				else
+				{
+					ItemMgr.Instance.UseItem_Request(ItemID,1 ,param);
+				}
 			}
 			else
 			{
