@@ -747,17 +747,18 @@ public class UIItemBackpackAndShop : UIBase
     void NotifyItemUpdataFunc(uint itemid, uint curcount)
     {
 
+        // Re-enables the use button that UseItem disabled while the single-use request was in
+        // flight; ConnectLogic and UsemFailure do the same on reconnect and on failure so it never
+        // stays greyed out.
+        if (usreItem != null)
+            usreItem.isEnabled = true;
+
         // Only refreshes when the update lands on the same bottom tab the item was used from and
         // the backpack tab is showing; otherwise the next tab switch rebuilds the grid anyway.
         if (currToggle != userToggle || itemType != OpenItemType.Backpack || usreItem == null)
             return;
 
         CheckBottomShopNewItem();
-
-        // Re-enables the use button that UseItem disabled while the single-use request was in
-        // flight; ConnectLogic and UsemFailure do the same on reconnect and on failure so it never
-        // stays greyed out.
-        usreItem.isEnabled = true;
 
         switch (currToggle.name)
         {
