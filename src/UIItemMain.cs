@@ -89,6 +89,7 @@ public class UIItemMain : UIBase {
         if (Need_Open_Shop) {
             // The shop tab is switched in afterFillContent rather than in fillContent, so every
             // element lookup in InitPage has already run.
+            Top_ShopTab.value = true;
             Top_ToggleChange(Top_ShopTab.gameObject);
         }
     }
