@@ -429,17 +429,17 @@ public class UIKingdom : UIBase
         m_lbl_cName.text = tempCollinfo.cName;
         m_lbl_Pos.text = tempCollinfo.cPos;
 
-        // Only when editing from the collect panel: the toggle is preset to match the tab that is
-        // currently visible.
+        // Only when editing from the collect panel: the toggle is preset to match the entry's
+        // type.
         if (_changeT)
         {
-            if(m_CPanGrid_Fri.gameObject.activeSelf)
+            if(cInfo.cType == CollectType.Friend)
             {
                 m_AddPane_Fav.Set(false);
                 m_AddPane_Fri.Set(true);
                 m_AddPane_Eme.Set(false);
             }
-            else if (m_CPanGrid_Emy.gameObject.activeSelf)
+            else if (cInfo.cType == CollectType.Enemy)
             {
                 m_AddPane_Fav.Set(false);
                 m_AddPane_Fri.Set(false);
@@ -895,7 +895,7 @@ public class UIKingdom : UIBase
         // The z value is the depth that ScreenToWorldPoint needs to turn the screen centre into a
         // world point. It is computed from the camera's height and pitch when the mark is switched
         // on, so it is not updated if the camera tilts or rises later.
-        SCenter.Set(Screen.width * 0.5f, Screen.height * 0.5f, (_camera.position.y - 150) / Mathf.Sin(_camera.eulerAngles.x));
+        SCenter.Set(Screen.width * 0.5f, Screen.height * 0.5f, (_camera.position.y - 150) / Mathf.Sin(_camera.eulerAngles.x * Mathf.Deg2Rad));
 
         StartCoroutine(ShowMarkAndTag());
     }
