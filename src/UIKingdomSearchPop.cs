@@ -92,13 +92,14 @@ public class UIKingdomSearchPop : UIBase
         yinput.onChange.Add(change);
     }
     /// <summary>
-    /// Caps typed values at 1023; non-numeric text makes Int32.Parse throw, and negatives pass
-    /// through here and are rejected on search.
+    /// Caps typed values at 1023; empty or non-numeric text and negatives pass through here and
+    /// are rejected on search.
     /// </summary>
     public void OnInputChange(UIInput input)
     {
-        if (input.value == string.Empty) return;
-        if (Int32.Parse(input.value) > 1023)
+        int value;
+        if (!Int32.TryParse(input.value, out value)) return;
+        if (value > 1023)
         {
             input.value = "1023";
         }
@@ -115,12 +116,12 @@ public class UIKingdomSearchPop : UIBase
     private void Btn_GotoTargetPosition()
     {
         // Values are read from the labels, which mirror the inputs; empty or non-numeric text
-        // throws here before the range check.
-        uint K_ID = uint.Parse(m_SPan_InputK.text);
-        int X = int.Parse(m_SPan_InputX.text);
-        int Y = int.Parse(m_SPan_InputY.text);
+        // fails to parse and is rejected together with the range check.
+        uint K_ID;
+        int X, Y;
+        bool parsed = uint.TryParse(m_SPan_InputK.text, out K_ID) & int.TryParse(m_SPan_InputX.text, out X) & int.TryParse(m_SPan_InputY.text, out Y);
         // K_ID is unsigned, so K_ID < 0 is never true and only X and Y are really range-checked.
-        if (X < 0 || X > 1023 || Y < 0 || Y > 1023 || K_ID < 0)
+        if (!parsed || X < 0 || X > 1023 || Y < 0 || Y > 1023 || K_ID < 0)
         {
             UIMgr.Instance.PopupDialog(null, I18N.T("world_info_9"), I18N.T("research_16"), I18N.T("prompt_info_63"));
             return;
