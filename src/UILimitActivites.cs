@@ -311,11 +311,11 @@ public class UILimitActivites : UIBase
     /// <summary>
     /// Each milestone owns an equal slice of the bar; the first threshold not yet passed sets the
     /// fill within its slice. Example with thresholds 100/200/300 and score 150: 150/200/3 + 1/3 =
-    /// 0.5. A score above every threshold yields 0.
+    /// 0.5. A score above every threshold yields a full bar.
     /// </summary>
     private float CreateBarValue(List<ItemMgr.ItemStrByItemUse> useItem,uint curScore)
     {
-        float progressValue = 0;
+        float progressValue = useItem.Count > 0 ? 1f : 0;
         bool isFind = false;
         for (int j = 0; j < useItem.Count; j++)
         {
