@@ -399,7 +399,9 @@ public class UIMagicPlay : UIBase
         {
             Vector3 toPosition = m_myCard.transform.position + new Vector3(xOffset * (i - 2), 0, 0) * 0.001757469f;
             m_cards[i].SetActive(true);
-            m_cards[i].GetComponent<UICardsDragItem>().Set_Show_Effect_Static();
+            UICardsDragItem dragItem = m_cards[i].GetComponent<UICardsDragItem>();
+            if (dragItem != null)
+                dragItem.Set_Show_Effect_Static();
             iTween.MoveTo(m_cards[i], toPosition, 0.5f);
         }
     }
@@ -558,12 +560,12 @@ public class UIMagicPlay : UIBase
 		}
 		else
 		{
-			if ((X - X1) / 2 == 0)
+			if ((X - X1) % 2 == 0)
 			{
 				asd = Y + Mathf.Abs(X - X1) / 2;
 				das = Y - Mathf.Abs(X - X1) / 2;
 			}
-			else if ((X / 2) == 0)
+			else if ((X % 2) == 0)
 			{
 				asd = Y + (Mathf.Abs(X - X1) - 1) / 2;
 				das = Y - (Mathf.Abs(X - X1) + 1) / 2;
