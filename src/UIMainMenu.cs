@@ -1070,7 +1070,8 @@ public class UIMainMenu : UIBase
         // The task id comes from the name of the tip object, which Update_Task_Panel sets. Id 0
         // means there is no task to show. The button is disabled while the request runs and
         // enabled again after 0.5 s, or 1.5 s when guiding.
-        uint Task_id = uint.Parse(go.name);
+        uint Task_id;
+        uint.TryParse(go.name, out Task_id);
         if (Task_id == 0)
         {
             UIMgr.Instance.AddMainUINotify(I18N.T("task_18"));
