@@ -647,9 +647,11 @@ public class UIMarch_Attack_Monster : UIBase
             return;
         }
 
-        // Energy is checked against the raw tili of castle_Army_ID in map_boss. Energy equal to
-        // that value is also refused.
-        if (DataMgr.Instance.UserData.HeroPoint.CurrentNum <= long.Parse(ConfigMgr.Instance.getValue(DataMgr.Instance.CSPointInfo.castle_Army_ID, "tili", "map_boss")))
+        // Energy is checked against the discounted cost shown on the panel. Energy equal to
+        // that value is accepted.
+        UserCastleInfo castleInfo = DataMgr.Instance.GetCurCastleInfo();
+        float energyCost = int.Parse(FGetTableValue.Get_Boss_Content(info.id, "tili")) * (1 - (UIDailyTask.CreaterProperty(m_choice_heroid, "monster_energy_down") * 0.01f + castleInfo.BuffAttri.Monster_Energy_Down * 0.0001f));
+        if (DataMgr.Instance.UserData.HeroPoint.CurrentNum < Math.Round((double)energyCost, MidpointRounding.AwayFromZero))
         {
             //提示精力不足
 
