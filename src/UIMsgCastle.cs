@@ -148,7 +148,7 @@ public class UIMsgCastle
         {
             NetUsefulTool.SetCityResourseMsg(response, ref mCityInfo);
         }
-        if (mCityInfo.GUID == DataMgr.CCastleGuid)
+        if (mCityInfo != null && mCityInfo.GUID == DataMgr.CCastleGuid)
         {
             TimeMgr.Instance.StartCalCurCastleRes();
         }
@@ -161,7 +161,7 @@ public class UIMsgCastle
         }
         else
         {
-            CitySceneMgr.Instance.InitCityView(mCityInfo.GUID);
+            CitySceneMgr.Instance.InitCityView(response.city_id);
         }
     }
 
@@ -862,6 +862,7 @@ public class UIMsgCastle
 
     private void RechangeArmyData(int cityID, internal_operate_type currentType, List<army_num_info> armyOrTrapGroup)
     {
+        this.m_Info = null;
         if (reserveServiceMgr.Instance.AllCity_army_InfoByCityID.ContainsKey(cityID))
         {
             AllCity_army_Info mData = reserveServiceMgr.Instance.AllCity_army_InfoByCityID[cityID];
@@ -1624,6 +1625,7 @@ public class UIMsgCastle
     public void Get_RewardInfo_Response(byte[] msg)
     {
         UIMgr.Instance.Close(EUIPage.UI_Popup);
+        previousLandId = -1;
         s2c_get_reward_info_response response = Serialize.Gamelogic_Deserialize<s2c_get_reward_info_response>(msg);
         if (response.error_code == 0)
         {
