@@ -225,9 +225,10 @@ public class UIMsgEmailNew
         {
             EventMgr.Instance.DispatchEvent(new CoreEvent<int>(ECoreEventType.EID_Readed_email_byid, _Choice_Email_Num));
             EmailDataMgr.Unread_Email_num--;
-            // Uses type minus one with no case for code 100, unlike the other two places that map
-            // type codes to slots.
-            DataMgr.Instance.EmailDataMgr.email_unread_num_list[(int) _Email_Title.m_type - 1] -= 1;
+            // Maps the type code to a slot as the other two places do, folding code 100 into the
+            // last slot.
+            DataMgr.Instance.EmailDataMgr.email_unread_num_list[(int) _Email_Title.m_type == 100
+                ? EmailDataMgr.Email_Type_Count - 1 : (int) _Email_Title.m_type - 1] -= 1;
             _Email_Title.isReaded = true;
         }
         switch (_Email_Title.m_type)
