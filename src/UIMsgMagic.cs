@@ -1042,8 +1042,11 @@ public class UIMsgMagic
                     {
                         DataMgr.Instance.Dic_City_MagicInfo[response.castle_id].m_Card_sortLsit.Add(response.skill_list[i]);
                     }
-                    // Dictionary.Add throws if the skill id is already in Dic_MagicSkill_Info.
-                    DataMgr.Instance.Dic_MagicSkill_Info.Add(response.skill_list[i], 1);
+                    // The skill id is added at level 1 only if Dic_MagicSkill_Info lacks it.
+                    if (!DataMgr.Instance.Dic_MagicSkill_Info.ContainsKey(response.skill_list[i]))
+                    {
+                        DataMgr.Instance.Dic_MagicSkill_Info.Add(response.skill_list[i], 1);
+                    }
                 }
                 
             }
