@@ -691,7 +691,7 @@ public class UIPlayerInfo : UIBase
                                 str = _AttrList[ID].int64value.ToString();
                                 break;
                             case "3":
-                                str = _AttrList[ID].floatvalue.ToString();
+                                str = Mathf.RoundToInt(_AttrList[ID].floatvalue).ToString();
                                 break;
                             case "4":
                                 str = _AttrList[ID].stringvalue;
