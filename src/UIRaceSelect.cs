@@ -301,7 +301,7 @@ public class UIRaceSelect : UIBase
                     if (info.Unlocked)
                     {
 
-                        rMain_rName.text = string.Format("{0} {1}", rn, I18N.T("race_info_16"));
+                        rn = string.Format("{0} {1}", rn, I18N.T("race_info_16"));
                         rMain_LeftTime.text = string.Format(I18N.T("race_info_18"),
                             UIUsefulTool.FormatTimeStr(info.UnlockedTime));
                         rMain_LeftTime.gameObject.SetActive(true);
@@ -310,7 +310,7 @@ public class UIRaceSelect : UIBase
                     }
                     else
                     {
-                        rMain_rName.text = string.Format("{0} {1}", rn, I18N.T("race_info_17"));
+                        rn = string.Format("{0} {1}", rn, I18N.T("race_info_17"));
                         setButtonDisable(rMain_BtnSelect);
                     }
                 }
