@@ -421,6 +421,8 @@ public class UIReserveService : UIBase
 
         /* 销毁中心的所有Item*/
         DestroyItem();
+        SaveValue.Clear();
+        Can_Select_MaxValue = G_maxValue;
         foreach (var VARIABLE in reserveServiceMgr.Instance.ReserveService_list)
         {
             GameObject ItemInfo = (GameObject)GameObject.Instantiate(x_Slider_Item.gameObject);
