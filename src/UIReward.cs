@@ -340,9 +340,10 @@ public class UIReward : UIBase
         getElement<UILabel>(largeBtn.transform, "Label").text = I18N.T("research_16");
         //init reward items
         largeCity.SetActive(true);
-        // Reads drawCalls[0] directly, so it assumes the panel has at least one draw call by now,
-        // unlike InitCurPanelRenderQueue.
-        int panelqueue = m_uiData.UIGo.GetComponent<UIPanel>().drawCalls[0].renderQueue;
+        // Uses the first draw call's render queue, or the fixed render queue when the panel has no
+        // draw calls yet, like InitCurPanelRenderQueue.
+        List<UIDrawCall> panelDCList = m_uiData.UIGo.GetComponent<UIPanel>().drawCalls;
+        int panelqueue = panelDCList.Count > 0 ? panelDCList[0].renderQueue : GameConst.PANEL3020_RENDERQUEUE;
         getChild(largeCity.transform, "FX_Bullet").SetMaterialRenderQueue(panelqueue + 10);
 
         Transform itemChild = null;
@@ -388,7 +389,8 @@ public class UIReward : UIBase
         getElement<UILabel>(largeBtn.transform, "Label").text = I18N.T("research_16");
         //init reward items
         largePlayer.SetActive(true);
-        int panelqueue = m_uiData.UIGo.GetComponent<UIPanel>().drawCalls[0].renderQueue;
+        List<UIDrawCall> panelDCList = m_uiData.UIGo.GetComponent<UIPanel>().drawCalls;
+        int panelqueue = panelDCList.Count > 0 ? panelDCList[0].renderQueue : GameConst.PANEL3020_RENDERQUEUE;
         getChild(largePlayer.transform, "FX_Column").SetMaterialRenderQueue(panelqueue + 10);
         Transform itemChild = null;
         for (int i = 1; i <= reList.Count; i++)
