@@ -293,6 +293,7 @@ public class UISearch : UIBase
         }
         // The request always starts at index 0 for a fresh search. Later pages pass
         // Next_playerIndex or Next_AlliceIndex instead.
+        m_RequestTab = CurTab;
         CommonMgr.Instance.c2s_search_player_or_league_requestEx(CurTab, SearchInput.value, 0, true);
     }
 
@@ -300,6 +301,7 @@ public class UISearch : UIBase
     {
         // Any response removes the "loading more" row, whether or not it carries results.
         DestroyLoadingUI();
+        m_PageRequestPending = false;
 
         _tip.gameObject.SetActive(true);
         // The tip is hidden here only when both tabs hold results. The per-tab branches below hide
@@ -309,9 +311,9 @@ public class UISearch : UIBase
             _tip.gameObject.SetActive(false);
         }
 
-        // Responses are routed by the current tab. A reply that arrives after the player has
-        // switched tabs is applied to the newly active tab.
-        if (CurTab == 1)
+        // Responses are routed by the tab the request was sent for. A reply that arrives after the
+        // player has switched tabs is applied to the tab that requested it.
+        if (m_RequestTab == 1)
         {
             if (IsSearchButtonSend)
             {
@@ -333,7 +335,7 @@ public class UISearch : UIBase
                 CreatPlayerEle();
             }
         }
-        if (CurTab == 2)
+        if (m_RequestTab == 2)
         {
             if (IsSearchButtonSend)
             {
@@ -383,15 +385,17 @@ public class UISearch : UIBase
                 //到达最后一个则进行下次拉取
                 if (index == CommonMgr.Instance.Next_playerIndex - 1)
                 {
-                    if (CommonMgr.Instance.IsLast_player)
+                    if (CommonMgr.Instance.IsLast_player || m_PageRequestPending)
                         return;
+                    m_PageRequestPending = true;
                     addLoadingUI();
                     // The fetch runs after a 1 second delay. Returning false from the callback
                     // makes it a one-shot timer. The request reads Next_playerIndex when it fires,
                     // not when it is scheduled.
                     TimerMgr.Instance.AddTimer(() =>
                     {
-                        CommonMgr.Instance.c2s_search_player_or_league_requestEx(CurTab, saveStr, CommonMgr.Instance.Next_playerIndex, true);
+                        m_RequestTab = 1;
+                        CommonMgr.Instance.c2s_search_player_or_league_requestEx(1, saveStr, CommonMgr.Instance.Next_playerIndex, true);
                         return false;
                     }, 1f, 0, 0);
                     
@@ -485,12 +489,14 @@ public class UISearch : UIBase
                 //到达最后一个则进行下次拉取
                 if (index == CommonMgr.Instance.Next_AlliceIndex - 1)
                 {
-                    if (CommonMgr.Instance.IsLast_Allice)
+                    if (CommonMgr.Instance.IsLast_Allice || m_PageRequestPending)
                         return;
+                    m_PageRequestPending = true;
                     addLoadingUI();
                     TimerMgr.Instance.AddTimer(() =>
                     {
-                        CommonMgr.Instance.c2s_search_player_or_league_requestEx(CurTab, saveStr, CommonMgr.Instance.Next_AlliceIndex, true);
+                        m_RequestTab = 2;
+                        CommonMgr.Instance.c2s_search_player_or_league_requestEx(2, saveStr, CommonMgr.Instance.Next_AlliceIndex, true);
                         return false;
                     }, 1f, 0, 0);
 
@@ -533,6 +539,8 @@ public class UISearch : UIBase
 
     GameObject m_LoadingUI;
     bool IsSearchButtonSend = false;
+    int m_RequestTab = 1;
+    bool m_PageRequestPending = false;
     /// <summary>
     /// 添加拉取UI
     /// </summary>
@@ -602,6 +610,7 @@ public class UISearch : UIBase
             Vector3 _pos = panel_left.transform.localPosition;
             if (_pos.y > 0)
             {
+                m_RequestTab = CurTab;
                 CommonMgr.Instance.c2s_search_player_or_league_requestEx(CurTab, saveStr, CommonMgr.Instance.Next_playerIndex, true);
             }
         }
@@ -609,6 +618,7 @@ public class UISearch : UIBase
         {
             if (panel_right.transform.localPosition.y > 0)
             {
+                m_RequestTab = CurTab;
                 CommonMgr.Instance.c2s_search_player_or_league_requestEx(CurTab, saveStr, CommonMgr.Instance.Next_AlliceIndex, true);
             }
         }
