@@ -275,7 +275,7 @@ public class UISpeedUp : UIBase
     {
         ProgressBar.transform.parent.gameObject.SetActive(false);
         Vector4 tR = itemView.panel.baseClipRegion;
-        itemView.panel.baseClipRegion = new Vector4(0, 0, tR.w, 1026);
+        itemView.panel.baseClipRegion = new Vector4(0, 0, tR.z, 1026);
         ItemGrid.transform.localPosition = new Vector3(0, 448);
     }
 
