@@ -204,7 +204,9 @@ public class UITechnologyDetails : UIBase
             foreach (string item in strRes)
             {
                 long hasCountLong = user.GetResNum(item);
-                long needCountLong = long.Parse(tableTech[OptionID.ToString()][item]);
+                string needStr = tableTech[OptionID.ToString()][item];
+                if (string.IsNullOrEmpty(needStr)) continue;
+                long needCountLong = long.Parse(needStr);
                 if (hasCountLong < needCountLong)
                 {
                     HaveEnoughRes = false;
@@ -718,6 +720,8 @@ public class UITechnologyDetails : UIBase
     /// </summary>
     private void DestroyResList()
     {
+        // The bottom buttons are taken back out of the grid so they are kept.
+        ResBottomBtns.transform.parent = m_PageUI.transform;
         int count = RequireListGrid.transform.childCount;
         // Removed from the end so child indices stay valid while deleting; DestroyImmediate so the
         // grid is empty before new rows are added in the same frame.
@@ -1088,9 +1092,11 @@ public class UITechnologyDetails : UIBase
 
             if (cityDetailData["title"].Contains("maxreward"))
             {
-                // For "maxreward" entries only the last level is listed, so details then holds
-                // just that level's values while callers index it by curLv.
+                // For "maxreward" entries only the last level's values are listed; earlier levels
+                // get a "--" placeholder so callers can still index it by curLv.
                 inside = snapshotsInfo.Count - 1;
+                for (i = 0; i < inside; i++)
+                    details.Add("--");
             }
             for (i = inside ; i < snapshotsInfo.Count; i++)
             {
