@@ -159,7 +159,7 @@ public class UIThumbnail : UIBase
             // mirrored so the tags still read the right way up.
             int flip = !Drag_Zoommap.isTop ? 1 : -1;
             _lvInfoContainer.transform.localRotation = Quaternion.Euler(_lvInfoContainer.localEulerAngles.x, !Drag_Zoommap.isTop ? 0 : -180, _lvInfoContainer.localEulerAngles.z);
-            _lvInfoContainer.transform.localScale = new Vector3(_lvInfoContainer.localScale.x, flip * _lvInfoContainer.localScale.y, _lvInfoContainer.localScale.z);
+            _lvInfoContainer.transform.localScale = new Vector3(_lvInfoContainer.localScale.x, flip * Mathf.Abs(_lvInfoContainer.localScale.y), _lvInfoContainer.localScale.z);
 
             // All labels are hidden first so the coroutine can show them one by one.
             for (int i = 0; i < lvList.Count; i++)
