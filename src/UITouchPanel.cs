@@ -657,9 +657,9 @@ public class UITouchPanel : UIBase {
                     }
                 }
             }
-            // dic is read here even when it was null above. The label shows bInfo.BuildLv
+            // The name is left empty when dic was null above. The label shows bInfo.BuildLv
             // directly, unlike the city path.
-            bm_Build_Name.text = string.Format("{0} Lv.{1}", I18N.T(dic["key_name"]), bInfo.BuildLv);
+            bm_Build_Name.text = string.Format("{0} Lv.{1}", dic != null ? I18N.T(dic["key_name"]) : string.Empty, bInfo.BuildLv);
             Bottom_Build.SetActive(true);
         }
     }
@@ -1181,6 +1181,10 @@ public class UITouchPanel : UIBase {
             {
                 SetMaplandBtns(43, pinfo);
             }
+        }
+        else
+        {
+            SetMaplandBtns(43, pinfo);
         }
     }
 
@@ -2234,7 +2238,10 @@ public class UITouchPanel : UIBase {
          //先判断联盟资源足够不
         if (DataMgr.Instance.LeagueData.UserLeagueInfo.LeagueGold >= DataMgr.Instance.AlliaCasDataMgr.Creat_Castle_Cost)
         {
+            KindomSceneMgr.Instance.Move_Castle_Model = 4;
+            DataMgr.CKingID.Click_Btn_GotoTar(DataMgr.Instance.CSPointInfo.GridX, DataMgr.Instance.CSPointInfo.GridY);
             UIMgr.Instance.Open(EUIPage.UI_TouchPanel_Moved, 4);
+            Close();
         }
         //联盟资源不足 要具体提示
         else
@@ -2567,8 +2574,8 @@ public class UITouchPanel : UIBase {
     private void Show_Guide_On_Btn(CoreEvent<string> e)
     {
         // The first lookup uses the full name to find the button for the hand graphic. The second
-        // strips the first character of e.Data before the lookup that RaiseTransformHandler
-        // receives, so the guide string carries one leading character ahead of the button id.
+        // repeats the lookup with the same name for the button that RaiseTransformHandler
+        // receives.
         Transform child = BtnRoot.transform.FindChild(e.Data);
         if (child != null)
         {
@@ -2577,8 +2584,8 @@ public class UITouchPanel : UIBase {
             TaskGuideMgr.Instance.Show_Large_Hand_UI(m_Circle_Size, m_Hand_Scale, m_Hand_Size, m_Hand_Pos0, m_Hand_Pos1, depth, child);
         }
         //在屏幕上找这个按钮 打通点击操控
-        child = BtnRoot.transform.FindChild(e.Data.Substring(1));
-        // child can be null here if no button matches the shortened name.
+        child = BtnRoot.transform.FindChild(e.Data);
+        // child can be null here if no button matches the name.
         EventSysteam.RaiseTransformHandler(child);
     }
 }
