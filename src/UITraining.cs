@@ -1235,6 +1235,7 @@ public class UITraining : UIBase
     {
         if (ArmyDetailPanel.gameObject.activeSelf)
         {
+            SelArmyMaxNum = DataMgr.Instance.GetCurCastleInfo().GetTroopNormalNum(SelArmyID.ToString());
             return;
         }
 
