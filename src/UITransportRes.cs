@@ -248,11 +248,12 @@ public class UITransportRes : UIBase {
     /// </summary>
     public void OnInputChange(UISlider slider, UIInput input, UILabel m_id, UILabel lbl_sel)
     {
-        // An empty input resets the slider and returns, leaving the totals and the stored amounts
-        // unchanged.
+        // An empty input resets the slider and is rewritten as "0", which re-enters this handler
+        // to clear the stored amount and the totals.
         if (input.value == string.Empty)
         {
             slider.value = 0;
+            input.value = "0";
             return;
         }
         int _i = int.Parse(m_id.text);
