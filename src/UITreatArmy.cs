@@ -270,6 +270,12 @@ public class UITreatArmy : UIBase {
 
 	private void SetTreatPanel(List<UserTroopInfo> trains)
 	{
+		foreach (TreatArmyInfo old in treatArmys.Values) {
+			old.tItem.transform.parent = null;
+			Destroy (old.tItem);
+		}
+		treatArmys.Clear ();
+		UpdateResNum ();
 		// Sorted by ID descending so rows appear in a fixed order in the grid.
 		SortTreatArmy(trains);
 		
