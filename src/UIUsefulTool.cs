@@ -589,7 +589,7 @@ public static class UIUsefulTool
         {
             total_time += DataMgr.Instance.marchingInfoDictionary[marchid].Speedlist[i].marh_time;
             All_Distance += DataMgr.Instance.marchingInfoDictionary[marchid].Speedlist[i].march_speed * DataMgr.Instance.marchingInfoDictionary[marchid].Speedlist[i].marh_time;
-            if ((total_time > Nowltime) && (cur_count != 0))
+            if ((total_time > Nowltime) && (total_time - DataMgr.Instance.marchingInfoDictionary[marchid].Speedlist[i].marh_time <= Nowltime))
             {
                 cur_count = i;
             }
@@ -775,7 +775,7 @@ public static class UIUsefulTool
     /// <param name="value"></param>
     public static int ConvertFloatToInt(float value)
     {
-        string Val = value.ToString();
+        string Val = ((int)value).ToString();
         if (Val.Contains("."))
         {
             Val = Val.Substring(0, Val.IndexOf('.'));
