@@ -35,6 +35,7 @@ public class UIUserBattleMassItem : UIBase
     UISprite itemIcomBox;
 
     int selectItmeNum;
+    int selectItemId;
     BattleMassMessage massMessage;
     public override void Open(UIData uidata, object data = null)
     {
@@ -112,6 +113,7 @@ public class UIUserBattleMassItem : UIBase
         // 407 is raised, so listeners read the new values.
         sure.onClick.Add(new EventDelegate(() =>
         {
+            BattleMassDataMgr.Instance.ItemBattleMass.itemId = selectItemId;
             BattleMassDataMgr.Instance.ItemBattleMass.userItemNum = selectItmeNum;
             BattleMassDataMgr.Instance.itemLastMarchTime = itemMarchTimer;
             EventMgr.Instance.DispatchEvent(new CoreEvent<bool>(407, true));
@@ -152,6 +154,7 @@ public class UIUserBattleMassItem : UIBase
        // Reset before the list is built, so a stored count is the only way a non-zero value
        // survives.
        selectItmeNum = 0;
+       selectItemId = BattleMassDataMgr.Instance.ItemBattleMass.itemId;
         CreateAddSpeedItem();
     }
     /// <summary>
@@ -204,22 +207,22 @@ public class UIUserBattleMassItem : UIBase
                 {
                     // Only one item kind can be chosen at a time: pressing + on another kind is
                     // ignored while a kind is chosen, and the count never passes the owned amount.
-                    if(BattleMassDataMgr.Instance.ItemBattleMass.itemId!=0&&BattleMassDataMgr.Instance.ItemBattleMass.itemId!=itemId||selectItmeNum>=itemNum)
+                    if(selectItemId!=0&&selectItemId!=itemId||selectItmeNum>=itemNum)
                         return;
-                    BattleMassDataMgr.Instance.ItemBattleMass.itemId = itemId;
+                    selectItemId = itemId;
                     selectItmeNum++;
                     ComputeMarchTime(selectItmeNum,itemId);
                     itemName.text = selectItmeNum.ToString();
                 }));
                 sub.onClick.Add(new EventDelegate(() =>
                 {
-                    if (BattleMassDataMgr.Instance.ItemBattleMass.itemId != 0 && BattleMassDataMgr.Instance.ItemBattleMass.itemId != itemId||selectItmeNum<0)
+                    if (selectItemId != 0 && selectItemId != itemId||selectItmeNum<0)
                         return;
                     selectItmeNum--;
                     // Dropping to zero clears the chosen kind, which lets another row be picked.
                     if (selectItmeNum <= 0)
                     {
-                        BattleMassDataMgr.Instance.ItemBattleMass.itemId = 0;
+                        selectItemId = 0;
                         selectItmeNum = 0;
                     }
                     ComputeMarchTime( selectItmeNum, itemId);
