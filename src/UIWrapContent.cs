@@ -511,6 +511,7 @@ public class UIWrapContent : UnityEngine.MonoBehaviour
                 index++;
                 UpdateItem(p, index);
                 mItemList[index] = p;
+                if (index >= maxIndex) p.gameObject.SetActive(false);
             }
         }
             
