@@ -115,6 +115,10 @@ public class UIEmail_ReadEnter : UIBase
         // The shared list is cleared so the next open starts from index 0 and matches a fresh
         // init_email_num.
         DataMgr.Instance.EmailDataMgr.m_Enter_Email_list.Clear();
+        UIMsgEmailNew.op_emial_by_state -= Delete_mail_callback;
+        UIMsgEmailNew.op_emial_by_state -= Set_mailReaded_callback;
+        UIMsgEmailNew.op_emial_by_state -= Init_mail_callback;
+        UIMsgEmailNew.op_emial_by_state -= Delete_callback;
         // Resetting the collect mode keeps a later notice screen from inheriting the delete
         // lockout of the gather category.
         UIMsgEmailNew.isCollect_Model = 0;
@@ -628,6 +632,7 @@ public class UIEmail_ReadEnter : UIBase
     {
         UIMsgEmailNew.op_emial_by_state -= Delete_callback;
 
+        m_cur_Delete++;
         MonoBehaviour.Destroy(m_Email_show[m_edit_num].email_iteml);
         m_Email_show.Remove(m_edit_num);
 
@@ -664,6 +669,7 @@ public class UIEmail_ReadEnter : UIBase
         // mails.
         if (UIMsgEmailNew.isCollect_Model == 2)
         {
+            m_cur_Delete++;
             MonoBehaviour.Destroy(m_Email_show[go.Data].email_iteml);
             m_Email_show.Remove(go.Data);
 
