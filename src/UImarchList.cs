@@ -347,6 +347,8 @@ public class UImarchList : UIBase
             }
 
         }
+        if (mObj == null)
+            return null;
         MarItem mItem = new MarItem();
         mItem.marchID = mBar.marchID;
         mItem.marchBar = binfo;
@@ -772,7 +774,7 @@ public class UImarchList : UIBase
             // Every child of the outer table is taken to be a castle header named by GUID; a name
             // that doesn't parse, or a castle that is not found, throws here.
             mTimeData = DataMgr.Instance.GetCastleInfoByGuid(uint.Parse(sguid)).GetTimeQueue(TimeQueueType.March);
-            getElement<UILabel>(mparent.GetChild(i), "lbl_troopNum").text = string.Format("出征队列：{0}/{1}", mTimeData.UIBars.Count, mTimeData.MaxNum);
+            getElement<UILabel>(mparent.GetChild(i), "lbl_troopNum").text = string.Format(I18N.T("march_management_2"), mTimeData.UIBars.Count, mTimeData.MaxNum);
         }
     }
     private void DeleteMarchItem(uint marchID)
@@ -802,14 +804,14 @@ public class UImarchList : UIBase
         }
         ParentGrid.Reposition();
         UpdateParentTitleNum();
-        // The page closes itself once the last march row has been removed.
-        if (mItemList.Count == 0 || mItemList == null)
-            OnReturn();
     }
 
     private void OnDeleteMarchItem(CoreEvent<uint> e)
     {
         DeleteMarchItem(e.Data);
+        // The page closes itself once the last march row has been removed.
+        if (mItemList.Count == 0 || mItemList == null)
+            OnReturn();
     }
     private void AddMarchItem(BarInfo binfo)
     {
