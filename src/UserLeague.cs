@@ -349,7 +349,7 @@ public class UserLeague
         Max_leaguePeople = league.Max_leaguePeople;
         leaguePeople = league.leaguePeople;
         People_Recove_H_TO_S = league.People_Recove_H_TO_S;
-        gameRunTime = gameRunTime;
+        gameRunTime = league.gameRunTime;
         Last_COMMENT_Time = league.Last_COMMENT_Time;
         Last_REFESH_PRICE_Time = league.Last_REFESH_PRICE_Time;
         Last_GROUP_BUY_Time = league.Last_GROUP_BUY_Time;
@@ -366,13 +366,15 @@ public class UserLeague
     /// </summary>
     public void Count_League_People()
     {
-        leaguePeople += (long)((UnityEngine.Time.time - gameRunTime) * People_Recove_H_TO_S);
+        float rate = People_Recove_H_TO_S;
+        long gain = (long)((UnityEngine.Time.time - gameRunTime) * rate);
+        leaguePeople += gain;
         if (leaguePeople >= Max_leaguePeople)
         {
             leaguePeople = Max_leaguePeople;
             People_Recove_H_TO_S = 0;
         }
-        gameRunTime = UnityEngine.Time.time;
+        gameRunTime = (rate > 0 && leaguePeople < Max_leaguePeople) ? gameRunTime + gain / rate : UnityEngine.Time.time;
     }
 
     /// <summary>
