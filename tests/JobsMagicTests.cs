@@ -687,6 +687,8 @@ public class JobsMagicTests
         try
         {
             Wait(() => Loaded(EUIPage.UI_Activity_Sign), "the sign-in page");
+            // Each of signin_day's seven days has its slot, four to a column: the last is the second column's third.
+            Assert.Contains("item2  sprite item_10001", Show(Sign + "Mid/DragPanel_Grid/Panel/Grid/Item(Clone)[1]"));
             Assert.Contains("label \"2/3\"", Show(Sign + "bottom/bg_black/bg_Flag/lbl_number"));
             Assert.False(HostScene.Find(Sign + "bottom/Btn_Gift").GetComponent<UIButton>().isEnabled);
             Tap(Sign + "Mid/DragPanel_Grid/Panel/Grid/Item(Clone)[0]/item0");
