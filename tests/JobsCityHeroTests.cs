@@ -47,8 +47,13 @@ public class JobsCityHeroTests
             Assert.Contains("\"" + old + "\"", HostScene.Show("Root/UICityOverview/CityReNameUI/CityName"));
             Assert.True(HostScene.Type(HostScene.Find("Root/UICityOverview/CityReNameUI/ReNameInput"), "Iron Hold", false));
             GameSession.Frames(0.1);
+            uint items = ItemMgr.Instance.GetHaveCountByItemID_Bag(12002);
             Assert.True(HostScene.Tap(HostScene.Find("Root/UICityOverview/CityReNameUI/UseButton")));
+            // A second tap while the rename is under way sends nothing: one item is used.
+            Assert.False(HostScene.Tap(HostScene.Find("Root/UICityOverview/CityReNameUI/UseButton")));
             Assert.True(GameSession.Until(() => DataMgr.Instance.GetCastleInfoByGuid(city).Name == "Iron Hold", 10));
+            GameSession.Frames(0.5);
+            Assert.Equal(items - 1, ItemMgr.Instance.GetHaveCountByItemID_Bag(12002));
             Assert.True(GameSession.Until(() => HostScene.Show(row + "/TopView/lbl_Name").Contains("Iron Hold\""), 5));
             Assert.Null(HostScene.Find("Root/UICityOverview/CityReNameUI"));
         }
