@@ -283,6 +283,9 @@ public class JobsAllianceTests
         Assert.False(Shown("Root/UIAllianceManger/BtnPanel/Grid_All/11"));
         string notice = "Hold the river " + DateTime.Now.Ticks % 1000;
         Tap("Root/UIAllianceManger/BtnPanel/Grid_All/8");
+        // A text over the 240 bytes (81 three-byte characters) is not taken: the input keeps the notice it showed.
+        Type("Root/UIAllianceEidtDisc/Mid/Cont_Input", new string('\u6c49', 81), false);
+        Assert.Equal(League.UserLeagueInfo.LeagueManifesto, HostScene.Find("Root/UIAllianceEidtDisc/Mid/Cont_Input").GetComponent<UIInput>().value);
         Type("Root/UIAllianceEidtDisc/Mid/Cont_Input", notice, false);
         Tap("Root/UIAllianceEidtDisc/Mid/Btn_Confirm");
         Assert.True(GameSession.Until(() => !Open(EUIPage.UI_AllianceEditDisc), 5));
