@@ -722,6 +722,8 @@ public class JobsAllianceTests
         while (Shown("Root/UIAlliance_Hostile/Mid1/DragPanel/Panel/Grid/Item(Clone)[" + row + "]") && Text("Root/UIAlliance_Hostile/Mid1/DragPanel/Panel/Grid/Item(Clone)[" + row + "]/bg/lbl_Name") != "(RHK)Red Hawks") row++;
         Assert.True(Shown("Root/UIAlliance_Hostile/Mid1/DragPanel/Panel/Grid/Item(Clone)[" + row + "]/State1/Propose_Peace")
             && !Shown("Root/UIAlliance_Hostile/Mid1/DragPanel/Panel/Grid/Item(Clone)[" + row + "]/State1/Propose_Victory"), HostScene.Show("Root/UIAlliance_Hostile/Mid1"));
+        // Its language by name (Red Hawks speak French), as the enemy rows show it.
+        Assert.Equal(I18N.T("language_fr"), Text("Root/UIAlliance_Hostile/Mid1/DragPanel/Panel/Grid/Item(Clone)[" + row + "]/Langue/lbl_Language"));
         UIMgr.Instance.Close(EUIPage.UI_Alliance_Hostile);
         BackToCity();
     }
