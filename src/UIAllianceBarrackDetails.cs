@@ -229,7 +229,7 @@ public class UIAllianceBarrackDetails : UIBase
 	{
 		List<uint> dataKeys = new List<uint>(data.Keys);
 		// Sorts from highest to lowest level, for example [1,3,2] becomes [3,2,1].
-		dataKeys.Sort((uint a, uint b) => { return a <= b ? 1 : -1; }); //从大到小排序
+		dataKeys.Sort((uint a, uint b) => { return b.CompareTo(a); }); //从大到小排序
 		return dataKeys;
 	}
 
