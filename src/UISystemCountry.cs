@@ -273,14 +273,14 @@ public class UISystemCountry : UIBase
         var sargetData = new List<SystemData>();
         sargetData.AddRange(SystemDataMgr.Instance.GetSystemData(SystemType.system_type_interior));
         sargetData.AddRange(SystemDataMgr.Instance.GetSystemData(SystemType.system_type_military));
-        // The comparator never returns 0, so equal states get an arbitrary order; the list is only
-        // used as the source for the two filters below, so that order does not matter.
-        sargetData.Sort((a, b) => a.system_state >= b.system_state ? 1 : -1);
+        // Equal states get an arbitrary order; the list is only used as the source for the two
+        // filters below, so that order does not matter.
+        sargetData.Sort((a, b) => a.system_state.CompareTo(b.system_state));
         var researchDatas = new List<SystemData>();
         var unresearchDatas = sargetData.FindAll(x => x.system_state == 0);
-        unresearchDatas.Sort((a, b) => a.system_id >= b.system_id ? 1 : -1);
+        unresearchDatas.Sort((a, b) => a.system_id.CompareTo(b.system_id));
         var resnearchDatas = sargetData.FindAll(x => x.system_state == 1);
-        resnearchDatas.Sort((a, b) => a.system_id >= b.system_id ? 1 : -1);
+        resnearchDatas.Sort((a, b) => a.system_id.CompareTo(b.system_id));
         // Result order: every unresearched policy (state 0) by ascending id, then every researched
         // one (state 1) by ascending id. Entries with any other state are dropped.
         researchDatas.AddRange(unresearchDatas);
