@@ -240,6 +240,28 @@ public class JobsMailTaskTests
         CloseMail();
     }
 
+    // J22: the transport report the player sent (t1): its link shows the receiver's castle, and a tap
+    // on it shows the map there, not at the player's own castle (120, 80).
+    [Fact]
+    public void J22_TransportReportLinkGoesToTheReceiver()
+    {
+        GameSession.Start();
+        OpenCategory(8);
+        Tap(Mails + "/EmailItem(Clone)[0]");
+        Wait(() => Open(EUIPage.UI_Email_TransRes), "the transport report");
+        Assert.Contains("K:1X:140 Y:92", Label("Root/UIEmail_TransRes/type_private/Btn_address"));
+        Tap("Root/UIEmail_TransRes/type_private/Btn_address");
+        try
+        {
+            Assert.True(GameSession.Until(() => HostScene.Find("Root/UIKingdom/Wild/Coord") != null && !SceneMgr.Instance.Scene_Changing
+                && Label("Root/UIKingdom/Wild/Coord") == "K:1 X:140 Y:92", 30), HostScene.Show("Root/UIKingdom"));
+        }
+        finally
+        {
+            JobsAllianceTests.BackToCity();
+        }
+    }
+
     [Fact]
     public void J23_ChatLineSaidAndKept()
     {
