@@ -152,6 +152,14 @@ public class JobsMailTaskTests
         Wait(() => Notified("mail_87"), "the empty body's refusal");
         Assert.True(Open(EUIPage.UI_Email_Write));
         Type(write + "/BodyItem/Cont_Input", "Can you spare some wood?", false);
+        // Another name typed but not confirmed: Dain's id no longer stands for it, so the send is refused.
+        Type(write + "/NameItem/TO_Input", "Cora", false);
+        Tap(write + "/Title/btn_SendEmail");
+        Wait(() => Show("FrontRoot/UIPopUp").Contains("lbl_Content  label \"mail_17\""), "the unconfirmed receiver's refusal");
+        Tap("FrontRoot/UIPopUp/Confirm/Warning/Btn_Confirm");
+        Wait(() => !Open(EUIPage.UI_Popup), "the refusal closes");
+        Type(write + "/NameItem/TO_Input", "Dain", true);
+        GameSession.Frames(1);
         Tap(write + "/Title/btn_SendEmail");
         Wait(() => !Open(EUIPage.UI_Email_Write), "the sent mail closes the write page");
         Tap(Total + "/EmailItem(Clone)[9]");
