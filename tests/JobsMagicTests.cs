@@ -603,6 +603,8 @@ public class JobsMagicTests
         Wait(() => Shows("Root/UIChangeRelics/upper/attri/grid", "quality " + (relic % 1000)), "the chosen relic " + relic);
         Tap("Root/UIChangeRelics/upper/Btn");
         Wait(() => Loaded(EUIPage.UI_Change_Relics_Preview), "the preview");
+        // A relic put in an empty slot lowers no total: the castle's relic bonus counts before and after.
+        if (!swap) Assert.DoesNotContain("[FF0000]", Show("Root/UIChangeRelicsPreview/DragPanel/Panel/Grid"));
         Tap("Root/UIChangeRelicsPreview/Bottom/Btn");
         if (swap)
         {
