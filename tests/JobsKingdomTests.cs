@@ -511,6 +511,13 @@ public class JobsKingdomTests
             Assert.True(GameSession.Until(() => At(grid + "Grid_All/SearchItem(Clone)[1]") != null, 5), HostScene.Show("Root/UIKingdom/CollectPop"));
             Assert.Contains("lbl_Name  label \"Fenn target\"", HostScene.Show(grid + "Grid_Emy"));
             Assert.Contains("lbl_Name  label \"Farm near home\"", HostScene.Show(grid + "Grid_Fav"));
+            // Edited from the whole list and kept as it is, the enemy stays an enemy (the rows come anew).
+            string all = grid + "Grid_All/SearchItem(Clone)";
+            GameObject before = At(all + "[1]");
+            Assert.True(Tap(all + (HostScene.Show(all + "[0]").Contains("\"Fenn target\"") ? "[0]" : "[1]") + "/btn_Edit"));
+            Assert.True(Tap("Root/UIKingdom/AddPop/Info/btn_Add"));
+            Assert.True(GameSession.Until(() => At(all + "[1]") != null && At(all + "[1]") != before, 5));
+            Assert.Contains("lbl_Name  label \"Fenn target\"", HostScene.Show(grid + "Grid_Emy"));
             Assert.True(Tap(grid + "Grid_Emy/SearchItem(Clone)"));
             Assert.True(GameSession.Until(() => HostScene.Show("Root/UITouchPanel").Contains("lbl_CityName  label \"Fenn's Fort\""), 15));
             // The tile the panel is for (the block's points may have been drawn anew since, so not the same instance).
