@@ -197,6 +197,11 @@ public class JobsKingdomTests
             // A far field, reached by the coordinate search: 80 tiles away the march takes longer than 10 minutes.
             Assert.True(GameSession.Until(() => Tap("Root/UIKingdom/Wild/Coord/Click"), 5));
             Assert.True(GameSession.Until(() => Open(EUIPage.UI_KingdomSearchPop), 5));
+            // A coordinate that is no number is refused by the search's dialog; the pop-up stays.
+            HostScene.Type(At("Root/UIKingdomSearchPop/TopPanle/XInput"), "-", false);
+            Assert.True(Tap("Root/UIKingdomSearchPop/TopPanle/btnSearch"));
+            Assert.True(GameSession.Until(() => PopupText().Contains("world_info_9"), 5), PopupText());
+            ClosePopup();
             HostScene.Type(At("Root/UIKingdomSearchPop/TopPanle/XInput"), "200", false);
             HostScene.Type(At("Root/UIKingdomSearchPop/TopPanle/YInput"), "80", false);
             Assert.True(Tap("Root/UIKingdomSearchPop/TopPanle/btnSearch"));
