@@ -349,6 +349,30 @@ public class JobsCityTests
         }
     }
 
+    // J3: the detail's arrow moves to the troop before (1001), whose own count its dismiss slider offers.
+    [Fact]
+    public void TroopDetailArrowOffersThatTroopsCount()
+    {
+        GameSession.Start();
+        try
+        {
+            TapPlot(3);
+            Assert.True(TapTouchButton("train"));
+            Assert.True(Tap("Root/UITraining/Mid/InfoPan_Train/PanelBg/TypeView/Normal/table/1002"));
+            Assert.True(Tap("Root/UITraining/Mid/Training/FrontPanel/Btn_Det"));
+            Assert.True(GameSession.Until(() => !UIMgr.Instance.isExCamPlaying, 5));
+            Assert.True(Tap("Root/UITraining/Mid/Training/FrontPanel/Btn_Left"));
+            Assert.True(HostScene.Slide(HostScene.Find("Root/UITraining/Mid/Training/ResDataInfo/BG/NumSlider"), 1f));
+            UserCastleInfo castle = DataMgr.Instance.GetCurCastleInfo();
+            Assert.NotEqual(castle.GetTroopNormalNum("1002"), castle.GetTroopNormalNum("1001"));
+            Assert.Equal(castle.GetTroopNormalNum("1001").ToString(), Shown("Root/UITraining/Mid/Training/ResDataInfo/BG/NumSlider/spr_Input"));
+        }
+        finally
+        {
+            CloseCityPages();
+        }
+    }
+
     // J3: the reserves page (training page, detail button) calls up the reserves its slider picks;
     // they join the army when the time is up.
     [Fact]
