@@ -723,6 +723,9 @@ public class JobsKingdomTests
             string page = "Root/UITransportRes/";
             Assert.True(GameSession.Until(() => At(page + "Send_Transport") != null, 5), HostScene.Show("FrontRoot"));
             Assert.Contains("lbl_name  label \"Dara\"", HostScene.Show(page + "Player_info"));
+            // Stone typed and then cleared again goes with none.
+            Assert.True(HostScene.Type(At(page + "Choice_Res/stone/spr_Input"), "200", false));
+            Assert.True(HostScene.Type(At(page + "Choice_Res/stone/spr_Input"), "", false));
             Assert.True(HostScene.Type(At(page + "Choice_Res/wood/spr_Input"), "500", false));
             Assert.Contains("lbl_SelNum  label \"500\"", HostScene.Show(page + "Res_used"));
             Assert.True(Tap(page + "Send_Transport"));
@@ -730,6 +733,7 @@ public class JobsKingdomTests
             Assert.True(GameSession.Until(() => (go = March(DarasHall.x, DarasHall.y)) != null, 10));
             Assert.Equal(march_Type.transport_res_go, go.MarchBarInfo.MType);
             Assert.Equal(500, go.MarchBarInfo.Rlist.Single(r => r.Rtype == Res_Type.wood).RCount);
+            Assert.DoesNotContain(go.MarchBarInfo.Rlist, r => r.Rtype == Res_Type.stone);
             Assert.True(GameSession.Until(() => (go = March(DarasHall.x, DarasHall.y)) != null && go.MarchBarInfo.MType == march_Type.transport_res_back, 10));
             Assert.True(GameSession.Until(() => March(DarasHall.x, DarasHall.y) == null, 10));
             GameSession.ResourceChanged("wood", wood, -500);
