@@ -135,6 +135,7 @@ public class EventsJoinTests
             GameObject before = HostScene.Find(row);
             MarchPush(march, 4, 30);
             Assert.NotSame(before, HostScene.Find(row));
+            Assert.NotNull(HostScene.Find(row));   // its only row built again, the list stays open
             Assert.Equal(30, DataMgr.Instance.GetCityTimeBarInfo(DataMgr.CCastleGuid, TimeQueueType.March, (ulong)march).MarchBarInfo.left_time);
             MarchPush(march, 3);
             march = 0;
