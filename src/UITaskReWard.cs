@@ -135,10 +135,8 @@ public class UITaskReWard : UIBase {
             if (Get_string(id, m_Rew_key[i]) != "0" && Get_string(id, m_Rew_key[i]) != string.Empty)
             {
                 _column = (int)Total_Item_Count / cont_colum;
-                // A grid is added whenever the current row index reaches the last existing grid.
-                // With 0 grids the first item adds one; at column 0 with 1 grid another is added,
-                // so there is always one spare grid.
-                if (_column + 1 >= m_Grid_list.Count)
+                // A grid is added whenever the current row index has no grid yet.
+                if (_column >= m_Grid_list.Count)
                 {
                     Add_Grid();
                 }
@@ -218,7 +216,7 @@ public class UITaskReWard : UIBase {
         for (int i = 0; i < _item_ids.Count; i++)
         {
             _column = (int)Total_Item_Count / cont_colum;
-            if (_column + 1 >= m_Grid_list.Count)
+            if (_column >= m_Grid_list.Count)
             {
                 Add_Grid();
             }
