@@ -207,7 +207,7 @@ public class UICityAddition : UIBase
                             if (valueExtra != string.Empty)
                             {
                                 int power = int.Parse(valueExtra.Substring(1));
-                                int value = int.Parse(valueType);
+                                int value = Mathf.RoundToInt(float.Parse(valueType));
                                 if (power > 1)
                                 {
                                     // With power n > 1 the value is scaled by (n-1)/100: value 250
