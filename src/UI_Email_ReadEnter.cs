@@ -504,12 +504,14 @@ public class UIEmail_ReadEnter : UIBase
         UIMsgEmailNew.op_emial_by_state -= Set_mailReaded_callback;
 
         // Each newly read mail lowers the global and per-category unread counts;
-        // email_unread_num_list is indexed by category minus 1.
+        // email_unread_num_list is indexed by category minus 1, the saved category (100) by the
+        // last slot.
         for (int i = 0; i < m_EmailUnRead_choicelist.Count; i++)
         {
             DataMgr.Instance.EmailDataMgr.m_Enter_Email_list[m_EmailUnRead_choicelist[i]].isReaded = true;
             EmailDataMgr.Unread_Email_num--;
-            DataMgr.Instance.EmailDataMgr.email_unread_num_list[m_EmailType - 1]--;
+            DataMgr.Instance.EmailDataMgr.email_unread_num_list[m_EmailType == (int)EmailType.save_type
+                ? EmailDataMgr.Email_Type_Count - 1 : m_EmailType - 1]--;
 
             m_Email_show[m_EmailUnRead_choicelist[i]].isRead.SetActive(false);
             // Mails that become read move into the delete selection because they are still
