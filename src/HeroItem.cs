@@ -149,7 +149,7 @@ public class HeroItem : MonoBehaviour
 			leftShow.text = HeroMgr.Instance.CurrentHeroChoiseType != HeroMgr.CommonHeroChoise.WorkTask
 				? I18N.T("btn_city_management_res_20") : I18N.T("hero_22");
 			rightShow.text = HeroMgr.Instance.CurrentHeroChoiseType != HeroMgr.CommonHeroChoise.WorkTask
-				? my_HeroInfo.heroLevel.ToString() : string.Format("+{0}%",UIDailyTask.CreaterProperty(my_HeroInfo.heroID,"special_success_ratio"));
+				? my_HeroInfo.heroLevel.ToString() : string.Format("+{0}%",UIDailyTask.CreaterProperty(my_HeroInfo.heroID,"special_success_ratio")*100);
 			// A default item is drawn as ticked and immediately runs the click logic, which may
 			// send a post request or raise the select event.
 			if (isdefault)
