@@ -168,12 +168,16 @@ public class UIThumbnail : UIBase
                 label.gameObject.SetActive(false);
             }
             lvInfo.SetActive(true);
-            // StopCoroutine on a new enumerator instance does not stop one that is already
-            // running, so rapid toggling can run several reveals at once.
-            StopCoroutine(delayShowLvLable());
-            StartCoroutine(delayShowLvLable());
+            // A reveal still running is stopped before the next one starts.
+            if (m_ShowLvCo != null)
+            {
+                StopCoroutine(m_ShowLvCo);
+            }
+            m_ShowLvCo = StartCoroutine(delayShowLvLable());
         }
     }
+
+    private Coroutine m_ShowLvCo;
 
     private IEnumerator delayShowLvLable()
     {
