@@ -27,7 +27,8 @@ public class UIPushMessage : UIBase
         UIEventListener.Get(getChild("Top/Btn_Return").gameObject).onClick = Btn_returnFunc;
 
         // The notice texts in the device's language, as JPushBinding sends them.
-        string lan = Application.systemLanguage == SystemLanguage.Chinese ? "Language_3" : "Language_2";
+        SystemLanguage s = Application.systemLanguage;
+        string lan = s == SystemLanguage.Chinese || s == SystemLanguage.ChineseSimplified || s == SystemLanguage.ChineseTraditional ? "Language_3" : "Language_2";
         SystemItem list = getElement<SystemItem>("ScrollView/Item");
         Dictionary<string, Dictionary<string, string>> table = ConfigMgr.Instance.getTable("push_messages");
         foreach (string key in table.Keys)
