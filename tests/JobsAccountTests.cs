@@ -223,14 +223,18 @@ public class JobsAccountTests
             Assert.True(DataMgr.Instance.GetPushConfig(PushMessageType.AllianceMail));
 
             // and back on, as it was
+            // (the device now set to Simplified Chinese: the list in Chinese)
+            EngineHost.systemLanguage = SystemLanguage.ChineseSimplified;
             MoreEntry("22");
             Assert.True(GameSession.Until(() => HostScene.Find(Switch + "/Off") != null && Opened(EUIPage.UI_Push_Message), 10));
+            Assert.Equal("{0}建造完成了。", Label("Root/UIPushMessage/ScrollView/Item/Grid/101/lbl_Exp"));
             Assert.True(Tap(Switch));
             Assert.True(Tap("Root/UIPushMessage/Top/Btn_Return"));
             Assert.True(GameSession.Until(() => !Opened(EUIPage.UI_Push_Message) && DataMgr.Instance.GetPushConfig(PushMessageType.BuildComplete), 5));
         }
         finally
         {
+            EngineHost.systemLanguage = SystemLanguage.English;
             Close(EUIPage.UI_Push_Message);
         }
     }
