@@ -1038,6 +1038,7 @@ public class UIMgr : MonoBehaviour
     private Rect m_ExCamRect;
     private Transform m_ExAnchorLeft;
     private Transform m_ExAnchorRight;
+    private Coroutine m_MoveExCamCo;
 
     /// <summary>
     /// Sets the two UI anchors whose span the extend camera's viewport covers.
@@ -1085,7 +1086,10 @@ public class UIMgr : MonoBehaviour
 
     public void ResetExtendCam()
     {
-        StopCoroutine("MoveExCam");
+        if (m_MoveExCamCo != null)
+        {
+            StopCoroutine(m_MoveExCamCo);
+        }
         isExCamPlaying = false;
         uiExtendCamera.transform.localPosition = m_ExCamPos;
         uiExtendCamera.orthographic = m_ExCamOrtho;
@@ -1104,7 +1108,7 @@ public class UIMgr : MonoBehaviour
             t.localPosition = m_ExCamPos + new Vector3(dis, 0, 0);
             return;
         }
-        StartCoroutine(MoveExCam(t.localPosition + new Vector3(dis, 0, 0), 0.3f));
+        m_MoveExCamCo = StartCoroutine(MoveExCam(t.localPosition + new Vector3(dis, 0, 0), 0.3f));
     }
 
     IEnumerator MoveExCam(Vector3 to, float time)
