@@ -425,7 +425,7 @@ public class DataMgr
     public void UpdateUserLeagueRank(int rank)
     {
         UserData.LeagueRank = rank;
-        EventMgr.Instance.DispatchEvent(new CoreEvent<int>((int)ECoreEventType.EID_EVENT_ALLIANCE_STATE_CHANGE, (int)E_AllianceStateChangeTyp.E_SELFINFO));
+        EventMgr.Instance.DispatchEvent(new CoreEvent<int>(ECoreEventType.EID_EVENT_ALLIANCE_STATE_CHANGE, (int)E_AllianceStateChangeTyp.E_SELFINFO));
     }
 
     public void UpdateUser_LeagueHELP_NUM(int value)
@@ -1106,7 +1106,7 @@ public class DataMgr
 
     public mProgressBar GetCityProgressBar(uint cityId, TimeQueueType type, uint barId)
     {
-        BarInfo bar = GetCityTimeBarInfo(cityId, type, (ulong)barId);
+        BarInfo bar = GetCityTimeBarInfo(cityId, type, barId);
         return bar != null ? bar.BarObj : null;
     }
 
@@ -1411,7 +1411,7 @@ public class DataMgr
     {
         for (int i = 0; i < CastlesInfo.Count; i++)
         {
-            BarInfo bar = GetCityTimeBarInfo(CastlesInfo[i].GUID, TimeQueueType.March, (ulong)info.marchID);
+            BarInfo bar = GetCityTimeBarInfo(CastlesInfo[i].GUID, TimeQueueType.March, info.marchID);
             if (bar != null)
             {
                 bar.Seconds = info.total_time;

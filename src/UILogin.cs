@@ -17,7 +17,7 @@ public class UILogin : MonoBehaviour
         // Hot-update keywords and the language, before config.ab is parsed.
         ConfigMgr.Instance.LoadHotUpdateConfig();
         EventSysteam.configLoadingOK += OnConfigLoaded;
-        EventMgr.Instance.AddEventListener<int>((int)ECoreEventType.EID_FenvebexLoginSDK_Success, OnLoginSuccess);
+        EventMgr.Instance.AddEventListener<int>(ECoreEventType.EID_FenvebexLoginSDK_Success, OnLoginSuccess);
         Transform tips = transform.Find("lbl_Tips");
         m_Tips = tips != null ? tips.GetComponent<UILabel>() : null;
     }
@@ -27,7 +27,7 @@ public class UILogin : MonoBehaviour
         EventSysteam.configLoadingOK -= OnConfigLoaded;
         if (EventMgr.Instance != null)
         {
-            EventMgr.Instance.RemoveEventListener<int>((int)ECoreEventType.EID_FenvebexLoginSDK_Success, OnLoginSuccess);
+            EventMgr.Instance.RemoveEventListener<int>(ECoreEventType.EID_FenvebexLoginSDK_Success, OnLoginSuccess);
         }
     }
 

@@ -359,7 +359,7 @@ public class UIMgr : MonoBehaviour
         }
 
         EventMgr.Instance.AddEventListener<int>(ECoreEventType.EID_PopupReturn, OnPopupReturn);
-        EventMgr.Instance.AddEventListener<lodingState>((int)ECoreEventType.EID_ChangeLoadingState, OnLoadingStage);
+        EventMgr.Instance.AddEventListener<lodingState>(ECoreEventType.EID_ChangeLoadingState, OnLoadingStage);
         // The guide's parts under the roots made above (GameMgr adds GuideMgr before UIMgr).
         GuideMgr.Instance.InstGuide();
     }
@@ -382,8 +382,8 @@ public class UIMgr : MonoBehaviour
         if (EventMgr.Instance != null)
         {
             EventMgr.Instance.RemoveEventListener<int>(ECoreEventType.EID_PopupReturn, OnPopupReturn);
-            EventMgr.Instance.RemoveEventListener<lodingState>((int)ECoreEventType.EID_ChangeLoadingState, OnLoadingStage);
-            EventMgr.Instance.RemoveEventListener<lodingState>((int)ECoreEventType.EID_ChangeLoadingState, OnLoadingStage);
+            EventMgr.Instance.RemoveEventListener<lodingState>(ECoreEventType.EID_ChangeLoadingState, OnLoadingStage);
+            EventMgr.Instance.RemoveEventListener<lodingState>(ECoreEventType.EID_ChangeLoadingState, OnLoadingStage);
         }
         if (m_Instance == this)
         {
@@ -728,7 +728,7 @@ public class UIMgr : MonoBehaviour
         }
         GameMgr.Instance.m_isEnterGame = true;
         Log.W("UIMgr: entered the game");
-        EventMgr.Instance.DispatchEvent(new CoreEvent<bool>((int)ECoreEventType.EID_Enter_Game_Show, true));
+        EventMgr.Instance.DispatchEvent(new CoreEvent<bool>(ECoreEventType.EID_Enter_Game_Show, true));
         // The city's art loads once the main menu is up, as the guide drama starts it at its end
         // (GuideDramaMgr): its end (EID_CityLoadDone) runs the main menu's city check
         // (UIMainMenu.City_Change_Check: idle buildings, troops to recover, the sign-in state).
