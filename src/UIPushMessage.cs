@@ -55,7 +55,7 @@ public class UIPushMessage : UIBase
         req.type = "push_cfg";
         req.config = DataMgr.Instance.PushConfigStr.ToJson();
         byte[] arryMsg = Serialize.GetProtocolBuffer<proto.new_message.c2s_set_config_request>(req);
-        NetMgr.Instance.SendMessageToGameSvr(2664, arryMsg, OnSetOptionsResponse);
+        NetMgr.Instance.SendMessageToGameSvr((int)proto.new_message.message_id.MSG_ID_set_config_request, arryMsg, OnSetOptionsResponse);
         Close();
     }
 
