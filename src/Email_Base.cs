@@ -119,14 +119,14 @@ public class Email_Base : UIBase
     //回调，操作邮件状态(收集)
     virtual protected void Set_Collected_callback(List<string> un_op_emial)
     {
-		EventMgr.Instance.DispatchEvent(new CoreEvent<int>(337, m_cur_num));
+		EventMgr.Instance.DispatchEvent(new CoreEvent<int>(ECoreEventType.EID_Collect_email_byid, m_cur_num));
         UIMsgEmailNew.op_emial_by_state -= Set_Collected_callback;
     }
 
     //回调，操作邮件状态(未收集)
     virtual protected void Set_UnCollected_callback(List<string> un_op_emial)
     {
-		EventMgr.Instance.DispatchEvent(new CoreEvent<int>(338, m_cur_num));
+		EventMgr.Instance.DispatchEvent(new CoreEvent<int>(ECoreEventType.EID_DeCollect_email_byid, m_cur_num));
         UIMsgEmailNew.op_emial_by_state -= Set_UnCollected_callback;
         // In collect mode 2 the page closes once a mail is uncollected.
         if (UIMsgEmailNew.isCollect_Model == 2)
@@ -141,7 +141,7 @@ public class Email_Base : UIBase
         {
             return;
         }
-        EventMgr.Instance.DispatchEvent<int>(new CoreEvent<int>(325, _Email_num));
+        EventMgr.Instance.DispatchEvent<int>(new CoreEvent<int>(ECoreEventType.EID_Delete_email_byid, _Email_num));
 		ClosePage_Base();
     }
 

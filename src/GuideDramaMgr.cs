@@ -78,7 +78,7 @@ public class GuideDramaMgr : MonoBehaviour
         EventSysteam.GuideDramaStep += ExecuteStepProgress;
         EventSysteam.RaiseCard += RaiseCardFunc;
         EventSysteam.RecoverUI += RecoverUIFunc;
-        EventMgr.Instance.AddEventListener<bool>(600, RefreshKindMapDoneBack);
+        EventMgr.Instance.AddEventListener<bool>(ECoreEventType.EID_Guide_Drama_Refresh_Kind_Map_Info, RefreshKindMapDoneBack);
         Left = GameObject.Find("RoadRoot_GuideDrama/left").transform;
         right = GameObject.Find("RoadRoot_GuideDrama/right").transform;
         button = GameObject.Find("RoadRoot_GuideDrama/button").transform;
@@ -284,10 +284,10 @@ public class GuideDramaMgr : MonoBehaviour
                 // Event 360 with true is dispatched before the map refresh; the listener for 600
                 // is registered again so RefreshKindMapDoneBack runs once the refreshed map
                 // reports back.
-                EventMgr.Instance.DispatchEvent<bool>(new CoreEvent<bool>(360, true));
+                EventMgr.Instance.DispatchEvent<bool>(new CoreEvent<bool>(ECoreEventType.EID_OpenCloudMask, true));
                 // The map request is sent a second later, after the load flag and event 360 above.
                 Invoke("UpdataMapValue", 1);
-                EventMgr.Instance.AddEventListener<bool>(600, RefreshKindMapDoneBack);
+                EventMgr.Instance.AddEventListener<bool>(ECoreEventType.EID_Guide_Drama_Refresh_Kind_Map_Info, RefreshKindMapDoneBack);
                 break;
             case eDramaStep.Step16:    //  攻击军团 退出
                 Log.W("storydev 攻击军团攻击结束");
@@ -341,7 +341,7 @@ public class GuideDramaMgr : MonoBehaviour
     {
         // The listener removes itself so it fires once per registration; Awake and Step15 each add
         // it, and each later 600 event needs a fresh AddEventListener.
-        EventMgr.Instance.RemoveEventListener<bool>(600, RefreshKindMapDoneBack);
+        EventMgr.Instance.RemoveEventListener<bool>(ECoreEventType.EID_Guide_Drama_Refresh_Kind_Map_Info, RefreshKindMapDoneBack);
         if (!IsGuideDramaing) //  非剧情引导 打开直接返回
         {
             return;

@@ -127,7 +127,7 @@ public class ProtoKingdomMgr {
 		// While a guide sequence runs, event 600 is raised instead of building the wild map, so
 		// the guide decides when the map appears.
 		if (GuideDramaMgr.IsGuideDramaing) {
-			EventMgr.Instance.DispatchEvent<bool>(new CoreEvent<bool>(600,true));
+			EventMgr.Instance.DispatchEvent<bool>(new CoreEvent<bool>(ECoreEventType.EID_Guide_Drama_Refresh_Kind_Map_Info,true));
 		} else {
 			KindomSceneMgr.Instance.InitWildMapInfo ();
 		}
@@ -672,7 +672,7 @@ public class ProtoKingdomMgr {
 			}
 		}
 		if(needRefreshCollPan){
-			EventMgr.Instance.DispatchEvent<int>(new CoreEvent<int>(306, 0));
+			EventMgr.Instance.DispatchEvent<int>(new CoreEvent<int>(ECoreEventType.EID_RequestCollSuccess, 0));
 		}
 	}
 
@@ -705,12 +705,12 @@ public class ProtoKingdomMgr {
 			if( _data.op == 1 )
 			{
 				//增加操作
-				EventMgr.Instance.DispatchEvent<uint>(new CoreEvent<uint>(305, _data.info.ID));
+				EventMgr.Instance.DispatchEvent<uint>(new CoreEvent<uint>(ECoreEventType.EID_AddSuccess, _data.info.ID));
 			}
 			else
 			{
 				//删除操作
-				EventMgr.Instance.DispatchEvent<uint>(new CoreEvent<uint>(307, _data.info.ID));
+				EventMgr.Instance.DispatchEvent<uint>(new CoreEvent<uint>(ECoreEventType.EID_DeleteSuccess, _data.info.ID));
 			}
 
 		}	

@@ -309,7 +309,7 @@ public class RelicsDataMgr
         RelicDisappearInfo = value.disapper_list;
         // Event 425 tells listeners that the worship positions have been refreshed before the page
         // opens.
-        EventMgr.Instance.DispatchEvent<int>(new CoreEvent<int>(425, 0));
+        EventMgr.Instance.DispatchEvent<int>(new CoreEvent<int>(ECoreEventType.EID_Up_Relics_Worship, 0));
         UIMgr.Instance.Open(EUIPage.UI_Relics_Worship, null);
     }
     public void SendChangeRelic(uint cityId, List<RelicPosInfo> relicPos)

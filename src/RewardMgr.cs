@@ -129,7 +129,7 @@ public class RewardMgr
             //播引导的时候不出奖励弹球
             if (!GuideMgr.Instance.IsGuideing)
             {
-                EventMgr.Instance.DispatchEvent<RewardUIData>(new CoreEvent<RewardUIData>(354, _reData));
+                EventMgr.Instance.DispatchEvent<RewardUIData>(new CoreEvent<RewardUIData>(ECoreEventType.EID_OnAdd_Reward, _reData));
             }
         }
         else

@@ -169,7 +169,7 @@ public class SevenDayData
             // which is needed if SevenDayAwardData is a struct.
             temp.state = 2;
             AwardDatas[(int)value.day][(int)value.goal - 1] = temp;
-            EventMgr.Instance.DispatchEvent<int>(new CoreEvent<int>(431, (int)value.day));
+            EventMgr.Instance.DispatchEvent<int>(new CoreEvent<int>(ECoreEventType.EID_Up_Seven_Award_State, (int)value.day));
             // The whole table is scanned again only when a claim was possible, because this claim
             // may have been the last claimable one.
             if (IsCanGetAward)

@@ -76,7 +76,7 @@ public class TaskGuideMgr : MonoBehaviour
         list_land_Name.Add(_TargertName);
 
         is_Showing = true;
-        EventMgr.Instance.DispatchEvent<bool>(new CoreEvent<bool>(374, false));
+        EventMgr.Instance.DispatchEvent<bool>(new CoreEvent<bool>(ECoreEventType.EID_Update_Task_Guide_MianMenu, false));
 
         if (_type == 1)
         {
@@ -102,7 +102,7 @@ public class TaskGuideMgr : MonoBehaviour
         list_land_Name.Add(_landName);
 
         is_Showing = true;
-        EventMgr.Instance.DispatchEvent<bool>(new CoreEvent<bool>(374, false));
+        EventMgr.Instance.DispatchEvent<bool>(new CoreEvent<bool>(ECoreEventType.EID_Update_Task_Guide_MianMenu, false));
 
         if (_type == 1)
         {
@@ -146,7 +146,7 @@ public class TaskGuideMgr : MonoBehaviour
 
         is_Showing = true;
         is_UI_Showing = true;
-        EventMgr.Instance.DispatchEvent<bool>(new CoreEvent<bool>(374, false));
+        EventMgr.Instance.DispatchEvent<bool>(new CoreEvent<bool>(ECoreEventType.EID_Update_Task_Guide_MianMenu, false));
 
         // The template is set up before it is copied so the copy takes these sizes and tween
         // points; the shared large hand keeps them as well.
@@ -164,7 +164,7 @@ public class TaskGuideMgr : MonoBehaviour
 
         is_Showing = true;
         is_UI_Showing = true;
-        EventMgr.Instance.DispatchEvent<bool>(new CoreEvent<bool>(374, false));
+        EventMgr.Instance.DispatchEvent<bool>(new CoreEvent<bool>(ECoreEventType.EID_Update_Task_Guide_MianMenu, false));
 
         Set_Show_State_L(_Circle_Size, _Hand_Scale, _Hand_Size, _Hand_Pos0, _Hand_Pos1, _depth);
 
@@ -180,7 +180,7 @@ public class TaskGuideMgr : MonoBehaviour
         // after the guide closes.
         if (DataMgr.Instance.UserData.Level >= 30)
         {
-            EventMgr.Instance.DispatchEvent<bool>(new CoreEvent<bool>(374, true));
+            EventMgr.Instance.DispatchEvent<bool>(new CoreEvent<bool>(ECoreEventType.EID_Update_Task_Guide_MianMenu, true));
         }
 
         is_Showing = false;
@@ -249,7 +249,7 @@ public class TaskGuideMgr : MonoBehaviour
         {
             // Scene ids are one above the value this event expects, hence the minus one; the 2.5
             // second wait gives the city scene time to load before buildings are searched.
-            EventMgr.Instance.DispatchEvent<int>(new CoreEvent<int>(248, ((int)SceneMgr.Instance.Cur_Scene - 1)));
+            EventMgr.Instance.DispatchEvent<int>(new CoreEvent<int>(ECoreEventType.EID_PressMainBtmBtn, ((int)SceneMgr.Instance.Cur_Scene - 1)));
             yield return new WaitForSeconds(2.5f);
         }
 
@@ -288,7 +288,7 @@ public class TaskGuideMgr : MonoBehaviour
                     // condition1 is read again because cur_Task_id may have changed during the
                     // waits above.
                     btn_name = FGetTableValue.Get_Empire_Taskstring(Instance.cur_Task_id, "condition1");
-                    EventMgr.Instance.DispatchEvent<string>(new CoreEvent<string>(375, btn_name));
+                    EventMgr.Instance.DispatchEvent<string>(new CoreEvent<string>(ECoreEventType.EID_TouchPanel_Show_Guide, btn_name));
                 }
             }
         }
@@ -341,7 +341,7 @@ public class TaskGuideMgr : MonoBehaviour
 
             if (UIMgr.Instance.isTouchPanelOpen)
             {
-                EventMgr.Instance.DispatchEvent<string>(new CoreEvent<string>(375, Task_BtnName));
+                EventMgr.Instance.DispatchEvent<string>(new CoreEvent<string>(ECoreEventType.EID_TouchPanel_Show_Guide, Task_BtnName));
             }
         }
     }

@@ -43,7 +43,7 @@ public class UIAccountBind : UIBase
         }
         // Event 418 carries the SDK user; fillContent also calls UpdateUI directly with the same
         // id to draw the first state.
-        EventMgr.Instance.AddEventListener<FenvebexUser>(418, UpdateUI);
+        EventMgr.Instance.AddEventListener<FenvebexUser>(ECoreEventType.EID_Update_Bind_UI, UpdateUI);
     }
 
     // 更新Game center的名称
@@ -180,7 +180,7 @@ public class UIAccountBind : UIBase
         // text.
         if (SDKMgr.CanUseFenvebex)
         {
-            UpdateUI(new CoreDialogEvent<FenvebexUser>(418, FenvebexSDK.Instance.User));
+            UpdateUI(new CoreDialogEvent<FenvebexUser>(ECoreEventType.EID_Update_Bind_UI, FenvebexSDK.Instance.User));
         }
 
         setButtonClickEvent(btnBindFB, this, "BindFacebook");
@@ -319,7 +319,7 @@ public class UIAccountBind : UIBase
             FenvebexSDK.Instance.OnUpdateGcName -= UpdateGCName;
             FenvebexSDK.Instance.OnUpdateFbName -= UpdateFbName;
         }
-        EventMgr.Instance.RemoveEventListener<FenvebexUser>(418, UpdateUI);
+        EventMgr.Instance.RemoveEventListener<FenvebexUser>(ECoreEventType.EID_Update_Bind_UI, UpdateUI);
     }
 
     protected override void afterFillContent()

@@ -26,7 +26,7 @@ public class UIAlert_message : UIBase
 
     protected override void addEventListener()
     {
-        EventMgr.Instance.AddEventListener<int>(508, OnAddNotify);
+        EventMgr.Instance.AddEventListener<int>(ECoreEventType.EID_Tips_Notify, OnAddNotify);
     }
 
     /// <summary>
@@ -51,7 +51,7 @@ public class UIAlert_message : UIBase
 
     protected override void removeEventListener()
     {
-        EventMgr.Instance.RemoveEventListener<int>(508, OnAddNotify);
+        EventMgr.Instance.RemoveEventListener<int>(ECoreEventType.EID_Tips_Notify, OnAddNotify);
     }
 
     public override void Dispose()

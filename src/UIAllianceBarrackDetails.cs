@@ -45,8 +45,8 @@ public class UIAllianceBarrackDetails : UIBase
 	protected override void addEventListener()
 	{
 		// 403 refreshes the totals and build progress; 404 adds or updates a single unit entry.
-		EventMgr.Instance.AddEventListener<AllianceBarracksData.BarracksData>(403, UpCreateInfo);
-		EventMgr.Instance.AddEventListener<AllianceBarracksData.BarracksData>(404, UpCreateItemPrefab);
+		EventMgr.Instance.AddEventListener<AllianceBarracksData.BarracksData>(ECoreEventType.EID_Alliance_Create_Arms, UpCreateInfo);
+		EventMgr.Instance.AddEventListener<AllianceBarracksData.BarracksData>(ECoreEventType.EID_Alliance_Create_Arms_Over, UpCreateItemPrefab);
 	}
 
 	protected override void fillContent()
@@ -63,8 +63,8 @@ public class UIAllianceBarrackDetails : UIBase
 
 	protected override void removeEventListener()
 	{
-		EventMgr.Instance.RemoveEventListener<AllianceBarracksData.BarracksData>(403, UpCreateInfo);
-		EventMgr.Instance.RemoveEventListener<AllianceBarracksData.BarracksData>(404, UpCreateItemPrefab);
+		EventMgr.Instance.RemoveEventListener<AllianceBarracksData.BarracksData>(ECoreEventType.EID_Alliance_Create_Arms, UpCreateInfo);
+		EventMgr.Instance.RemoveEventListener<AllianceBarracksData.BarracksData>(ECoreEventType.EID_Alliance_Create_Arms_Over, UpCreateItemPrefab);
 	}
 
 	protected override void afterFillContent()

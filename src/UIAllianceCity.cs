@@ -27,14 +27,14 @@ public class UIAllianceCity : UIBase
         base.onLoadRes(gos);
 
         // This tells listeners the city page has finished loading. Event 352 carries true.
-        EventMgr.Instance.DispatchEvent(new CoreEvent<bool>(352, true));
+        EventMgr.Instance.DispatchEvent(new CoreEvent<bool>(ECoreEventType.EID_ChangButtomDepth, true));
     }
 
     protected override void addEventListener()
     {
-        EventMgr.Instance.AddEventListener<int>(366, Update_Allince_City_Info);
-        EventMgr.Instance.AddEventListener<bool>(390, Event_Update_Flag_State);
-        EventMgr.Instance.AddEventListener<int>(324, Update_War_Count_Event);
+        EventMgr.Instance.AddEventListener<int>(ECoreEventType.EID_Update_Allince_City_Info, Update_Allince_City_Info);
+        EventMgr.Instance.AddEventListener<bool>(ECoreEventType.EID_AllianceCity_Event_Update_Flag, Event_Update_Flag_State);
+        EventMgr.Instance.AddEventListener<int>(ECoreEventType.EID_Set_Main_Btn_Num_State, Update_War_Count_Event);
     }
 
     protected override void fillContent()
@@ -54,9 +54,9 @@ public class UIAllianceCity : UIBase
 
     protected override void removeEventListener()
     {
-        EventMgr.Instance.RemoveEventListener<int>(366, Update_Allince_City_Info);
-        EventMgr.Instance.RemoveEventListener<bool>(390, Event_Update_Flag_State);
-        EventMgr.Instance.RemoveEventListener<int>(324, Update_War_Count_Event);
+        EventMgr.Instance.RemoveEventListener<int>(ECoreEventType.EID_Update_Allince_City_Info, Update_Allince_City_Info);
+        EventMgr.Instance.RemoveEventListener<bool>(ECoreEventType.EID_AllianceCity_Event_Update_Flag, Event_Update_Flag_State);
+        EventMgr.Instance.RemoveEventListener<int>(ECoreEventType.EID_Set_Main_Btn_Num_State, Update_War_Count_Event);
     }
 
     protected override void afterFillContent()
@@ -586,7 +586,7 @@ public class UIAllianceCity : UIBase
     {
         UserCastleInfo info = DataMgr.Instance.GetCurCastleInfo();
         Vctor2 POS = new Vctor2(info.PosX, info.PosY);
-        EventMgr.Instance.DispatchEvent<Vctor2>(new CoreEvent<Vctor2>(323, POS));
+        EventMgr.Instance.DispatchEvent<Vctor2>(new CoreEvent<Vctor2>(ECoreEventType.EID_ChangeMap_Link, POS));
 
         // The half-second delay gives listeners of event 323 time to react before the page closes.
         Invoke("Close_Page", 0.5f);

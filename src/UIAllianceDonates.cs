@@ -47,7 +47,7 @@ public class UIAllianceDonates : UIBase
 
     protected override void addEventListener()
     {
-        EventMgr.Instance.AddEventListener<bool>(204, GetTroopInfoDone);
+        EventMgr.Instance.AddEventListener<bool>(ECoreEventType.EID_GetmarchPrepareInfo, GetTroopInfoDone);
     }
 
     /// <summary>
@@ -75,7 +75,7 @@ public class UIAllianceDonates : UIBase
 
     protected override void removeEventListener()
     {
-        EventMgr.Instance.RemoveEventListener<bool>(204, GetTroopInfoDone);
+        EventMgr.Instance.RemoveEventListener<bool>(ECoreEventType.EID_GetmarchPrepareInfo, GetTroopInfoDone);
     }
 
     protected override void afterFillContent()

@@ -43,7 +43,7 @@ public class UIAllianceEditName : UIBase
 
     protected override void addEventListener()
     {
-        EventMgr.Instance.AddEventListener<bool>(241, RefreshRankTab);
+        EventMgr.Instance.AddEventListener<bool>(ECoreEventType.EID_RefreshRankNameEdit, RefreshRankTab);
     }
 
     /// <summary>
@@ -61,7 +61,7 @@ public class UIAllianceEditName : UIBase
 
     protected override void removeEventListener()
     {
-        EventMgr.Instance.RemoveEventListener<bool>(241, RefreshRankTab);
+        EventMgr.Instance.RemoveEventListener<bool>(ECoreEventType.EID_RefreshRankNameEdit, RefreshRankTab);
     }
 
     protected override void afterFillContent()

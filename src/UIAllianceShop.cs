@@ -78,7 +78,7 @@ public class UIAllianceShop : UIBase
 
         // Event 366 updates the shown alliance contribution; it is removed again in
         // removeEventListener under the same id.
-        EventMgr.Instance.AddEventListener<int>(366, Update_Allince_City_Info);
+        EventMgr.Instance.AddEventListener<int>(ECoreEventType.EID_Update_Allince_City_Info, Update_Allince_City_Info);
     }
     //联盟款项更新
     private void Update_Allince_City_Info(CoreEvent<int> e)
@@ -133,7 +133,7 @@ public class UIAllianceShop : UIBase
         EventSysteam.UptateAShopUI -= UptateAShopUIFunc;
         EventSysteam.ABuyReturn -= ABuyReturnFunc;
 
-        EventMgr.Instance.RemoveEventListener<int>(366, Update_Allince_City_Info);
+        EventMgr.Instance.RemoveEventListener<int>(ECoreEventType.EID_Update_Allince_City_Info, Update_Allince_City_Info);
     }
 
     protected override void afterFillContent()

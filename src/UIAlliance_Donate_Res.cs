@@ -57,7 +57,7 @@ public class UIAlliance_Donate_Res : UIBase {
 
     protected override void addEventListener()
     {
-        EventMgr.Instance.AddEventListener<int>(379, Event_Init_My_Rank);
+        EventMgr.Instance.AddEventListener<int>(ECoreEventType.EID_Alliance_ranking_Event_Init_My_Rank, Event_Init_My_Rank);
     }
 
     protected override void fillContent()
@@ -82,7 +82,7 @@ public class UIAlliance_Donate_Res : UIBase {
 
     protected override void removeEventListener()
     {
-        EventMgr.Instance.RemoveEventListener<int>(379, Event_Init_My_Rank);
+        EventMgr.Instance.RemoveEventListener<int>(ECoreEventType.EID_Alliance_ranking_Event_Init_My_Rank, Event_Init_My_Rank);
     }
     void Event_Init_My_Rank(CoreEvent<int> arg)
     {

@@ -35,7 +35,7 @@ public class UIBattleMass : UIBase
 
 	protected override void addEventListener()
 	{
-		EventMgr.Instance.AddEventListener<BattleMassMessage>(406, UpdateMarch);
+		EventMgr.Instance.AddEventListener<BattleMassMessage>(ECoreEventType.EID_Battle_Join_Mass, UpdateMarch);
 		EventSysteam.UpdateUserGold += ShowGold;
 	}
 	
@@ -50,7 +50,7 @@ public class UIBattleMass : UIBase
 
 	protected override void removeEventListener()
 	{
-		EventMgr.Instance.RemoveEventListener<BattleMassMessage>(406,UpdateMarch);
+		EventMgr.Instance.RemoveEventListener<BattleMassMessage>(ECoreEventType.EID_Battle_Join_Mass,UpdateMarch);
 		EventSysteam.UpdateUserGold -= ShowGold;
 	}
 	

@@ -87,7 +87,7 @@ public class UICityOverview : UIBase
     {
         // Each listener added here must have a matching removal in removeEventListener with the
         // same event id and handler.
-        EventMgr.Instance.AddEventListener<bool>(211, RefreshCastleInfo);
+        EventMgr.Instance.AddEventListener<bool>(ECoreEventType.EID_RefreshOverview, RefreshCastleInfo);
         EventMgr.Instance.AddEventListener<UserCastleInfo>(446, UpdateCityRace);
         EventSysteam.Open_CityReName += Open_ReNameFunc;
     }
@@ -108,7 +108,7 @@ public class UICityOverview : UIBase
 
     protected override void removeEventListener()
     {
-        EventMgr.Instance.RemoveEventListener<bool>(211, RefreshCastleInfo);
+        EventMgr.Instance.RemoveEventListener<bool>(ECoreEventType.EID_RefreshOverview, RefreshCastleInfo);
         EventMgr.Instance.RemoveEventListener<UserCastleInfo>(446, UpdateCityRace);
         EventSysteam.Open_CityReName -= Open_ReNameFunc;
     }

@@ -77,7 +77,7 @@ public class UIEmail_System : Email_Base
     {
         // Event 503 is the reward-claim reply. removeEventListener must remove the same handler,
         // or a closed page keeps receiving it.
-        EventMgr.Instance.AddEventListener<bool>(503, Get_Reward_Success);
+        EventMgr.Instance.AddEventListener<bool>(ECoreEventType.EID_Email_Get_Reward_Success, Get_Reward_Success);
 
       
     }
@@ -100,7 +100,7 @@ public class UIEmail_System : Email_Base
     }
     protected override void removeEventListener()
     {
-        EventMgr.Instance.RemoveEventListener<bool>(503, Get_Reward_Success);
+        EventMgr.Instance.RemoveEventListener<bool>(ECoreEventType.EID_Email_Get_Reward_Success, Get_Reward_Success);
      
     }
 
@@ -501,7 +501,7 @@ public class UIEmail_System : Email_Base
     {
         // Event 502 with the list number lets other screens mark this mail as claimed. The button
         // here is then disabled but stays visible.
-        EventMgr.Instance.DispatchEvent(new CoreEvent<int>(502, m_cur_num));
+        EventMgr.Instance.DispatchEvent(new CoreEvent<int>(ECoreEventType.EID_Get_email_Gift_byid, m_cur_num));
         m_btn_Reward.isEnabled = false;
     }
     private void OnClosePanel(GameObject go)

@@ -41,13 +41,13 @@ public class UIEmail_Total : UIBase
     {
         base.onLoadRes(gos);
         // Event 352 is sent both on load and on Dispose.
-        EventMgr.Instance.DispatchEvent(new CoreEvent<bool>(352, true));
+        EventMgr.Instance.DispatchEvent(new CoreEvent<bool>(ECoreEventType.EID_ChangButtomDepth, true));
     }
 
     protected override void addEventListener()
     {
       
-        EventMgr.Instance.AddEventListener<int>(334, UpdateEmailItem);
+        EventMgr.Instance.AddEventListener<int>(ECoreEventType.EID_UpdateEmailItem, UpdateEmailItem);
 
    
 
@@ -71,7 +71,7 @@ public class UIEmail_Total : UIBase
 
     protected override void removeEventListener()
     {
-        EventMgr.Instance.RemoveEventListener<int>(334, UpdateEmailItem);
+        EventMgr.Instance.RemoveEventListener<int>(ECoreEventType.EID_UpdateEmailItem, UpdateEmailItem);
     
 
     }
@@ -92,8 +92,8 @@ public class UIEmail_Total : UIBase
         DataMgr.Instance.EmailDataMgr.email_unread_num_list.Clear();
 
         // Event 324 with argument 4 refreshes the main UI, per the existing note.
-        EventMgr.Instance.DispatchEvent(new CoreEvent<int>(324, 4)); ;//刷新gt
-        EventMgr.Instance.DispatchEvent(new CoreEvent<bool>(352, true));
+        EventMgr.Instance.DispatchEvent(new CoreEvent<int>(ECoreEventType.EID_Set_Main_Btn_Num_State, 4)); ;//刷新gt
+        EventMgr.Instance.DispatchEvent(new CoreEvent<bool>(ECoreEventType.EID_ChangButtomDepth, true));
         base.Dispose();
     }
 
@@ -264,7 +264,7 @@ public class UIEmail_Total : UIBase
     private void OnClosePanel(GameObject go)
     {
         // Closing is requested through event 248 with argument 4, not by calling Close directly.
-        EventMgr.Instance.DispatchEvent(new CoreEvent<int>(248, 4));
+        EventMgr.Instance.DispatchEvent(new CoreEvent<int>(ECoreEventType.EID_PressMainBtmBtn, 4));
     }
     #endregion
 }

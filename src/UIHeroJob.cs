@@ -86,9 +86,9 @@ public class UIHeroJob : UIBase
     {
         // Event ids are paired with the removals in removeEventListener; both lists must change
         // together or a handler outlives the screen.
-        EventMgr.Instance.AddEventListener<uint>(419, UnlockJob);
-        EventMgr.Instance.AddEventListener<uint>(420, SetHeroJob);
-        EventMgr.Instance.AddEventListener<uint>(428, UpDataJobAttri);
+        EventMgr.Instance.AddEventListener<uint>(ECoreEventType.EID_Unlock_Job, UnlockJob);
+        EventMgr.Instance.AddEventListener<uint>(ECoreEventType.EID_Set_Hero_Job, SetHeroJob);
+        EventMgr.Instance.AddEventListener<uint>(ECoreEventType.EID_Up_Job_Attri, UpDataJobAttri);
     }
 
     protected override void fillContent()
@@ -101,9 +101,9 @@ public class UIHeroJob : UIBase
 
     protected override void removeEventListener()
     {
-        EventMgr.Instance.RemoveEventListener<uint>(419, UnlockJob);
-        EventMgr.Instance.RemoveEventListener<uint>(420, SetHeroJob);
-        EventMgr.Instance.RemoveEventListener<uint>(428, UpDataJobAttri);
+        EventMgr.Instance.RemoveEventListener<uint>(ECoreEventType.EID_Unlock_Job, UnlockJob);
+        EventMgr.Instance.RemoveEventListener<uint>(ECoreEventType.EID_Set_Hero_Job, SetHeroJob);
+        EventMgr.Instance.RemoveEventListener<uint>(ECoreEventType.EID_Up_Job_Attri, UpDataJobAttri);
     }
 
     protected override void afterFillContent()

@@ -74,7 +74,7 @@ public class UIItemMain : UIBase {
     UILabel lbl_Title;
     protected override void fillContent()
     {
-        EventMgr.Instance.DispatchEvent(new CoreEvent<int>(248, 5));
+        EventMgr.Instance.DispatchEvent(new CoreEvent<int>(ECoreEventType.EID_PressMainBtmBtn, 5));
         
         InitPage();
         // m_Data is unboxed as bool, so any non-null data passed to Open must be a bool or this
@@ -359,7 +359,7 @@ public class UIItemMain : UIBase {
     public void Btn_CloseUIPanel()
     {
         DataMgr.Instance.CloseSpacePage();
-        EventMgr.Instance.DispatchEvent(new CoreEvent<int>(396, 5));
+        EventMgr.Instance.DispatchEvent(new CoreEvent<int>(ECoreEventType.EID_MoveDownBottomBtn, 5));
     }
     public void Top_ToggleChange(GameObject go)
     {

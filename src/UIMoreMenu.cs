@@ -37,7 +37,7 @@ public class UIMoreMenu : UIBase
 
     protected override void addEventListener()
     {
-        EventMgr.Instance.AddEventListener<int>(324, Upadte_Item_Count);
+        EventMgr.Instance.AddEventListener<int>(ECoreEventType.EID_Set_Main_Btn_Num_State, Upadte_Item_Count);
     }
 
     protected override void fillContent()
@@ -56,7 +56,7 @@ public class UIMoreMenu : UIBase
 
     protected override void removeEventListener()
     {
-        EventMgr.Instance.RemoveEventListener<int>(324, Upadte_Item_Count);
+        EventMgr.Instance.RemoveEventListener<int>(ECoreEventType.EID_Set_Main_Btn_Num_State, Upadte_Item_Count);
     }
 
     protected override void afterFillContent()
@@ -314,7 +314,7 @@ public class UIMoreMenu : UIBase
         }
         // The menu is left open here: event 248 is sent and the switch request goes out, but Close
         // is not called.
-        EventMgr.Instance.DispatchEvent(new CoreEvent<int>(248, 3));
+        EventMgr.Instance.DispatchEvent(new CoreEvent<int>(ECoreEventType.EID_PressMainBtmBtn, 3));
         NetMgr.Instance.UINetCastleMsg.Send_Switch_City_Request(city.GUID);
     }
 
@@ -875,6 +875,6 @@ public class UIMoreMenu : UIBase
     {
         this.Close();
         // Event 248 with value 3 is sent every time the menu closes from a function button.
-        EventMgr.Instance.DispatchEvent(new CoreEvent<int>(248, 3));////打开更多界面关闭引导
+        EventMgr.Instance.DispatchEvent(new CoreEvent<int>(ECoreEventType.EID_PressMainBtmBtn, 3));////打开更多界面关闭引导
     }
 }

@@ -91,7 +91,7 @@ public class UIMsgAlliance
             UIMgr.Instance.Open(EUIPage.UI_AllianceMain, createResponse.league_info.league_id);
 
             // Event 216 asks listeners to fetch the alliance list again.
-            EventMgr.Instance.DispatchEvent<int>(new CoreEvent<int>(216, 0)); //重新拉取联盟列表
+            EventMgr.Instance.DispatchEvent<int>(new CoreEvent<int>(ECoreEventType.EID_RefreshProBarHelp, 0)); //重新拉取联盟列表
             NetMgr.Instance.NetMsgAllianceCastle.Get_League_Castle_Request(league.LeagueID);
         }
         else
@@ -195,7 +195,7 @@ public class UIMsgAlliance
             }
             // The whole recommended list is replaced, so an empty reply clears it.
             DataMgr.Instance.LeagueData.UpdateOtherLeagueList(recommendList);
-            EventMgr.Instance.DispatchEvent<bool>(new CoreEvent<bool>(105, true));
+            EventMgr.Instance.DispatchEvent<bool>(new CoreEvent<bool>(ECoreEventType.EID_RefreshJoinLeague, true));
         }  
         else
             UIMgr.Instance.PopupDialog(null, recommResponse.error_code);
@@ -237,12 +237,12 @@ public class UIMsgAlliance
             if (applyResponse.apply_type == 1)
             {
                 SetHasJoinAlliance();  // 设置主界面不要显示联盟未加入按钮
-                EventMgr.Instance.DispatchEvent<int>(new CoreEvent<int>(248, 2));
+                EventMgr.Instance.DispatchEvent<int>(new CoreEvent<int>(ECoreEventType.EID_PressMainBtmBtn, 2));
                 UserLeague self_league = NetUsefulTool.SetLeagueMsgInfo(applyResponse.league_info);
                 DataMgr.Instance.LeagueData.UpdateSelfLeagueInfo(self_league);
                 UIMgr.Instance.AddMainUINotify(I18N.T("union_info_3"));                                       // 申请成功提示
-                EventMgr.Instance.DispatchEvent<int>(new CoreEvent<int>(248, 2));
-                EventMgr.Instance.DispatchEvent<int>(new CoreEvent<int>(216, 0));
+                EventMgr.Instance.DispatchEvent<int>(new CoreEvent<int>(ECoreEventType.EID_PressMainBtmBtn, 2));
+                EventMgr.Instance.DispatchEvent<int>(new CoreEvent<int>(ECoreEventType.EID_RefreshProBarHelp, 0));
 
             }       
             else if (applyResponse.apply_type == 2)
@@ -250,7 +250,7 @@ public class UIMsgAlliance
                 // Marks the alliance the player applied to as pending in the cached recommended
                 // list.
                 DataMgr.Instance.LeagueData.SetSimLeagueApplyed(m_Apply_league_id);
-                EventMgr.Instance.DispatchEvent<bool>(new CoreEvent<bool>(336, true));
+                EventMgr.Instance.DispatchEvent<bool>(new CoreEvent<bool>(ECoreEventType.EID_RefreshMainOther, true));
             }
                 
         }
@@ -298,7 +298,7 @@ public class UIMsgAlliance
             else
                 DataMgr.Instance.LeagueData.UpdateTempLeagueInfo(league_info);
             // The event payload tells listeners which cache was updated.
-            EventMgr.Instance.DispatchEvent<bool>(new CoreEvent<bool>(104, isSelfLeage));
+            EventMgr.Instance.DispatchEvent<bool>(new CoreEvent<bool>(ECoreEventType.EID_RefreshLeagueInfo, isSelfLeage));
         }
         else
             UIMgr.Instance.PopupDialog(null, infoResponse.error_id);
@@ -369,8 +369,8 @@ public class UIMsgAlliance
                 data.LoginTime = memberResponse.member_list[i].last_login_time;
                 DataMgr.Instance.LeagueData.Temp_LeagueMemberData.Add(data);
             }
-            EventMgr.Instance.DispatchEvent<bool>(new CoreEvent<bool>(303, true));
-            EventMgr.Instance.DispatchEvent<int>(new CoreEvent<int>(249, m_Type));
+            EventMgr.Instance.DispatchEvent<bool>(new CoreEvent<bool>(ECoreEventType.EID_Set_Member_Panel, true));
+            EventMgr.Instance.DispatchEvent<int>(new CoreEvent<int>(ECoreEventType.EID_LeagueMemListPop, m_Type));
 		}
         else
             UIMgr.Instance.PopupDialog(null, memberResponse.error_code);
@@ -400,7 +400,7 @@ public class UIMsgAlliance
                 data.fighting = memberResponse.member_list[i].user_power;
                 DataMgr.Instance.LeagueData.Temp_LeagueMemberData.Add(data);
             }
-            EventMgr.Instance.DispatchEvent<bool>(new CoreEvent<bool>(303, false));
+            EventMgr.Instance.DispatchEvent<bool>(new CoreEvent<bool>(ECoreEventType.EID_Set_Member_Panel, false));
         }
         else
             UIMgr.Instance.PopupDialog(null, memberResponse.error_code);
@@ -463,7 +463,7 @@ public class UIMsgAlliance
                     DataMgr.Instance.LeagueData.Temp_LeagueMemberData.RemoveAt(i);
                 }
             }
-            EventMgr.Instance.DispatchEvent<bool>(new CoreEvent<bool>(303, true));
+            EventMgr.Instance.DispatchEvent<bool>(new CoreEvent<bool>(ECoreEventType.EID_Set_Member_Panel, true));
         }
        else if(response.error_code  == 11)
         {
@@ -530,7 +530,7 @@ public class UIMsgAlliance
                 // Rank levels are 1-based on the wire, so level 1 maps to slot 0 of
                 // LeagueRackName; a level of 0 or one above the array length throws here.
                 league.LeagueRackName[response.rank_info.rank_level - 1] = response.rank_info.rank_name;
-				EventMgr.Instance.DispatchEvent<bool>(new CoreEvent<bool>(241, true));
+				EventMgr.Instance.DispatchEvent<bool>(new CoreEvent<bool>(ECoreEventType.EID_RefreshRankNameEdit, true));
             }
         }
         else
@@ -669,7 +669,7 @@ public class UIMsgAlliance
         }
 		// Event 223 carries the help id and is raised for every notify, whichever city it
 		// concerns.
-		EventMgr.Instance.DispatchEvent<ulong>(new CoreEvent<ulong>(223, response.help_id));
+		EventMgr.Instance.DispatchEvent<ulong>(new CoreEvent<ulong>(ECoreEventType.EID_AllianHelpItemUpdate, response.help_id));
 
         UIMgr.Instance.AddMainUINotify(NotifyPicture.Tips_Icon_Help_001,
             I18N.T("prompt_info_84"),
@@ -774,7 +774,7 @@ public class UIMsgAlliance
         has_help_time = 1;
         if (response.help_count <= 0)
         {
-            EventMgr.Instance.DispatchEvent<int>(new CoreEvent<int>(215, response.help_count));
+            EventMgr.Instance.DispatchEvent<int>(new CoreEvent<int>(ECoreEventType.EID_BtnAlliHelpCount, response.help_count));
             return;
         }
         // A non-positive has_time_help is stored as 2, so has_help_time ends up 1 when help_count
@@ -787,7 +787,7 @@ public class UIMsgAlliance
 		{
 			return;
 		}
-        EventMgr.Instance.DispatchEvent<int>(new CoreEvent<int>(215, response.help_count));
+        EventMgr.Instance.DispatchEvent<int>(new CoreEvent<int>(ECoreEventType.EID_BtnAlliHelpCount, response.help_count));
     }
     #endregion
 
@@ -879,7 +879,7 @@ public class UIMsgAlliance
         if (response.error_code == 0)
         {
 			// Event 302 carries the applicant id so that listeners can remove that entry.
-			EventMgr.Instance.DispatchEvent<ulong>(new CoreEvent<ulong>(302, response.reply_id));
+			EventMgr.Instance.DispatchEvent<ulong>(new CoreEvent<ulong>(ECoreEventType.EID_DeleteInvitorItem, response.reply_id));
         }
         else
             UIMgr.Instance.PopupDialog(null, response.error_code);
@@ -1048,8 +1048,8 @@ public class UIMsgAlliance
         {
             // The cached flag is rebuilt from the server's flag, not the one that was sent.
             DataMgr.Instance.LeagueData.UserLeagueInfo.LeagueFlag = new LeagueFlagInfo(response.flag_info);
-            EventMgr.Instance.DispatchEvent<bool>(new CoreEvent<bool>(389, true));
-			EventMgr.Instance.DispatchEvent<bool>(new CoreEvent<bool>(390, true));
+            EventMgr.Instance.DispatchEvent<bool>(new CoreEvent<bool>(ECoreEventType.EID_AllianceMain_Event_Update_Flag, true));
+			EventMgr.Instance.DispatchEvent<bool>(new CoreEvent<bool>(ECoreEventType.EID_AllianceCity_Event_Update_Flag, true));
             UIMgr.Instance.AddMainUINotify(I18N.T("union_flag_6"));
             UIMgr.Instance.Close(EUIPage.UI_Alliance_FlagManagement);
             UIMgr.Instance.Close(EUIPage.UI_AllianceManger);
@@ -1158,7 +1158,7 @@ public class UIMsgAlliance
         {
             // Rewards go out only through event 395; nothing is added to local data here.
             Indent_Reward_Info m_Reward_Info = new Indent_Reward_Info(response.award_info.silver, response.award_info.leagueFund, response.award_info.manuscript, response.award_info.itemID, response.award_info.itemCount);
-            EventMgr.Instance.DispatchEvent<Indent_Reward_Info>(new CoreEvent<Indent_Reward_Info>(395, m_Reward_Info));
+            EventMgr.Instance.DispatchEvent<Indent_Reward_Info>(new CoreEvent<Indent_Reward_Info>(ECoreEventType.EID_Alliance_ACC_Order_Open_Pop, m_Reward_Info));
         }
         else
             UIMgr.Instance.PopupDialog(null, response.error_id);

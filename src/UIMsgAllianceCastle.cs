@@ -178,7 +178,7 @@ public class UIMsgAllianceCastle {
             // alliance level changed.
             DataMgr.Instance.LeagueData.UserLeagueInfo.LeagueLevel = proto.cur_level;
             DataMgr.Instance.LeagueData.UserLeagueInfo.LeagueMaxLevel = proto.max_level;
-            EventMgr.Instance.DispatchEvent(new CoreEvent<bool>(369, true));
+            EventMgr.Instance.DispatchEvent(new CoreEvent<bool>(ECoreEventType.EID_Update_Alliance_strengthPOP, true));
         }
         else
         {
@@ -215,7 +215,7 @@ public class UIMsgAllianceCastle {
             {
                 Log.E("找不到id为{0}的联盟城市建筑",proto.league_build.type);
             }
-            EventMgr.Instance.DispatchEvent(new CoreEvent<bool>(368, true));
+            EventMgr.Instance.DispatchEvent(new CoreEvent<bool>(ECoreEventType.EID_Update_AllianceBuildMgr, true));
         }
         else
         {
@@ -253,7 +253,7 @@ public class UIMsgAllianceCastle {
         s2c_set_league_target_tech_response proto = Serialize.Gamelogic_Deserialize<s2c_set_league_target_tech_response>(msg);
         if (proto.error_code == 0)
         {
-            EventMgr.Instance.DispatchEvent(new CoreEvent<int>(371, 1));
+            EventMgr.Instance.DispatchEvent(new CoreEvent<int>(ECoreEventType.EID_Update_Alliance_DonateTechnology, 1));
         }
         else
         {
@@ -330,7 +330,7 @@ public class UIMsgAllianceCastle {
             _Ally_Tech.level = proto.tech_info.tech_level;
             _Ally_Tech.cur_Point = proto.tech_info.tech_point;
             _Ally_Tech.tech_status = proto.tech_info.tech_status;
-            EventMgr.Instance.DispatchEvent(new CoreEvent<Alliance_Reas_Item_Info>(370, _Ally_Tech));
+            EventMgr.Instance.DispatchEvent(new CoreEvent<Alliance_Reas_Item_Info>(ECoreEventType.EID_Update_AllianceResearch_All, _Ally_Tech));
         }
         else
         {
@@ -416,7 +416,7 @@ public class UIMsgAllianceCastle {
             }
             else
             {
-                EventMgr.Instance.DispatchEvent(new CoreEvent<Alliance_Tech_Base_Info>(373, _BaseInfo)); 
+                EventMgr.Instance.DispatchEvent(new CoreEvent<Alliance_Tech_Base_Info>(ECoreEventType.EID_Update_Alliance_Technology, _BaseInfo)); 
             }
         }
         else
@@ -779,13 +779,13 @@ public class UIMsgAllianceCastle {
         switch (Eventid)
         {
             case 0:
-                EventMgr.Instance.DispatchEvent(new CoreEvent<int>(379, proto.order_rank));
+                EventMgr.Instance.DispatchEvent(new CoreEvent<int>(ECoreEventType.EID_Alliance_ranking_Event_Init_My_Rank, proto.order_rank));
                 break;
             case 1:
-                EventMgr.Instance.DispatchEvent(new CoreEvent<int>(380, proto.order_rank));
+                EventMgr.Instance.DispatchEvent(new CoreEvent<int>(ECoreEventType.EID_Alliance_Technology_Event_Init_My_Rank, proto.order_rank));
                 break;
             case 2:
-                EventMgr.Instance.DispatchEvent(new CoreEvent<int>(392, proto.order_rank));
+                EventMgr.Instance.DispatchEvent(new CoreEvent<int>(ECoreEventType.EID_Alliance_Donate_Event_Init_My_Rank, proto.order_rank));
                 break;
         }
 
@@ -863,7 +863,7 @@ public class UIMsgAllianceCastle {
         s2c_league_make_peace_response proto = Serialize.Gamelogic_Deserialize<s2c_league_make_peace_response>(msg);
         if (proto.error_code == 0)
         {
-            EventMgr.Instance.DispatchEvent(new CoreEvent<bool>(385, true));
+            EventMgr.Instance.DispatchEvent(new CoreEvent<bool>(ECoreEventType.EID_Alliance_Hostile_Update_State0_Request, true));
         }
         else
         {
@@ -887,13 +887,13 @@ public class UIMsgAllianceCastle {
         s2c_league_peace_answer_response proto = Serialize.Gamelogic_Deserialize<s2c_league_peace_answer_response>(msg);
         if (proto.error_code == 0)
         {
-            EventMgr.Instance.DispatchEvent(new CoreEvent<bool>(385, true));
+            EventMgr.Instance.DispatchEvent(new CoreEvent<bool>(ECoreEventType.EID_Alliance_Hostile_Update_State0_Request, true));
         }
         else
         {
             // Event 385 is dispatched on failure as well, so listeners refresh their peace state
             // whatever the outcome. The error dialog follows.
-            EventMgr.Instance.DispatchEvent(new CoreEvent<bool>(385, true));
+            EventMgr.Instance.DispatchEvent(new CoreEvent<bool>(ECoreEventType.EID_Alliance_Hostile_Update_State0_Request, true));
            UIMgr.Instance.PopupDialog(null, (uint)proto.error_code);
         }
     }

@@ -45,9 +45,9 @@ public class UIMsgCastle
             {
                 Log.W("GetPlayerInfo_Response RoleId:" + m_User.UserID, new object[0]);
                 DataMgr.Instance.UpdateUserInfo(m_User);
-                EventMgr.Instance.DispatchEvent<int>(new CoreEvent<int>(4, 0));
+                EventMgr.Instance.DispatchEvent<int>(new CoreEvent<int>(ECoreEventType.EID_MainMenuRefresh, 0));
             }
-            EventMgr.Instance.DispatchEvent<UserGameData>(new CoreEvent<UserGameData>(0xf2, m_User));
+            EventMgr.Instance.DispatchEvent<UserGameData>(new CoreEvent<UserGameData>(ECoreEventType.EID_SetPlayerPanUserData, m_User));
             if (this.isLoginMsg)
             {
                 this.Send_GetCastleInfo_Request(DataMgr.Instance.UserData.UserID, 0);
@@ -599,7 +599,7 @@ public class UIMsgCastle
             if (response.city_id == DataMgr.CCastleGuid)
             {
                 UIMgr.Instance.SetLocklandTag(land);
-                EventMgr.Instance.DispatchEvent<int>(new CoreEvent<int>(4, 0));
+                EventMgr.Instance.DispatchEvent<int>(new CoreEvent<int>(ECoreEventType.EID_MainMenuRefresh, 0));
                 DataMgr.Instance.RemoveTimeQueue(response.city_id, TimeQueueType.UnlockLand, (ulong)((long)land.LandID));
                 Log.G("UnlockReward_Response EventSysteam.Raise_WaitEventComplete_Handle(land.LandID,BuildCompleteType.LandGet)", new object[0]);
                 EventSysteam.Raise_WaitEventComplete_Handle(BuildCompleteType.Resp, new int[]
@@ -649,11 +649,11 @@ public class UIMsgCastle
                 ImmediateData mData = new ImmediateData((int)response.actual_gold, (int)response.actual_time);
                 if (mType == TimeQueueType.Building || mType == TimeQueueType.Develop)
                 {
-                    EventMgr.Instance.DispatchEvent<ImmediateData>(new CoreEvent<ImmediateData>(221, mData));
+                    EventMgr.Instance.DispatchEvent<ImmediateData>(new CoreEvent<ImmediateData>(ECoreEventType.EID_ImmediateBuild, mData));
                 }
                 else if (mType == TimeQueueType.UnlockLand)
                 {
-                    EventMgr.Instance.DispatchEvent<ImmediateData>(new CoreEvent<ImmediateData>(222, mData));
+                    EventMgr.Instance.DispatchEvent<ImmediateData>(new CoreEvent<ImmediateData>(ECoreEventType.EID_ImmediateUnlock, mData));
                 }
             }
             else
@@ -798,7 +798,7 @@ public class UIMsgCastle
             if (response.city_level == 5 && DataMgr.Instance.GetCastleCount(0) == 1)
             {
                 DataMgr.Instance.UpdateCityRace(response.city_id, (RaceType)response.city_race);
-                EventMgr.Instance.DispatchEvent<int>(new CoreEvent<int>(4, 2));
+                EventMgr.Instance.DispatchEvent<int>(new CoreEvent<int>(ECoreEventType.EID_MainMenuRefresh, 2));
                 UIMgr.Instance.AddMainUINotify(string.Format(I18N.T("prompt_info_19"), ((RaceType)response.city_race).ToString()), NotifyPicture.Null);
             }
             UIMgr.Instance.AddMainUINotify(string.Format(I18N.T("prompt_info_35"), response.city_level), NotifyPicture.Null);
@@ -846,12 +846,12 @@ public class UIMsgCastle
         AddSpeedData mData = new AddSpeedData(response.expend_speed, response.time_speed);
         if (mType == TimeQueueType.Troop || mType == TimeQueueType.Trap)
         {
-            EventMgr.Instance.DispatchEvent<AddSpeedData>(new CoreEvent<AddSpeedData>(102, mData));
-            EventMgr.Instance.DispatchEvent<bool>(new CoreEvent<bool>(204, true));
+            EventMgr.Instance.DispatchEvent<AddSpeedData>(new CoreEvent<AddSpeedData>(ECoreEventType.EID_GetTrainingData, mData));
+            EventMgr.Instance.DispatchEvent<bool>(new CoreEvent<bool>(ECoreEventType.EID_GetmarchPrepareInfo, true));
         }
         else if (mType == TimeQueueType.Recover_Troop || mType == TimeQueueType.Recover_Trap)
         {
-            EventMgr.Instance.DispatchEvent<AddSpeedData>(new CoreEvent<AddSpeedData>(237, mData));
+            EventMgr.Instance.DispatchEvent<AddSpeedData>(new CoreEvent<AddSpeedData>(ECoreEventType.EID_SetTreatArmyPan, mData));
         }
         this.RechangeArmyData((int)response.city_id, response.oper_type, response.army_list);
         EventSysteam.Raise_WaitEventComplete_Handle(BuildCompleteType.Resp, new int[]
@@ -994,7 +994,7 @@ public class UIMsgCastle
             this.isSend_TrainOrTrap_Request = false;
         }
         UIMgr.Instance.Close(EUIPage.UI_Popup);
-        EventMgr.Instance.DispatchEvent<bool>(new CoreEvent<bool>(601, true));
+        EventMgr.Instance.DispatchEvent<bool>(new CoreEvent<bool>(ECoreEventType.EID_UITrain_Fire, true));
         s2c_create_fire_army_trap_response response = Serialize.Gamelogic_Deserialize<s2c_create_fire_army_trap_response>(msg);
         if (response.error_code == 0)
         {
@@ -1070,7 +1070,7 @@ public class UIMsgCastle
             if (response.march_event != 4 && response.march_event != 8 && bar_Data.BarObj != null)
             {
                 bar_Data.BarObj.BarFinished();
-                EventMgr.Instance.DispatchEvent<BarInfo>(new CoreEvent<BarInfo>(212, bar_Data));
+                EventMgr.Instance.DispatchEvent<BarInfo>(new CoreEvent<BarInfo>(ECoreEventType.EID_SpeedUpBarFinished, bar_Data));
                 mFini = true;
             }
         }
@@ -1132,15 +1132,15 @@ public class UIMsgCastle
         switch (response.name_type)
         {
             case Repetition_Name_Type.Repetition_Name_League_Name:
-                EventMgr.Instance.DispatchEvent<bool>(new CoreEvent<bool>(107, response.is_repetition));
+                EventMgr.Instance.DispatchEvent<bool>(new CoreEvent<bool>(ECoreEventType.EID_CheckCreatLeaName, response.is_repetition));
                 break;
 
             case Repetition_Name_Type.Repetition_Name_League_Tag:
-                EventMgr.Instance.DispatchEvent<bool>(new CoreEvent<bool>(108, response.is_repetition));
+                EventMgr.Instance.DispatchEvent<bool>(new CoreEvent<bool>(ECoreEventType.EID_CheckCreatLeaTag, response.is_repetition));
                 break;
 
             case Repetition_Name_Type.Repetition_Name_City_Name:
-                EventMgr.Instance.DispatchEvent<bool>(new CoreEvent<bool>(109, response.is_repetition));
+                EventMgr.Instance.DispatchEvent<bool>(new CoreEvent<bool>(ECoreEventType.EID_CheckCreatCityName, response.is_repetition));
                 break;
         }
     }
@@ -1306,17 +1306,17 @@ public class UIMsgCastle
                                 string mTypedel = FGetTableValue.Get_Buff_Effect_Str(response.buff_info_list[k].buff_id / 1000u, "type");
                                 if (mTypedel == "2")
                                 {
-                                    EventMgr.Instance.DispatchEvent<bool>(new CoreEvent<bool>(393, true));
+                                    EventMgr.Instance.DispatchEvent<bool>(new CoreEvent<bool>(ECoreEventType.EID_OnSet_Magic_Debuff_Effect, true));
                                     return;
                                 }
                             }
                             else if (response.buff_info_list[k].buff_id == 10100u)
                             {
-                                EventMgr.Instance.DispatchEvent<bool>(new CoreEvent<bool>(393, true));
+                                EventMgr.Instance.DispatchEvent<bool>(new CoreEvent<bool>(ECoreEventType.EID_OnSet_Magic_Debuff_Effect, true));
                                 return;
                             }
                         }
-                        EventMgr.Instance.DispatchEvent<bool>(new CoreEvent<bool>(393, false));
+                        EventMgr.Instance.DispatchEvent<bool>(new CoreEvent<bool>(ECoreEventType.EID_OnSet_Magic_Debuff_Effect, false));
                         break;
 
                     case 3:
@@ -1365,8 +1365,8 @@ public class UIMsgCastle
                     }
                     this.UpCityBuffState(response.castle_id, bufflist[i].buff_id);
                 }
-                EventMgr.Instance.DispatchEvent<int>(new CoreEvent<int>(228, response.buff_type));
-                EventMgr.Instance.DispatchEvent<int>(new CoreEvent<int>(244, response.buff_type));
+                EventMgr.Instance.DispatchEvent<int>(new CoreEvent<int>(ECoreEventType.EID_SetBuffList, response.buff_type));
+                EventMgr.Instance.DispatchEvent<int>(new CoreEvent<int>(ECoreEventType.EID_SetPlayerPanItemBuff, response.buff_type));
             }
         }
         else
@@ -1407,7 +1407,7 @@ public class UIMsgCastle
                 CityTechInfo mInfo = NetUsefulTool.SetTechMsgInfo(response.tech_list[j]);
                 DataMgr.Instance.TechMgr.AddTechInfo(mInfo);
             }
-            EventMgr.Instance.DispatchEvent<int>(new CoreEvent<int>(232, 0));
+            EventMgr.Instance.DispatchEvent<int>(new CoreEvent<int>(ECoreEventType.EID_SetTechPanel, 0));
         }
         else
         {
@@ -1441,7 +1441,7 @@ public class UIMsgCastle
             mBar.PassSeds = response.tech_info.total_time - response.tech_info.left_time;
             mBar.BarCount = (long)(mInfo.Level + 1);
             DataMgr.Instance.AddCityTimeQueue(mBar);
-            EventMgr.Instance.DispatchEvent<CityTechInfo>(new CoreEvent<CityTechInfo>(233, mInfo));
+            EventMgr.Instance.DispatchEvent<CityTechInfo>(new CoreEvent<CityTechInfo>(ECoreEventType.EID_UpdateTechPanel, mInfo));
             EventSysteam.Raise_WaitEventComplete_Handle(BuildCompleteType.Resp, new int[]
 			{
 				2903,
@@ -1860,7 +1860,7 @@ public class UIMsgCastle
             {
                 case ATTR_MSG_TYPE.ATTR_TYPE_HAS_NEW_CARD_HELP:
                     NetMgr.Instance.UINetAlliaceMsg.UpHelpState(0);
-                    EventMgr.Instance.DispatchEvent<int>(new CoreEvent<int>(215, 0));
+                    EventMgr.Instance.DispatchEvent<int>(new CoreEvent<int>(ECoreEventType.EID_BtnAlliHelpCount, 0));
                     break;
 
                 case ATTR_MSG_TYPE.ATTR_TYPE_HAS_NEW_HERO_EVENT:

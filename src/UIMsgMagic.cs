@@ -518,7 +518,7 @@ public class UIMsgMagic
         }
         else
         {
-            EventMgr.Instance.DispatchEvent(new CoreEvent<bool>(327, true));
+            EventMgr.Instance.DispatchEvent(new CoreEvent<bool>(ECoreEventType.EID_ReleaseSkill_fail, true));
             // The text key is built from the code; for example, error code 12 looks up "error_12".
             UIMgr.Instance.AddMainUINotify(I18N.T(string.Format("error_{0}", response.error_code)));
         }

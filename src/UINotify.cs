@@ -46,7 +46,7 @@ public class UINotify : UIBase
 
     protected override void addEventListener()
     {
-        EventMgr.Instance.AddEventListener<NotifyInfo>(7, OnAddNotify);
+        EventMgr.Instance.AddEventListener<NotifyInfo>(ECoreEventType.EID_AddNotify, OnAddNotify);
     }
 
     protected override void fillContent()
@@ -65,7 +65,7 @@ public class UINotify : UIBase
 
     protected override void removeEventListener()
     {
-        EventMgr.Instance.RemoveEventListener<NotifyInfo>(7, OnAddNotify);
+        EventMgr.Instance.RemoveEventListener<NotifyInfo>(ECoreEventType.EID_AddNotify, OnAddNotify);
     }
 
     protected override void afterFillContent()

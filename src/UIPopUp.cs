@@ -176,7 +176,7 @@ public class UIPopUp : UIBase
     {
         // Event 103 carries the answer, 1 for confirm, tagged with this page's ID and PageID so
         // the caller can match it to its own dialog.
-        var ed = new CoreDialogEvent<int>(103, 1)
+        var ed = new CoreDialogEvent<int>(ECoreEventType.EID_PopupReturn, 1)
         {
             TargetSeqId = m_uiData.ID,
             PageID = m_uiData.PageID
@@ -187,7 +187,7 @@ public class UIPopUp : UIBase
 
     private void OnClickCancel(GameObject go)
     {
-        var ed = new CoreDialogEvent<int>(103, 1)
+        var ed = new CoreDialogEvent<int>(ECoreEventType.EID_PopupReturn, 1)
         {
             TargetSeqId = m_uiData.ID,
             PageID = m_uiData.PageID
@@ -199,7 +199,7 @@ public class UIPopUp : UIBase
     private void OnCancel(GameObject go)
     {
         // Sends 0 to report that the choice dialog was refused.
-        var ed = new CoreDialogEvent<int>(103, 0)
+        var ed = new CoreDialogEvent<int>(ECoreEventType.EID_PopupReturn, 0)
         {
             TargetSeqId = m_uiData.ID,
             PageID = m_uiData.PageID

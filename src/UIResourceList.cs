@@ -348,7 +348,7 @@ public class UIResourceList : UIBase
     {
         // This event is raised before Close. Listeners for it therefore run while the panel is
         // still open.
-        EventMgr.Instance.DispatchEvent(new CoreEvent<bool>(413, true));
+        EventMgr.Instance.DispatchEvent(new CoreEvent<bool>(ECoreEventType.EID_Close_Resource_List, true));
         Close();
     }
 

@@ -52,7 +52,7 @@ public class UIReward : UIBase
     {
         // Rewards raised through this event while the window is open are queued and shown after
         // the current one.
-        EventMgr.Instance.AddEventListener<RewardUIData>(354, OnAdd_Reward);
+        EventMgr.Instance.AddEventListener<RewardUIData>(ECoreEventType.EID_OnAdd_Reward, OnAdd_Reward);
 
     }
     protected override void fillContent()
@@ -75,7 +75,7 @@ public class UIReward : UIBase
     }
     protected override void removeEventListener()
     {
-         EventMgr.Instance.RemoveEventListener<RewardUIData>(354, OnAdd_Reward);
+         EventMgr.Instance.RemoveEventListener<RewardUIData>(ECoreEventType.EID_OnAdd_Reward, OnAdd_Reward);
     }
     protected override void afterFillContent()
     {

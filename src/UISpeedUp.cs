@@ -64,10 +64,10 @@ public class UISpeedUp : UIBase
     {
         // Every subscription here must have a matching removal in removeEventListener, or the
         // closed page keeps receiving events.
-        EventMgr.Instance.AddEventListener<BarInfo>(212, BarFinishedClose);
-        EventMgr.Instance.AddEventListener<int>(234, OnRefreshProgressBar);
-        EventMgr.Instance.AddEventListener<int>(359, Update_Info);
-        EventMgr.Instance.AddEventListener<int>(24, ConnectLogic);
+        EventMgr.Instance.AddEventListener<BarInfo>(ECoreEventType.EID_SpeedUpBarFinished, BarFinishedClose);
+        EventMgr.Instance.AddEventListener<int>(ECoreEventType.EID_RefreshSpeedUIBar, OnRefreshProgressBar);
+        EventMgr.Instance.AddEventListener<int>(ECoreEventType.EID_Update_InfoSpeedUIBar, Update_Info);
+        EventMgr.Instance.AddEventListener<int>(ECoreEventType.EID_ReConnectSucceed, ConnectLogic);
         EventSysteam.NotifyItem += CheckIsHaveItem;
         EventSysteam.UpdateUserGold += ShowGold;
         EventSysteam.NotifySpeed += AdvanceSpeedExpression;
@@ -98,10 +98,10 @@ public class UISpeedUp : UIBase
     /// </summary>
     protected override void removeEventListener()
     {
-        EventMgr.Instance.RemoveEventListener<BarInfo>(212, BarFinishedClose);
-        EventMgr.Instance.RemoveEventListener<int>(234, OnRefreshProgressBar);
-        EventMgr.Instance.RemoveEventListener<int>(359, Update_Info);
-        EventMgr.Instance.RemoveEventListener<int>(24, ConnectLogic);
+        EventMgr.Instance.RemoveEventListener<BarInfo>(ECoreEventType.EID_SpeedUpBarFinished, BarFinishedClose);
+        EventMgr.Instance.RemoveEventListener<int>(ECoreEventType.EID_RefreshSpeedUIBar, OnRefreshProgressBar);
+        EventMgr.Instance.RemoveEventListener<int>(ECoreEventType.EID_Update_InfoSpeedUIBar, Update_Info);
+        EventMgr.Instance.RemoveEventListener<int>(ECoreEventType.EID_ReConnectSucceed, ConnectLogic);
         EventSysteam.NotifyItem -= CheckIsHaveItem;
         EventSysteam.UpdateUserGold -= ShowGold;
         EventSysteam.NotifySpeed -= AdvanceSpeedExpression;
@@ -462,7 +462,7 @@ public class UISpeedUp : UIBase
         }
         // Tells listeners that the speed-up page has closed before it is closed.
         EventMgr.Instance.DispatchEvent<EUIPage>(
-            new CoreEvent<EUIPage>(430, EUIPage.UI_SpeedUp));
+            new CoreEvent<EUIPage>(ECoreEventType.EID_Refresh_UI, EUIPage.UI_SpeedUp));
         Close();
     }
 

@@ -171,9 +171,9 @@ public class UITraining : UIBase
 
     protected override void addEventListener()
     {
-        EventMgr.Instance.AddEventListener<AddSpeedData>(102, OnFillPage);
-        EventMgr.Instance.AddEventListener<BarInfo>(200, TimeBarFinish);
-        EventMgr.Instance.AddEventListener<int>(236, OnRefreshProgressBar);
+        EventMgr.Instance.AddEventListener<AddSpeedData>(ECoreEventType.EID_GetTrainingData, OnFillPage);
+        EventMgr.Instance.AddEventListener<BarInfo>(ECoreEventType.EID_TrainBarFinish, TimeBarFinish);
+        EventMgr.Instance.AddEventListener<int>(ECoreEventType.EID_RefreshTrainBar, OnRefreshProgressBar);
     }
 
     protected override void fillContent()
@@ -204,11 +204,11 @@ public class UITraining : UIBase
 
     protected override void removeEventListener()
     {
-        EventMgr.Instance.RemoveEventListener<AddSpeedData>(102, OnFillPage);
-        EventMgr.Instance.RemoveEventListener<BarInfo>(200, TimeBarFinish);
-        EventMgr.Instance.RemoveEventListener<int>(236, OnRefreshProgressBar);
-        EventMgr.Instance.RemoveEventListener<bool>(601, MsgFireNet);
-        EventMgr.Instance.RemoveEventListener<bool>(601, MsgTrainNet);
+        EventMgr.Instance.RemoveEventListener<AddSpeedData>(ECoreEventType.EID_GetTrainingData, OnFillPage);
+        EventMgr.Instance.RemoveEventListener<BarInfo>(ECoreEventType.EID_TrainBarFinish, TimeBarFinish);
+        EventMgr.Instance.RemoveEventListener<int>(ECoreEventType.EID_RefreshTrainBar, OnRefreshProgressBar);
+        EventMgr.Instance.RemoveEventListener<bool>(ECoreEventType.EID_UITrain_Fire, MsgFireNet);
+        EventMgr.Instance.RemoveEventListener<bool>(ECoreEventType.EID_UITrain_Fire, MsgTrainNet);
     }
 
     protected override void afterFillContent()
@@ -1145,7 +1145,7 @@ public class UITraining : UIBase
         Log.W("UITraining    Btn_SendTrainMsg() Send_TrainOrTrap_Request");
         // The listener for 601 is added per request and removes itself when the reply arrives,
         // after which the screen closes.
-        EventMgr.Instance.AddEventListener<bool>(601, MsgTrainNet);
+        EventMgr.Instance.AddEventListener<bool>(ECoreEventType.EID_UITrain_Fire, MsgTrainNet);
 		NetMgr.Instance.UINetCastleMsg.Send_TrainOrTrap_Request(DataMgr.CCastleGuid, SelArmyID, value, DataMgr.Instance.CSGridInfo.CityLandID, 0);
 
         if (armygather.Instance.AllCityParentGroup.Count == 0)
@@ -1159,7 +1159,7 @@ public class UITraining : UIBase
     }
     private void MsgTrainNet(CoreEvent<bool> e)
     {
-        EventMgr.Instance.RemoveEventListener<bool>(601, MsgTrainNet);
+        EventMgr.Instance.RemoveEventListener<bool>(ECoreEventType.EID_UITrain_Fire, MsgTrainNet);
         UIMgr.Instance.Close(EUIPage.UI_Training);
     }
 
@@ -1655,14 +1655,14 @@ public class UITraining : UIBase
         int value = 0;
         int.TryParse(Input_FireNum.value, out value);
         Log.W("UITraining    Btn_SendFireMsg() Send_TrainOrTrap_Request");
-        EventMgr.Instance.AddEventListener<bool>(601, MsgFireNet);
+        EventMgr.Instance.AddEventListener<bool>(ECoreEventType.EID_UITrain_Fire, MsgFireNet);
         NetMgr.Instance.UINetCastleMsg.Send_TrainOrTrap_Request(DataMgr.CCastleGuid, SelArmyID, value, DataMgr.Instance.CSGridInfo.CityLandID, 1);
     }
 
     private void MsgFireNet(CoreEvent<bool> e)
     {
         Debug.Log("DFDFD");
-        EventMgr.Instance.RemoveEventListener<bool>(601, MsgFireNet);
+        EventMgr.Instance.RemoveEventListener<bool>(ECoreEventType.EID_UITrain_Fire, MsgFireNet);
             NetMgr.Instance.UINetCastleMsg.Send_ArmyInfo_Request(DataMgr.CCastleGuid, isTroopMenu ? TimeQueueType.Troop : TimeQueueType.Trap);
             CloseTraining();
     }

@@ -116,7 +116,7 @@ public class UIUserBattleMassItem : UIBase
             BattleMassDataMgr.Instance.ItemBattleMass.itemId = selectItemId;
             BattleMassDataMgr.Instance.ItemBattleMass.userItemNum = selectItmeNum;
             BattleMassDataMgr.Instance.itemLastMarchTime = itemMarchTimer;
-            EventMgr.Instance.DispatchEvent(new CoreEvent<bool>(407, true));
+            EventMgr.Instance.DispatchEvent(new CoreEvent<bool>(ECoreEventType.EID_Battle_Mass_User_Item, true));
             Close();
         }));
       

@@ -75,11 +75,11 @@ public class UIEmail_ReadEnter : UIBase
 
     protected override void addEventListener()
     {
-        EventMgr.Instance.AddEventListener<int>(313, Readed_email_byid);
-        EventMgr.Instance.AddEventListener<int>(325, Delete_email_byid);
-        EventMgr.Instance.AddEventListener<int>(337, Collect_email_byid);
-        EventMgr.Instance.AddEventListener<int>(338, DeCollect_email_byid);
-        EventMgr.Instance.AddEventListener<int>(502, Get_email_Gift_byid);
+        EventMgr.Instance.AddEventListener<int>(ECoreEventType.EID_Readed_email_byid, Readed_email_byid);
+        EventMgr.Instance.AddEventListener<int>(ECoreEventType.EID_Delete_email_byid, Delete_email_byid);
+        EventMgr.Instance.AddEventListener<int>(ECoreEventType.EID_Collect_email_byid, Collect_email_byid);
+        EventMgr.Instance.AddEventListener<int>(ECoreEventType.EID_DeCollect_email_byid, DeCollect_email_byid);
+        EventMgr.Instance.AddEventListener<int>(ECoreEventType.EID_Get_email_Gift_byid, Get_email_Gift_byid);
     }
 
     protected override void fillContent()
@@ -103,11 +103,11 @@ public class UIEmail_ReadEnter : UIBase
 
     protected override void removeEventListener()
     {
-        EventMgr.Instance.RemoveEventListener<int>(313, Readed_email_byid);
-        EventMgr.Instance.RemoveEventListener<int>(325, Delete_email_byid);
-        EventMgr.Instance.RemoveEventListener<int>(337, Collect_email_byid);
-        EventMgr.Instance.RemoveEventListener<int>(338, DeCollect_email_byid);
-        EventMgr.Instance.RemoveEventListener<int>(502, Get_email_Gift_byid);
+        EventMgr.Instance.RemoveEventListener<int>(ECoreEventType.EID_Readed_email_byid, Readed_email_byid);
+        EventMgr.Instance.RemoveEventListener<int>(ECoreEventType.EID_Delete_email_byid, Delete_email_byid);
+        EventMgr.Instance.RemoveEventListener<int>(ECoreEventType.EID_Collect_email_byid, Collect_email_byid);
+        EventMgr.Instance.RemoveEventListener<int>(ECoreEventType.EID_DeCollect_email_byid, DeCollect_email_byid);
+        EventMgr.Instance.RemoveEventListener<int>(ECoreEventType.EID_Get_email_Gift_byid, Get_email_Gift_byid);
     }
 
     public override void Dispose()
@@ -688,7 +688,7 @@ public class UIEmail_ReadEnter : UIBase
     {
         UIMgr.Instance.Show(EUIPage.UI_Email_Total);
         // Event 334 reports the category being left, so the overview screen can refresh it.
-        EventMgr.Instance.DispatchEvent(new CoreEvent<int>(334, m_EmailType));
+        EventMgr.Instance.DispatchEvent(new CoreEvent<int>(ECoreEventType.EID_UpdateEmailItem, m_EmailType));
         Close();
 
         DataMgr.Instance.CloseSpacePage();

@@ -242,7 +242,7 @@ public class CastlePopGuider : UIGuider
         yield return new WaitForSeconds(0.2f);
         if (UIMgr.Instance.isTouchPanelOpen)
         {
-            EventMgr.Instance.DispatchEvent<string>(new CoreEvent<string>(375, m_click_region));
+            EventMgr.Instance.DispatchEvent<string>(new CoreEvent<string>(ECoreEventType.EID_TouchPanel_Show_Guide, m_click_region));
         }
         else
         {
