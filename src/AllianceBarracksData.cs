@@ -93,7 +93,7 @@ public class AllianceBarracksData
         // again.
         barracksDatas[barracksData.armsId] = barracksData;
         if (!barracks.Contains(barracksData)) barracks.Add(barracksData);
-        EventMgr.Instance.DispatchEvent(new CoreEvent<BarracksData>((int)ECoreEventType.EID_Alliance_Create_Arms_Over, barracksData));
+        EventMgr.Instance.DispatchEvent(new CoreEvent<BarracksData>(ECoreEventType.EID_Alliance_Create_Arms_Over, barracksData));
     }
 
     public void Send_Barracks_Request(NetCall call = null)
@@ -264,7 +264,7 @@ public class AllianceBarracksData
                 }
             }
 
-            EventMgr.Instance.DispatchEvent(new CoreEvent<List<BarracksData>>((int)ECoreEventType.EID_Alliance_Update_Donate, list));
+            EventMgr.Instance.DispatchEvent(new CoreEvent<List<BarracksData>>(ECoreEventType.EID_Alliance_Update_Donate, list));
         }
         else
         {
@@ -304,7 +304,7 @@ public class AllianceBarracksData
             {
                 creataData = barracks[barracks.Count - 1];
             }
-            EventMgr.Instance.DispatchEvent(new CoreEvent<BarracksData>((int)ECoreEventType.EID_Alliance_Create_Arms, creataData));
+            EventMgr.Instance.DispatchEvent(new CoreEvent<BarracksData>(ECoreEventType.EID_Alliance_Create_Arms, creataData));
         }
         else
         {
@@ -336,7 +336,7 @@ public class AllianceBarracksData
             }
         }
 
-        EventMgr.Instance.DispatchEvent(new CoreEvent<List<BarracksData>>((int)ECoreEventType.EID_Alliance_Update_Donate, list));
+        EventMgr.Instance.DispatchEvent(new CoreEvent<List<BarracksData>>(ECoreEventType.EID_Alliance_Update_Donate, list));
     }
 
     public void Send_Barracks_Log_Request()

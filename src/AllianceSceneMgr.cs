@@ -88,12 +88,12 @@ public class AllianceSceneMgr : MonoBehaviour
 		SceneMgr.Instance.Scene_Changing = false;
 		m_Drag_Alliance.Set_distance_Smooth(maxFoeldOfView,minFoeldOfView);
 		
-		EventMgr.Instance.DispatchEvent(new CoreEvent<bool>((int)ECoreEventType.EID_Kingdom_WildUI_Show, true));//设置天下地图界面的各种图片显示
+		EventMgr.Instance.DispatchEvent(new CoreEvent<bool>(ECoreEventType.EID_Kingdom_WildUI_Show, true));//设置天下地图界面的各种图片显示
 		
 		LightmapSettings.lightmaps = AllianceLightMap;//加载场景光照贴图
 		GameMgr.Instance.mAudioMgr.PlayBGMusic("city_BGMusic");
 		
-		EventMgr.Instance.DispatchEvent(new CoreEvent<bool>((int)ECoreEventType.EID_Change_Top_State, true));
+		EventMgr.Instance.DispatchEvent(new CoreEvent<bool>(ECoreEventType.EID_Change_Top_State, true));
 		UIMgr.Instance.Hide(EUIPage.UI_Kingdom);
 		UIMgr.Instance.Open(EUIPage.UI_AllianceCity, DataMgr.Instance.LeagueData.SelfLeagueID);
 		
@@ -105,7 +105,7 @@ public class AllianceSceneMgr : MonoBehaviour
 	}
 	//离开联盟场景
 	void Close_AllianceScene(){
-		EventMgr.Instance.DispatchEvent(new CoreEvent<bool>((int)ECoreEventType.EID_Change_Top_State, false));
+		EventMgr.Instance.DispatchEvent(new CoreEvent<bool>(ECoreEventType.EID_Change_Top_State, false));
 		
 		UIMgr.Instance.Close(EUIPage.UI_AllianceCity);
 		

@@ -456,7 +456,7 @@ public class CameraDrag : MonoBehaviour
 	
 		if (UIMgr.Instance.isTouchPanelOpen && 
             SceneMgr.Instance.Cur_Scene == Scene_Type.Scene_KingDom)
-			EventMgr.Instance.DispatchEvent (new CoreEvent<bool> ((int)ECoreEventType.EID_Update_Popup_Position, true));
+			EventMgr.Instance.DispatchEvent (new CoreEvent<bool> (ECoreEventType.EID_Update_Popup_Position, true));
 	}
 
     RaycastHit mHit;

@@ -211,7 +211,7 @@ public class ChatSytemData
             chatList.Add(details[details.Count - 1]);
         }
 
-        EventMgr.Instance.DispatchEvent(new CoreEvent<List<ChatMessageDetails>>((int)ECoreEventType.EID_Chat_Messgaer, chatList));
+        EventMgr.Instance.DispatchEvent(new CoreEvent<List<ChatMessageDetails>>(ECoreEventType.EID_Chat_Messgaer, chatList));
     }
 
     /// <summary>
@@ -244,7 +244,7 @@ public class ChatSytemData
             details
         };
 
-        EventMgr.Instance.DispatchEvent(new CoreEvent<List<ChatMessageDetails>>((int)ECoreEventType.EID_Chat_MyMesg, list));
+        EventMgr.Instance.DispatchEvent(new CoreEvent<List<ChatMessageDetails>>(ECoreEventType.EID_Chat_MyMesg, list));
     }
 
     public bool FirstGame;
@@ -282,7 +282,7 @@ public class ChatSytemData
     /// </summary>
     public void RemoveChatMessage(int range)
     {
-        EventMgr.Instance.DispatchEvent(new CoreEvent<List<ChatMessageDetails>>((int)ECoreEventType.EID_Chat_Remove_Mesg, chatMessageList.GetRange(0, range)));
+        EventMgr.Instance.DispatchEvent(new CoreEvent<List<ChatMessageDetails>>(ECoreEventType.EID_Chat_Remove_Mesg, chatMessageList.GetRange(0, range)));
         chatMessageList.RemoveRange(0, range);
     }
 
@@ -449,7 +449,7 @@ public class ChatSytemData
             // content is a copy of the struct, so the stored dictionary entry keeps its old
             // timestamp.
             content.timeStamp = result.timeStamp;
-            EventMgr.Instance.DispatchEvent(new CoreEvent<ChatRequestDetails>((int)ECoreEventType.EID_Chat_Result, content));
+            EventMgr.Instance.DispatchEvent(new CoreEvent<ChatRequestDetails>(ECoreEventType.EID_Chat_Result, content));
 
             var details = GetChatMessageDetails(content);
             CheckChatTimer(details);

@@ -104,7 +104,7 @@ public class DailyTaskMgr
         // Get_Daily_Task_Request. Other types just update the cache and refresh the brief data.
         if (dailyData.taskType == selectTaskType)
         {
-            EventMgr.Instance.DispatchEvent<TaskTypeDate>(new CoreEvent<TaskTypeDate>((int)ECoreEventType.EID_Update_Daily_Task, dailyData));
+            EventMgr.Instance.DispatchEvent<TaskTypeDate>(new CoreEvent<TaskTypeDate>(ECoreEventType.EID_Update_Daily_Task, dailyData));
         }
 
         Get_Task_Brief_Request();
@@ -157,10 +157,10 @@ public class DailyTaskMgr
                     case DailyTaskOperationType.GetReward:
                         Get_Task_Brief_Request();
                         taskData.taskState = (uint)DataType.TaskState.None;
-                        EventMgr.Instance.DispatchEvent<List<TaskItemData>>(new CoreEvent<List<TaskItemData>>((int)ECoreEventType.EID_Show_Reward_Items, CreaterTaskItemData(taskData.reward, response.special_reward)));
+                        EventMgr.Instance.DispatchEvent<List<TaskItemData>>(new CoreEvent<List<TaskItemData>>(ECoreEventType.EID_Show_Reward_Items, CreaterTaskItemData(taskData.reward, response.special_reward)));
                         if (taskData.cipherId > 0)
                         {
-                            EventMgr.Instance.DispatchEvent<uint>(new CoreEvent<uint>((int)ECoreEventType.EID_Get_Daily_Task_Cipher, taskData.cipherId));
+                            EventMgr.Instance.DispatchEvent<uint>(new CoreEvent<uint>(ECoreEventType.EID_Get_Daily_Task_Cipher, taskData.cipherId));
                         }
                         break;
                     case DailyTaskOperationType.MakeTask:
@@ -176,7 +176,7 @@ public class DailyTaskMgr
                 }
 
                 taskDatas[response.taskType].taskDatas = SortTaskDatas(taskDatas[response.taskType].taskDatas);
-                EventMgr.Instance.DispatchEvent<TaskTypeDate>(new CoreEvent<TaskTypeDate>((int)ECoreEventType.EID_Update_Daily_Task, taskDatas[response.taskType]));
+                EventMgr.Instance.DispatchEvent<TaskTypeDate>(new CoreEvent<TaskTypeDate>(ECoreEventType.EID_Update_Daily_Task, taskDatas[response.taskType]));
             }
         }
         else
@@ -243,8 +243,8 @@ public class DailyTaskMgr
             }, 0, 1);
         }
 
-        EventMgr.Instance.DispatchEvent<bool>(new CoreEvent<bool>((int)ECoreEventType.EID_Update_Type_Daily_Task, true));
-        EventMgr.Instance.DispatchEvent<int>(new CoreEvent<int>((int)ECoreEventType.EID_Set_Main_Btn_Num_State, 5));
+        EventMgr.Instance.DispatchEvent<bool>(new CoreEvent<bool>(ECoreEventType.EID_Update_Type_Daily_Task, true));
+        EventMgr.Instance.DispatchEvent<int>(new CoreEvent<int>(ECoreEventType.EID_Set_Main_Btn_Num_State, 5));
     }
 
     TatotCard CreateTatotCard(TarotCard tarotCard)

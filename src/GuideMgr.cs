@@ -267,7 +267,7 @@ public class GuideMgr : MonoBehaviour
         // Free-guide steps enable free guiding; this always returns true.
         if (GuideConstants.FreeGuideList.Contains(openid))
         {
-            EventMgr.Instance.DispatchEvent(new CoreEvent<bool>((int)ECoreEventType.EID_FREE_GUIDE_ENABLE, true));
+            EventMgr.Instance.DispatchEvent(new CoreEvent<bool>(ECoreEventType.EID_FREE_GUIDE_ENABLE, true));
         }
         return true;
     }
@@ -678,7 +678,7 @@ public class GuideMgr : MonoBehaviour
                 //主界面引导结束
                 if (sometypeComplet_ID == 310)
                 {
-                    EventMgr.Instance.DispatchEvent(new CoreEvent<bool>((int)ECoreEventType.EID_ENABLE_MAINBTN, true));
+                    EventMgr.Instance.DispatchEvent(new CoreEvent<bool>(ECoreEventType.EID_ENABLE_MAINBTN, true));
                 }
                 curTime = 0;
                 timeLimit = 0;
@@ -696,7 +696,7 @@ public class GuideMgr : MonoBehaviour
         if (IsGuideing)
         {
             //引导中隐藏重新加载层
-            EventMgr.Instance.DispatchEvent(new CoreEvent<bool>((int)ECoreEventType.EID_ENABLE_MAINBTN, false));
+            EventMgr.Instance.DispatchEvent(new CoreEvent<bool>(ECoreEventType.EID_ENABLE_MAINBTN, false));
         }
     }
 

@@ -540,7 +540,7 @@ public class HeroMgr : MonoBehaviour
             HeroMgr.Instance.c2s_hero_property_request(CurrentHeroID);
             Send_c2s_get_hero_equip_request(CurrentHeroID);
             //引导：装备上指定装备
-            EventMgr.Instance.DispatchEvent(new CoreEvent<EquipChangeData>((int)ECoreEventType.EID_Up_Equip_State, new EquipChangeData()
+            EventMgr.Instance.DispatchEvent(new CoreEvent<EquipChangeData>(ECoreEventType.EID_Up_Equip_State, new EquipChangeData()
             {
                 state = 1,
                 equipId = response.equipid
@@ -574,7 +574,7 @@ public class HeroMgr : MonoBehaviour
             HeroMgr.Instance.c2s_hero_property_request(CurrentHeroID);
             Send_c2s_get_hero_equip_request(CurrentHeroID);
             //引导：卸下指定装备
-            EventMgr.Instance.DispatchEvent(new CoreEvent<EquipChangeData>((int)ECoreEventType.EID_Up_Equip_State, new EquipChangeData()
+            EventMgr.Instance.DispatchEvent(new CoreEvent<EquipChangeData>(ECoreEventType.EID_Up_Equip_State, new EquipChangeData()
             {
                 state = 2
             }));
@@ -688,7 +688,7 @@ public class HeroMgr : MonoBehaviour
         
 
         HeroProperty[response.heroid] = HeroDetailProperty;
-        EventMgr.Instance.DispatchEvent<uint>(new CoreEvent<uint>((int)ECoreEventType.EID_Up_Job_Attri, response.heroid));
+        EventMgr.Instance.DispatchEvent<uint>(new CoreEvent<uint>(ECoreEventType.EID_Up_Job_Attri, response.heroid));
     }
 
     //升级之后调用

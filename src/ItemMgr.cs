@@ -755,7 +755,7 @@ public class ItemMgr : MonoBehaviour
                     // ItemStrGroup is a shared list reused by every parse. Listeners of
                     // UseItemOperator get the same instance, and the next parse overwrites it.
                     ParseItemReturnJson(response.param);
-                    EventMgr.Instance.DispatchEvent(new CoreEvent<List<ItemStrByItemUse>>((int)ECoreEventType.EID_ShowItemUseResponse, ItemStrGroup));
+                    EventMgr.Instance.DispatchEvent(new CoreEvent<List<ItemStrByItemUse>>(ECoreEventType.EID_ShowItemUseResponse, ItemStrGroup));
                 }
 
             }
@@ -885,7 +885,7 @@ public class ItemMgr : MonoBehaviour
                 EventSysteam.Raise_Role_Rename();
             }
 
-            EventMgr.Instance.DispatchEvent(new CoreEvent<s2c_buyitem_use_response>((int)ECoreEventType.EID_UpdateRes, response));//执行缩短时间任务
+            EventMgr.Instance.DispatchEvent(new CoreEvent<s2c_buyitem_use_response>(ECoreEventType.EID_UpdateRes, response));//执行缩短时间任务
 
             Op_Item_event();
 

@@ -809,7 +809,7 @@ public class KindomSceneMgr : MonoBehaviour
 	{
 		SceneMgr.Instance.Cur_Scene = Scene_Type.Scene_KingDom;
 		SceneMgr.Instance.Scene_Changing = false;
-		EventMgr.Instance.DispatchEvent(new CoreEvent<bool>((int)ECoreEventType.EID_Kingdom_WildUI_Show, true));
+		EventMgr.Instance.DispatchEvent(new CoreEvent<bool>(ECoreEventType.EID_Kingdom_WildUI_Show, true));
 		Open_KingDom_Scene();
 		changeLightMap();
 		

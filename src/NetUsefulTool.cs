@@ -106,7 +106,7 @@ public static class NetUsefulTool {
                     break;
                 case (int)ATTR_MSG_TYPE.ATTR_TYPE_FILER:
                     DataMgr.Instance.UserData.HadJoinAlliance = (attr[i].int32value == 1);
-                    EventMgr.Instance.DispatchEvent(new CoreEvent<int>((int)ECoreEventType.EID_MainMenuRefresh, 0));
+                    EventMgr.Instance.DispatchEvent(new CoreEvent<int>(ECoreEventType.EID_MainMenuRefresh, 0));
                     break;
                 case (int)ATTR_MSG_TYPE.ATTR_TYPE_PRIVILEGE:
                     DataMgr.Instance.UserData.Privilege = attr[i].int32value;
@@ -150,11 +150,11 @@ public static class NetUsefulTool {
                     break;
                 case (int)ATTR_MSG_TYPE.ATTR_TYPE_POWER:
                     DataMgr.Instance.UpdateUserPower(attr[i].int64value);
-                    EventMgr.Instance.DispatchEvent(new CoreEvent<int>((int)ECoreEventType.EID_MainMenuRefresh, 0));
+                    EventMgr.Instance.DispatchEvent(new CoreEvent<int>(ECoreEventType.EID_MainMenuRefresh, 0));
                     break;
                 case (int)ATTR_MSG_TYPE.ATTR_TYPE_LEVER:
                     DataMgr.Instance.UpdateUserLevel(attr[i].int32value);
-                    EventMgr.Instance.DispatchEvent(new CoreEvent<int>((int)ECoreEventType.EID_MainMenuRefresh, 0));
+                    EventMgr.Instance.DispatchEvent(new CoreEvent<int>(ECoreEventType.EID_MainMenuRefresh, 0));
                     break;
                 case (int)ATTR_MSG_TYPE.ATTR_TYPE_COURSE_NODE:
                     DataMgr.Instance.UpdateUserLessonStep(attr[i].int32value);
@@ -168,14 +168,14 @@ public static class NetUsefulTool {
                     DataMgr.Instance.LeagueData.UpdateUserLeagueID((uint)attr[i].int32value);
 
                     //联盟状态发生改变  需要通知
-                    EventMgr.Instance.DispatchEvent<int>(new CoreEvent<int>((int)ECoreEventType.EID_EVENT_ALLIANCE_STATE_CHANGE, (int)E_AllianceStateChangeTyp.E_OTHER));
+                    EventMgr.Instance.DispatchEvent<int>(new CoreEvent<int>(ECoreEventType.EID_EVENT_ALLIANCE_STATE_CHANGE, (int)E_AllianceStateChangeTyp.E_OTHER));
 
                     // The player went from no league (0) to a league. Show the joined notice, tell
                     // any open alliance page, and request the full league info for the new id.
                     if (league == 0 && DataMgr.Instance.LeagueData.SelfLeagueID != 0) {
                         UIMgr.Instance.AddMainUINotify(string.Format(I18N.T("prompt_info_26"), DataMgr.Instance.LeagueData.UserLeagueInfo.LeagueName));
                         if (UIMgr.Instance.GetPage(EUIPage.UI_AllianceNew) != null || UIMgr.Instance.GetPage(EUIPage.UI_AllianceMain) != null) {
-                            EventMgr.Instance.DispatchEvent(new CoreEvent<int>((int)ECoreEventType.EID_PressMainBtmBtn, 2));
+                            EventMgr.Instance.DispatchEvent(new CoreEvent<int>(ECoreEventType.EID_PressMainBtmBtn, 2));
                         }
 
                         NetMgr.Instance.UINetAlliaceMsg.Send_GetLeagueInfo_Request_EX(DataMgr.Instance.LeagueData.SelfLeagueID);
@@ -190,21 +190,21 @@ public static class NetUsefulTool {
                     break;
                 case (int)ATTR_MSG_TYPE.ATTR_TYPE_LEAGUE_HELP_NUM:
                     DataMgr.Instance.UpdateUser_LeagueHELP_NUM(attr[i].int32value);
-                    EventMgr.Instance.DispatchEvent(new CoreEvent<int>((int)ECoreEventType.EID_EVENT_HERO_HEADPPHONE_CHANGE, (int)E_HERO_HEADPPHONE.MAXHELP_TXT));
-                    EventMgr.Instance.DispatchEvent(new CoreEvent<int>((int)ECoreEventType.EID_EVENT_ALLIANCE_STATE_CHANGE, (int)E_AllianceStateChangeTyp.E_SELFINFO));
+                    EventMgr.Instance.DispatchEvent(new CoreEvent<int>(ECoreEventType.EID_EVENT_HERO_HEADPPHONE_CHANGE, (int)E_HERO_HEADPPHONE.MAXHELP_TXT));
+                    EventMgr.Instance.DispatchEvent(new CoreEvent<int>(ECoreEventType.EID_EVENT_ALLIANCE_STATE_CHANGE, (int)E_AllianceStateChangeTyp.E_SELFINFO));
                     break;
                 case (int)ATTR_MSG_TYPE.ATTR_TYPE_LEAGUE_TIME_HELP_NUM:
                     DataMgr.Instance.UpdateUser_LeagueTIME_HELP_NUM(attr[i].int32value);
-                    EventMgr.Instance.DispatchEvent(new CoreEvent<int>((int)ECoreEventType.EID_BtnAlliHelpCount, (int)E_HELPSYSTEM.TIMEHELP));
+                    EventMgr.Instance.DispatchEvent(new CoreEvent<int>(ECoreEventType.EID_BtnAlliHelpCount, (int)E_HELPSYSTEM.TIMEHELP));
                     break;
                 case (int)ATTR_MSG_TYPE.ATTR_TYPE_LEAGUE_CARD_HELP_NUM:
                     DataMgr.Instance.UpdateUser_LeagueCARD_HELP_NUM(attr[i].int32value);
-                    EventMgr.Instance.DispatchEvent(new CoreEvent<int>((int)ECoreEventType.EID_BtnAlliHelpCount, (int)E_HELPSYSTEM.CARDHELP));
+                    EventMgr.Instance.DispatchEvent(new CoreEvent<int>(ECoreEventType.EID_BtnAlliHelpCount, (int)E_HELPSYSTEM.CARDHELP));
                     break;
                 case (int)ATTR_MSG_TYPE.ATTR_TYPE_LEAGUE_GIFT:
                     DataMgr.Instance.UpdateUser_LeagueGIFT(attr[i].int32value);
-                    EventMgr.Instance.DispatchEvent(new CoreEvent<int>((int)ECoreEventType.EID_EVENT_HERO_HEADPPHONE_CHANGE, (int)E_HERO_HEADPPHONE.GIFTEXPROCESSANDLV));
-                    EventMgr.Instance.DispatchEvent(new CoreEvent<int>((int)ECoreEventType.EID_EVENT_ALLIANCE_STATE_CHANGE, (int)E_AllianceStateChangeTyp.E_SELFINFO));
+                    EventMgr.Instance.DispatchEvent(new CoreEvent<int>(ECoreEventType.EID_EVENT_HERO_HEADPPHONE_CHANGE, (int)E_HERO_HEADPPHONE.GIFTEXPROCESSANDLV));
+                    EventMgr.Instance.DispatchEvent(new CoreEvent<int>(ECoreEventType.EID_EVENT_ALLIANCE_STATE_CHANGE, (int)E_AllianceStateChangeTyp.E_SELFINFO));
                     break;
 
                 case (int)ATTR_MSG_TYPE.ATTR_TYPE_CITY_LEVEL:
@@ -213,7 +213,7 @@ public static class NetUsefulTool {
                     // cities are stored silently.
                     if (cityId == DataMgr.CCastleGuid)  //事件类型，比如： UPDATE_CITYLEVEL
                     {
-                        EventMgr.Instance.DispatchEvent(new CoreEvent<int>((int)ECoreEventType.EID_MainMenuRefresh, (int)E_SelfCityInfoAction.CITYLEVEL));
+                        EventMgr.Instance.DispatchEvent(new CoreEvent<int>(ECoreEventType.EID_MainMenuRefresh, (int)E_SelfCityInfoAction.CITYLEVEL));
                     }
                     break;
                 case (int)ATTR_MSG_TYPE.ATTR_TYPE_CITY_STATE:
@@ -500,10 +500,10 @@ public static class NetUsefulTool {
                     // The event payload is the attribute value plus the enum base. For example, a
                     // value of 2 with a base of MISSION_NEW gives MISSION_NEW + 2, so listeners
                     // must subtract the same base.
-                    EventMgr.Instance.DispatchEvent(new CoreEvent<int>((int)ECoreEventType.EID_EVENT_MISSION_MESSAGE, (attr[i].int32value + (int)E_MISSION_MESSAGE_TYPE.MISSION_NEW)));
+                    EventMgr.Instance.DispatchEvent(new CoreEvent<int>(ECoreEventType.EID_EVENT_MISSION_MESSAGE, (attr[i].int32value + (int)E_MISSION_MESSAGE_TYPE.MISSION_NEW)));
                     break;
                 case (int)ATTR_MSG_TYPE.ATTR_TYPE_MAIN_TASK_REWARD:
-                    EventMgr.Instance.DispatchEvent(new CoreEvent<int>((int)ECoreEventType.EID_EVENT_MISSION_MESSAGE, (attr[i].int32value + (int)E_MISSION_MESSAGE_TYPE.MAIN_MISSION_REWARD)));
+                    EventMgr.Instance.DispatchEvent(new CoreEvent<int>(ECoreEventType.EID_EVENT_MISSION_MESSAGE, (attr[i].int32value + (int)E_MISSION_MESSAGE_TYPE.MAIN_MISSION_REWARD)));
                     break;
                 //魔值上限
                 case (int)ATTR_MSG_TYPE.ATTR_TYPE_MANA_MAX:
@@ -516,8 +516,8 @@ public static class NetUsefulTool {
         // The VIP refresh events are raised only when at least one attribute of the first-branch
         // types arrived, and only once per message.
         if (tDic != null) {
-            EventMgr.Instance.DispatchEvent(new CoreEvent<Dictionary<int, attr_info>>((int)ECoreEventType.EID_SetPlayerPanAttiInfo, tDic));
-            EventMgr.Instance.DispatchEvent(new CoreEvent<Dictionary<int, attr_info>>((int)ECoreEventType.EID_SetCityAddition, tDic));
+            EventMgr.Instance.DispatchEvent(new CoreEvent<Dictionary<int, attr_info>>(ECoreEventType.EID_SetPlayerPanAttiInfo, tDic));
+            EventMgr.Instance.DispatchEvent(new CoreEvent<Dictionary<int, attr_info>>(ECoreEventType.EID_SetCityAddition, tDic));
         }
     }
 
@@ -1637,7 +1637,7 @@ public static class NetUsefulTool {
             );
         // The main UI is told only when the city is the current castle.
         if (cityId == DataMgr.CCastleGuid) {
-            EventMgr.Instance.DispatchEvent(new CoreEvent<int>((int)ECoreEventType.EID_UpdatePopuBar, (int)E_MainUINotifyType.POPU));
+            EventMgr.Instance.DispatchEvent(new CoreEvent<int>(ECoreEventType.EID_UpdatePopuBar, (int)E_MainUINotifyType.POPU));
         }
     }
 
@@ -1659,9 +1659,9 @@ public static class NetUsefulTool {
         if (cityId == DataMgr.CCastleGuid) {
             if (rType == Res_Type.magic) {
                 ///更新魔力
-                EventMgr.Instance.DispatchEvent(new CoreEvent<int>((int)ECoreEventType.EID_InitMagicView, 0));
+                EventMgr.Instance.DispatchEvent(new CoreEvent<int>(ECoreEventType.EID_InitMagicView, 0));
             } else {
-                EventMgr.Instance.DispatchEvent(new CoreEvent<int>((int)ECoreEventType.EID_MainMenuRefresh, (int)E_SelfCityInfoAction.RES_UPDATE));
+                EventMgr.Instance.DispatchEvent(new CoreEvent<int>(ECoreEventType.EID_MainMenuRefresh, (int)E_SelfCityInfoAction.RES_UPDATE));
             }
         }
     }

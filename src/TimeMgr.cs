@@ -57,7 +57,7 @@ public class TimeMgr : MonoBehaviour
         }
 
         // Tells listeners the resource values changed right away, before the first tick.
-        EventMgr.Instance.DispatchEvent(new CoreEvent<int>((int)ECoreEventType.EID_MainMenuRefresh, 3));
+        EventMgr.Instance.DispatchEvent(new CoreEvent<int>(ECoreEventType.EID_MainMenuRefresh, 3));
 
         calculate_city = DataMgr.Instance.GetCurCastleInfo();
 
@@ -74,7 +74,7 @@ public class TimeMgr : MonoBehaviour
 
                 if (calculate_city == null) return false;
 
-                EventMgr.Instance.DispatchEvent(new CoreEvent<int>((int)ECoreEventType.EID_MainMenuRefresh, 4));
+                EventMgr.Instance.DispatchEvent(new CoreEvent<int>(ECoreEventType.EID_MainMenuRefresh, 4));
 
                 return true;
             }, 10f, 10f, 0f);
@@ -109,7 +109,7 @@ public class TimeMgr : MonoBehaviour
 
         if (needRefresh > 0)
         {
-            EventMgr.Instance.DispatchEvent(new CoreEvent<int>((int)ECoreEventType.EID_MainMenuRefresh, 3));
+            EventMgr.Instance.DispatchEvent(new CoreEvent<int>(ECoreEventType.EID_MainMenuRefresh, 3));
             needRefresh = 0;
         }
         #endregion
@@ -119,7 +119,7 @@ public class TimeMgr : MonoBehaviour
 
         if (needRefresh > 0)
         {
-            EventMgr.Instance.DispatchEvent(new CoreEvent<int>((int)ECoreEventType.EID_InitMagicView, 0));
+            EventMgr.Instance.DispatchEvent(new CoreEvent<int>(ECoreEventType.EID_InitMagicView, 0));
             needRefresh = 0;
         }
         #endregion
@@ -129,7 +129,7 @@ public class TimeMgr : MonoBehaviour
 
         if (needRefresh > 0)
         {
-            EventMgr.Instance.DispatchEvent(new CoreEvent<int>((int)ECoreEventType.EID_UpdatePopuBar, 1));
+            EventMgr.Instance.DispatchEvent(new CoreEvent<int>(ECoreEventType.EID_UpdatePopuBar, 1));
             needRefresh = 0;
         }
         #endregion
@@ -138,7 +138,7 @@ public class TimeMgr : MonoBehaviour
 
         if (needRefresh > 0)
         {
-            EventMgr.Instance.DispatchEvent(new CoreEvent<int>((int)ECoreEventType.EID_UpdateCultureBar, 1));
+            EventMgr.Instance.DispatchEvent(new CoreEvent<int>(ECoreEventType.EID_UpdateCultureBar, 1));
             needRefresh = 0;
         }
 

@@ -48,12 +48,12 @@ public class UIAllianceHelp : UIBase
 
     protected override void addEventListener()
     {
-        EventMgr.Instance.AddEventListener<List<AllianceHelpInfo>>((int)ECoreEventType.EID_SetAllianceHelp, OnSetHelpItem);
-        EventMgr.Instance.AddEventListener<ulong>((int)ECoreEventType.EID_AllianHelpItemUpdate, OnUpdateHelpItem);
+        EventMgr.Instance.AddEventListener<List<AllianceHelpInfo>>(ECoreEventType.EID_SetAllianceHelp, OnSetHelpItem);
+        EventMgr.Instance.AddEventListener<ulong>(ECoreEventType.EID_AllianHelpItemUpdate, OnUpdateHelpItem);
         // This handler is added here and removed in removeEventListener, so SetRewardBar does not
         // run once the page is gone.
         EventSysteam.AllianceHelpMsg += SetRewardBar;
-        EventMgr.Instance.AddEventListener<int>((int)ECoreEventType.EID_AllianceHelp_Update_Num, Update_Num);
+        EventMgr.Instance.AddEventListener<int>(ECoreEventType.EID_AllianceHelp_Update_Num, Update_Num);
     }
 
     protected override void fillContent()
@@ -76,10 +76,10 @@ public class UIAllianceHelp : UIBase
 
     protected override void removeEventListener()
     {
-        EventMgr.Instance.RemoveEventListener<List<AllianceHelpInfo>>((int)ECoreEventType.EID_SetAllianceHelp, OnSetHelpItem);
-        EventMgr.Instance.RemoveEventListener<ulong>((int)ECoreEventType.EID_AllianHelpItemUpdate, OnUpdateHelpItem);
+        EventMgr.Instance.RemoveEventListener<List<AllianceHelpInfo>>(ECoreEventType.EID_SetAllianceHelp, OnSetHelpItem);
+        EventMgr.Instance.RemoveEventListener<ulong>(ECoreEventType.EID_AllianHelpItemUpdate, OnUpdateHelpItem);
         EventSysteam.AllianceHelpMsg -= SetRewardBar;
-        EventMgr.Instance.RemoveEventListener<int>((int)ECoreEventType.EID_AllianceHelp_Update_Num, Update_Num);
+        EventMgr.Instance.RemoveEventListener<int>(ECoreEventType.EID_AllianceHelp_Update_Num, Update_Num);
     }
 
     protected override void afterFillContent()

@@ -72,7 +72,7 @@ public class UIAlliance_DonateTechnology : UIBase
 
     protected override void addEventListener()
     {
-        EventMgr.Instance.AddEventListener<int>((int)ECoreEventType.EID_Update_Alliance_DonateTechnology,
+        EventMgr.Instance.AddEventListener<int>(ECoreEventType.EID_Update_Alliance_DonateTechnology,
             Update_Alliance_DonateTechnology);
     }
 
@@ -108,7 +108,7 @@ public class UIAlliance_DonateTechnology : UIBase
 
     protected override void removeEventListener()
     {
-        EventMgr.Instance.RemoveEventListener<int>((int)ECoreEventType.EID_Update_Alliance_DonateTechnology,
+        EventMgr.Instance.RemoveEventListener<int>(ECoreEventType.EID_Update_Alliance_DonateTechnology,
             Update_Alliance_DonateTechnology);
     }
 

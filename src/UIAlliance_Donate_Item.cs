@@ -52,8 +52,8 @@ public class UIAlliance_Donate_Item  :UIBase
 
     protected override void addEventListener()
     {
-        EventMgr.Instance.AddEventListener<bool>((int)ECoreEventType.EID_Update_ADonate_Item_Page, Update_ADonate_Item_Page);//更新子页面
-        EventMgr.Instance.AddEventListener<int>((int)ECoreEventType.EID_Alliance_Donate_Event_Init_My_Rank, Event_Init_My_Rank);//初始化排名
+        EventMgr.Instance.AddEventListener<bool>(ECoreEventType.EID_Update_ADonate_Item_Page, Update_ADonate_Item_Page);//更新子页面
+        EventMgr.Instance.AddEventListener<int>(ECoreEventType.EID_Alliance_Donate_Event_Init_My_Rank, Event_Init_My_Rank);//初始化排名
     }
 
     protected override void fillContent()
@@ -73,8 +73,8 @@ public class UIAlliance_Donate_Item  :UIBase
 
     protected override void removeEventListener()
     {
-        EventMgr.Instance.RemoveEventListener<bool>((int)ECoreEventType.EID_Update_ADonate_Item_Page, Update_ADonate_Item_Page);//更新子页面
-        EventMgr.Instance.RemoveEventListener<int>((int)ECoreEventType.EID_Alliance_Donate_Event_Init_My_Rank, Event_Init_My_Rank);//初始化排名
+        EventMgr.Instance.RemoveEventListener<bool>(ECoreEventType.EID_Update_ADonate_Item_Page, Update_ADonate_Item_Page);//更新子页面
+        EventMgr.Instance.RemoveEventListener<int>(ECoreEventType.EID_Alliance_Donate_Event_Init_My_Rank, Event_Init_My_Rank);//初始化排名
     }
 
     protected override void afterFillContent()

@@ -110,10 +110,10 @@ public class UIChatSystem : UIBase
 
     protected override void addEventListener()
     {
-        EventMgr.Instance.AddEventListener<ChatSytemData.ChatRequestDetails>((int)ECoreEventType.EID_Chat_Result, SendChatResult);
-        EventMgr.Instance.AddEventListener<List<ChatSytemData.ChatMessageDetails>>((int)ECoreEventType.EID_Chat_Messgaer, OnUpChatInfo); 
+        EventMgr.Instance.AddEventListener<ChatSytemData.ChatRequestDetails>(ECoreEventType.EID_Chat_Result, SendChatResult);
+        EventMgr.Instance.AddEventListener<List<ChatSytemData.ChatMessageDetails>>(ECoreEventType.EID_Chat_Messgaer, OnUpChatInfo); 
         // RemoveChatPrefab also runs on UpdateChat, so listed bubbles are dropped on each update.
-        EventMgr.Instance.AddEventListener<List<ChatSytemData.ChatMessageDetails>>((int)ECoreEventType.EID_Chat_Messgaer, RemoveChatPrefab); //移除发送失败的后刷新
+        EventMgr.Instance.AddEventListener<List<ChatSytemData.ChatMessageDetails>>(ECoreEventType.EID_Chat_Messgaer, RemoveChatPrefab); //移除发送失败的后刷新
     }
 
 
@@ -130,9 +130,9 @@ public class UIChatSystem : UIBase
 
     protected override void removeEventListener()
     {
-        EventMgr.Instance.RemoveEventListener<ChatSytemData.ChatRequestDetails>((int)ECoreEventType.EID_Chat_Result, SendChatResult);
-        EventMgr.Instance.RemoveEventListener<List<ChatSytemData.ChatMessageDetails>>((int)ECoreEventType.EID_Chat_Messgaer, OnUpChatInfo);
-        EventMgr.Instance.RemoveEventListener<List<ChatSytemData.ChatMessageDetails>>((int)ECoreEventType.EID_Chat_Remove_Mesg, RemoveChatPrefab);
+        EventMgr.Instance.RemoveEventListener<ChatSytemData.ChatRequestDetails>(ECoreEventType.EID_Chat_Result, SendChatResult);
+        EventMgr.Instance.RemoveEventListener<List<ChatSytemData.ChatMessageDetails>>(ECoreEventType.EID_Chat_Messgaer, OnUpChatInfo);
+        EventMgr.Instance.RemoveEventListener<List<ChatSytemData.ChatMessageDetails>>(ECoreEventType.EID_Chat_Remove_Mesg, RemoveChatPrefab);
         EventSysteam.Role_Rename -= CloseMask;
     }
 
@@ -711,7 +711,7 @@ public class UIChatSystem : UIBase
         ChatSytemData.Instance.chatType = ChatMessageType.Alliance;  
 
         GetHistoryChatDetails(); 
-        EventMgr.Instance.DispatchEvent(new CoreEvent<ChatMessageType>((int)ECoreEventType.EID_Chat_Switch, ChatMessageType.Alliance));
+        EventMgr.Instance.DispatchEvent(new CoreEvent<ChatMessageType>(ECoreEventType.EID_Chat_Switch, ChatMessageType.Alliance));
     }
 
     /// <summary>
@@ -725,7 +725,7 @@ public class UIChatSystem : UIBase
         mask.gameObject.SetActive(DataMgr.Instance.UserData.Level < ChatSytemData.Instance.chatLimit.chat_level || !ChatSytemData.Instance.NewName);
         ChatSytemData.Instance.chatType = ChatMessageType.Kingdom;
         GetHistoryChatDetails();
-        EventMgr.Instance.DispatchEvent(new CoreEvent<ChatMessageType>((int)ECoreEventType.EID_Chat_Switch, ChatMessageType.Kingdom));
+        EventMgr.Instance.DispatchEvent(new CoreEvent<ChatMessageType>(ECoreEventType.EID_Chat_Switch, ChatMessageType.Kingdom));
     }
 
     /// <summary>

@@ -71,7 +71,7 @@ public class UIHeroParticularInfo : UIBase
         EventSysteam.UpdateHeroEXP += UpdateHeroEXPFunc;
         EventSysteam.OnGetHeroEquipList += OnGetHeroEquipListFunc;
 
-        EventMgr.Instance.AddEventListener<EquipChangeData>((int)ECoreEventType.EID_Up_Equip_State,new EventMgr.CoreEventDelegate<EquipChangeData>(UpEquipState));
+        EventMgr.Instance.AddEventListener<EquipChangeData>(ECoreEventType.EID_Up_Equip_State,new EventMgr.CoreEventDelegate<EquipChangeData>(UpEquipState));
     }
 
     protected override void fillContent()
@@ -172,7 +172,7 @@ public class UIHeroParticularInfo : UIBase
         EventSysteam.Hero_Rename -= Hero_RenameFunc;
         EventSysteam.UpdateHeroEXP -= UpdateHeroEXPFunc;
         EventSysteam.OnGetHeroEquipList -= OnGetHeroEquipListFunc;
-        EventMgr.Instance.RemoveEventListener<EquipChangeData>((int)ECoreEventType.EID_Up_Equip_State,new EventMgr.CoreEventDelegate<EquipChangeData>(UpEquipState));
+        EventMgr.Instance.RemoveEventListener<EquipChangeData>(ECoreEventType.EID_Up_Equip_State,new EventMgr.CoreEventDelegate<EquipChangeData>(UpEquipState));
     }
     #region
     protected override void afterFillContent()

@@ -35,7 +35,7 @@ public class UIItem : MonoBehaviour
 	
 	void Awake()
 	{
-		EventMgr.Instance.AddEventListener<int>((int)ECoreEventType.EID_ReConnectSucceed,ConnectLogic);
+		EventMgr.Instance.AddEventListener<int>(ECoreEventType.EID_ReConnectSucceed,ConnectLogic);
 
 		UIEventListener.Get (UseButton).onClick = UseButtonFunc;
 		UIEventListener.Get (InfoButton).onClick = InfoButtonFunc;
@@ -56,7 +56,7 @@ public class UIItem : MonoBehaviour
 		// The update is raised before this entry unsubscribes, so other entries still react to it.
 		EventSysteam.RaiseNotifyItemUpdata ();
 		EventSysteam.NotifyItemUpdata -= NotifyItemUpdataFunc;
-		EventMgr.Instance.RemoveEventListener<int>((int)ECoreEventType.EID_ReConnectSucceed,ConnectLogic);
+		EventMgr.Instance.RemoveEventListener<int>(ECoreEventType.EID_ReConnectSucceed,ConnectLogic);
 	}
 	void NotifyItemUpdataFunc(uint m_Itemid , uint Curcount)
 	{

@@ -51,13 +51,13 @@ public class UIItemMain : UIBase {
     protected override void onLoadRes(List<GameObject> gos)
     {
         base.onLoadRes(gos);
-        EventMgr.Instance.DispatchEvent(new CoreEvent<bool>((int)ECoreEventType.EID_System_switchTouch,true));
+        EventMgr.Instance.DispatchEvent(new CoreEvent<bool>(ECoreEventType.EID_System_switchTouch,true));
     }
     protected override void addEventListener()
     {
         // Each subscription here has a matching removal in removeEventListener. Keep the two lists
         // in step, or a closed screen keeps receiving gold, rename, multi-use and tab events.
-        EventMgr.Instance.AddEventListener<List<ItemMgr.ItemStrByItemUse>>((int)ECoreEventType.EID_ShowItemUseResponse,ShowItemUseResponse);
+        EventMgr.Instance.AddEventListener<List<ItemMgr.ItemStrByItemUse>>(ECoreEventType.EID_ShowItemUseResponse,ShowItemUseResponse);
         EventSysteam.UpdateUserGold += new EventSysteam.UpdateUserGoldHandle(UpdateUserGoldFunc);
         EventSysteam.Open_ReName += Open_PalyerReNameFunc;
         EventSysteam.OpenMultiUI += OpenMultiUIFunc;
@@ -101,7 +101,7 @@ public class UIItemMain : UIBase {
 
     protected override void removeEventListener()
     {
-        EventMgr.Instance.RemoveEventListener<List<ItemMgr.ItemStrByItemUse>>((int)ECoreEventType.EID_ShowItemUseResponse,ShowItemUseResponse);
+        EventMgr.Instance.RemoveEventListener<List<ItemMgr.ItemStrByItemUse>>(ECoreEventType.EID_ShowItemUseResponse,ShowItemUseResponse);
         EventSysteam.UpdateUserGold -= new EventSysteam.UpdateUserGoldHandle(UpdateUserGoldFunc);
         EventSysteam.Open_ReName -= Open_PalyerReNameFunc;
         EventSysteam.OpenMultiUI -= OpenMultiUIFunc;
@@ -152,7 +152,7 @@ public class UIItemMain : UIBase {
 		base.Dispose();
         // Touch input is switched on again after the base dispose, matching the dispatch made when
         // the assets loaded.
-        EventMgr.Instance.DispatchEvent(new CoreEvent<bool>((int)ECoreEventType.EID_System_switchTouch,true));
+        EventMgr.Instance.DispatchEvent(new CoreEvent<bool>(ECoreEventType.EID_System_switchTouch,true));
     }
 
     private void ShowItemUseResponse(CoreEvent<List<ItemMgr.ItemStrByItemUse>> go)

@@ -102,7 +102,7 @@ public class UIJoinAlliancePop : UIBase
                 UIMgr.Instance.Close(EUIPage.UI_ChatSystem);
             }
             // Argument 2 is passed along with the union panel open-or-close event.
-            EventMgr.Instance.DispatchEvent<int>(new CoreEvent<int>((int)ECoreEventType.EID_PressMainBtmBtn, 2));
+            EventMgr.Instance.DispatchEvent<int>(new CoreEvent<int>(ECoreEventType.EID_PressMainBtmBtn, 2));
         }
         
     }

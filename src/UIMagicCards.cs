@@ -67,13 +67,13 @@ public class UIMagicCards : UIBase
     }
     protected override void addEventListener()
     {
-        EventMgr.Instance.AddEventListener<MagicCard>(((int)ECoreEventType.EID_UpGradeCard), UpGradeCard_Success);//卡牌解锁成功
-        EventMgr.Instance.AddEventListener<MagicCard>(((int)ECoreEventType.EID_SelectCard), SelectCard);
-        EventMgr.Instance.AddEventListener<List<uint>>(((int)ECoreEventType.EID_SendReady_Success), SendReady_Success);//预约成功
-        EventMgr.Instance.AddEventListener<List<uint>>(((int)ECoreEventType.EID_Show_Effect_Ready), Show_Effect_Ready);//预约成功
-        EventMgr.Instance.AddEventListener<bool>(((int)ECoreEventType.EID_Update_Magic_Exp), Update_Magic_Exp);//魔法值改变
-        EventMgr.Instance.AddEventListener<uint>(((int)ECoreEventType.EID_Delete_AlReady_Card), Delete_AlReady_Card);//删除已预约状态的卡牌
-        EventMgr.Instance.AddEventListener<uint>((int)ECoreEventType.EID_Update_Card_count_E, Update_Card_count_E);
+        EventMgr.Instance.AddEventListener<MagicCard>((ECoreEventType.EID_UpGradeCard), UpGradeCard_Success);//卡牌解锁成功
+        EventMgr.Instance.AddEventListener<MagicCard>((ECoreEventType.EID_SelectCard), SelectCard);
+        EventMgr.Instance.AddEventListener<List<uint>>((ECoreEventType.EID_SendReady_Success), SendReady_Success);//预约成功
+        EventMgr.Instance.AddEventListener<List<uint>>((ECoreEventType.EID_Show_Effect_Ready), Show_Effect_Ready);//预约成功
+        EventMgr.Instance.AddEventListener<bool>((ECoreEventType.EID_Update_Magic_Exp), Update_Magic_Exp);//魔法值改变
+        EventMgr.Instance.AddEventListener<uint>((ECoreEventType.EID_Delete_AlReady_Card), Delete_AlReady_Card);//删除已预约状态的卡牌
+        EventMgr.Instance.AddEventListener<uint>(ECoreEventType.EID_Update_Card_count_E, Update_Card_count_E);
     }
     protected override void fillContent()
     {
@@ -86,13 +86,13 @@ public class UIMagicCards : UIBase
     }
     protected override void removeEventListener()
     {
-        EventMgr.Instance.RemoveEventListener<MagicCard>(((int)ECoreEventType.EID_UpGradeCard), UpGradeCard_Success);//卡牌解锁成功
-        EventMgr.Instance.RemoveEventListener<MagicCard>(((int)ECoreEventType.EID_SelectCard), SelectCard);
-        EventMgr.Instance.RemoveEventListener<List<uint>>(((int)ECoreEventType.EID_SendReady_Success), SendReady_Success);//预约成功
-        EventMgr.Instance.RemoveEventListener<List<uint>>(((int)ECoreEventType.EID_Show_Effect_Ready), Show_Effect_Ready);//预约成功 
-        EventMgr.Instance.RemoveEventListener<bool>(((int)ECoreEventType.EID_Update_Magic_Exp), Update_Magic_Exp);//魔法值改变
-        EventMgr.Instance.RemoveEventListener<uint>(((int)ECoreEventType.EID_Delete_AlReady_Card), Delete_AlReady_Card);//删除已预约状态的卡牌
-        EventMgr.Instance.RemoveEventListener<uint>((int)ECoreEventType.EID_Update_Card_count_E, Update_Card_count_E);
+        EventMgr.Instance.RemoveEventListener<MagicCard>((ECoreEventType.EID_UpGradeCard), UpGradeCard_Success);//卡牌解锁成功
+        EventMgr.Instance.RemoveEventListener<MagicCard>((ECoreEventType.EID_SelectCard), SelectCard);
+        EventMgr.Instance.RemoveEventListener<List<uint>>((ECoreEventType.EID_SendReady_Success), SendReady_Success);//预约成功
+        EventMgr.Instance.RemoveEventListener<List<uint>>((ECoreEventType.EID_Show_Effect_Ready), Show_Effect_Ready);//预约成功 
+        EventMgr.Instance.RemoveEventListener<bool>((ECoreEventType.EID_Update_Magic_Exp), Update_Magic_Exp);//魔法值改变
+        EventMgr.Instance.RemoveEventListener<uint>((ECoreEventType.EID_Delete_AlReady_Card), Delete_AlReady_Card);//删除已预约状态的卡牌
+        EventMgr.Instance.RemoveEventListener<uint>(ECoreEventType.EID_Update_Card_count_E, Update_Card_count_E);
     }
     protected override void afterFillContent()
     {
@@ -636,7 +636,7 @@ public class UIMagicCards : UIBase
                     m_Locked_Card[i].level = info.level;
                     m_Locked_Card[i].card_State = 1;//改为可用状态
                     m_Locked_Card[i].Add_Table_info();
-                    EventMgr.Instance.DispatchEvent<MagicCard>(new CoreEvent<MagicCard>((int)ECoreEventType.EID_ShowUpgradeEffect, m_Locked_Card[i]));//发送等级变化信息
+                    EventMgr.Instance.DispatchEvent<MagicCard>(new CoreEvent<MagicCard>(ECoreEventType.EID_ShowUpgradeEffect, m_Locked_Card[i]));//发送等级变化信息
                     m_Unlock_Card.Add(m_Locked_Card[i]);
                     if (DataMgr.Instance.Judge_Card_Unlocked(DataMgr.CCastleGuid, info.id))
                     {
@@ -677,7 +677,7 @@ public class UIMagicCards : UIBase
                     {
                         Log.E("卡牌在解锁列表里面没有找到");
                     }
-                    EventMgr.Instance.DispatchEvent<MagicCard>(new CoreEvent<MagicCard>((int)ECoreEventType.EID_ShowUpgradeEffect, m_Unlock_Card[i]));//发送等级变化信息
+                    EventMgr.Instance.DispatchEvent<MagicCard>(new CoreEvent<MagicCard>(ECoreEventType.EID_ShowUpgradeEffect, m_Unlock_Card[i]));//发送等级变化信息
                     break;
                 }
             }

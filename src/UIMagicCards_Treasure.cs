@@ -93,7 +93,7 @@ public class UIMagicCards_Treasure : UIBase {
     }
 
     protected override void addEventListener() {
-        EventMgr.Instance.AddEventListener<Magic_All_Box_Info>((int)ECoreEventType.EID_Magic_Treasure_Update_Box, Update_Box);
+        EventMgr.Instance.AddEventListener<Magic_All_Box_Info>(ECoreEventType.EID_Magic_Treasure_Update_Box, Update_Box);
         EventSysteam.UpdateUserGold += Update_Buy_box_Event;
 
 
@@ -130,7 +130,7 @@ public class UIMagicCards_Treasure : UIBase {
     }
 
     protected override void removeEventListener() {
-        EventMgr.Instance.RemoveEventListener<Magic_All_Box_Info>((int)ECoreEventType.EID_Magic_Treasure_Update_Box, Update_Box);
+        EventMgr.Instance.RemoveEventListener<Magic_All_Box_Info>(ECoreEventType.EID_Magic_Treasure_Update_Box, Update_Box);
         EventSysteam.UpdateUserGold -= Update_Buy_box_Event;
         EventSysteam.UpdateUserGold -= ShowGold;
     }

@@ -36,9 +36,9 @@ public class UITaskEnter : UIBase {
     protected override void addEventListener() {
         // On reconnect the page re-requests both the empire task and the daily-task briefs, so the
         // UI_TASK_UPDATE and UI_DAILYTASK_UPDATE handlers repaint it once the replies arrive.
-        EventMgr.Instance.AddEventListener<int>((int)ECoreEventType.EID_ReConnectSucceed, ConnectLogic);
-        EventMgr.Instance.AddEventListener<bool>((int)ECoreEventType.EID_Update_Page, Update_Page);
-        EventMgr.Instance.AddEventListener<bool>((int)ECoreEventType.EID_Update_Type_Daily_Task, Update_DailyTask);
+        EventMgr.Instance.AddEventListener<int>(ECoreEventType.EID_ReConnectSucceed, ConnectLogic);
+        EventMgr.Instance.AddEventListener<bool>(ECoreEventType.EID_Update_Page, Update_Page);
+        EventMgr.Instance.AddEventListener<bool>(ECoreEventType.EID_Update_Type_Daily_Task, Update_DailyTask);
     }
 
     protected override void fillContent() {
@@ -52,9 +52,9 @@ public class UITaskEnter : UIBase {
     }
 
     protected override void removeEventListener() {
-        EventMgr.Instance.RemoveEventListener<int>((int)ECoreEventType.EID_ReConnectSucceed, ConnectLogic);
-        EventMgr.Instance.RemoveEventListener<bool>((int)ECoreEventType.EID_Update_Page, Update_Page);
-        EventMgr.Instance.RemoveEventListener<bool>((int)ECoreEventType.EID_Update_Type_Daily_Task, Update_DailyTask);
+        EventMgr.Instance.RemoveEventListener<int>(ECoreEventType.EID_ReConnectSucceed, ConnectLogic);
+        EventMgr.Instance.RemoveEventListener<bool>(ECoreEventType.EID_Update_Page, Update_Page);
+        EventMgr.Instance.RemoveEventListener<bool>(ECoreEventType.EID_Update_Type_Daily_Task, Update_DailyTask);
     }
 
     protected override void afterFillContent() {

@@ -44,7 +44,7 @@ public class UITaskReWard : UIBase {
     }
 
     protected override void addEventListener() {
-        EventMgr.Instance.AddEventListener<uint>((int)ECoreEventType.EID_TaskShowReward_Reopen, OnAddReWard);
+        EventMgr.Instance.AddEventListener<uint>(ECoreEventType.EID_TaskShowReward_Reopen, OnAddReWard);
     }
 
     protected override void fillContent() {
@@ -60,7 +60,7 @@ public class UITaskReWard : UIBase {
     }
 
     protected override void removeEventListener() {
-        EventMgr.Instance.RemoveEventListener<uint>((int)ECoreEventType.EID_TaskShowReward_Reopen, OnAddReWard);
+        EventMgr.Instance.RemoveEventListener<uint>(ECoreEventType.EID_TaskShowReward_Reopen, OnAddReWard);
     }
 
     protected override void afterFillContent() {

@@ -152,7 +152,7 @@ public class UIThumbnail : UIBase
             btn_Res.normalSprite = "Btn_ZiYuanDaihui";            
             UIMgr.Instance.AddMainUINotify(I18N.T("map_7"));  
             ThumbnailMgr.Instance.m_Res_pic.SetActive(true);
-            EventMgr.Instance.DispatchEvent(new CoreEvent<string>((int)ECoreEventType.EID_EventID_ShowResComponent, "Don"));
+            EventMgr.Instance.DispatchEvent(new CoreEvent<string>(ECoreEventType.EID_EventID_ShowResComponent, "Don"));
             //等级标签
             Transform _lvInfoContainer = UIMgr.Instance.SceneTagRoot.Find("lvInfotags").transform;
             // When viewed from the top, the label container is turned 180 degrees and its y is

@@ -29,9 +29,9 @@ public class UITouchPanel_Moved : UIBase
 
   protected override void addEventListener()
   {
-    EventMgr.Instance.AddEventListener<bool>((int)ECoreEventType.EID_Release_10029_Success, Release_10029_Success);
-    EventMgr.Instance.AddEventListener<Vctor2>((int)ECoreEventType.EID_Set_Player_Build_Pos_Event, Set_Player_Build_Pos_Event);
-    EventMgr.Instance.AddEventListener<bool>((int)ECoreEventType.EID_Moved_Set_Button_State, this.Set_Button_State_Event);
+    EventMgr.Instance.AddEventListener<bool>(ECoreEventType.EID_Release_10029_Success, Release_10029_Success);
+    EventMgr.Instance.AddEventListener<Vctor2>(ECoreEventType.EID_Set_Player_Build_Pos_Event, Set_Player_Build_Pos_Event);
+    EventMgr.Instance.AddEventListener<bool>(ECoreEventType.EID_Moved_Set_Button_State, this.Set_Button_State_Event);
   }
 
   protected override void fillContent()
@@ -56,9 +56,9 @@ public class UITouchPanel_Moved : UIBase
 
   protected override void removeEventListener()
   {
-    EventMgr.Instance.RemoveEventListener<bool>((int)ECoreEventType.EID_Release_10029_Success, Release_10029_Success);
-    EventMgr.Instance.RemoveEventListener<Vctor2>((int)ECoreEventType.EID_Set_Player_Build_Pos_Event, Set_Player_Build_Pos_Event);
-    EventMgr.Instance.RemoveEventListener<bool>((int)ECoreEventType.EID_Moved_Set_Button_State, this.Set_Button_State_Event);
+    EventMgr.Instance.RemoveEventListener<bool>(ECoreEventType.EID_Release_10029_Success, Release_10029_Success);
+    EventMgr.Instance.RemoveEventListener<Vctor2>(ECoreEventType.EID_Set_Player_Build_Pos_Event, Set_Player_Build_Pos_Event);
+    EventMgr.Instance.RemoveEventListener<bool>(ECoreEventType.EID_Moved_Set_Button_State, this.Set_Button_State_Event);
   }
 
   protected override void afterFillContent()

@@ -69,8 +69,8 @@ public class UITreatArmy : UIBase {
 
 	protected override void addEventListener ()
 	{
-		EventMgr.Instance.AddEventListener<AddSpeedData> ((int)ECoreEventType.EID_SetTreatArmyPan, OnSetTreatPanel);
-		EventMgr.Instance.AddEventListener<BarInfo> ((int)ECoreEventType.EID_TreatArmyBarFin, OnTimeBarFinish);
+		EventMgr.Instance.AddEventListener<AddSpeedData> (ECoreEventType.EID_SetTreatArmyPan, OnSetTreatPanel);
+		EventMgr.Instance.AddEventListener<BarInfo> (ECoreEventType.EID_TreatArmyBarFin, OnTimeBarFinish);
 	}
 
 	protected override void fillContent ()
@@ -90,8 +90,8 @@ public class UITreatArmy : UIBase {
 	
 	protected override void removeEventListener ()
 	{
-		EventMgr.Instance.RemoveEventListener<AddSpeedData> ((int)ECoreEventType.EID_SetTreatArmyPan, OnSetTreatPanel);
-		EventMgr.Instance.RemoveEventListener<BarInfo> ((int)ECoreEventType.EID_TreatArmyBarFin, OnTimeBarFinish);
+		EventMgr.Instance.RemoveEventListener<AddSpeedData> (ECoreEventType.EID_SetTreatArmyPan, OnSetTreatPanel);
+		EventMgr.Instance.RemoveEventListener<BarInfo> (ECoreEventType.EID_TreatArmyBarFin, OnTimeBarFinish);
 	}
 	
 	protected override void afterFillContent ()

@@ -38,8 +38,8 @@ public class UIUnlockLand : UIBase {
 
 	protected override void addEventListener ()
 	{
-		EventMgr.Instance.AddEventListener<BarInfo> ((int)ECoreEventType.EID_UnlockLandFinished, TimeBarFinish);
-		EventMgr.Instance.AddEventListener<ImmediateData> ((int)ECoreEventType.EID_ImmediateUnlock, SetImmediateData);
+		EventMgr.Instance.AddEventListener<BarInfo> (ECoreEventType.EID_UnlockLandFinished, TimeBarFinish);
+		EventMgr.Instance.AddEventListener<ImmediateData> (ECoreEventType.EID_ImmediateUnlock, SetImmediateData);
 
 	}
 	protected override void fillContent ()
@@ -57,8 +57,8 @@ public class UIUnlockLand : UIBase {
 	
 	protected override void removeEventListener ()
 	{
-		EventMgr.Instance.RemoveEventListener<BarInfo> ((int)ECoreEventType.EID_UnlockLandFinished, TimeBarFinish);
-		EventMgr.Instance.RemoveEventListener<ImmediateData> ((int)ECoreEventType.EID_ImmediateUnlock, SetImmediateData);
+		EventMgr.Instance.RemoveEventListener<BarInfo> (ECoreEventType.EID_UnlockLandFinished, TimeBarFinish);
+		EventMgr.Instance.RemoveEventListener<ImmediateData> (ECoreEventType.EID_ImmediateUnlock, SetImmediateData);
 	}
 	
 	protected override void afterFillContent ()

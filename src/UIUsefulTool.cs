@@ -1222,7 +1222,7 @@ public static class UIUsefulTool
         // instead of a second copy opening.
         if (UIMgr.Instance.GetPage(EUIPage.UI_CommonReWard) != null)
         {
-            EventMgr.Instance.DispatchEvent<List<Materialitem>>(new CoreEvent<List<Materialitem>>((int)ECoreEventType.EID_Common_Reward_Items, _list));
+            EventMgr.Instance.DispatchEvent<List<Materialitem>>(new CoreEvent<List<Materialitem>>(ECoreEventType.EID_Common_Reward_Items, _list));
         }
         else
         {

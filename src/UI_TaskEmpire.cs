@@ -68,7 +68,7 @@ public class UITaskEmpire : UIBase
 
     protected override void addEventListener()
     {
-        EventMgr.Instance.AddEventListener<bool>((int)ECoreEventType.EID_Update_Page, Refresh_Task);
+        EventMgr.Instance.AddEventListener<bool>(ECoreEventType.EID_Update_Page, Refresh_Task);
     }
 
     protected override void fillContent()
@@ -83,7 +83,7 @@ public class UITaskEmpire : UIBase
 
     protected override void removeEventListener()
     {
-        EventMgr.Instance.RemoveEventListener<bool>((int)ECoreEventType.EID_Update_Page, Refresh_Task);
+        EventMgr.Instance.RemoveEventListener<bool>(ECoreEventType.EID_Update_Page, Refresh_Task);
     }
 
     protected override void afterFillContent()
@@ -95,7 +95,7 @@ public class UITaskEmpire : UIBase
     {
         Show_Hide_Page(true);
         // Tells other listeners to refresh task state once this screen goes away.
-        EventMgr.Instance.DispatchEvent<bool>(new CoreEvent<bool>((int)ECoreEventType.EID_Update_Page,true));
+        EventMgr.Instance.DispatchEvent<bool>(new CoreEvent<bool>(ECoreEventType.EID_Update_Page,true));
         base.Dispose();
     }
 

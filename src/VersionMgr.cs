@@ -71,7 +71,7 @@ public class VersionMgr : MonoBehaviour {
 		set
 		{
 			_hotUpdateResult = value;
-			EventMgr.Instance.DispatchEvent<UpdateResult>(new CoreEvent<UpdateResult>((int)ECoreEventType.EID_UpdatePingNetwork, _hotUpdateResult));
+			EventMgr.Instance.DispatchEvent<UpdateResult>(new CoreEvent<UpdateResult>(ECoreEventType.EID_UpdatePingNetwork, _hotUpdateResult));
 		}
 	}
 
@@ -93,7 +93,7 @@ public class VersionMgr : MonoBehaviour {
 		Log.W ("VersionMgr Start() LOCAL_RES_URL:{0}", LOCAL_RES_URL);
 		Log.W ("VersionMgr Start() LOCAL_RES_PATH:{0}", LOCAL_RES_PATH);
 
-        EventMgr.Instance.AddEventListener<bool>((int)ECoreEventType.EID_CopyFileFinish, OnCopyABFileFinished);
+        EventMgr.Instance.AddEventListener<bool>(ECoreEventType.EID_CopyFileFinish, OnCopyABFileFinished);
 
 		hotUpdateResult = UpdateResult.Nomar;
 	}
@@ -156,7 +156,7 @@ public class VersionMgr : MonoBehaviour {
 	void OnDestroy()
 	{
 		StopAllCoroutines();
-		EventMgr.Instance.RemoveEventListener<bool>((int)ECoreEventType.EID_CopyFileFinish, OnCopyABFileFinished);
+		EventMgr.Instance.RemoveEventListener<bool>(ECoreEventType.EID_CopyFileFinish, OnCopyABFileFinished);
 		m_Instance = null;
 	}
 
@@ -164,7 +164,7 @@ public class VersionMgr : MonoBehaviour {
 	{
 		isPingFinished = false;
 		tempTime = 0;
-		EventMgr.Instance.DispatchEvent(new CoreEvent<bool>((int)ECoreEventType.EID_UpdateMaskStatus, true));		
+		EventMgr.Instance.DispatchEvent(new CoreEvent<bool>(ECoreEventType.EID_UpdateMaskStatus, true));		
 	}
 	
 	void CheckPingNetworkFinished()
@@ -172,7 +172,7 @@ public class VersionMgr : MonoBehaviour {
 		Log.W("jdoe ping 完成");
 		tempTime = 0;
 		isPingFinished = true;
-		EventMgr.Instance.DispatchEvent(new CoreEvent<bool>((int)ECoreEventType.EID_UpdateMaskStatus, false));		
+		EventMgr.Instance.DispatchEvent(new CoreEvent<bool>(ECoreEventType.EID_UpdateMaskStatus, false));		
 		downloadStartTime = DateTime.Now.Ticks;
 		startUpdateFileTime = DateTime.Now.Ticks;
 		Init();
@@ -309,7 +309,7 @@ public class VersionMgr : MonoBehaviour {
 			Log.W("超时");
 			Log.W("Update() startUpdateFileTime OverTime!!! isStopUpdateFile = true!!!");
 
-			EventMgr.Instance.DispatchEvent(new CoreEvent<bool>((int)ECoreEventType.EID_UpdateFileFinish, true));
+			EventMgr.Instance.DispatchEvent(new CoreEvent<bool>(ECoreEventType.EID_UpdateFileFinish, true));
 			return;
 		}
         //checkNewRes 超时
@@ -322,7 +322,7 @@ public class VersionMgr : MonoBehaviour {
                     Log.W("Update() download  serverVersion OverTime error!!! ");
 					downloadserverVersionStartTime = 0;
 					hotUpdateResult = UpdateResult.TimeOut; 
-					EventMgr.Instance.DispatchEvent(new CoreEvent<bool>((int)ECoreEventType.EID_UpdateFileFinish, false));
+					EventMgr.Instance.DispatchEvent(new CoreEvent<bool>(ECoreEventType.EID_UpdateFileFinish, false));
                     return;
 				}
             }
@@ -335,7 +335,7 @@ public class VersionMgr : MonoBehaviour {
 						downloadserverVersionStartTime = 0;
 						isNeedRedownloadserverVersion = false;
 						hotUpdateResult = UpdateResult.TimeOut; 
-						EventMgr.Instance.DispatchEvent(new CoreEvent<bool>((int)ECoreEventType.EID_UpdateFileFinish, false));
+						EventMgr.Instance.DispatchEvent(new CoreEvent<bool>(ECoreEventType.EID_UpdateFileFinish, false));
                         return;
 					}
 					
@@ -390,7 +390,7 @@ public class VersionMgr : MonoBehaviour {
 				if(repeatDownloadTimes == 0){
 					Log.W("VersionMgr.Update downloadError!!! repeatDownloadTimes == 0}");
 					hotUpdateResult = UpdateResult.TimeOut; 
-					EventMgr.Instance.DispatchEvent(new CoreEvent<bool>((int)ECoreEventType.EID_UpdateFileFinish, false));
+					EventMgr.Instance.DispatchEvent(new CoreEvent<bool>(ECoreEventType.EID_UpdateFileFinish, false));
 					repeatDownloadTimes = RepeatAllTimes;
 					downloadError = false;
 					return;
@@ -417,7 +417,7 @@ public class VersionMgr : MonoBehaviour {
 			Log.W("VersionMgr.Update NeedDownFiles.Count == 0 DispatchEvent EID_UpdateFileFinish!!!");
 			//更新本地version  若更新失败 则下次依然会更新
 			UpdateLocalVersionFile();
-			EventMgr.Instance.DispatchEvent(new CoreEvent<bool>((int)ECoreEventType.EID_UpdateFileFinish, true));
+			EventMgr.Instance.DispatchEvent(new CoreEvent<bool>(ECoreEventType.EID_UpdateFileFinish, true));
 			updateFileSucceed = true;
 			isStopUpdateFile = true;
 			
@@ -497,7 +497,7 @@ public class VersionMgr : MonoBehaviour {
 
 			updateFileSucceed = true;
 			isStopUpdateFile = true;
-			EventMgr.Instance.DispatchEvent(new CoreEvent<bool>((int)ECoreEventType.EID_UpdateFileFinish, false));
+			EventMgr.Instance.DispatchEvent(new CoreEvent<bool>(ECoreEventType.EID_UpdateFileFinish, false));
 			return false;
 		}
 
