@@ -518,7 +518,7 @@ public class UIAllianceMain : UIBase
         {
             Flag_Have_Add_Mgr = true;
             m_Flag_item.SetActive(true);
-            m_Flag_item.AddComponent<LeagueFlag_Item>().InitFields(_info,3020);
+            m_Flag_item.AddComponent<LeagueFlag_Item>().InitFields(_info,GameConst.PANEL3020_RENDERQUEUE);
             UIUsefulTool.SetGridChild(m_Flag_item, _parent, true);
             // The flag's render queue depends on a sibling sprite's draw call, which may not exist
             // yet; the next method retries every 0.3 s until it does.
