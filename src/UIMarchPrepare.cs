@@ -28,12 +28,12 @@ public class UIMarchPrepare : UIBase
     /// <summary>
     /// Each row's count label and its troop id; the totals and the march are read from the labels.
     /// </summary>
-    private Dictionary<UILabel, string> selectAmrs;
+    private Dictionary<UILabel, string> selectedArms;
     private Dictionary<string, GameObject> armsItem;
 
     public override void Open(UIData uidata, object data = null)
     {
-        selectAmrs = new Dictionary<UILabel, string>();
+        selectedArms = new Dictionary<UILabel, string>();
         armsItem = new Dictionary<string, GameObject>();
         base.Open(uidata, data);
         AssetsMgr.Instance.GetAsset(onLoadRes, "ui.ab", UIAssetName);
@@ -131,38 +131,37 @@ public class UIMarchPrepare : UIBase
         {
             return;
         }
-        Dictionary<string, Dictionary<string, string>> amrmDict = ConfigMgr.Instance.getTable("fight_arms");
+        Dictionary<string, Dictionary<string, string>> armsTable = ConfigMgr.Instance.getTable("fight_arms");
         castle.SortTroops();
         List<string> keyList = new List<string>(castle.Troops.Keys);
         for (int i = 0; i < keyList.Count; ++i)
         {
-            int rn = castle.GetTroopNormalNum(keyList[i]);
-            if (rn <= 0 || !amrmDict.ContainsKey(keyList[i]))
+            int troopCount = castle.GetTroopNormalNum(keyList[i]);
+            if (troopCount <= 0 || !armsTable.ContainsKey(keyList[i]))
             {
                 continue;
             }
-            GameObject go3;
-            if (!armsItem.TryGetValue(keyList[i], out go3))
+            GameObject row;
+            if (!armsItem.TryGetValue(keyList[i], out row))
             {
-                go3 = Instantiate(item) as GameObject;
-                go3.name = keyList[i];
-                armsItem[keyList[i]] = go3;
-                go3.transform.SetParent(itemGrid.transform, false);
+                row = Instantiate(item) as GameObject;
+                row.name = keyList[i];
+                armsItem[keyList[i]] = row;
+                row.transform.SetParent(itemGrid.transform, false);
             }
-            UISlider itemSlider = go3.transform.FindChild("Slider").GetComponent<UISlider>();
-            UIInput itemInput = go3.transform.FindChild("Bg_shuru").GetComponent<UIInput>();
-            UILabel itemNum = go3.transform.FindChild("Bg_shuru/Lbl_num").GetComponent<UILabel>();
-            selectAmrs[itemNum] = keyList[i];
-            getElement<UISprite>(go3.transform, "Icon_Headportrait").spriteName = amrmDict[keyList[i]]["icon"];
-            go3.transform.FindChild("Lbl_name").GetComponent<UILabel>().text = I18N.T(amrmDict[keyList[i]]["key_name"]);
-            go3.transform.FindChild("Lbl_have").GetComponent<UILabel>().text = string.Format("{0:N0}", rn);
+            UISlider itemSlider = row.transform.FindChild("Slider").GetComponent<UISlider>();
+            UIInput itemInput = row.transform.FindChild("Bg_shuru").GetComponent<UIInput>();
+            UILabel itemNum = row.transform.FindChild("Bg_shuru/Lbl_num").GetComponent<UILabel>();
+            selectedArms[itemNum] = keyList[i];
+            getElement<UISprite>(row.transform, "Icon_Headportrait").spriteName = armsTable[keyList[i]]["icon"];
+            row.transform.FindChild("Lbl_name").GetComponent<UILabel>().text = I18N.T(armsTable[keyList[i]]["key_name"]);
+            row.transform.FindChild("Lbl_have").GetComponent<UILabel>().text = string.Format("{0:N0}", troopCount);
 
-            int selnum1 = rn;
             itemSlider.onChange.Clear();
             itemInput.onChange.Clear();
             itemSlider.onChange.Add(new EventDelegate(() =>
             {
-                itemInput.value = UIUsefulTool.ConvertFloatToInt(itemSlider.value * selnum1).ToString();
+                itemInput.value = UIUsefulTool.ConvertFloatToInt(itemSlider.value * troopCount).ToString();
             }));
             itemInput.onChange.Add(new EventDelegate(() =>
             {
@@ -170,10 +169,10 @@ public class UIMarchPrepare : UIBase
                 if (int.TryParse(itemInput.value, out select))
                 {
                     // Up to the troops the castle has of this type.
-                    select = Mathf.Clamp(select, 0, selnum1);
+                    select = Mathf.Clamp(select, 0, troopCount);
                     itemInput.value = select.ToString();
                     itemNum.text = select.ToString();
-                    itemSlider.value = select / (selnum1 * 1f);
+                    itemSlider.value = select / (troopCount * 1f);
                 }
                 ShowMarchInfo();
             }));
@@ -187,12 +186,12 @@ public class UIMarchPrepare : UIBase
     private List<Army_Info> SelectedArmy()
     {
         List<Army_Info> infolist = new List<Army_Info>();
-        foreach (var kv in selectAmrs)
+        foreach (var kv in selectedArms)
         {
-            int tmp;
-            if (int.TryParse(kv.Key.text, out tmp) && tmp > 0)
+            int count;
+            if (int.TryParse(kv.Key.text, out count) && count > 0)
             {
-                infolist.Add(new Army_Info { AID = uint.Parse(kv.Value), ACount = tmp });
+                infolist.Add(new Army_Info { AID = uint.Parse(kv.Value), ACount = count });
             }
         }
         return infolist;
@@ -239,7 +238,7 @@ public class UIMarchPrepare : UIBase
                 m_choice_heroid = _info.heroID;
             }
         }
-        if (selectAmrs.Count > 0)
+        if (selectedArms.Count > 0)
         {
             ShowMarchInfo();
         }
@@ -269,7 +268,7 @@ public class UIMarchPrepare : UIBase
     private void SelectMax(GameObject go)
     {
         int left = MaxCount();
-        foreach (var kv in selectAmrs)
+        foreach (var kv in selectedArms)
         {
             int have = castle.GetTroopNormalNum(kv.Value);
             int take = Mathf.Min(have, left);
