@@ -71,24 +71,24 @@ public class UIAllianceWarInfo : UIBase
     /// </summary>
     void Init_Mass(Mass_info info)
     {
-        GameObject temp_go = Instantiate(m_MassItem) as GameObject;
-        temp_go.name = info.mass_id.ToString();
-        getElement<UILabel>(temp_go.transform, "Lbl_Sponsor").text = string.Format("{0}{1}", I18N.T("union_battle_22"), info.user_name);
-        getElement<UILabel>(temp_go.transform, "Lbl_Targert").text = string.Format("{0}{1}", I18N.T("union_battle_23"),
+        GameObject row = Instantiate(m_MassItem) as GameObject;
+        row.name = info.mass_id.ToString();
+        getElement<UILabel>(row.transform, "Lbl_Sponsor").text = string.Format("{0}{1}", I18N.T("union_battle_22"), info.user_name);
+        getElement<UILabel>(row.transform, "Lbl_Targert").text = string.Format("{0}{1}", I18N.T("union_battle_23"),
             string.IsNullOrEmpty(info.massing_target_castlename) ? info.massing_target_username : info.massing_target_castlename);
-        getElement<UILabel>(temp_go.transform, "Lbl_S_Pos").text = string.Format("K:{0} X:{1} Y:{2}", info.Castle_kingdom_id, info.castle_id_grid_x, info.castle_id_grid_y);
-        getElement<UILabel>(temp_go.transform, "Lbl_T_Pos").text = string.Format("K:{0} X:{1} Y:{2}", info.massing_target_kingdomID, info.massing_target_X, info.massing_target_Y);
-        getElement<UILabel>(temp_go.transform, "Bar_left/Lbl_num").text = string.Format("{0}{1}/{2}", I18N.T("union_battle_24"), info.massing_count, info.max_massing_count);
+        getElement<UILabel>(row.transform, "Lbl_S_Pos").text = string.Format("K:{0} X:{1} Y:{2}", info.Castle_kingdom_id, info.castle_id_grid_x, info.castle_id_grid_y);
+        getElement<UILabel>(row.transform, "Lbl_T_Pos").text = string.Format("K:{0} X:{1} Y:{2}", info.massing_target_kingdomID, info.massing_target_X, info.massing_target_Y);
+        getElement<UILabel>(row.transform, "Bar_left/Lbl_num").text = string.Format("{0}{1}/{2}", I18N.T("union_battle_24"), info.massing_count, info.max_massing_count);
         int left = Mathf.Max(0, info.massing_left_time - (int)(Time.time - info.gameRunTime));
-        getElement<UILabel>(temp_go.transform, "Bar_right/Lbl_num").text = UIUsefulTool.FormatTimeStr(left);
+        getElement<UILabel>(row.transform, "Bar_right/Lbl_num").text = UIUsefulTool.FormatTimeStr(left);
         List<string> armies = new List<string>();
         for (int i = 0; i < info.massing_Armyinfos.Count; i++)
         {
             armies.Add(string.Format("{0} {1:N0}", info.massing_Armyinfos[i].User_name, info.massing_Armyinfos[i].ArmtCount));
         }
-        getElement<UILabel>(temp_go.transform, "Lbl_Armys").text = string.Join("\n", armies.ToArray());
-        UIUsefulTool.SetGridChild(temp_go, m_Grid_Mass.transform);
-        m_List_Mass_GO.Add(temp_go);
+        getElement<UILabel>(row.transform, "Lbl_Armys").text = string.Join("\n", armies.ToArray());
+        UIUsefulTool.SetGridChild(row, m_Grid_Mass.transform);
+        m_List_Mass_GO.Add(row);
     }
 
     public void Btn_ClosePanel(GameObject go)
