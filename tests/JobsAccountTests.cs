@@ -49,7 +49,7 @@ public class JobsAccountTests
     // for that pack's store product (gold_pay_point_google), and the SDK answers "not paid": no reward page, the gold
     // as it was.
     [Fact]
-    public void J31_GiftPackBuyStaysUnpaid()
+    public void GiftPackBuyStaysUnpaid()
     {
         GameSession.Start();
         long gold = DataMgr.Instance.UserData.Gold;
@@ -79,7 +79,7 @@ public class JobsAccountTests
 
     // J31: the gift shop's privilege bar opens the privilege levels (gold_privilege), the player's own marked.
     [Fact]
-    public void J31_PrivilegeBarOpensTheLevels()
+    public void PrivilegeBarOpensTheLevels()
     {
         GameSession.Start();
         Assert.True(Tap("Root/UIMainMenu/Top/HidePartail/Gold"));
@@ -105,7 +105,7 @@ public class JobsAccountTests
     // J31: the first-purchase button shows the bonus (first_charge) for a player who has bought nothing (state 0), and
     // its button leads to the gift shop instead of claiming.
     [Fact]
-    public void J31_FirstPurchaseBonusLeadsToTheShopBeforeAnyPurchase()
+    public void FirstPurchaseBonusLeadsToTheShopBeforeAnyPurchase()
     {
         GameSession.Start();
         Assert.True(Tap("Root/UIMainMenu/Top/HidePartail/btn_PayActiv"));
@@ -127,7 +127,7 @@ public class JobsAccountTests
     // J31: the VIP button opens the player's level with its perks (vip, attribute_id) and the points of the next day
     // in a row (the role's vip_point after the days logged in, 22).
     [Fact]
-    public void J31_VipPageShowsTheLevelPerksAndTomorrowsPoints()
+    public void VipPageShowsTheLevelPerksAndTomorrowsPoints()
     {
         GameSession.Start();
         Assert.True(Tap("Root/UIMainMenu/Top/HidePartail/VIP"));
@@ -151,7 +151,7 @@ public class JobsAccountTests
     // J32: the More menu's settings entry; a switch is saved as role_cfg when the page is left, and what the login asks
     // for (get_config role_cfg) answers it.
     [Fact]
-    public void J32_SettingsSwitchIsSavedOnReturnAndComesBackFromTheServer()
+    public void SettingsSwitchIsSavedOnReturnAndComesBackFromTheServer()
     {
         GameSession.Start();
         MoreEntry("21");
@@ -177,7 +177,7 @@ public class JobsAccountTests
     // J32: a role_cfg that is not one digit a switch (here too short) is not read: the page shows player_set's initial
     // values and keeps them as the switches.
     [Fact]
-    public void J32_SettingsOfTheWrongLengthFallBackToTheTableDefaults()
+    public void SettingsOfTheWrongLengthFallBackToTheTableDefaults()
     {
         GameSession.Start();
         string kept = DataMgr.Instance.RoleConfigStr;
@@ -199,7 +199,7 @@ public class JobsAccountTests
     // J32: the More menu's push entry lists a switch a push_messages row, on unless push_cfg says "1"; a switch turned
     // off is saved as push_cfg on return, and the server answers it to the next get_config.
     [Fact]
-    public void J32_PushSwitchIsSavedAsPushCfg()
+    public void PushSwitchIsSavedAsPushCfg()
     {
         GameSession.Start();
         const string Switch = "Root/UIPushMessage/ScrollView/Item/Grid/101/SwitchBtn";
@@ -242,7 +242,7 @@ public class JobsAccountTests
     // J32: the account page (More menu): switching accounts on Android shows the code's own notice; resetting the
     // account while nothing is bound only says so (the dialog has no way on), and nothing is sent.
     [Fact]
-    public void J32_AccountPageSwitchShowsItsNoticeAndAnUnboundResetIsRefused()
+    public void AccountPageSwitchShowsItsNoticeAndAnUnboundResetIsRefused()
     {
         GameSession.Start();
         const string Popup = "FrontRoot/UIPopUp/Confirm/Warning/";
@@ -301,7 +301,7 @@ public class JobsAccountTests
     // alone; a new player's lesson talks (player_guide 101, 102), gives the guide's reward (4007, plot_send_item: its items
     // go into the bag), and its last step (410, lastStep) waits for the reward window before it talks and ends the guide.
     [Fact]
-    public void J33_LessonTalksGivesTheRewardAndEnds()
+    public void LessonTalksGivesTheRewardAndEnds()
     {
         GameSession.Start();
         Assert.False(GuideMgr.Instance.InForceGuild());   // the course step (410) the login's StartLesson read
@@ -330,7 +330,7 @@ public class JobsAccountTests
     // J33: a step's skip button (after 8 s) asks first: cancel keeps the lesson on its step, skip ends it there and
     // saves the last step (lastStep), which takes the skip button away.
     [Fact]
-    public void J33_SkipAsksFirstThenEndsTheLesson()
+    public void SkipAsksFirstThenEndsTheLesson()
     {
         GameSession.Start();
         const string Skip = "MainUICamera/MostFrontUICamera/SkipPanel/BtnMostCameraSkip";
@@ -358,7 +358,7 @@ public class JobsAccountTests
     // J34: leaving the game (with the platform from the role's reserve as the push prefix) sets the local notices of
     // what will be done (push_messages, here the stores that fill) and the push tags; coming back clears them.
     [Fact]
-    public void J34_LeavingSetsLocalNoticesAndComingBackClearsThem()
+    public void LeavingSetsLocalNoticesAndComingBackClearsThem()
     {
         GameSession.Start();
         Assert.Equal("junmen_", JPushBinding.Prefix);
@@ -389,7 +389,7 @@ public class JobsAccountTests
 
     // J34: a notice kind the player switched off (push_cfg "1", here the full stores) is not set on leaving.
     [Fact]
-    public void J34_ANoticeSwitchedOffIsNotSet()
+    public void ANoticeSwitchedOffIsNotSet()
     {
         GameSession.Start();
         List<string> notices = new List<string>();
@@ -417,7 +417,7 @@ public class JobsAccountTests
 
     // J34: the system announcement the server pushes after the login scrolls in the banner.
     [Fact]
-    public void J34_SystemAnnouncementPushedAfterLoginScrollsInTheBanner()
+    public void SystemAnnouncementPushedAfterLoginScrollsInTheBanner()
     {
         GameSession session = GameSession.Start();
         string content = Regex.Match(File.ReadAllText(session.PlayerFile), "\"announcements\"\\s*:\\s*\\[\\{\"content\"\\s*:\\s*\"([^\"]*)\"").Groups[1].Value;

@@ -188,7 +188,7 @@ public class JobsAllianceTests
     // player is its member of rank 1, and the server keeps it: the member list has the player under rank 1,
     // again after the usual tab; More's search finds a player by name.
     [Fact]
-    public void J17_JoinAnAllianceFromTheJoinList()
+    public void JoinAnAllianceFromTheJoinList()
     {
         GameSession.Start();
         if (League.SelfLeagueID != 0) LeaveAlliance();
@@ -238,7 +238,7 @@ public class JobsAllianceTests
     // J17 rules: a level-3 player's create tab shows the level refusal (union_1); an alliance that
     // approves its members (Grey Wolves) takes an application and the player stays without one.
     [Fact]
-    public void J17_CreatingNeedsLevelSixAndAnApplicationWaits()
+    public void CreatingNeedsLevelSixAndAnApplicationWaits()
     {
         GameSession.Start();
         if (League.SelfLeagueID != 0) LeaveAlliance();
@@ -260,7 +260,7 @@ public class JobsAllianceTests
     // management page has the leader's buttons; the notice typed there is kept by the server; a flag change
     // takes the price shown.
     [Fact]
-    public void J17_MemberImpeachesTheOfflineLeaderAndEditsTheNotice()
+    public void MemberImpeachesTheOfflineLeaderAndEditsTheNotice()
     {
         EnsureMember();
         // A leader (made by an earlier test) hands the lead to Cato and joins again, to impeach him.
@@ -305,7 +305,7 @@ public class JobsAllianceTests
     // J18: the alliance page's gift button lists the alliance gifts; opening one shows what it held
     // and puts it in the bag (the server keeps it opened); an expired gift offers only clearing.
     [Fact]
-    public void J18_OpeningAnAllianceGiftPutsItsItemInTheBag()
+    public void OpeningAnAllianceGiftPutsItsItemInTheBag()
     {
         EnsureMember();
         OpenAlliance();
@@ -328,7 +328,7 @@ public class JobsAllianceTests
     // J18: the help page lists the members' requests; helping all counts the help on each request,
     // which the server keeps.
     [Fact]
-    public void J18_HelpingCountsOnTheMembersRequests()
+    public void HelpingCountsOnTheMembersRequests()
     {
         EnsureMember();
         OpenAlliance();
@@ -349,7 +349,7 @@ public class JobsAllianceTests
     // minimum's steps) marches to the alliance: the castle's wood drops by it and the contribution the
     // popup showed is earned, and the ranking lists the player with it.
     [Fact]
-    public void J19_DonatingAnAmountEarnsContributionAndRanks()
+    public void DonatingAnAmountEarnsContributionAndRanks()
     {
         EnsureMember();
         OpenAlliance();
@@ -453,7 +453,7 @@ public class JobsAllianceTests
     // (check all) has the defence technology with its points full: its upgrade raises it a level
     // (the next level's points start from nothing), which the server keeps.
     [Fact]
-    public void J19_AllianceTechnologyIsUpgradedFromItsList()
+    public void AllianceTechnologyIsUpgradedFromItsList()
     {
         EnsureMember();
         EnterAllianceScene();
@@ -478,7 +478,7 @@ public class JobsAllianceTests
     // J19: silver donated to the target technology (slider) adds a point per donate_base silver of
     // the institute's level and the alliance's bonus for its target (SysLeagueTechAdd, 1 a point).
     [Fact]
-    public void J19_SilverDonatedToTheTargetTechnologyAddsPoints()
+    public void SilverDonatedToTheTargetTechnologyAddsPoints()
     {
         EnsureMember();
         EnterAllianceScene();
@@ -510,7 +510,7 @@ public class JobsAllianceTests
     // J19: the alliance castle's tile on the kingdom map (in the map's kingdom) offers the alliance's buffs: the level's
     // buffs (alliance level 3: +3% food) and the researched technologies' effects.
     [Fact]
-    public void J19_AllianceBuffsFromTheCastleTile()
+    public void AllianceBuffsFromTheCastleTile()
     {
         EnsureMember();
         Tap("Root/UIMainMenu/Bottom/Btns/btn_Map");
@@ -537,7 +537,7 @@ public class JobsAllianceTests
     // J19 rule: an amount above what the popup allows (the castle's food, the alliance's cap) is cut to
     // it when typed.
     [Fact]
-    public void J19_TypedDonationIsCutToWhatCanBeGiven()
+    public void TypedDonationIsCutToWhatCanBeGiven()
     {
         EnsureMember();
         OpenAlliance();
@@ -556,7 +556,7 @@ public class JobsAllianceTests
     // J20: the alliance scene's center building manages the buildings: a leader upgrades the
     // institute (its cost in supplies and contracts shown), and the server keeps its new level.
     [Fact]
-    public void J20_LeaderUpgradesAnAllianceBuilding()
+    public void LeaderUpgradesAnAllianceBuilding()
     {
         EnsureLeader();
         EnterAllianceScene();
@@ -575,7 +575,7 @@ public class JobsAllianceTests
     // J20: the shop building sells for contribution: with too little the buy is refused (red price,
     // buy button off); after a donation the buy goes through and the item is in the bag.
     [Fact]
-    public void J20_ShopBuyIsPaidWithContribution()
+    public void ShopBuyIsPaidWithContribution()
     {
         EnsureMember();
         EnterAllianceScene();
@@ -622,7 +622,7 @@ public class JobsAllianceTests
     // footmen typed (cut to what a march carries) march to the alliance: they earn their price in
     // contribution, and the barracks' hire list counts them.
     [Fact]
-    public void J20_TroopsDonatedToTheAllianceBarracks()
+    public void TroopsDonatedToTheAllianceBarracks()
     {
         EnsureMember();
         // The castle's march rows may be taken by other marches: one must be free (else the page refuses, prompt_info_60).
@@ -654,7 +654,7 @@ public class JobsAllianceTests
     // rewards they promise; finishing is refused while a craft is being made, and once all are done
     // the order pays its reward.
     [Fact]
-    public void J20_TradeOrderOfTheBusinessBuilding()
+    public void TradeOrderOfTheBusinessBuilding()
     {
         GameSession.Start();
         const string Page = "Root/UIAlliance_ACC_Order/";
@@ -691,7 +691,7 @@ public class JobsAllianceTests
     // and accepted (the war ends and goes to the history), a peace offer with a typed message goes to
     // Grey Wolves (their row shows it is waiting).
     [Fact]
-    public void J21_PeaceWithTheEnemiesOfTheWarHall()
+    public void PeaceWithTheEnemiesOfTheWarHall()
     {
         EnsureMember();
         EnterAllianceScene();
@@ -731,7 +731,7 @@ public class JobsAllianceTests
     // J21: a leader declares war on another alliance from its page (found by the search); at war,
     // its page's declare button is off, and the war hall lists it as an enemy.
     [Fact]
-    public void J21_LeaderDeclaresWarFromAnotherAlliancesPage()
+    public void LeaderDeclaresWarFromAnotherAlliancesPage()
     {
         EnsureLeader();
         Tap("Root/UIMainMenu/Bottom/Btns/btn_More");
@@ -760,7 +760,7 @@ public class JobsAllianceTests
 
     // J21: the war page lists the alliance's fights; its record button shows the war records.
     [Fact]
-    public void J21_WarPageAndWarRecords()
+    public void WarPageAndWarRecords()
     {
         EnsureMember();
         OpenAlliance();
@@ -777,7 +777,7 @@ public class JobsAllianceTests
     // J21: the rally page (UI_AllianceWarInfo) as its caller opens it (UIMsgMassing.Send_massing_Info_Response:
     // the rallies in DataMgr.m_mass_info, no page data): each rally's leader, target, armies and time left.
     [Fact]
-    public void J21_RallyPageListsTheRallies()
+    public void RallyPageListsTheRallies()
     {
         GameSession.Start();
         Mass_info rally = new Mass_info { mass_id = 77, user_name = "Cato", massing_target_castlename = "Wolf Den", massing_target_kingdomID = 1,

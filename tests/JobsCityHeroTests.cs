@@ -31,7 +31,7 @@ public class JobsCityHeroTests
     // goes with item 12002 (3202), the server's rename push closes the panel and opens the
     // overview again, which shows the new name.
     [Fact]
-    public void J7_CityRenameItemRenamesTheCityInTheOverview()
+    public void CityRenameItemRenamesTheCityInTheOverview()
     {
         GameSession.Start();
         uint city = DataMgr.CCastleGuid;
@@ -69,7 +69,7 @@ public class JobsCityHeroTests
     // rename page (UIUseItemReName); the name typed goes with the item (3202); the server's rename
     // push closes the page and the profile shows the new name.
     [Fact]
-    public void J8_PlayerRenameItemRenamesThePlayerOnTheProfile()
+    public void PlayerRenameItemRenamesThePlayerOnTheProfile()
     {
         GameSession.Start();
         string old = DataMgr.Instance.UserData.UserName;
@@ -119,7 +119,7 @@ public class JobsCityHeroTests
 
     // J9: the hero list's first card (the highest level), its page's name, the rename panel, item 12003.
     [Fact]
-    public void J9_HeroRenamedWithTheRenameItemOnItsPage()
+    public void HeroRenamedWithTheRenameItemOnItsPage()
     {
         GameSession.Start();
         Assert.True(GameSession.Until(() => HeroMgr.Instance.heroGroup.Count > 0 && ItemMgr.Instance.IsIn_Bag(12003, 1), 10));
@@ -162,7 +162,7 @@ public class JobsCityHeroTests
 
     // J10: the forge's set row, its first piece's make button, the making page's own button.
     [Fact]
-    public void J10_PieceMadeAtTheForgeCountsInItsSet()
+    public void PieceMadeAtTheForgeCountsInItsSet()
     {
         GameSession.Start();
         string set = "Root/UIEquipForge/DragPanel/Panel/Grid/Item(Clone)";
@@ -195,7 +195,7 @@ public class JobsCityHeroTests
     // J11: the bag from the main menu, an item's cell, its use button; on the resource tab the Food Crate
     // (21001, item_bag res_1) adds its effect_value of food.
     [Fact]
-    public void J11_ItemUsedFromTheBagLowersItsCount()
+    public void ItemUsedFromTheBagLowersItsCount()
     {
         GameSession.Start();
         Assert.True(GameSession.Until(() => ItemMgr.Instance.IsIn_Bag(10002, 1) && ItemMgr.Instance.IsIn_Bag(21001, 1), 10));

@@ -82,7 +82,7 @@ public class JobsMagicTests
     // page (two of its three pieces), then both cards put in the ready row and sent; when the
     // preparation time is up the server's push (2815) shows them ready in the row.
     [Fact]
-    public void J27_UnlockACardAndPrepareTwoCardsTillReady()
+    public void UnlockACardAndPrepareTwoCardsTillReady()
     {
         GameSession.Start();
         PlotButton(14, "view_spell");
@@ -121,7 +121,7 @@ public class JobsMagicTests
     // the tower's magic level raised with the stardust its page shows (magic_power), which the server
     // takes, after which what is left no longer reaches the next level's 400 and the button stays off.
     [Fact]
-    public void J27_UpgradeACardAndTheTowersMagicLevel()
+    public void UpgradeACardAndTheTowersMagicLevel()
     {
         GameSession.Start();
         PlotButton(14, "view_spell");
@@ -180,7 +180,7 @@ public class JobsMagicTests
     // (2811); the main menu's magic effects list shows it (2851) with its time left, and the spell
     // record lists it.
     [Fact]
-    public void J27_CastAReadyCardOnTheOwnCastle()
+    public void CastAReadyCardOnTheOwnCastle()
     {
         GameSession.Start();
         if (Card(10001) == null || Card(10001).card_State != (int)MagicCardState.Ready)
@@ -252,7 +252,7 @@ public class JobsMagicTests
     // J27's refusals: card 10003 wants a tower of level 2, so its page's unlock stays off; in the
     // ready row a locked card is refused (magic_name_49) and nothing is sent.
     [Fact]
-    public void J27_ALockedCardIsNeitherUnlockedBelowItsTowerLevelNorPrepared()
+    public void ALockedCardIsNeitherUnlockedBelowItsTowerLevelNorPrepared()
     {
         GameSession.Start();
         PlotButton(14, "view_spell");
@@ -283,7 +283,7 @@ public class JobsMagicTests
     // the prefab comes, after its late fill: it keeps no listener, so a later ready push (2815)
     // reaches no disposed page (whose lists are gone).
     [Fact]
-    public void J27_ASpellsPageClosedWhileLoadingHearsNoLaterPush()
+    public void ASpellsPageClosedWhileLoadingHearsNoLaterPush()
     {
         GameSession.Start();
         Dictionary<int, List<Delegate>> listeners = (Dictionary<int, List<Delegate>>)typeof(EventMgr)
@@ -306,7 +306,7 @@ public class JobsMagicTests
     // slot is gone; a box for sale (item_shop type 6) is bought and opened from the pop-up's "Buy and
     // use" at its price (3212); each box's card goes into the card bag.
     [Fact]
-    public void J28_TheTreasurysFreeAndLegendaryBoxes()
+    public void TheTreasurysFreeAndLegendaryBoxes()
     {
         GameSession.Start();
         PlotButton(14, "magic_box");
@@ -379,7 +379,7 @@ public class JobsMagicTests
     // server's 2863) the main menu's ready button opens it, and a tap takes its items into the bag;
     // the next box counts down.
     [Fact]
-    public void J28_TheOnlineBoxGivesItsItemsWhenItsTimeIsUp()
+    public void TheOnlineBoxGivesItsItemsWhenItsTimeIsUp()
     {
         GameSession.Start();
         Wait(() => TickMgr.Instance.onLineBox != null, "the online box (2863 at login)");
@@ -406,7 +406,7 @@ public class JobsMagicTests
     // (Res_Type.gold: the main menu's gold rises by 500, nothing goes into the bag), the card box
     // still counting down refuses (dragon_gift_10).
     [Fact]
-    public void J28_TheDragonsGifts()
+    public void TheDragonsGifts()
     {
         GameSession.Start();
         Wait(() => TickMgr.Instance.dragonGoldBox != null && TickMgr.Instance.dragonMagicBox != null, "the dragon's boxes (2863 at login)");
@@ -446,7 +446,7 @@ public class JobsMagicTests
     // (relic_36). Slot 1 then swapped to 1001 takes the change item; the server keeps the slots.
     // The details page shows the slots' totals and outputs, and its buttons collect what is ready.
     [Fact]
-    public void J29_TheShrinesSlotsTakeAndSwapRelics()
+    public void TheShrinesSlotsTakeAndSwapRelics()
     {
         GameSession.Start();
         Wait(() => DataMgr.Instance.GetCurCastleInfo().RelicInfos.Count >= 3, "the city's relics (4602 at login)");
@@ -511,7 +511,7 @@ public class JobsMagicTests
     // the player's dig; they come home (38) with relic 1001, which the city then holds (4602) and the
     // system mail (sub 9, mail_86) tells.
     [Fact]
-    public void J29_ADigAtTheRelicPointBringsTheRelicHome()
+    public void ADigAtTheRelicPointBringsTheRelicHome()
     {
         GameSession.Start();
         int held = DataMgr.Instance.GetCurCastleInfo().RelicInfos.Count;
@@ -620,7 +620,7 @@ public class JobsMagicTests
     // J29: the cloister's rumours (hearsay): the legendary relics found and unheld, held by a
     // player (with the hold's countdown), and not yet shown again (its refresh countdown).
     [Fact]
-    public void J29_TheCloistersRumoursOfLegendaryRelics()
+    public void TheCloistersRumoursOfLegendaryRelics()
     {
         GameSession.Start();
         PlotButton(15, "hearsay");
@@ -645,7 +645,7 @@ public class JobsMagicTests
     // J29: a treasure map (item_bag effect 6) used from the bag: the use-item reply's param tells
     // where its relic lies, and the map's page shows the place, the relic and its attributes.
     [Fact]
-    public void J29_ATreasureMapUsedFromTheBagShowsItsRelic()
+    public void ATreasureMapUsedFromTheBagShowsItsRelic()
     {
         GameSession.Start();
         const string grid = "Root/UIItemBackpackAndShop/Backpack/Function_panel/Panel/Grid";
@@ -680,7 +680,7 @@ public class JobsMagicTests
     // fund's three days), a second tap is refused (signin_info_5), and the fund's reward is then
     // claimed, which opens its next tier. The server keeps the count.
     [Fact]
-    public void J30_SignInTodayAndClaimTheFund()
+    public void SignInTodayAndClaimTheFund()
     {
         GameSession.Start();
         Wait(() => NetMgr.Instance.UIMsgActivity.CurInfo != null, "the sign-in state asked for at the start (4701)");
@@ -723,7 +723,7 @@ public class JobsMagicTests
     // (SevenDayData.GetDays, the goals' seven days); the page shows today's goals, a goal reached is
     // claimed once, and a day not reached yet is refused (sevenday_target_9).
     [Fact]
-    public void J30_SevenDayGoalsClaimedOnTheirDays()
+    public void SevenDayGoalsClaimedOnTheirDays()
     {
         GameSession.Start();
         Assert.True(SevenDayData.Instance.IsOpenActivity);
@@ -759,7 +759,7 @@ public class JobsMagicTests
     // numbers): the main menu's button with its red dot lists them; each event's page shows its
     // score and how it scores; once both are seen the red dot goes.
     [Fact]
-    public void J30_LimitedTimeEventsFromTheMainMenu()
+    public void LimitedTimeEventsFromTheMainMenu()
     {
         GameSession.Start();
         const string button = "Root/UIMainMenu/Top/HidePartail/btn_limitActivit";
@@ -791,7 +791,7 @@ public class JobsMagicTests
     // kingdom map only, not in the city; its page shows the boss (map_boss: name, model, drops),
     // the time left, where it stands, the player's rank and score.
     [Fact]
-    public void J30_TheWorldBossFromTheKingdomMap()
+    public void TheWorldBossFromTheKingdomMap()
     {
         GameSession.Start();
         const string button = "Root/UIMainMenu/Top/btn_WorldBoss";

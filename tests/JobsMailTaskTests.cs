@@ -79,7 +79,7 @@ public class JobsMailTaskTests
     }
 
     [Fact]
-    public void J22_PrivateMailReadAndReplied()
+    public void PrivateMailReadAndReplied()
     {
         GameSession.Start();
         Tap("Root/UIMainMenu/Bottom/Btns/btn_Email");
@@ -126,7 +126,7 @@ public class JobsMailTaskTests
     }
 
     [Fact]
-    public void J22_WriteChecksTheReceiverAndTheBody()
+    public void WriteChecksTheReceiverAndTheBody()
     {
         GameSession.Start();
         Tap("Root/UIMainMenu/Bottom/Btns/btn_Email");
@@ -169,7 +169,7 @@ public class JobsMailTaskTests
     }
 
     [Fact]
-    public void J22_SystemMailAttachmentCollectedOnce()
+    public void SystemMailAttachmentCollectedOnce()
     {
         GameSession.Start();
         OpenCategory(0);
@@ -201,7 +201,7 @@ public class JobsMailTaskTests
     }
 
     [Fact]
-    public void J22_ReportsAndAllianceMailOpenTheirPages()
+    public void ReportsAndAllianceMailOpenTheirPages()
     {
         GameSession.Start();
         OpenCategory(2);
@@ -271,7 +271,7 @@ public class JobsMailTaskTests
     }
 
     [Fact]
-    public void J23_ChatLineSaidAndKept()
+    public void ChatLineSaidAndKept()
     {
         GameSession.Start();
         // The main menu's chat lines show the kingdom's last line (from the start on: the login's history).
@@ -304,7 +304,7 @@ public class JobsMailTaskTests
     }
 
     [Fact]
-    public void J23_AllianceChannelOnlyForMembers()
+    public void AllianceChannelOnlyForMembers()
     {
         GameSession.Start();
         Tap("Root/UIMainMenu/Chat");
@@ -342,7 +342,7 @@ public class JobsMailTaskTests
     }
 
     [Fact]
-    public void J23_BattleReportSharedToChat()
+    public void BattleReportSharedToChat()
     {
         GameSession.Start();
         OpenCategory(2);
@@ -375,7 +375,7 @@ public class JobsMailTaskTests
     }
 
     [Fact]
-    public void J24_EmpireTaskClaimedAndTheNextArrives()
+    public void EmpireTaskClaimedAndTheNextArrives()
     {
         GameSession.Start();
         TaskMgr tasks = DataMgr.Instance.TaskMgr;
@@ -417,7 +417,7 @@ public class JobsMailTaskTests
     }
 
     [Fact]
-    public void J24_TaskGuideShowsItsBuilding()
+    public void TaskGuideShowsItsBuilding()
     {
         GameSession.Start();
         Tap("Root/UIMainMenu/Top/HidePartail/Task");
@@ -471,7 +471,7 @@ public class JobsMailTaskTests
     }
 
     [Fact]
-    public void J25_DailyTaskStartedAndSpedUp()
+    public void DailyTaskStartedAndSpedUp()
     {
         GameSession.Start();
         OpenDaily();
@@ -494,7 +494,7 @@ public class JobsMailTaskTests
     }
 
     [Fact]
-    public void J25_DailyTaskCollectedAndItsCipherLit()
+    public void DailyTaskCollectedAndItsCipherLit()
     {
         GameSession.Start();
         OpenDaily();
@@ -510,7 +510,7 @@ public class JobsMailTaskTests
     }
 
     [Fact]
-    public void J25_RefreshItemBringsNewTasks()
+    public void RefreshItemBringsNewTasks()
     {
         GameSession.Start();
         OpenDaily();
@@ -525,7 +525,7 @@ public class JobsMailTaskTests
     }
 
     [Fact]
-    public void J25_AllianceAndVipTasksRefusedWithoutThem()
+    public void AllianceAndVipTasksRefusedWithoutThem()
     {
         GameSession.Start();
         Tap("Root/UIMainMenu/Top/HidePartail/Task");
@@ -538,7 +538,7 @@ public class JobsMailTaskTests
     }
 
     [Fact]
-    public void J26_RankingBoardsShowThePlayersPlace()
+    public void RankingBoardsShowThePlayersPlace()
     {
         GameSession.Start();
         Tap("Root/UIMainMenu/Bottom/Btns/btn_More");

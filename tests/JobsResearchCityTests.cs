@@ -70,7 +70,7 @@ public class JobsResearchCityTests
     // current castle's row opens its town hall; with one castle below player level 15 the row of a
     // second city only says what it needs.
     [Fact]
-    public void J7_LiveCastleOpensItsTownHallAndASecondCityNeedsLevel15()
+    public void LiveCastleOpensItsTownHallAndASecondCityNeedsLevel15()
     {
         GameSession.Start();
         Assert.Equal(CastleState.Normal, DataMgr.Instance.GetCurCastleInfo().State);
@@ -95,7 +95,7 @@ public class JobsResearchCityTests
 
     // J7: the castle's own race is refused by the race page itself: its select button is off.
     [Fact]
-    public void J7_TheCastlesOwnRaceCannotBeChosenAgain()
+    public void TheCastlesOwnRaceCannotBeChosenAgain()
     {
         GameSession.Start();
         RaceType own = DataMgr.Instance.GetCurCastleInfo().Race;
@@ -118,7 +118,7 @@ public class JobsResearchCityTests
     // goes down by it, the change runs on its queue (the overview says so) and the castle has the
     // new race when it ends.
     [Fact]
-    public void J7_ChangeRaceFromTheOverviewEndsWithTheNewRace()
+    public void ChangeRaceFromTheOverviewEndsWithTheNewRace()
     {
         GameSession.Start();
         uint city = DataMgr.CCastleGuid;
@@ -163,7 +163,7 @@ public class JobsResearchCityTests
     // J7: the main menu's city buff button lists the buff_effect groups; the buff the server's
     // 2851 reply carries runs a bar in its group and in its category.
     [Fact]
-    public void J7_CityBuffFromTheServerRunsInItsGroup()
+    public void CityBuffFromTheServerRunsInItsGroup()
     {
         GameSession.Start();
         Assert.True(Tap("Root/UIMainMenu/Top/buff_View/btn_CityBuff"));
@@ -194,7 +194,7 @@ public class JobsResearchCityTests
     // J7: the main menu's food count opens the resource list; its resource buttons ask for that
     // resource's bonuses (2661) and the details show them by source, for food and then for wood.
     [Fact]
-    public void J7_ResourceListShowsEachResourcesBonusesFromTheServer()
+    public void ResourceListShowsEachResourcesBonusesFromTheServer()
     {
         GameSession.Start();
         Assert.True(Tap("Root/UIMainMenu/Top/Resource/btn_Food"));
@@ -229,7 +229,7 @@ public class JobsResearchCityTests
     // J7: the profile's gain button opens the city additions: the page asks the server (2623) for
     // the player_information rows of its position and shows what comes back, grouped by type.
     [Fact]
-    public void J7_CityAdditionsShowTheServersValues()
+    public void CityAdditionsShowTheServersValues()
     {
         GameSession.Start();
         Assert.True(Tap("Root/UIMainMenu/Top/HidePartail/Strength"));
@@ -260,7 +260,7 @@ public class JobsResearchCityTests
     // J5: a research the city cannot pay for is refused by its details page: the iron row says
     // what is missing, the warning shows and the develop button is off, so nothing is asked for.
     [Fact]
-    public void J5_ResearchWithoutEnoughIronCannotStart()
+    public void ResearchWithoutEnoughIronCannotStart()
     {
         GameSession.Start();
         Assert.True(HostScene.Tap(HostScene.Find("MainCity_5.0/CityBuild/land10")));
@@ -293,7 +293,7 @@ public class JobsResearchCityTests
     // J7: a city name longer than the rename panel allows (20 bytes) is refused by the panel
     // itself (change_name_11); no item is used and the city keeps its name.
     [Fact]
-    public void J7_TooLongCityNameIsRefused()
+    public void TooLongCityNameIsRefused()
     {
         GameSession.Start();
         uint city = DataMgr.CCastleGuid;
@@ -324,7 +324,7 @@ public class JobsResearchCityTests
     // J8: the player rename page refuses a name shorter than 3 bytes (change_name_11): the use
     // button sends nothing without a name.
     [Fact]
-    public void J8_PlayerRenameWithoutANameIsRefused()
+    public void PlayerRenameWithoutANameIsRefused()
     {
         GameSession.Start();
         string old = DataMgr.Instance.UserData.UserName;
@@ -363,7 +363,7 @@ public class JobsResearchCityTests
     // J8: the signature typed on the profile is sent (2437) when submitted; the profile opened
     // again shows it from the server's player info (2601).
     [Fact]
-    public void J8_SignatureTypedOnTheProfileComesBackFromTheServer()
+    public void SignatureTypedOnTheProfileComesBackFromTheServer()
     {
         GameSession.Start();
         string old = DataMgr.Instance.UserData.Sign;
@@ -408,7 +408,7 @@ public class JobsResearchCityTests
     // J6: a policy whose prerequisite is not the player's is refused by its own pop-up: the slot
     // is locked, the pop-up names what is missing and its develop button is off.
     [Fact]
-    public void J6_PolicyWithoutItsPrerequisiteCannotBeDeveloped()
+    public void PolicyWithoutItsPrerequisiteCannotBeDeveloped()
     {
         GameSession.Start();
         SchoolButton("policy");
@@ -439,7 +439,7 @@ public class JobsResearchCityTests
     // country list, then reformed (4303): it becomes the country's interior policy, the school
     // page shows it and its reform waits out the server's time.
     [Fact]
-    public void J6_ReformMakesTheDevelopedPolicyTheInteriorOne()
+    public void ReformMakesTheDevelopedPolicyTheInteriorOne()
     {
         GameSession.Start();
         SchoolButton("reform");
