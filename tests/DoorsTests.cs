@@ -1,4 +1,4 @@
-// The doors to the jobs (issue 17): a city plot's tap opens the touch panel with its building's
+// The doors to the jobs: a city plot's tap opens the touch panel with its building's
 // buttons (city_building_button), the building list of an empty plot or the unlock page of a
 // locked one; the More menu (city_interior) lists its entries and each opens its page.
 using System.Collections.Generic;

@@ -1,4 +1,4 @@
-// The events that were listened to and never sent (issue 18), each joined pair through the
+// The events that were listened to and never sent, each joined pair through the
 // program's own code: a tap (or a server push) that leads to the send, then what the listener did.
 using System.Collections.Generic;
 using proto.new_message;

@@ -2,7 +2,7 @@ using System;
 using UnityEngine;
 using Xunit;
 
-// Tests for issue 10's rules: server-time arithmetic (DateTimeUtil) and the time text
+// Tests for the rules of server-time arithmetic (DateTimeUtil) and the time text
 // (UnityEngineExtends.Convert_time).
 public class HelpersTests : IDisposable
 {

@@ -1,6 +1,6 @@
-// The start (issue 12), in-process: the server stand-in, the host's boot scene and the shipped
+// The start, in-process: the server stand-in, the host's boot scene and the shipped
 // StreamingAssets, frames until UIMainMenu is open (GameSession); the main menu shows the resources
-// from the server's data (the player's name is on the profile: JobsCityHeroTests, J8) and the castle's population bar and its recovery time.
+// from the server's data (the player's name is on the profile: JobsCityHeroTests) and the castle's population bar and its recovery time.
 using Xunit;
 
 public class HostStartTest

@@ -1,6 +1,6 @@
-// Account jobs from the start (jobs.md B, issue 26): J31 purchases (gift packs, privilege levels, first purchase,
-// VIP), J32 settings and account (switches, push notices, account page), J33 the tutorial's lesson after the login's
-// camera play, J34 notifications (leaving and coming back, the announcement banner). Each goes through the pages' own
+// Account jobs from the start: purchases (gift packs, privilege levels, first purchase,
+// VIP), settings and account (switches, push notices, account page), the tutorial's lesson after the login's
+// camera play, notifications (leaving and coming back, the announcement banner). Each goes through the pages' own
 // buttons in the one shared game, where the player (player.json) is past the tutorial.
 using System.Collections.Generic;
 using System.IO;
@@ -45,7 +45,7 @@ public class JobsAccountTests
         return go == null ? null : go.GetComponent<UILabel>().text;
     }
 
-    // J31: the gold button lists the packs the server pushed (4402) and the permanent ones; a pack's Buy asks the SDK
+    // The gold button lists the packs the server pushed (4402) and the permanent ones; a pack's Buy asks the SDK
     // for that pack's store product (gold_pay_point_google), and the SDK answers "not paid": no reward page, the gold
     // as it was.
     [Fact]
@@ -77,7 +77,7 @@ public class JobsAccountTests
         }
     }
 
-    // J31: the gift shop's privilege bar opens the privilege levels (gold_privilege), the player's own marked.
+    // The gift shop's privilege bar opens the privilege levels (gold_privilege), the player's own marked.
     [Fact]
     public void PrivilegeBarOpensTheLevels()
     {
@@ -102,7 +102,7 @@ public class JobsAccountTests
         }
     }
 
-    // J31: the first-purchase button shows the bonus (first_charge) for a player who has bought nothing (state 0), and
+    // The first-purchase button shows the bonus (first_charge) for a player who has bought nothing (state 0), and
     // its button leads to the gift shop instead of claiming.
     [Fact]
     public void FirstPurchaseBonusLeadsToTheShopBeforeAnyPurchase()
@@ -124,7 +124,7 @@ public class JobsAccountTests
         }
     }
 
-    // J31: the VIP button opens the player's level with its perks (vip, attribute_id) and the points of the next day
+    // The VIP button opens the player's level with its perks (vip, attribute_id) and the points of the next day
     // in a row (the role's vip_point after the days logged in, 22).
     [Fact]
     public void VipPageShowsTheLevelPerksAndTomorrowsPoints()
@@ -148,7 +148,7 @@ public class JobsAccountTests
         }
     }
 
-    // J32: the More menu's settings entry; a switch is saved as role_cfg when the page is left, and what the login asks
+    // The More menu's settings entry; a switch is saved as role_cfg when the page is left, and what the login asks
     // for (get_config role_cfg) answers it.
     [Fact]
     public void SettingsSwitchIsSavedOnReturnAndComesBackFromTheServer()
@@ -174,7 +174,7 @@ public class JobsAccountTests
         }
     }
 
-    // J32: a role_cfg that is not one digit a switch (here too short) is not read: the page shows player_set's initial
+    // A role_cfg that is not one digit a switch (here too short) is not read: the page shows player_set's initial
     // values and keeps them as the switches.
     [Fact]
     public void SettingsOfTheWrongLengthFallBackToTheTableDefaults()
@@ -196,7 +196,7 @@ public class JobsAccountTests
         }
     }
 
-    // J32: the More menu's push entry lists a switch a push_messages row, on unless push_cfg says "1"; a switch turned
+    // The More menu's push entry lists a switch a push_messages row, on unless push_cfg says "1"; a switch turned
     // off is saved as push_cfg on return, and the server answers it to the next get_config.
     [Fact]
     public void PushSwitchIsSavedAsPushCfg()
@@ -239,7 +239,7 @@ public class JobsAccountTests
         }
     }
 
-    // J32: the account page (More menu): switching accounts on Android shows the code's own notice; resetting the
+    // The account page (More menu): switching accounts on Android shows the code's own notice; resetting the
     // account while nothing is bound only says so (the dialog has no way on), and nothing is sent.
     [Fact]
     public void AccountPageSwitchShowsItsNoticeAndAnUnboundResetIsRefused()
@@ -297,7 +297,7 @@ public class JobsAccountTests
         }
     }
 
-    // J33: the login's camera play started the lesson (StartLesson), which leaves a player past the forced guide
+    // The login's camera play started the lesson (StartLesson), which leaves a player past the forced guide
     // alone; a new player's lesson talks (player_guide 101, 102), gives the guide's reward (4007, plot_send_item: its items
     // go into the bag), and its last step (410, lastStep) waits for the reward window before it talks and ends the guide.
     [Fact]
@@ -327,7 +327,7 @@ public class JobsAccountTests
         });
     }
 
-    // J33: a step's skip button (after 8 s) asks first: cancel keeps the lesson on its step, skip ends it there and
+    // A step's skip button (after 8 s) asks first: cancel keeps the lesson on its step, skip ends it there and
     // saves the last step (lastStep), which takes the skip button away.
     [Fact]
     public void SkipAsksFirstThenEndsTheLesson()
@@ -355,7 +355,7 @@ public class JobsAccountTests
         });
     }
 
-    // J34: leaving the game (with the platform from the role's reserve as the push prefix) sets the local notices of
+    // Leaving the game (with the platform from the role's reserve as the push prefix) sets the local notices of
     // what will be done (push_messages, here the stores that fill) and the push tags; coming back clears them.
     [Fact]
     public void LeavingSetsLocalNoticesAndComingBackClearsThem()
@@ -387,7 +387,7 @@ public class JobsAccountTests
         }
     }
 
-    // J34: a notice kind the player switched off (push_cfg "1", here the full stores) is not set on leaving.
+    // A notice kind the player switched off (push_cfg "1", here the full stores) is not set on leaving.
     [Fact]
     public void ANoticeSwitchedOffIsNotSet()
     {
@@ -415,7 +415,7 @@ public class JobsAccountTests
         }
     }
 
-    // J34: the system announcement the server pushes after the login scrolls in the banner.
+    // The system announcement the server pushes after the login scrolls in the banner.
     [Fact]
     public void SystemAnnouncementPushedAfterLoginScrollsInTheBanner()
     {

@@ -1,4 +1,4 @@
-// Jobs J17-J21 (alliance) as the player goes through them: from the main menu's alliance button and the
+// The alliance jobs as the player goes through them: from the main menu's alliance button and the
 // pages' own buttons to what the page shows or the game now holds. The player of player.json starts
 // without an alliance (level 3: creating one is refused) and joins Silver Lions (601) from the join
 // list; each test first brings the player to the alliance state it needs, as a player would.
@@ -183,7 +183,7 @@ public class JobsAllianceTests
         Assert.True(GameSession.Until(() => Shown(Members + "Tab_" + rank + "/infoPanel/itemGrid"), 10), HostScene.Show("Root/UIAllianceMain"));
     }
 
-    // J17: without an alliance, the alliance button's join list shows the alliances of the server and
+    // Without an alliance, the alliance button's join list shows the alliances of the server and
     // its search finds one by name; the player opens Silver Lions and joins it (open recruitment): the
     // player is its member of rank 1, and the server keeps it: the member list has the player under rank 1,
     // again after the usual tab; More's search finds a player by name.
@@ -235,7 +235,7 @@ public class JobsAllianceTests
         Tap("Root/UISearch/Top/Btn_Return");
     }
 
-    // J17 rules: a level-3 player's create tab shows the level refusal (union_1); an alliance that
+    // Rules: a level-3 player's create tab shows the level refusal (union_1); an alliance that
     // approves its members (Grey Wolves) takes an application and the player stays without one.
     [Fact]
     public void CreatingNeedsLevelSixAndAnApplicationWaits()
@@ -255,7 +255,7 @@ public class JobsAllianceTests
         BackToCity();
     }
 
-    // J17: a member impeaches the leader who is long offline (Cato) from his row of the member tab:
+    // A member impeaches the leader who is long offline (Cato) from his row of the member tab:
     // the impeachment page's OK takes the gold it shows (500) and makes the player the leader (rank 5), whose
     // management page has the leader's buttons; the notice typed there is kept by the server; a flag change
     // takes the price shown.
@@ -302,7 +302,7 @@ public class JobsAllianceTests
         BackToCity();
     }
 
-    // J18: the alliance page's gift button lists the alliance gifts; opening one shows what it held
+    // The alliance page's gift button lists the alliance gifts; opening one shows what it held
     // and puts it in the bag (the server keeps it opened); an expired gift offers only clearing.
     [Fact]
     public void OpeningAnAllianceGiftPutsItsItemInTheBag()
@@ -325,7 +325,7 @@ public class JobsAllianceTests
         BackToCity();
     }
 
-    // J18: the help page lists the members' requests; helping all counts the help on each request,
+    // The help page lists the members' requests; helping all counts the help on each request,
     // which the server keeps.
     [Fact]
     public void HelpingCountsOnTheMembersRequests()
@@ -345,7 +345,7 @@ public class JobsAllianceTests
         BackToCity();
     }
 
-    // J19: the donation page's wood row opens the amount popup; the amount typed (snapped to the
+    // The donation page's wood row opens the amount popup; the amount typed (snapped to the
     // minimum's steps) marches to the alliance: the castle's wood drops by it and the contribution the
     // popup showed is earned, and the ranking lists the player with it.
     [Fact]
@@ -449,7 +449,7 @@ public class JobsAllianceTests
         GameSession.NoExceptionSince(seen);
     }
 
-    // J19: the research institute's page shows the target technology and the system's; its list
+    // The research institute's page shows the target technology and the system's; its list
     // (check all) has the defence technology with its points full: its upgrade raises it a level
     // (the next level's points start from nothing), which the server keeps.
     [Fact]
@@ -475,7 +475,7 @@ public class JobsAllianceTests
         BackToCity();
     }
 
-    // J19: silver donated to the target technology (slider) adds a point per donate_base silver of
+    // Silver donated to the target technology (slider) adds a point per donate_base silver of
     // the institute's level and the alliance's bonus for its target (SysLeagueTechAdd, 1 a point).
     [Fact]
     public void SilverDonatedToTheTargetTechnologyAddsPoints()
@@ -507,7 +507,7 @@ public class JobsAllianceTests
         BackToCity();
     }
 
-    // J19: the alliance castle's tile on the kingdom map (in the map's kingdom) offers the alliance's buffs: the level's
+    // The alliance castle's tile on the kingdom map (in the map's kingdom) offers the alliance's buffs: the level's
     // buffs (alliance level 3: +3% food) and the researched technologies' effects.
     [Fact]
     public void AllianceBuffsFromTheCastleTile()
@@ -534,7 +534,7 @@ public class JobsAllianceTests
         BackToCity();
     }
 
-    // J19 rule: an amount above what the popup allows (the castle's food, the alliance's cap) is cut to
+    // Rule: an amount above what the popup allows (the castle's food, the alliance's cap) is cut to
     // it when typed.
     [Fact]
     public void TypedDonationIsCutToWhatCanBeGiven()
@@ -553,7 +553,7 @@ public class JobsAllianceTests
         BackToCity();
     }
 
-    // J20: the alliance scene's center building manages the buildings: a leader upgrades the
+    // The alliance scene's center building manages the buildings: a leader upgrades the
     // institute (its cost in supplies and contracts shown), and the server keeps its new level.
     [Fact]
     public void LeaderUpgradesAnAllianceBuilding()
@@ -572,7 +572,7 @@ public class JobsAllianceTests
         BackToCity();
     }
 
-    // J20: the shop building sells for contribution: with too little the buy is refused (red price,
+    // The shop building sells for contribution: with too little the buy is refused (red price,
     // buy button off); after a donation the buy goes through and the item is in the bag.
     [Fact]
     public void ShopBuyIsPaidWithContribution()
@@ -618,7 +618,7 @@ public class JobsAllianceTests
         BackToCity();
     }
 
-    // J20: the barracks building: donating troops with none chosen is refused (prompt_info_59); the
+    // The barracks building: donating troops with none chosen is refused (prompt_info_59); the
     // footmen typed (cut to what a march carries) march to the alliance: they earn their price in
     // contribution, and the barracks' hire list counts them.
     [Fact]
@@ -650,7 +650,7 @@ public class JobsAllianceTests
         BackToCity();
     }
 
-    // J20: the business building's order button shows the city's trade order: its crafts and the
+    // The business building's order button shows the city's trade order: its crafts and the
     // rewards they promise; finishing is refused while a craft is being made, and once all are done
     // the order pays its reward.
     [Fact]
@@ -687,7 +687,7 @@ public class JobsAllianceTests
         GameSession.Frames(0.3);
     }
 
-    // J21: the war hall's relations button lists the enemy alliances: Red Hawks' peace offer is read
+    // The war hall's relations button lists the enemy alliances: Red Hawks' peace offer is read
     // and accepted (the war ends and goes to the history), a peace offer with a typed message goes to
     // Grey Wolves (their row shows it is waiting).
     [Fact]
@@ -728,7 +728,7 @@ public class JobsAllianceTests
         BackToCity();
     }
 
-    // J21: a leader declares war on another alliance from its page (found by the search); at war,
+    // A leader declares war on another alliance from its page (found by the search); at war,
     // its page's declare button is off, and the war hall lists it as an enemy.
     [Fact]
     public void LeaderDeclaresWarFromAnotherAlliancesPage()
@@ -758,7 +758,7 @@ public class JobsAllianceTests
         BackToCity();
     }
 
-    // J21: the war page lists the alliance's fights; its record button shows the war records.
+    // The war page lists the alliance's fights; its record button shows the war records.
     [Fact]
     public void WarPageAndWarRecords()
     {
@@ -774,7 +774,7 @@ public class JobsAllianceTests
         BackToCity();
     }
 
-    // J21: the rally page (UI_AllianceWarInfo) as its caller opens it (UIMsgMassing.Send_massing_Info_Response:
+    // The rally page (UI_AllianceWarInfo) as its caller opens it (UIMsgMassing.Send_massing_Info_Response:
     // the rallies in DataMgr.m_mass_info, no page data): each rally's leader, target, armies and time left.
     [Fact]
     public void RallyPageListsTheRallies()

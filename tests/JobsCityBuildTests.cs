@@ -1,10 +1,10 @@
-// Jobs J2-J6 of the city (jobs.md section B), each from its entry through its request and reply to
+// Jobs of the city, each from its entry through its request and reply to
 // what the game then holds: build, train, heal, research, policy research.
 using Xunit;
 
 public class JobsCityBuildTests
 {
-    // J2: a tap on plot 2 and the touch panel's upgrade button open the storage's pop-up; its detail
+    // A tap on plot 2 and the touch panel's upgrade button open the storage's pop-up; its detail
     // button lists the storage's levels (its own checked) with their power; its build
     // button upgrades it: the reply starts its queue and the server's end push finishes it.
     // The town hall's pop-up (plot 1) lists its levels from 1 as well, its level 3 checked.
@@ -76,7 +76,7 @@ public class JobsCityBuildTests
         Assert.True(GameSession.Until(() => HostScene.Find("Root/UITechnology/Mid/DragPanel/Panel/Grid/30101/main_bg/lbl_Lv") != null, 5));
     }
 
-    // J5: a research card opens its details, whose develop button (2902) starts the research on
+    // A research card opens its details, whose develop button (2902) starts the research on
     // the develop queue and takes what the details' rows need; the server's end push (2616)
     // finishes it, and the page's next query (2900, when it opens again) shows the card one level up,
     // whose detail list checks the finished level.
@@ -132,7 +132,7 @@ public class JobsCityBuildTests
         }
     }
 
-    // J6: the school's policy button opens the research page; the freedom tree's first slot opens
+    // The school's policy button opens the research page; the freedom tree's first slot opens
     // its policy's pop-up, whose develop button (4305) makes it the player's and takes the culture
     // the pop-up needs: the tree shows its level, and the next info request (4307, as the school
     // sends it) lists it from the server.
@@ -176,7 +176,7 @@ public class JobsCityBuildTests
         }
     }
 
-    // J3: the barracks' train button opens the training page; the troop's row (its slider at the most the
+    // The barracks' train button opens the training page; the troop's row (its slider at the most the
     // city trains at once) and 50 typed, the train button puts them on the troop queue and takes what the
     // page's cost rows show (the troop's costs less the city's cut, times 50); when the server ends it, the
     // page lists them.
@@ -218,7 +218,7 @@ public class JobsCityBuildTests
         }
     }
 
-    // J4: the hospital's heal button opens the treat page; select-all and treat start the heal
+    // The hospital's heal button opens the treat page; select-all and treat start the heal
     // queue and take what the page's rows show; when the server ends it, the wounded are back among
     // the troops.
     [Fact]

@@ -1,4 +1,4 @@
-// Jobs J7-J11 (cities, profile, heroes, forge, items), each from the main menu or the page's caller
+// Jobs (cities, profile, heroes, forge, items), each from the main menu or the page's caller
 // through the server stand-in and back to what DataMgr or the page shows. Renames are undone at the
 // end, so the shared game keeps the names of player.json.
 using System;
@@ -27,7 +27,7 @@ public class JobsCityHeroTests
         Assert.True(GameSession.Until(() => HostScene.Find("Root/UICityOverview/CityInfoPanel/CityGrid/" + DataMgr.CCastleGuid + "/TopView/lbl_Name") != null, 5));
     }
 
-    // J7: the overview row's rename button opens the rename panel (CityReNameUI); the name typed
+    // The overview row's rename button opens the rename panel (CityReNameUI); the name typed
     // goes with item 12002 (3202), the server's rename push closes the panel and opens the
     // overview again, which shows the new name.
     [Fact]
@@ -65,7 +65,7 @@ public class JobsCityHeroTests
         }
     }
 
-    // J8: the bag from the main menu, the rename item's cell (12001) and its use button open the
+    // The bag from the main menu, the rename item's cell (12001) and its use button open the
     // rename page (UIUseItemReName); the name typed goes with the item (3202); the server's rename
     // push closes the page and the profile shows the new name.
     [Fact]
@@ -117,7 +117,7 @@ public class JobsCityHeroTests
         }
     }
 
-    // J9: the hero list's first card (the highest level), its page's name, the rename panel, item 12003.
+    // The hero list's first card (the highest level), its page's name, the rename panel, item 12003.
     [Fact]
     public void HeroRenamedWithTheRenameItemOnItsPage()
     {
@@ -160,7 +160,7 @@ public class JobsCityHeroTests
         }
     }
 
-    // J10: the forge's set row, its first piece's make button, the making page's own button.
+    // The forge's set row, its first piece's make button, the making page's own button.
     [Fact]
     public void PieceMadeAtTheForgeCountsInItsSet()
     {
@@ -192,7 +192,7 @@ public class JobsCityHeroTests
         }
     }
 
-    // J11: the bag from the main menu, an item's cell, its use button; on the resource tab the Food Crate
+    // The bag from the main menu, an item's cell, its use button; on the resource tab the Food Crate
     // (21001, item_bag res_1) adds its effect_value of food.
     [Fact]
     public void ItemUsedFromTheBagLowersItsCount()

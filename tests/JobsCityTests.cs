@@ -1,4 +1,4 @@
-// Jobs J2-J4 of the city beyond the upgrade, training and healing of JobsCityBuildTests: a new building
+// Jobs of the city beyond the upgrade, training and healing of JobsCityBuildTests: a new building
 // from an empty plot's list, demolishing, unlocking a plot and taking its reward, item speed-ups, traps,
 // dismissing, calling up reserves, repairing traps; and the pages' own refusals. Each starts with a tap
 // on a city plot, as the player's finger gives it, and goes on through the pages' buttons.
@@ -151,7 +151,7 @@ public class JobsCityTests
         return go == null ? null : go.GetComponent<UILabel>().text;
     }
 
-    // J2: the list of the empty inner plot 16 builds the tavern, which takes what its pop-up's rows need; the plot
+    // The list of the empty inner plot 16 builds the tavern, which takes what its pop-up's rows need; the plot
     // holds it when the time is up.
     [Fact]
     public void NewBuildingFromTheEmptyPlotsList()
@@ -178,7 +178,7 @@ public class JobsCityTests
         }
     }
 
-    // J2: the building's pop-up (touch panel, upgrade) hides its demolish panel until asked; the
+    // The building's pop-up (touch panel, upgrade) hides its demolish panel until asked; the
     // panel's button demolishes the watchtower and the plot is empty again.
     [Fact]
     public void DemolishedBuildingLeavesThePlotEmpty()
@@ -205,7 +205,7 @@ public class JobsCityTests
         }
     }
 
-    // J2: the locked outer plot 8 is unlocked from its page; when the time is up a tap on the plot
+    // The locked outer plot 8 is unlocked from its page; when the time is up a tap on the plot
     // shows its reward, and taking it makes the plot the city's and pays its gold; its population effect closes.
     [Fact]
     public void UnlockedPlotIsTheCitysAfterItsReward()
@@ -235,7 +235,7 @@ public class JobsCityTests
         }
     }
 
-    // J2: the lumber mill's upgrade takes what its pop-up's rows need; under way it shows the touch panel's
+    // The lumber mill's upgrade takes what its pop-up's rows need; under way it shows the touch panel's
     // speed-up; the build speed-up item of the speed-up page ends it at once, and the bag has one fewer.
     [Fact]
     public void SpeedUpItemFinishesTheUpgradeAtOnce()
@@ -265,7 +265,7 @@ public class JobsCityTests
         }
     }
 
-    // J2 refusals: the barracks' next level needs a town hall the player lacks, so its pop-up shows
+    // Refusals: the barracks' next level needs a town hall the player lacks, so its pop-up shows
     // the warning and its build button takes no tap; the empty plot's list refuses a storage (the
     // city level allows one and there is one) with its notice instead of the pop-up.
     [Fact]
@@ -293,7 +293,7 @@ public class JobsCityTests
         }
     }
 
-    // J3: the armory's trap button lists the traps; the 20 traps typed take what the page's cost rows show and
+    // The armory's trap button lists the traps; the 20 traps typed take what the page's cost rows show and
     // join the traps when the time is up.
     [Fact]
     public void TrainedTrapsJoinTheTraps()
@@ -323,7 +323,7 @@ public class JobsCityTests
         }
     }
 
-    // J3: the troop's detail (training page) dismisses the count its slider picks.
+    // The troop's detail (training page) dismisses the count its slider picks.
     [Fact]
     public void DismissedTroopsLeaveTheArmy()
     {
@@ -373,7 +373,7 @@ public class JobsCityTests
         }
     }
 
-    // J3: the reserves page (training page, detail button) calls up the reserves its slider picks;
+    // The reserves page (training page, detail button) calls up the reserves its slider picks;
     // they join the army when the time is up.
     [Fact]
     public void CalledUpReservesJoinTheArmy()
@@ -405,7 +405,7 @@ public class JobsCityTests
         }
     }
 
-    // J3 refusal: a second training while the troop queue runs is refused with the page's dialog.
+    // Refusal: a second training while the troop queue runs is refused with the page's dialog.
     [Fact]
     public void TrainingWhileTheQueueRunsIsRefused()
     {
@@ -434,7 +434,7 @@ public class JobsCityTests
         }
     }
 
-    // J4: the wall's repair button lists the damaged traps; repairing all of them takes what the page's rows show
+    // The wall's repair button lists the damaged traps; repairing all of them takes what the page's rows show
     // and leaves none damaged.
     [Fact]
     public void RepairedTrapsLeaveTheDamaged()

@@ -1,4 +1,4 @@
-// Heroes, forge and items (J9-J11) through the pages' own buttons: the rules and refusals the jobs rest on.
+// Heroes, forge and items through the pages' own buttons: the rules and refusals the jobs rest on.
 // What a test changes on the server stays (items used or bought, gold, skill points, posts); each test reads
 // the state it starts from and leaves its pages closed.
 using System;

@@ -1,4 +1,4 @@
-// Jobs J12-J16 of the kingdom map (jobs.md section B), each from the main menu's map button through
+// Jobs of the kingdom map, each from the main menu's map button through
 // the tiles' taps and the pages' own buttons to what the game then holds: the map and its points,
 // bookmarks and the coordinate search, marches, scouting and its alarm, rallies, the castle's move,
 // transport, reinforcement, hired barbarians and the embassy. The world is player.json "world".
@@ -99,7 +99,7 @@ public class JobsKingdomTests
         GameSession.Frames(0.2);
     }
 
-    // J12: the map shows the points of the world around the castle, each of its kind; a tap on a
+    // The map shows the points of the world around the castle, each of its kind; a tap on a
     // resource field opens its menu with its name, its amount and the occupy button.
     [Fact]
     public void MapShowsTheWorldsPointsAndATileTapOpensItsMenu()
@@ -129,7 +129,7 @@ public class JobsKingdomTests
         }
     }
 
-    // J13: occupy a resource field: the preparation page lists the castle's troops, the typed count
+    // Occupy a resource field: the preparation page lists the castle's troops, the typed count
     // marches, stays on the field gathering (its tile then offers the recall), and once recalled
     // comes home with all its troops. While it is out the single march queue is busy: another
     // field's occupy button only shows the code's refusal.
@@ -176,7 +176,7 @@ public class JobsKingdomTests
         }
     }
 
-    // J13 rules: a march must carry troops (the page refuses an empty one), and up to level 3 a
+    // Rules: a march must carry troops (the page refuses an empty one), and up to level 3 a
     // march may last 10 minutes: the far field's march is not sent, a dialog tells the limit.
     [Fact]
     public void MarchPrepareRefusesAnEmptyMarchAndOneBeyondTheLevelsTimeLimit()
@@ -222,7 +222,7 @@ public class JobsKingdomTests
         }
     }
 
-    // J14: scouting another player's castle: the scout page shows the price (the castle level's
+    // Scouting another player's castle: the scout page shows the price (the castle level's
     // scout_cost less the server's discount), its button sends the scout and the silver goes down
     // by the price, and when it reaches the castle the report mail arrives (the main menu's mail
     // count goes up) telling what it holds. A castle that turns scouts away answers with the
@@ -294,7 +294,7 @@ public class JobsKingdomTests
         }
     }
 
-    // J14: scouted: the main menu's alarm button (a scout of Fenn's is on its way) lists the coming
+    // Scouted: the main menu's alarm button (a scout of Fenn's is on its way) lists the coming
     // march with its sender and time; its intel button shows the troops the sender's castle holds.
     [Fact]
     public void ScoutingAlarmListsTheComingScoutAndItsIntel()
@@ -336,7 +336,7 @@ public class JobsKingdomTests
         return new[] { int.Parse(camp[0]), int.Parse(camp[1]), int.Parse(room[0]), int.Parse(room[1]) };
     }
 
-    // J16: hiring barbarians at their camp: the camp's hire page tells how many are left there and
+    // Hiring barbarians at their camp: the camp's hire page tells how many are left there and
     // the room for them in the castle; 30 typed and hired march home to the castle (hire_tribe_back),
     // then the castle has them (the next march's page lists the Barbarian Axemen), the camp has 30
     // fewer and the castle 30 less room.
@@ -413,7 +413,7 @@ public class JobsKingdomTests
         Assert.Equal(0, KindomSceneMgr.Instance.Move_Castle_Model);
     }
 
-    // J16: moving the castle to an empty tile with the move item the player has (13002, the id the move
+    // Moving the castle to an empty tile with the move item the player has (13002, the id the move
     // page uses), then back to where it stood with none left: the move page's button buys one for its
     // price in gold and uses it at once.
     [Fact]
@@ -444,7 +444,7 @@ public class JobsKingdomTests
         }
     }
 
-    // J16: the embassy (building 13's embassy button) lists the ally's troops stationed in the castle
+    // The embassy (building 13's embassy button) lists the ally's troops stationed in the castle
     // against its room; its send-home button, once confirmed, sends them all home: the page closes
     // and the next look lists no one.
     [Fact]
@@ -500,7 +500,7 @@ public class JobsKingdomTests
         Assert.True(Tap("Root/UIKingdom/CollectPop/Title/btn_Close"));
     }
 
-    // J12: bookmarks: a castle and a field, each added from its tile's name plate with the name
+    // Bookmarks: a castle and a field, each added from its tile's name plate with the name
     // typed and its kind, are listed (the enemy's also under enemies); a bookmark's row goes back to
     // its tile, whose menu opens there; bookmarking it again is refused. Deleted at the end.
     [Fact]
@@ -562,7 +562,7 @@ public class JobsKingdomTests
         return HostScene.Show(panel);
     }
 
-    // J13: a hero attacks the monster: the attack page tells the monster's life and the energy the
+    // A hero attacks the monster: the attack page tells the monster's life and the energy the
     // blow costs; its button sends the free hero (on the warpath until home), whose blow takes 40% of
     // the monster's life and the energy. While the march is out, a second attack (another free hero)
     // is refused: the castle's one march queue is busy.
@@ -612,7 +612,7 @@ public class JobsKingdomTests
         }
     }
 
-    // J13: an attack on another player's castle marches there and comes back with its troops; a
+    // An attack on another player's castle marches there and comes back with its troops; a
     // station on an empty tile stays there until the march list's recall brings it home.
     [Fact]
     public void AttackComesBackAndAStationIsRecalledFromTheMarchList()
@@ -660,7 +660,7 @@ public class JobsKingdomTests
         return true;
     }
 
-    // J15: a rally on Fenn's castle from its tile's rally button: the waiting time, the troops (the march page in the map's kingdom), then
+    // A rally on Fenn's castle from its tile's rally button: the waiting time, the troops (the march page in the map's kingdom), then
     // the rally page with the player as its leader; its speed-up button and the horn's use set the
     // rally out at once: the leader's march attacks the castle and comes home.
     [Fact]
@@ -706,7 +706,7 @@ public class JobsKingdomTests
         }
     }
 
-    // J16: a transport to Dara, an ally: her castle's transport button asks the server (2425) and
+    // A transport to Dara, an ally: her castle's transport button asks the server (2425) and
     // opens the transport page for her; the wood typed there travels to her castle, leaves the
     // player's castle and the march comes home.
     [Fact]

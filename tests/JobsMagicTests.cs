@@ -1,4 +1,4 @@
-// Jobs J27-J30 (shared/notes/jobs.md section B) from the city through the pages' own buttons: the
+// Jobs from the city through the pages' own buttons: the
 // magic tower and its spell cards, the magic boxes, the relic shrine, the activities; against the
 // server stand-in's player.json in the one GameSession.
 using System;
@@ -78,7 +78,7 @@ public class JobsMagicTests
         return DataMgr.Instance.Dic_City_MagicInfo[DataMgr.CCastleGuid].Dic_UnLock_cards.TryGetValue(id, out c) ? c : null;
     }
 
-    // J27: the magic tower's spells (plot 14, view_spell): the locked card 10002 unlocked from its
+    // The magic tower's spells (plot 14, view_spell): the locked card 10002 unlocked from its
     // page (two of its three pieces), then both cards put in the ready row and sent; when the
     // preparation time is up the server's push (2815) shows them ready in the row.
     [Fact]
@@ -116,7 +116,7 @@ public class JobsMagicTests
         }
     }
 
-    // J27: card 10001 upgraded from its page with the pieces and the stardust it shows (magic_exp), which
+    // Card 10001 upgraded from its page with the pieces and the stardust it shows (magic_exp), which
     // the server takes (level 2 shows the next level's needs, which the tower's level 1 does not meet);
     // the tower's magic level raised with the stardust its page shows (magic_power), which the server
     // takes, after which what is left no longer reaches the next level's 400 and the button stays off.
@@ -175,7 +175,7 @@ public class JobsMagicTests
         }
     }
 
-    // J27: a ready card cast on the player's own castle: the kingdom's castle tile, its magic
+    // A ready card cast on the player's own castle: the kingdom's castle tile, its magic
     // button, the cast page deals the ready cards; dragged past the cast line the spell is cast
     // (2811); the main menu's magic effects list shows it (2851) with its time left, and the spell
     // record lists it.
@@ -249,7 +249,7 @@ public class JobsMagicTests
         }
     }
 
-    // J27's refusals: card 10003 wants a tower of level 2, so its page's unlock stays off; in the
+    // Refusals: card 10003 wants a tower of level 2, so its page's unlock stays off; in the
     // ready row a locked card is refused (magic_name_49) and nothing is sent.
     [Fact]
     public void ALockedCardIsNeitherUnlockedBelowItsTowerLevelNorPrepared()
@@ -300,7 +300,7 @@ public class JobsMagicTests
 
     const string Treasure = "Root/UIMagicCards_Treasure/Upper/";
 
-    // J28: the tower's treasury (magic_box): the free box opens (one of its boxes fewer) and shows
+    // The tower's treasury (magic_box): the free box opens (one of its boxes fewer) and shows
     // its card; the legendary box, full, opens once; tapped again it is refused (magic_name_54). The
     // box held (player.json magic "boxes") opens from its slot's pop-up ("Use", 2864 type 3) and its
     // slot is gone; a box for sale (item_shop type 6) is bought and opened from the pop-up's "Buy and
@@ -375,7 +375,7 @@ public class JobsMagicTests
         }
     }
 
-    // J28: the online box (TickMgr.onLineBox from the login's 2863): once its time is up (the
+    // The online box (TickMgr.onLineBox from the login's 2863): once its time is up (the
     // server's 2863) the main menu's ready button opens it, and a tap takes its items into the bag;
     // the next box counts down.
     [Fact]
@@ -402,7 +402,7 @@ public class JobsMagicTests
         }
     }
 
-    // J28: the dragon over the city opens its gifts: the gold box (ready at login) gives its gold
+    // The dragon over the city opens its gifts: the gold box (ready at login) gives its gold
     // (Res_Type.gold: the main menu's gold rises by 500, nothing goes into the bag), the card box
     // still counting down refuses (dragon_gift_10).
     [Fact]
@@ -440,7 +440,7 @@ public class JobsMagicTests
         return "Root/UIChangeRelics/DragPanel/Panel/Grid/Info_Holy(Clone)[" + relics.FindIndex(r => r.relic_id == relic) + "]/Icon_bg";
     }
 
-    // J29: the cloister's shrine (plot 15, holy): slot 3 wants a cloister of level 2 (relic_35);
+    // The cloister's shrine (plot 15, holy): slot 3 wants a cloister of level 2 (relic_35);
     // slot 1 takes relic 1003 and slot 2 relic 2002, each through the change page's preview and
     // its confirm; in slot 2 relic 1001 is refused first, as slot 1 holds one of its kind
     // (relic_36). Slot 1 then swapped to 1001 takes the change item; the server keeps the slots.
@@ -506,7 +506,7 @@ public class JobsMagicTests
         return DataMgr.Instance.marchingInfoDictionary.Values.Any(m => (int)m.MType == type && (m.TargetX == 123 && m.TargetY == 79 || m.SourceX == 123 && m.SourceY == 79));
     }
 
-    // J29: the dig at the kingdom map's relic point (123,79): its tile's excavate button, the relic
+    // The dig at the kingdom map's relic point (123,79): its tile's excavate button, the relic
     // page's button and the march page send 20 troops; while they dig (37) the tile's details show
     // the player's dig; they come home (38) with relic 1001, which the city then holds (4602) and the
     // system mail (sub 9, mail_86) tells.
@@ -617,7 +617,7 @@ public class JobsMagicTests
         Assert.Contains("relic_icon_" + relic / 1000, Show(Shrine + "relics" + slot));
     }
 
-    // J29: the cloister's rumours (hearsay): the legendary relics found and unheld, held by a
+    // The cloister's rumours (hearsay): the legendary relics found and unheld, held by a
     // player (with the hold's countdown), and not yet shown again (its refresh countdown).
     [Fact]
     public void TheCloistersRumoursOfLegendaryRelics()
@@ -642,7 +642,7 @@ public class JobsMagicTests
 
     const string Sign = "Root/UIActivitySign/";
 
-    // J29: a treasure map (item_bag effect 6) used from the bag: the use-item reply's param tells
+    // A treasure map (item_bag effect 6) used from the bag: the use-item reply's param tells
     // where its relic lies, and the map's page shows the place, the relic and its attributes.
     [Fact]
     public void ATreasureMapUsedFromTheBagShowsItsRelic()
@@ -675,7 +675,7 @@ public class JobsMagicTests
         }
     }
 
-    // J30: the altar's sign-in (plot 31, sign_in). The start asked for the sign-in state
+    // The altar's sign-in (plot 31, sign_in). The start asked for the sign-in state
     // (UIMainMenu.City_Change_Check) and marked the altar; today's slot signs (the third of the
     // fund's three days), a second tap is refused (signin_info_5), and the fund's reward is then
     // claimed, which opens its next tier. The server keeps the count.
@@ -719,7 +719,7 @@ public class JobsMagicTests
 
     const string Seven = "Root/UISevenDay/mid/";
 
-    // J30: the altar's seven-day goals (target): the activity stays open on the third login day
+    // The altar's seven-day goals (target): the activity stays open on the third login day
     // (SevenDayData.GetDays, the goals' seven days); the page shows today's goals, a goal reached is
     // claimed once, and a day not reached yet is refused (sevenday_target_9).
     [Fact]
@@ -755,7 +755,7 @@ public class JobsMagicTests
         }
     }
 
-    // J30: the limited-time events, pushed at login (4717, Activity_Msg under UActivityCatch's
+    // The limited-time events, pushed at login (4717, Activity_Msg under UActivityCatch's
     // numbers): the main menu's button with its red dot lists them; each event's page shows its
     // score and how it scores; once both are seen the red dot goes.
     [Fact]
@@ -787,7 +787,7 @@ public class JobsMagicTests
         }
     }
 
-    // J30: the world boss (player.json's, running: 4731 state 2 at login): its button shows on the
+    // The world boss (player.json's, running: 4731 state 2 at login): its button shows on the
     // kingdom map only, not in the city; its page shows the boss (map_boss: name, model, drops),
     // the time left, where it stands, the player's rank and score.
     [Fact]

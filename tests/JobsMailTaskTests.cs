@@ -1,4 +1,4 @@
-// Mail and task jobs (J22 mail, J23 chat, J24 empire tasks, J25 daily tasks, J26 rankings), from the
+// Mail and task jobs (mail, chat, empire tasks, daily tasks, rankings), from the
 // main menu through the pages' own buttons, against the server stand-in's player.json.
 using System;
 using UnityEngine;

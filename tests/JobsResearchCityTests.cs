@@ -1,6 +1,6 @@
-// Jobs J5-J8 beyond their one job test each (JobsCityBuildTests, JobsCityHeroTests): the refusals
-// the pages check for themselves, and the city pages of J7 (race, buffs, additions), each from the
-// main menu through the pages' own buttons to what the page shows or the game now holds.
+// The research, policy, city and profile jobs beyond their one job test each (JobsCityBuildTests,
+// JobsCityHeroTests): the refusals the pages check for themselves, and the city pages (race, buffs,
+// additions), each from the main menu through the pages' own buttons to what the page shows or the game now holds.
 using System;
 using UnityEngine;
 using Xunit;
@@ -66,7 +66,7 @@ public class JobsResearchCityTests
         throw new Exception("the race page never showed the race wanted: " + seen);
     }
 
-    // J7: the overview wires its buttons for a live castle (state 0, CastleState.State1): the
+    // The overview wires its buttons for a live castle (state 0, CastleState.State1): the
     // current castle's row opens its town hall; with one castle below player level 15 the row of a
     // second city only says what it needs.
     [Fact]
@@ -93,7 +93,7 @@ public class JobsResearchCityTests
         }
     }
 
-    // J7: the castle's own race is refused by the race page itself: its select button is off.
+    // The castle's own race is refused by the race page itself: its select button is off.
     [Fact]
     public void TheCastlesOwnRaceCannotBeChosenAgain()
     {
@@ -114,7 +114,7 @@ public class JobsResearchCityTests
         }
     }
 
-    // J7: changing race from the overview: the price comes from the server's config and the gold
+    // Changing race from the overview: the price comes from the server's config and the gold
     // goes down by it, the change runs on its queue (the overview says so) and the castle has the
     // new race when it ends.
     [Fact]
@@ -160,7 +160,7 @@ public class JobsResearchCityTests
         }
     }
 
-    // J7: the main menu's city buff button lists the buff_effect groups; the buff the server's
+    // The main menu's city buff button lists the buff_effect groups; the buff the server's
     // 2851 reply carries runs a bar in its group and in its category.
     [Fact]
     public void CityBuffFromTheServerRunsInItsGroup()
@@ -191,7 +191,7 @@ public class JobsResearchCityTests
         }
     }
 
-    // J7: the main menu's food count opens the resource list; its resource buttons ask for that
+    // The main menu's food count opens the resource list; its resource buttons ask for that
     // resource's bonuses (2661) and the details show them by source, for food and then for wood.
     [Fact]
     public void ResourceListShowsEachResourcesBonusesFromTheServer()
@@ -226,7 +226,7 @@ public class JobsResearchCityTests
         }
     }
 
-    // J7: the profile's gain button opens the city additions: the page asks the server (2623) for
+    // The profile's gain button opens the city additions: the page asks the server (2623) for
     // the player_information rows of its position and shows what comes back, grouped by type.
     [Fact]
     public void CityAdditionsShowTheServersValues()
@@ -257,7 +257,7 @@ public class JobsResearchCityTests
             UIMgr.Instance.Close(EUIPage.UI_PlayerInfo);
         }
     }
-    // J5: a research the city cannot pay for is refused by its details page: the iron row says
+    // A research the city cannot pay for is refused by its details page: the iron row says
     // what is missing, the warning shows and the develop button is off, so nothing is asked for.
     [Fact]
     public void ResearchWithoutEnoughIronCannotStart()
@@ -290,7 +290,7 @@ public class JobsResearchCityTests
         }
     }
 
-    // J7: a city name longer than the rename panel allows (20 bytes) is refused by the panel
+    // A city name longer than the rename panel allows (20 bytes) is refused by the panel
     // itself (change_name_11); no item is used and the city keeps its name.
     [Fact]
     public void TooLongCityNameIsRefused()
@@ -321,7 +321,7 @@ public class JobsResearchCityTests
         }
     }
 
-    // J8: the player rename page refuses a name shorter than 3 bytes (change_name_11): the use
+    // The player rename page refuses a name shorter than 3 bytes (change_name_11): the use
     // button sends nothing without a name.
     [Fact]
     public void PlayerRenameWithoutANameIsRefused()
@@ -360,7 +360,7 @@ public class JobsResearchCityTests
         }
     }
 
-    // J8: the signature typed on the profile is sent (2437) when submitted; the profile opened
+    // The signature typed on the profile is sent (2437) when submitted; the profile opened
     // again shows it from the server's player info (2601).
     [Fact]
     public void SignatureTypedOnTheProfileComesBackFromTheServer()
@@ -405,7 +405,7 @@ public class JobsResearchCityTests
         UIMgr.Instance.CloseUITouchPanel();
     }
 
-    // J6: a policy whose prerequisite is not the player's is refused by its own pop-up: the slot
+    // A policy whose prerequisite is not the player's is refused by its own pop-up: the slot
     // is locked, the pop-up names what is missing and its develop button is off.
     [Fact]
     public void PolicyWithoutItsPrerequisiteCannotBeDeveloped()
@@ -435,7 +435,7 @@ public class JobsResearchCityTests
         }
     }
 
-    // J6: reform from the school's reform button: an interior policy is developed from the
+    // Reform from the school's reform button: an interior policy is developed from the
     // country list, then reformed (4303): it becomes the country's interior policy, the school
     // page shows it and its reform waits out the server's time.
     [Fact]
