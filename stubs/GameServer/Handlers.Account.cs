@@ -1,4 +1,4 @@
-// Stands in for the game server's account side (issue 26; a plain stand-in, no game rules): which role an
+// Stands in for the game server's account side (a plain stand-in, no game rules): which role an
 // account plays, the role's platform, the guide state and course step the client reads at login, the
 // tutorial's saves and rewards, and a recreated role.
 using System.Collections.Generic;

@@ -1,4 +1,4 @@
-// Stands in for the game server's city queues (jobs J2-J4): the city's attributes once the client is
+// Stands in for the game server's city queues: the city's attributes once the client is
 // ready, speed-ups (items, gold, the free finish), an unlocked plot's reward, reserves and their
 // call-up, all cities' troops.
 using System;

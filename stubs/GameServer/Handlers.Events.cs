@@ -1,4 +1,4 @@
-// Stands in for the game server's replies and pushes that the client's joined events wait on (issue 18):
+// Stands in for the game server's replies and pushes that the client's joined events wait on:
 // the mail reward (3019), a mail to oneself (3013, 3015) and the new mail's notice (3008). A plain
 // stand-in: the player's mails from player.json, no game rules.
 using System;

@@ -1,4 +1,4 @@
-// Stands in for the game server's heroes, forge and items (issue 21, jobs J9-J11): a plain stand-in over
+// Stands in for the game server's heroes, forge and items: a plain stand-in over
 // player.json "heroes", "hero_jobs", "equipment", "items", "prices" and "forge"; the work the client expects
 // of each request, no other game rules.
 using System;

@@ -2,7 +2,7 @@
 // points of player.json "world" around the view, bookmarks, the marches the client starts (kept
 // until they end or are recalled, with the pushes the client listens to), scouting and its report
 // mail, the other players' marches towards the castle (alarms), rallies, castle moves, transports,
-// reinforcements and the hire of barbarians (J12-J16).
+// reinforcements and the hire of barbarians.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -171,8 +171,8 @@ namespace GameServerStandIn
                 case 2745: return MassOperation(c, req as c2s_Mass_Operation_request);
                 case 2623:
                 {
-                    // Castle attributes: the scout cost (J14, SCOUT_COST 1) as ATTR_TYPE_CITY_SCOUT_SWITCH (110); the room
-                    // for hired barbarians (J16, the castle reserve's left_tribe and max_tribe) as 82 and 83.
+                    // Castle attributes: the scout cost (SCOUT_COST 1) as ATTR_TYPE_CITY_SCOUT_SWITCH (110); the room
+                    // for hired barbarians (the castle reserve's left_tribe and max_tribe) as 82 and 83.
                     var r = req as c2s_attr_request;
                     if (r.hero_id != 0) return HeroSkills(r);
                     var a = new s2c_attr_response_ntf { user_id = r.user_id, city_id = r.city_id };
@@ -181,7 +181,7 @@ namespace GameServerStandIn
                     a.attr.Add(new attr_info { fieldType = 82, int64value = Player.Num(reserve, "left_tribe") });
                     a.attr.Add(new attr_info { fieldType = 83, int64value = Player.Num(reserve, "max_tribe") });
                     CityAttrs(r, a);
-                    // The embassy's room (J16, the castle reserve's max_aid) as ATTR_TYPE_CITY_MAX_AID_CAP, read as int64.
+                    // The embassy's room (the castle reserve's max_aid) as ATTR_TYPE_CITY_MAX_AID_CAP, read as int64.
                     if (r.Attr.Contains((int)ATTR_MSG_TYPE.ATTR_TYPE_CITY_MAX_AID_CAP)) a.attr.Add(new attr_info { fieldType = (int)ATTR_MSG_TYPE.ATTR_TYPE_CITY_MAX_AID_CAP, int64value = Player.Num(reserve, "max_aid") });
                     // The profile's statistics (player_information 701, an id above 500 as the client hands only those to the profile): the player's power (player.json "power"), read as int64.
                     if (r.Attr.Contains(701)) a.attr.Add(new attr_info { fieldType = 701, int64value = Player.Num(player.Root, "power") });
@@ -189,7 +189,7 @@ namespace GameServerStandIn
                 }
                 case 2488:
                 {
-                    // The embassy (J16): allies' armies stationed in the castle, player.json "aid_armies".
+                    // The embassy: allies' armies stationed in the castle, player.json "aid_armies".
                     var aa = new s2c_get_aid_army_response();
                     foreach (JsonData a in Player.List(player.Root, "aid_armies"))
                     {

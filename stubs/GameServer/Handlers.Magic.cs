@@ -1,4 +1,4 @@
-// Stands in for the game server's magic tower, magic box, relic and activity requests (J27-J30);
+// Stands in for the game server's magic tower, magic box, relic and activity requests;
 // part of the server stand-in. What the client changes is kept in player.json's "magic" (cards,
 // prepared cards, casts, boxes) for the rest of the run.
 using System;

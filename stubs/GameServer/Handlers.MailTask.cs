@@ -1,4 +1,4 @@
-// Stands in for the game server's mail, chat, task and ranking requests (J22-J26); part of the server stand-in.
+// Stands in for the game server's mail, chat, task and ranking requests; part of the server stand-in.
 using System;
 using LitJson;
 

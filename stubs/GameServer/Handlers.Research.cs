@@ -1,4 +1,4 @@
-// Stands in for the game server's part of city research, policies, cities and the profile (J5-J8):
+// Stands in for the game server's part of city research, policies, cities and the profile:
 // player.json "techs", "policies", "policy_target", "buffs", "city_attrs", "res_additions", "culture",
 // "server_configs" and the signature, with the game's config tables (config.ab, copied beside the
 // stand-in) for what a config id stands for (a research's position and level, a policy's group).
@@ -154,7 +154,7 @@ namespace GameServerStandIn
             return new CountrySystem { sys_id = (uint)Player.Num(k, "id"), sys_state = 1, sys_active = (int)Player.Num(k, "active") };
         }
 
-        /// <summary>The requests of J5-J8 that change the player; the next query shows it.</summary>
+        /// <summary>The research, policy, city and profile requests that change the player; the next query shows it.</summary>
         void ChangeResearch(Connection c, int id, object req, object reply)
         {
             switch (id)

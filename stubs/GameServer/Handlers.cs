@@ -211,7 +211,7 @@ namespace GameServerStandIn
                     var hr = new s2c_get_hero_response();
                     hr.heroList.AddRange(player.Heroes());
                     return hr;
-                // Troops and traps (J3, J4): player.json "troops" ({id, normal, hurt, trap}).
+                // Troops and traps: player.json "troops" ({id, normal, hurt, trap}).
                 case 2627:
                 {
                     var r = req as c2s_get_army_trap_data_request;
@@ -275,7 +275,7 @@ namespace GameServerStandIn
                 case 3507: return DailyTasks(((c2s_daily_task_request)req).taskType);
                 case 3511: return DailyBrief();
                 case 4201: return AllianceOrder(OrderList(((c2s_order_list_request)req).order_type));
-                // Magic tower and boxes (J27, J28), relic shrine (J29), sign-in (J30): player.json "magic", "relics", "sign".
+                // Magic tower and boxes, relic shrine, sign-in: player.json "magic", "relics", "sign".
                 case 2808:
                 {
                     var m = Player.Obj(player.Root, "magic");

@@ -14,7 +14,7 @@ namespace GameServerStandIn
     using proto.new_message;
 
     /// <summary>Id → class: the message_id member MSG_ID_X pairs with the class c2s_X / s2c_X / X
-    /// (case-insensitive); messages.txt lists the ids whose names do not pair (from net_msgmap.tsv).</summary>
+    /// (case-insensitive); messages.txt lists the ids whose names do not pair.</summary>
     public class MessageMap
     {
         readonly Dictionary<int, string> names = new Dictionary<int, string>();
