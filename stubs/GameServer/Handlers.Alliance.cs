@@ -1016,7 +1016,7 @@ namespace GameServerStandIn
                         bagItem["count"] = Player.Num(bagItem, "count") + Player.Num(i, "num", 1);
                     }
                     Send(c, 3201, Bag());
-                    return new s2c_open_league_gift_response { error_code = 0, this_id = (long)Player.Num(g, "id"), gift_info = Gift(g), reverce = "" };
+                    return new s2c_open_league_gift_response { error_code = 0, this_id = Player.Num(g, "id"), gift_info = Gift(g), reverce = "" };
                 }
                 case 2543:
                 {

@@ -232,7 +232,7 @@ namespace GameServerStandIn
         void ChangeCity(Connection c, int id, object req, object reply)
         {
             // A build or demolition on a plot whose last one is up ends that one first.
-            long tile = req is c2s_create_levelup_building_request ? (long)((c2s_create_levelup_building_request)req).pos_index
+            long tile = req is c2s_create_levelup_building_request ? ((c2s_create_levelup_building_request)req).pos_index
                       : req is c2s_destroy_building_request ? (long)((c2s_destroy_building_request)req).pos_index : -1;
             JsonData b = tile < 0 ? null : player.Find("buildings", tile);
             if (b != null)

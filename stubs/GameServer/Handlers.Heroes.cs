@@ -66,7 +66,7 @@ namespace GameServerStandIn
                     {
                         JsonData jobs = Player.List(o, "jobs"), kept = new JsonData();
                         kept.SetJsonType(JsonType.Array);
-                        foreach (JsonData j in jobs) if ((long)(int)j != r.jobpos) kept.Add((int)j);
+                        foreach (JsonData j in jobs) if ((int)j != r.jobpos) kept.Add((int)j);
                         o["jobs"] = kept;
                     }
                     Player.List(h, "jobs").Add((int)r.jobpos);

@@ -673,7 +673,7 @@ namespace GameServerStandIn
         {
             if (!m.ContainsKey("due")) m["due"] = Player.Now + Player.Num(m, "seconds");   // a rally of player.json waits from the first look
             long leader = Player.Num(m, "user_id", (long)player.UserId);
-            CastleInfo lc = leader == (long)player.UserId ? player.MapCastle() : (CastleInfo)null;
+            CastleInfo lc = leader == (long)player.UserId ? player.MapCastle() : null;
             if (lc == null)
             {
                 var p = MapPoint(CastleOf(leader));
@@ -704,9 +704,9 @@ namespace GameServerStandIn
         JsonData MassMarch(long user, string name, uint marchId, int type, long x, long y, IEnumerable<ArmyInfo> army)
         {
             var j = new JsonData();
-            j["user_id"] = user; j["name"] = name; j["march_id"] = (long)marchId; j["type"] = type; j["x"] = x; j["y"] = y;
+            j["user_id"] = user; j["name"] = name; j["march_id"] = marchId; j["type"] = type; j["x"] = x; j["y"] = y;
             var troops = Player.List(j, "troops");
-            foreach (var a in army) { var t = new JsonData(); t["id"] = (long)a.AID; t["count"] = a.ACount; troops.Add(t); }
+            foreach (var a in army) { var t = new JsonData(); t["id"] = a.AID; t["count"] = a.ACount; troops.Add(t); }
             return j;
         }
 
@@ -716,8 +716,8 @@ namespace GameServerStandIn
         {
             var m = new JsonData();
             uint id = ++marchIds;
-            m["id"] = (long)id; m["user_id"] = (long)player.UserId; m["target_x"] = r.target_grid_x; m["target_y"] = r.target_grid_y;
-            m["seconds"] = (long)r.waitingSecond; m["due"] = Player.Now + r.waitingSecond; m["state"] = 0;
+            m["id"] = id; m["user_id"] = (long)player.UserId; m["target_x"] = r.target_grid_x; m["target_y"] = r.target_grid_y;
+            m["seconds"] = r.waitingSecond; m["due"] = Player.Now + r.waitingSecond; m["state"] = 0;
             m["allow"] = Player.Num(World, "mass_allow", 1000);
             var army = r.army_list != null ? r.army_list.army_list : new List<ArmyInfo>();
             Player.List(m, "marches").Add(MassMarch((long)player.UserId, player.Name, id, 11, Player.Num(player.Castle, "x"), Player.Num(player.Castle, "y"), army));

@@ -131,13 +131,13 @@ namespace GameServerStandIn
             foreach (var k in m.relic_list)
             {
                 var r = new JsonData();
-                r["this_id"] = (long)k.this_id; r["relic_id"] = (long)k.relic_id; r["seconds"] = 86400;
+                r["this_id"] = k.this_id; r["relic_id"] = k.relic_id; r["seconds"] = 86400;
                 Player.List(player.Root, "city_relics").Add(r);
                 var mail = new JsonData();
                 var digest = new JsonData();
-                digest["p1"] = (long)k.relic_id;
+                digest["p1"] = k.relic_id;
                 var content = new JsonData();
-                content["relic_id"] = (long)k.relic_id;
+                content["relic_id"] = k.relic_id;
                 mail["guid"] = Guid.NewGuid().ToString("N"); mail["type"] = 1; mail["sub"] = 9; mail["state"] = 1; mail["get"] = 0; mail["stamp"] = Player.Now;
                 mail["digest"] = digest; mail["content"] = content;
                 Player.List(player.Root, "mails").Add(mail);
