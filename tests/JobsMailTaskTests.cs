@@ -485,7 +485,7 @@ public class JobsMailTaskTests
         // The speed-up page lists the task speed-up item; one takes its 300 seconds off the task (2641).
         Tap(bar + "/Btn_Speed");
         Wait(() => Open(EUIPage.UI_SpeedUp) && HostScene.Find("Root/UISpeedUp/ListBg/ItemPanel/Grid/14401") != null, "the speed-up page");
-        BarInfo info = DataMgr.Instance.GetCityTimeBarInfo(DataMgr.CCastleGuid, TimeQueueType.Daily_Task_Speed_Up, (ulong)uint.Parse(DailyRow("lbl_ING").Substring(Daily.Length + 1)));
+        BarInfo info = DataMgr.Instance.GetCityTimeBarInfo(DataMgr.CCastleGuid, TimeQueueType.Daily_Task_Speed_Up, uint.Parse(DailyRow("lbl_ING").Substring(Daily.Length + 1)));
         long left = info.Seconds - info.PassSeds;
         Tap("Root/UISpeedUp/ListBg/ItemPanel/Grid/14401/UseButton");
         Wait(() => info.Seconds - info.PassSeds <= left - 299, "the task sped up");

@@ -186,7 +186,7 @@ namespace UnityEngine
             if (element != null)
             {
                 string[] p = s.Split(',');
-                IList list = type.IsArray ? (IList)Array.CreateInstance(element, p.Length) : (IList)Activator.CreateInstance(type);
+                IList list = type.IsArray ? Array.CreateInstance(element, p.Length) : (IList)Activator.CreateInstance(type);
                 for (int i = 0; i < p.Length; i++)
                 {
                     object e = Value(element, p[i], root);
