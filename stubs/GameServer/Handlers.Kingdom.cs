@@ -190,14 +190,14 @@ namespace GameServerStandIn
                 case 2488:
                 {
                     // The embassy: allies' armies stationed in the castle, player.json "aid_armies".
-                    var aa = new s2c_get_aid_army_response();
+                    var armies = new s2c_get_aid_army_response();
                     foreach (JsonData a in Player.List(player.Root, "aid_armies"))
                     {
                         var pa = new PlayerAidArmy { player_name = Player.Str(a, "name"), player_rank = (int)Player.Num(a, "rank", 1), arrived_time = (int)Player.Num(a, "arrived") };
                         pa.aid_list.Add(new AidArmyInfo { aid_id = (int)Player.Num(a, "army_id", 1001), aid_count = (int)Player.Num(a, "count") });
-                        aa.player_aid_list.Add(pa);
+                        armies.player_aid_list.Add(pa);
                     }
-                    return aa;
+                    return armies;
                 }
                 case 2492:
                     Player.List(player.Root, "aid_armies").Clear();   // all sent home

@@ -265,12 +265,12 @@ namespace GameServerStandIn
                 case 4105:
                 {
                     var ch = req as c2s_chat_history_request;
-                    var hr2 = new s2c_chat_history_response { error_id = 0 };
-                    foreach (JsonData c2 in Player.List(player.Root, "chats"))
-                        if (Player.Num(c2, "type") == ch.chatType)
-                            hr2.chat_record.Add(new ChatRecord { chatType = ch.chatType, chat_index = (uint)Player.Num(c2, "index"), timeStamp = (uint)Player.Num(c2, "stamp"),
-                                                                 chatContent = Player.Str(c2, "text"), role = new ChatRoleInfo { role_id = (uint)Player.Num(c2, "user_id", (long)player.UserId), role_name = Player.Str(c2, "name", player.Name), headIcon = (int)Player.Num(c2, "icon", Player.Num(player.Root, "head_icon", 1)) } });
-                    return hr2;
+                    var history = new s2c_chat_history_response { error_id = 0 };
+                    foreach (JsonData line in Player.List(player.Root, "chats"))
+                        if (Player.Num(line, "type") == ch.chatType)
+                            history.chat_record.Add(new ChatRecord { chatType = ch.chatType, chat_index = (uint)Player.Num(line, "index"), timeStamp = (uint)Player.Num(line, "stamp"),
+                                                                 chatContent = Player.Str(line, "text"), role = new ChatRoleInfo { role_id = (uint)Player.Num(line, "user_id", (long)player.UserId), role_name = Player.Str(line, "name", player.Name), headIcon = (int)Player.Num(line, "icon", Player.Num(player.Root, "head_icon", 1)) } });
+                    return history;
                 }
                 case 3507: return DailyTasks(((c2s_daily_task_request)req).taskType);
                 case 3511: return DailyBrief();
@@ -279,8 +279,8 @@ namespace GameServerStandIn
                 case 2808:
                 {
                     var m = Player.Obj(player.Root, "magic");
-                    var q0 = req as c2s_self_magic_tower_info_request;
-                    var r = new s2c_self_magic_tower_info_response { castle_id = q0 != null ? q0.castle_id : player.CityId, magic_level = (int)Player.Num(m, "level", 1),
+                    var tower = req as c2s_self_magic_tower_info_request;
+                    var r = new s2c_self_magic_tower_info_response { castle_id = tower != null ? tower.castle_id : player.CityId, magic_level = (int)Player.Num(m, "level", 1),
                                                                      release_magic_list = new magic_card_list() };
                     foreach (JsonData k in Player.List(m, "cards"))
                     {
