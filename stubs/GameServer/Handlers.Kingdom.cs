@@ -176,7 +176,7 @@ namespace GameServerStandIn
                     var r = req as c2s_attr_request;
                     if (r.hero_id != 0) return HeroSkills(r);
                     var a = new s2c_attr_response_ntf { user_id = r.user_id, city_id = r.city_id };
-                    if (r.Attr.Contains(1)) a.attr.Add(new attr_info { fieldType = 110, int32value = (int)Player.Num(player.Castle, "scout_consume") });
+                    if (r.Attr.Contains((int)proto.data.castle_attr_type.SCOUT_COST)) a.attr.Add(new attr_info { fieldType = (int)ATTR_MSG_TYPE.ATTR_TYPE_CITY_SCOUT_SWITCH, int32value = (int)Player.Num(player.Castle, "scout_consume") });
                     JsonData reserve = Player.Obj(player.Castle, "reserve");
                     a.attr.Add(new attr_info { fieldType = 82, int64value = Player.Num(reserve, "left_tribe") });
                     a.attr.Add(new attr_info { fieldType = 83, int64value = Player.Num(reserve, "max_tribe") });
