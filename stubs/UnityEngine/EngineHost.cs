@@ -156,8 +156,7 @@ namespace UnityEngine
         /// <summary>Calls a method by name on the script (with one argument if hasArg and it takes one); false if it has none.</summary>
         internal static bool Send(MonoBehaviour mb, string name, object arg = null, bool hasArg = false)
         {
-            object ret;
-            return Call(mb, name, arg, hasArg, out ret);
+            return Call(mb, name, arg, hasArg, out _);
         }
         static bool Call(MonoBehaviour mb, string name, object arg, bool hasArg, out object ret)
         {
