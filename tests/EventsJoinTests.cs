@@ -136,7 +136,7 @@ public class EventsJoinTests
             MarchPush(march, 4, 30);
             Assert.NotSame(before, HostScene.Find(row));
             Assert.NotNull(HostScene.Find(row));   // its only row built again, the list stays open
-            Assert.Equal(30, DataMgr.Instance.GetCityTimeBarInfo(DataMgr.CCastleGuid, TimeQueueType.March, (ulong)march).MarchBarInfo.left_time);
+            Assert.Equal(30, DataMgr.Instance.GetCityTimeBarInfo(DataMgr.CCastleGuid, TimeQueueType.March, march).MarchBarInfo.left_time);
             MarchPush(march, 3);
             march = 0;
             Assert.Null(HostScene.Find(row));

@@ -349,7 +349,7 @@ public class JobsCityTests
         }
     }
 
-    // J3: the detail's arrow moves to the troop before (1001), whose own count its dismiss slider offers.
+    // The troop detail's arrow moves to the troop before (1001), whose own count its dismiss slider offers.
     [Fact]
     public void TroopDetailArrowOffersThatTroopsCount()
     {

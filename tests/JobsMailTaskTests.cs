@@ -248,10 +248,10 @@ public class JobsMailTaskTests
         CloseMail();
     }
 
-    // J22: the transport report the player sent (t1): its link shows the receiver's castle, and a tap
+    // The transport report the player sent (t1): its link shows the receiver's castle, and a tap
     // on it shows the map there, not at the player's own castle (120, 80).
     [Fact]
-    public void J22_TransportReportLinkGoesToTheReceiver()
+    public void TransportReportLinkGoesToTheReceiver()
     {
         GameSession.Start();
         OpenCategory(8);
