@@ -166,14 +166,14 @@ public class CameraDrag : MonoBehaviour
 	public void Init_Camera()
 	{
 	
-		Idealyraw = xraw = Idealxraw = yraw = 0;
-
         // Pan bounds are measured from the follow start point: x may run 6905 below it and not
         // above it, z may run 7844 below and 125 above.
         m_Minidealxaw = KindomSceneMgr.Instance.m_CameraInitPositionX - 6905;
         m_Maxidealxaw = KindomSceneMgr.Instance.m_CameraInitPositionX;
         m_Minidealyaw = KindomSceneMgr.Instance.m_cameraInitPositionZ - 7844;
         m_Maxidealyaw = KindomSceneMgr.Instance.m_cameraInitPositionZ + 125;
+
+		Idealyraw = xraw = Idealxraw = yraw = 0;
 
 	}
 
