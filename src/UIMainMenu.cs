@@ -1379,9 +1379,9 @@ public class UIMainMenu : UIBase
 
     #region --------------botton方法-------------------
     /// <summary>
-    /// OnPressRestore moves every button down by 5. Toggling the open panel again then moves its
-    /// button down once more through BtnMoveDown(false). CurShowBtn is reset to 0 at the end in
-    /// every case.
+    /// OnPressRestore lowers the scene's pressed button (btn_Record) by 5. Toggling the open panel
+    /// again then lowers its button and raises btn_Record through its closing branch. CurShowBtn is
+    /// reset to 0 at the end in every case.
     /// </summary>
     private void ResetBottomBtns()
     {   
@@ -2396,11 +2396,8 @@ public class UIMainMenu : UIBase
 
 		private void OnPressRestore()
 		{
-			BtnMoveDown(false, Btn_ToMapUI.gameObject, BottomBtnMove);
-			BtnMoveDown(false, Btn_Alliance.gameObject, BottomBtnMove);
-			BtnMoveDown(false, Btn_More.gameObject, BottomBtnMove);
-			BtnMoveDown(false, Btn_Mail.gameObject, BottomBtnMove);
-			BtnMoveDown(false, Btn_Mission.gameObject, BottomBtnMove);
+			if (btn_Record != null)
+				BtnMoveDown(false, btn_Record.gameObject, BottomBtnMove);
 		}
 
 		private void MoveDownBottomBtn(CoreEvent<int> e)

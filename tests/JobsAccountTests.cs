@@ -4,6 +4,7 @@
 // buttons in the one shared game, where the player (player.json) is past the tutorial.
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Text.RegularExpressions;
 using proto.new_message;
 using UnityEngine;
@@ -146,6 +147,24 @@ public class JobsAccountTests
         {
             Close(EUIPage.UI_Vip_Interface);
         }
+    }
+
+    // The More button opens its menu and closes it again; with no panel open, the press lowers no other bottom button.
+    [Fact]
+    public void MoreMenuOpenedAndClosedLeavesTheBottomButtonsInPlace()
+    {
+        GameSession.Start();
+        Transform btns = HostScene.Find("Root/UIMainMenu/Bottom/Btns").transform;
+        System.Func<string> row = () => string.Join(" ", new[] { "btn_Map", "btn_Alliance", "btn_More", "btn_Email", "btn_Task" }.Select(b => btns.Find(b).localPosition));
+        string before = row();
+        for (int i = 0; i < 2; i++)
+        {
+            Assert.True(Tap(More));
+            Assert.True(GameSession.Until(() => Opened(EUIPage.UI_MoreMenu), 10));
+            Assert.True(Tap(More));
+            Assert.True(GameSession.Until(() => UIMgr.Instance.GetPage(EUIPage.UI_MoreMenu) == null, 10));
+        }
+        Assert.Equal(before, row());
     }
 
     // The More menu's settings entry; a switch is saved as role_cfg when the page is left, and what the login asks
