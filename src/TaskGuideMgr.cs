@@ -309,7 +309,9 @@ public class TaskGuideMgr : MonoBehaviour
             }
             else
             {
-                Task_Guide_Monster();
+                // In the kingdom scene the target point reply (UIMsgTask) starts the guide once
+                // it has set kingdom_Targert_Pos.
+                Task_Guid_Waited = true;
             }
         }
     }

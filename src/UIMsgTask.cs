@@ -149,6 +149,8 @@ public class UIMsgTask
             }
             TaskGuideMgr.Instance.kingdom_Targert_Pos = new Vctor2(result.pos_x, result.pos_y);
             UnityEngine.UnityEngineExtends.Click_Btn_GotoTar(DataMgr.CKingID, result.pos_x, result.pos_y, false);
+            if (TaskGuideMgr.Instance.Task_Guid_Waited && SceneMgr.Instance.Cur_Scene == Scene_Type.Scene_KingDom)
+                TaskGuideMgr.Instance.Task_Guide_Monster();
         }
         else
         {
