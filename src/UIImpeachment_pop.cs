@@ -112,7 +112,7 @@ public class UIImpeachment_pop : UIBase
             UIMgr.Instance.AddMainUINotify(I18N.T("alliance_administration_15"));
             // Local state is updated ahead of the member list refresh, so the caller becomes
             // leader on the client right away.
-            DataMgr.Instance.UpdateUserLeagueRank((byte)AllianceRank.R1);
+            DataMgr.Instance.UpdateUserLeagueRank((byte)AllianceRank.R5);
             DataMgr.Instance.LeagueData.UserLeagueInfo.LeaderUserID = DataMgr.Instance.UserData.UserID;
             NetMgr.Instance.UINetAlliaceMsg.Get_LeagueMember_List_Request(DataMgr.Instance.LeagueData.SelfLeagueID,1);
             EventSysteam.RaiseCloseMemberPop();

@@ -272,7 +272,10 @@ public class JobsAllianceTests
         Assert.True(GameSession.Until(() => (Text("Root/UIImpeachment_pop/Btn_all/Btn_Ok/lbl_GoldNum") ?? "").EndsWith("]500[-]"), 10), HostScene.Show(null));
         long before = DataMgr.Instance.UserData.Gold;
         GameSession.Frames(1.5);   // the page read a moment: its second's tick keeps one OK
-        Tap("Root/UIImpeachment_pop/Btn_all/Btn_Ok");
+        Assert.True(HostScene.Tap(HostScene.Find("Root/UIImpeachment_pop/Btn_all/Btn_Ok")));
+        // The reply itself (which closes the page) makes the player leader, before the server's rank push.
+        Assert.True(GameSession.Until(() => !Open(EUIPage.UI_Impeachment_pop), 10));
+        Assert.Equal(5, DataMgr.Instance.UserData.LeagueRank);
         Assert.True(GameSession.Until(() => DataMgr.Instance.UserData.LeagueRank == 5, 10));
         Assert.Equal(DataMgr.Instance.UserData.UserID, League.UserLeagueInfo.LeaderUserID);
         GameSession.Frames(0.5);
