@@ -160,13 +160,15 @@ public class UIAlliance_TechnologyCalendar : UIBase
         // Shows level minus one, never below 0. For example, level 1 shows "0" and level 4 shows
         // "3".
         item._lv.text = Mathf.Clamp(info.level - 1, 0, info.level - 1).ToString();
-        // Only statuses 1, 2 and 3 get a click handler, so a status 0 row cannot be opened.
+        // Only statuses 1, 2 and 3 get a click handler; status 0 clears the row's, so a status 0 row
+        // cannot be opened, also after a re-sort hands it a row that had one.
         switch (info.tech_status)
         {
             case 0://未开启
                 item._Sld.gameObject.SetActive(false);
                 item._Des.gameObject.SetActive(true);
                 item._Des.text = string.Format("[{0}]{1}[-]", ColorValue.Red_Color, I18N.T("error_2404"));//尚未研究
+                item._Btn.onClick.Clear();
                 break;
             case 1://研究中
             case 2://未完成
