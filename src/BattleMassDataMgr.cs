@@ -414,8 +414,7 @@ public class BattleMassDataMgr
                     leagueFlag = string.Empty
                 };
         }
-        // Marches are reordered so the leader's march is first; if none matches, null is inserted
-        // at index 0.
+        // Marches are reordered so the leader's march is first; if none matches, the order is kept.
         bMassMessage.massMarch = new List<marchinfo>();
         marchinfo leaderMarchInfo = null;
         for (int i = 0; i < massInfo.march_info.Count; i++)
@@ -430,8 +429,8 @@ public class BattleMassDataMgr
         if (bMassMessage.massMarch.Contains(leaderMarchInfo))
         {
             bMassMessage.massMarch.Remove(leaderMarchInfo);
+            bMassMessage.massMarch.Insert(0, leaderMarchInfo);
         }
-        bMassMessage.massMarch.Insert(0, leaderMarchInfo);
         return bMassMessage;
     }
 }

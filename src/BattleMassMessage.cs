@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 
 /// <summary>
-/// Client copy of one mass; massMarch[0] holds the leader's march, or null if it is missing.
+/// Client copy of one mass; massMarch[0] holds the leader's march, if the mass has one.
 /// </summary>
 public class BattleMassMessage
 {

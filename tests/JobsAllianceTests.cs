@@ -777,6 +777,24 @@ public class JobsAllianceTests
         BackToCity();
     }
 
+    // A rally whose marches hold none of its leader's (Dara's 8002: only Cato has joined) opens from its
+    // row on the war page with the joined march in the first slot.
+    [Fact]
+    public void RallyWithoutTheLeadersMarchOpens()
+    {
+        EnsureMember();
+        OpenAlliance();
+        int seen = GameSession.Exceptions;
+        Tap(Controls + "Con_War");
+        Tap("Root/UIAlliance_war/Drag_panel/Mass/Grid/8002");
+        Assert.True(GameSession.Until(() => Shown("Root/UIBattleMass/Drag_panel/Grid/Item(Clone)[0]/massInfo/Lbl_name"), 10), HostScene.Show(null));
+        Assert.EndsWith("Cato", Text("Root/UIBattleMass/Drag_panel/Grid/Item(Clone)[0]/massInfo/Lbl_name"));
+        GameSession.NoExceptionSince(seen);
+        Tap("Root/UIBattleMass/Top_title/Btn_Return");
+        Tap("Root/UIAlliance_war/Top_title/Btn_Return");
+        BackToCity();
+    }
+
     // The rally page (UI_AllianceWarInfo) as its caller opens it (UIMsgMassing.Send_massing_Info_Response:
     // the rallies in DataMgr.m_mass_info, no page data): each rally's leader, target, armies and time left.
     [Fact]
