@@ -354,20 +354,16 @@ public class UIMsgAllianceCastle {
     }
     public void League_Technology_Base_Info_Response(byte[] msg)
     {
-        // When the base info request was sent with no page (pageid 0) and the technology screen is
-        // not open, the response is dropped unread. In that case the popup is also never closed
-        // here, because the popup is only closed below when pageid is non-zero.
+        // The popup opened by the request is closed first, in either mode. When the base info
+        // request was sent with no page (pageid 0) and the technology screen is not open, the
+        // response is then dropped unread.
+        UIMgr.Instance.Close(EUIPage.UI_Popup);
         if (!DataMgr.Instance.AlliaCasDataMgr.UIAlliance_Technology_Opened && pageid == 0)
         {
             return;
         }
         // pageid doubles as the mode flag. Non-zero means open that page with the result; zero
-        // means only notify listeners through event 373. The popup opened by the request is closed
-        // only in the page mode.
-        if (pageid != 0)
-        {
-            UIMgr.Instance.Close(EUIPage.UI_Popup);
-        }
+        // means only notify listeners through event 373.
         s2c_league_technology_base_info_response proto = Serialize.Gamelogic_Deserialize<s2c_league_technology_base_info_response>(msg);
         if (proto.error_code == 0)
         {
