@@ -15,7 +15,8 @@ public class AllianceBarracksData
     private List<BarracksData> barracks = new List<BarracksData>();
     /// <summary>
     /// Timer handles from TimerMgr. -1 means no timer is registered. A handle is removed before it
-    /// is replaced, so only one countdown of each kind runs at a time.
+    /// is replaced, so only one countdown of each kind runs at a time; the info countdown also
+    /// removes the create countdown, as both count down creataData.
     /// </summary>
     private int upArms = -1;
     private int upStart = -1;
@@ -155,6 +156,7 @@ public class AllianceBarracksData
                 {
                     creataData = barracksData;
                     if(upStart != -1) TimerMgr.Instance.RemoveTimer(upStart);
+                    if(upArms != -1) TimerMgr.Instance.RemoveTimer(upArms);
                     // The first tick runs after 0s, then every 1s. The timer stops itself once
                     // createTimer goes below zero. For example, createTimer = 2 reaches -1 on the
                     // third tick. At that point it triggers the create request, but only if
