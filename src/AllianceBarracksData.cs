@@ -329,6 +329,7 @@ public class AllianceBarracksData
                 // Unsigned subtraction: if armsNumber is larger than donateNumber, the result
                 // wraps to a very large value instead of going negative.
                 barracksData.donateNumber -= (uint)ClientDonateArms.armsNumber;
+                ArmsDonateNum -= (uint)ClientDonateArms.armsNumber;
                 barracksDatas[keyList[i]] = barracksData;
             }
 
@@ -337,6 +338,7 @@ public class AllianceBarracksData
                 list.Add(barracksData);
             }
         }
+        ClientDonateArms.armsId = 0;
 
         EventMgr.Instance.DispatchEvent(new CoreEvent<List<BarracksData>>(ECoreEventType.EID_Alliance_Update_Donate, list));
     }
