@@ -158,8 +158,7 @@ public class UIChangeHeroModel : UIBase
     protected override void removeEventListener()
     {
         EventSysteam.ChangeFace -= EventSysteam_ChangeFace;
-        // This adds the OpenUI listener again rather than removing it.
-        EventMgr.Instance.AddEventListener<int>(ECoreEventType.EID_MainMenuRefresh, OnRefresh_MainMenu);
+        EventMgr.Instance.RemoveEventListener<int>(ECoreEventType.EID_MainMenuRefresh, OnRefresh_MainMenu);
     }
     void OnRefresh_MainMenu(CoreEvent<int> e)
     {

@@ -70,6 +70,12 @@ public class JobsHeroItemTests
         DataMgr.Instance.CloseSpacePage();
     }
 
+    static int Listeners(int eventId)
+    {
+        var listeners = (Dictionary<int, List<Delegate>>)typeof(EventMgr).GetField("m_Listeners", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(EventMgr.Instance);
+        return listeners.ContainsKey(eventId) ? listeners[eventId].Count : 0;
+    }
+
     /// <summary>The bag from the main menu's bottom button; closed again through the page's return button.</summary>
     static void OpenBag()
     {
@@ -310,6 +316,7 @@ public class JobsHeroItemTests
             int other = first == 1 ? 2 : 1;
             Assert.True(ItemMgr.Instance.IsIn_Bag(12102, 1));
             long gold = DataMgr.Instance.UserData.Gold;
+            int refresh = Listeners(ECoreEventType.EID_MainMenuRefresh);
             Tap(Hero + "/modelCollider");
             Wait(looks + "/DragPanel/Panel/grid/" + other);
             foreach (int face in new[] { other, first })
@@ -327,6 +334,7 @@ public class JobsHeroItemTests
             Assert.Equal(gold - 300, DataMgr.Instance.UserData.Gold);
             Tap(looks + "/Top/Btn_Return");
             Wait(Hero + "/TopInfo/HeroNameShow/NameLabel");
+            Assert.Equal(refresh, Listeners(ECoreEventType.EID_MainMenuRefresh));   // the closed page keeps no gold listener
         }
         finally
         {
