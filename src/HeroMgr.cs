@@ -586,18 +586,19 @@ public class HeroMgr : MonoBehaviour
     //设置职位
     public void Send_c2s_set_herojob_request(uint heroid,List<uint> jobpos)
     {
+        // The request holds one position, so each position goes out in a request of its own.
         foreach (var dd in jobpos)
         {
             Debug.LogError("设置职位 heroid=" + heroid + " dd=" + dd);
+            byte[] buffer = null;
+            c2s_set_herojob_request c2s_set_job = new c2s_set_herojob_request();
+            c2s_set_job.heroid = heroid;
+            c2s_set_job.jobpos = dd;
+            buffer = Serialize.GetProtocolBuffer<c2s_set_herojob_request>(c2s_set_job);
+            //--------------设置职位需要发送与返回的消息--------------
+            NetMgr.Instance.SendMessageToGameSvr((ushort)message_id.MSG_ID_set_herojob_request,
+                buffer, s2c_set_herojob_response);
         }
-        byte[] buffer = null;
-        c2s_set_herojob_request c2s_set_job = new c2s_set_herojob_request();
-        c2s_set_job.heroid = heroid;
-        // Only heroid goes into the message; jobpos is only logged above.
-        buffer = Serialize.GetProtocolBuffer<c2s_set_herojob_request>(c2s_set_job);
-        //--------------设置职位需要发送与返回的消息--------------
-        NetMgr.Instance.SendMessageToGameSvr((ushort)message_id.MSG_ID_set_herojob_request,
-            buffer, s2c_set_herojob_response);
     }
     void s2c_set_herojob_response(byte[] msg)
     {
