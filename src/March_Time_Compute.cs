@@ -424,6 +424,7 @@ public static class March_Time_Compute
             //行军速度增益
             _speed += _info.March_Speed_Increase;
         }
+        _speed += Get_Vip_March_Speed_Gain(_type);
 
         return _speed;
     }
