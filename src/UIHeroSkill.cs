@@ -50,8 +50,7 @@ public class UIHeroSkill : UIBase
         InitPage();
         SetSkillItem();
         // Unspent points are hero level minus the points placed in all slots. For example, level
-        // 10 with slots at 3 and 4 leaves 3. When the hero has no skill entry, skillNumAll is not
-        // reset and keeps its earlier value.
+        // 10 with slots at 3 and 4 leaves 3. A hero with no skill entry has all its levels unspent.
         HeroMgr.Instance.addPointNum =HeroMgr.Instance.GetHeroLvByHeroID(HeroMgr.Instance.CurrentHeroID) - HeroMgr.Instance.skillNumAll;
         Label_num.text = (HeroMgr.Instance.GetHeroLvByHeroID(HeroMgr.Instance.CurrentHeroID) - HeroMgr.Instance.skillNumAll).ToString();
     }
@@ -174,10 +173,10 @@ public class UIHeroSkill : UIBase
     {
        
 
+        HeroMgr.Instance.skillNumAll = 0;
         // A hero with no skill entry gets no rows at all.
         if (HeroMgr.Instance.skillGroupByHeroID.ContainsKey(HeroMgr.Instance.CurrentHeroID))
         {
-            HeroMgr.Instance.skillNumAll = 0;
             foreach (var item in HeroMgr.Instance.skillGroupByHeroID[HeroMgr.Instance.CurrentHeroID])
             {
                 // Each row is a clone of the HeroSkillEle template. Setting parent keeps the world
