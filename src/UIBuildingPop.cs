@@ -88,9 +88,15 @@ public class UIBuildingPop : UIBase
                 ResItemNames = new string[]{"citylevel","preb1","preb2","item","itemnum","food","wood","stone","iron","sliver"};
                 FillResourceGrid(PopData.IsCreat);
             }
-            // OptionID is only set inside FillResourceGrid, so for any other OpenType this request
-            // goes out with whatever value OptionID already holds. The reply arrives as
-            // UpdateLackResTime and fills the instant-build cost in SetImmediateData.
+            else if (PopData.OpenType == TimeQueueType.Develop)
+            {
+                // As on the research details page: a started, idle tech below its top level is
+                // researched at its next level's row.
+                tItemInfo tech = PopData.TechData;
+                OptionID = tech.curLv != 0 && !tech.IsLoading && !tech.IsMaxLv ? tech.tID + 1 : tech.tID;
+            }
+            // OptionID is set inside FillResourceGrid for a building and above for a research. The
+            // reply arrives as UpdateLackResTime and fills the instant-build cost in SetImmediateData.
             NetMgr.Instance.UINetCastleMsg.Send_GetactualNeed_Request(DataMgr.CCastleGuid,PopData.OpenType,OptionID,0);
         }
     }
