@@ -64,8 +64,8 @@ public class UIRewardShow : UIBase
         List<ItemMgr.ItemStrByItemUse> RewardData = (List<ItemMgr.ItemStrByItemUse>)m_Data;
 
         m_RewardGrid = m_PageUI.GetComponent<UIPanel>();
-        // The depth check waits until m_RewardGrid exists; while UI_Empty is open the panel is
-        // raised by 2 so it draws above that page.
+        // The depth check runs once, on the next timer pass, unless m_RewardGrid is gone by then;
+        // if UI_Empty is open the panel is raised by 2 so it draws above that page.
         TimerMgr.Instance.AddTimer(() =>
         {
             if (!m_RewardGrid)
@@ -74,7 +74,7 @@ public class UIRewardShow : UIBase
             }
             if (UIMgr.Instance.GetPage(EUIPage.UI_Empty) != null)
                 m_RewardGrid.depth += 2;
-            return true;
+            return false;
         }, 0, 0);
         m_Reward_item = getElement<Transform>("RewardItem").gameObject;
         rewardGrid = getElement<Transform>("Grid");
