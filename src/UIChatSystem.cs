@@ -336,6 +336,8 @@ public class UIChatSystem : UIBase
         chatScrollView.ResetPosition();
         chatMask.gameObject.SetActive(true);
         gridTable.transform.RemoveAllChild();
+        // The rows are rebuilt, so the index map is cleared and refilled with the new rows.
+        prefabDictionary.Clear();
         for (int i = 0; i < messageList.Count; i++)
         {
             if (messageList[i].chatType != ChatSytemData.Instance.chatType) continue;
