@@ -112,8 +112,8 @@ public class UIChatSystem : UIBase
     {
         EventMgr.Instance.AddEventListener<ChatSytemData.ChatRequestDetails>(ECoreEventType.EID_Chat_Result, SendChatResult);
         EventMgr.Instance.AddEventListener<List<ChatSytemData.ChatMessageDetails>>(ECoreEventType.EID_Chat_Messgaer, OnUpChatInfo); 
-        // RemoveChatPrefab also runs on UpdateChat, so listed bubbles are dropped on each update.
-        EventMgr.Instance.AddEventListener<List<ChatSytemData.ChatMessageDetails>>(ECoreEventType.EID_Chat_Messgaer, RemoveChatPrefab); //移除发送失败的后刷新
+        // RemoveChatPrefab runs when the oldest messages leave the cache (RemoveChatMessage), so their bubbles are dropped.
+        EventMgr.Instance.AddEventListener<List<ChatSytemData.ChatMessageDetails>>(ECoreEventType.EID_Chat_Remove_Mesg, RemoveChatPrefab); //移除发送失败的后刷新
     }
 
 
