@@ -190,6 +190,7 @@ public class EventsJoinTests
         Assert.True(HostScene.Type(HostScene.Find(write + "/TitleItem/Title_Input"), title, false));
         Assert.True(HostScene.Type(HostScene.Find(write + "/BodyItem/Cont_Input"), "A note to myself.", false));
         Assert.True(UICamera.Tap(HostScene.Find(write + "/Title/btn_SendEmail")));
+        Assert.True(GameSession.Until(() => UIMgr.Instance.GetPage(EUIPage.UI_Email_Write) == null, 5));   // the reply, a frame after the new-mail push
     }
 
     // 508: a mail written to oneself comes back (the server's new-mail push) and opens the mail alert
